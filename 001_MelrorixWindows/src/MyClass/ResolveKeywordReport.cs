@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.IO;
+
+using RENNOTIA.Model;
+using RENNOTIA.Bll;
+
+namespace Melrorix.Windows.MyClass
+{
+    /// <summary>
+    /// Turns keyword report rows into per-keyword totals. The header row and the total row are
+    /// skipped.
+    /// </summary>
+    public class ResolveKeywordReport : ReadCSVBase, IResolveReport
+    {
+        DBKey aDbkey;
+        public ResolveKeywordReport(long accountID, string accountName)
+            : base(accountID, accountName)
+        {
+            aDbkey = new DBKey() { Type = DBType.DBBase, Key = accountID.ToString() };
+        }
+
+        /// <summary>
+        /// Rows with the same KeywordID are merged with MReportDay.Add. The columns are the same as
+        /// in the ad report: id in 5, metrics in 6 to 10.
+        /// </summary>
+        public List<MReportDay> GetReportContent(string filename, Encoding encoding)
+        {
+            List<MReportDay> rList = new List<MReportDay>();
+            using (StreamReader sr = new StreamReader(filename, encoding))
+            {
+                bool frist = true;
+                while (true)
+                {
+                    string str = sr.ReadLine();
+                    if (str == null)
+                        break;
+                    if (frist)
+                        frist = false;
+                    else
+                    {
+                        if (!str.StartsWith("总计"))
+                        {
+                        string[] arry = getReadLine(str);
+                        MReportDay fc = new MReportDay()
+                        {
+                            KeywordID = Convert.ToInt64(arry[5]),
+                            RClick = Convert.ToInt32(arry[8]),
+                            RCtr = Convert.ToInt64(arry[10].Trim(new char[] { '\0' })),
+                            RCost = Convert.ToDouble(arry[6]),
+                            RCpc = Convert.ToInt64(arry[7].Trim(new char[] { '\0' })),
+                            RImpression = Convert.ToInt32(arry[9])
+
+                        };
+                        MReportDay model = rList.Find((m) => { return m.KeywordID.Equals(fc.KeywordID); });
+                        if (model != null)
+                            model.Add(fc);
+                        else
+                            rList.Add(fc);
+                        }
+                    }
+                    
+                }
+            }
+            return rList;
+        }
+        public void SaveReport(List<MReportDay> report)
+        {
+            BKeyWord.UpdateReport(aDbkey, report);
+            MyApplication.C_KeyWord.Loading();
+        }
+    }
+}

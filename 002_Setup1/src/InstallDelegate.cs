@@ -1,0 +1,7 @@
+namespace Setup1
+{
+    /// <summary>
+    /// Signature for handlers that receive InstallEventArgs.
+    /// </summary>
+    public delegate void InstallDelegate(object sender, InstallEventArgs args);
+}
