@@ -204,7 +204,7 @@ namespace RENNOTIA.Common
                         }
                         DataTable dttable_New = new DataTable();
                         MyTools.DataTableRemoveEmpty(dttable,ref dttable_New);
-                        ds.Tables.Add(dttable);
+                        ds.Tables.Add(dttable_New);
                     }
 
                 }

@@ -1,4 +1,4 @@
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using ICSharpCode.SharpZipLib.GZip;
 using ICSharpCode.SharpZipLib.Zip;
 using System;
@@ -92,7 +92,7 @@ namespace RENNOTIA.Common
 
         /// <returns></returns>
 
-        public static bool UnMakeZipFile(string aZipFileName, string aUnZipDir, string aPassword)
+        public static bool UnMakeZipFile(string aZipFileName, string aUnZipDir, string aPassword = null)
         {
 
             if (!File.Exists(aZipFileName)) return false;
@@ -253,7 +253,7 @@ namespace RENNOTIA.Common
                     FileStream fileStream = System.IO.File.OpenRead(file);
                     byte[] buffer = new byte[fileStream.Length];
                     fileStream.Read(buffer, 0, buffer.Length);
-                    string tempFile = file.Substring(staticFile.LastIndexOf("\\") + 1);
+                    string tempFile = file.Substring(staticFile.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                     ZipEntry entry = new ZipEntry(tempFile);
 
                     entry.DateTime = DateTime.Now;

@@ -15,7 +15,7 @@ namespace RENNOTIA.Common
         {
             try
             {
-                return (T)Newtonsoft.Json.JavaScriptConvert.DeserializeObject(value, typeof(T));
+                return (T)Newtonsoft.Json.JsonConvert.DeserializeObject(value, typeof(T));
             }
             catch
             {
@@ -35,7 +35,7 @@ namespace RENNOTIA.Common
                 return null;
             }
 
-            return Newtonsoft.Json.JavaScriptConvert.SerializeObject(obj);
+            return Newtonsoft.Json.JsonConvert.SerializeObject(obj);
         }
     }
 }

@@ -512,7 +512,7 @@ namespace RENNOTIA.Common
         /// <summary>
         /// 验证关键字新定义是否有非法字符
         /// </summary>
-        static Regex regWordNew = new Regex(@"\||｜|\^|\""|\$|\?|？|\［|\］|\[|\]|\{|｛\}|｝|\\|＼|￥|,|，|；|;|@|＠|。|：|:|！|!|、|\?|'|‘|’|“|”|=|【|】|<|>|＜|＞|《|》|~|～|•");
+        static Regex regWordNew = new Regex(@"\||｜|\^|\""|\$|\?|？|\［|\］|\[|\]|\{|｛|\}|｝|\\|＼|￥|,|，|；|;|@|＠|。|：|:|！|!|、|\?|'|‘|’|“|”|=|【|】|<|>|＜|＞|《|》|~|～|•");
 
 
 
@@ -981,8 +981,7 @@ namespace RENNOTIA.Common
         public static int WeekdayTranslate(string strWeekday)
         {
             int result = (int)CpcConstants.EmWeek.Unknown;
-            // Only the exact strings Monday to Saturday are mapped; "星期日" and any other text give
-            // Unknown, even though GetWeekString produces "星期日" for Sunday.
+            // Only the exact strings GetWeekString produces are mapped; any other text gives Unknown.
             switch (strWeekday)
             {
                 case "星期一":
@@ -1002,6 +1001,9 @@ namespace RENNOTIA.Common
                     break;
                 case "星期六":
                     result = (int)CpcConstants.EmWeek.Saturday;
+                    break;
+                case "星期日":
+                    result = (int)CpcConstants.EmWeek.Sunday;
                     break;
                 default:
                     result = (int)CpcConstants.EmWeek.Unknown;

@@ -33,11 +33,11 @@ namespace RENNOTIA.Common
                     {
                         return true;
                     }
-                    else if (minvalue > 0 && val_int >= minvalue)
+                    else if (minvalue > 0 && maxvalue <= 0 && val_int >= minvalue)
                     {
                         return true;
                     }
-                    else if (maxvalue > 0 && val_int <= maxvalue)
+                    else if (maxvalue > 0 && minvalue <= 0 && val_int <= maxvalue)
                     {
                         return true;
                     }
@@ -72,17 +72,16 @@ namespace RENNOTIA.Common
                 // machine's regional settings.
                 if (double.TryParse(val, out val_int))
                 {
-                    // Same bound rules as VInt: a bound of zero or below is ignored, and a value
-                    // that meets either positive bound on its own passes.
+                    // Same bound rules as VInt: a bound of zero or below is ignored.
                     if (minvalue > 0 && maxvalue > 0 && val_int >= minvalue && val_int <= maxvalue)
                     {
                         return true;
                     }
-                    else if (minvalue > 0 && val_int >= minvalue)
+                    else if (minvalue > 0 && maxvalue <= 0 && val_int >= minvalue)
                     {
                         return true;
                     }
-                    else if (maxvalue > 0 && val_int <= maxvalue)
+                    else if (maxvalue > 0 && minvalue <= 0 && val_int <= maxvalue)
                     {
                         return true;
                     }

@@ -415,7 +415,7 @@ namespace RENNOTIA.BizConst.Validator.Businessvalidator  {
                     //推广计划设备
                     foreach (string error in errorList) {
                         if (error.Equals(Constants.CpcConstants.INVALID_NUMBER_ERROR)) {
-                            errorCodeSet.Add(ErrorCode.CPCPLAN_MOBILE_PRICE_RATE_OUT_RANGE);
+                            errorCodeSet.Add(ErrorCode.CPCPLAN_DEVICE_TYPE_ILLEGAL);
                         }
                     }
                 }

@@ -6,7 +6,6 @@ using System.IO;
 using System.Text.RegularExpressions;
 using System.Web;
 using System.Reflection;
-using System.Web.Caching;
 
 namespace RENNOTIA.BizConst.Constants
 {
@@ -56,6 +55,8 @@ namespace RENNOTIA.BizConst.Constants
         public readonly static int MAX_EXCLUDE_IP_NUM = 20;
         // 排除IP的个数下限
         public readonly static int MIN_EXCLUDE_IP_NUM = 0;
+        // 星期：与推广时段的 WeekDay 相同，星期一为1……星期日为7，无法识别为0
+        public enum EmWeek { Unknown = 0, Monday = 1, Tuesday = 2, Wednesday = 3, Thursday = 4, Friday = 5, Saturday = 6, Sunday = 7 }
         // 否定关键词的个数下限
         public readonly static int MIN_NEGATIVE_NUM = 0;
         // 否定关键词样本个数的配置键 (抽样检查弹出框有关)
