@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using RENNOTIA.Common;
-using MelrorixEnum = RENNOTIA.BizConstants.MelrorixEnum;
-using Order = RENNOTIA.BizConstants.MelrorixEnum.Order;
 
 namespace RENNOTIA.Model {
     /// <summary>

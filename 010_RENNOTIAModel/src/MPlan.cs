@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using Melrorix.Util;
-using Melrorix.Bizdefine;
-using Melrorix.Language;
 using RENNOTIA.Common;
 
 namespace RENNOTIA.Model

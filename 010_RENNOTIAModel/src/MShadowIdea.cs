@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using MelrorixEnum = RENNOTIA.BizConstants.MelrorixEnum;
 
 namespace RENNOTIA.Model {
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using RENNOTIA.Common;
-using MelrorixEnum;
 
 namespace RENNOTIA.Model
 {

@@ -1,8 +1,6 @@
 using System.IO;
 using System.Runtime.Serialization;
 using System.Data;
-using RENNOTIA.BizConstants;
-using MelrorixEnum = RENNOTIA.BizConstants.MelrorixEnum;
 
 namespace RENNOTIA.Model {
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MelrorixEnum = RENNOTIA.BizConstants.MelrorixEnum;
 
 namespace RENNOTIA.Model {
     /// <summary>
@@ -44,7 +43,7 @@ namespace RENNOTIA.Model {
         /// <summary>
         /// 排序方式
         /// </summary>
-        public RENNOTIA.BizConstants.MelrorixEnum.Order Order { get; set; }
+        public Order Order { get; set; }
 
         /// <summary>
         /// Column name, a space, then the Order enum name. Two sorts are equal when these texts

@@ -1,4 +1,3 @@
-using MelrorixEnum = RENNOTIA.BizConstants.MelrorixEnum;
 
 namespace RENNOTIA.Model.Common {
     /// <summary>

@@ -1,4 +1,4 @@
-using MelrorixEnum;
+using static RENNOTIA.Model.MelrorixEnum;
 
 namespace RENNOTIA.Model.ModelService
 {
@@ -58,7 +58,7 @@ namespace RENNOTIA.Model.ModelService
             else
             {
                 // An array holding only one empty string counts as not set.
-                if (Common.MyJson.SerializeObject(excludeips) == "[\"\"]")
+                if (RENNOTIA.Common.MyJson.SerializeObject(excludeips) == "[\"\"]")
                 {
                     return Melrorix.Language.AppSetting.SetFalse;//未设置
                 }

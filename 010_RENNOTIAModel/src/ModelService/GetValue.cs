@@ -1,5 +1,5 @@
 using Melrorix.Language;
-using MelrorixEnum;
+using static RENNOTIA.Model.MelrorixEnum;
 
 namespace RENNOTIA.Model.ModelService
 {
@@ -9,7 +9,7 @@ namespace RENNOTIA.Model.ModelService
         {
             // Converts arbitrary input to an int first, so values outside the enum fall to the
             // default branch.
-            int myStatusInt = Common.MyConvert.ToInt(status);
+            int myStatusInt = RENNOTIA.Common.MyConvert.ToInt(status);
             return StatusValue((StatusAll)myStatusInt);
         }
         /// <summary>

@@ -1,0 +1,62 @@
+namespace RENNOTIA.Model
+{
+    /// <summary>
+    /// Column names of the Idea table (idea). The DAL builds its SQL from the member names,
+    /// so each name must match its column; members after the table's columns are names
+    /// callers use beyond it.
+    /// </summary>
+    public enum EIdea
+    {
+        Ideauuid = 0,
+        Groupuuid = 1,
+        Planuuid = 2,
+        CpcPlanId = 3,
+        GroupID = 4,
+        IdeaID = 5,
+        IsNew = 6,
+        Tag = 7,
+        LocalState = 8,
+        RepeatTag = 9,
+        TitleTag = 10,
+        Description1Tag = 11,
+        Description2Tag = 12,
+        VisitUrlTag = 13,
+        ShowUrlTag = 14,
+        PauseTag = 15,
+        Pause = 16,
+        Status = 17,
+        Title = 18,
+        Description1 = 19,
+        Description2 = 20,
+        VisitUrl = 21,
+        ShowUrl = 22,
+        CreateTime = 23,
+        UpdateTime = 24,
+        TagBackup = 25,
+        TitleBackup = 26,
+        Description1Backup = 27,
+        Description2Backup = 28,
+        VisitUrlBackup = 29,
+        ShowUrlBackup = 30,
+        PauseBackup = 31,
+        RCost = 32,
+        RCpc = 33,
+        RClick = 34,
+        RImpression = 35,
+        RCtr = 36,
+        MobileVisitUrl = 37,
+        MobileVisitUrlBackup = 38,
+        MobileVisitUrlTag = 39,
+        MobileShowUrl = 40,
+        MobileShowUrlBackup = 41,
+        MobileShowUrlTag = 42,
+        ShadowStatus = 43,
+        AuditFailedReason = 44,
+        Click = 45,
+        Cost = 46,
+        Cpc = 47,
+        Ctr = 48,
+        Grpid = 49,
+        Impression = 50
+    }
+}
