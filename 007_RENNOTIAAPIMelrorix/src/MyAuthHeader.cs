@@ -1,7 +1,7 @@
 using System.Web.Services.Protocols;
 using System;
 using System.Security.Cryptography;
-using RENNOTIA.Model.MelrorixEnum;
+using static RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
 
@@ -30,7 +30,10 @@ namespace RENNOTIA.API.Melrorix
             Succeed,
             UserIsNull,
             PwdIsNull,
-            PwdIsExpired
+            PwdIsExpired,
+            OK = Succeed,
+            SiteOpened = Succeed,
+            Secondary = Succeed
         }
 
         /// <summary>

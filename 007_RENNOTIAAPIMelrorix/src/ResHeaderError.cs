@@ -417,9 +417,9 @@ namespace RENNOTIA.API.Melrorix
 
         /// <summary>
         /// General errors shared by all calls: sign-in, token, quota, agency credentials, IP ban
-        /// and whole-account download. iError_0 is not declared in this file, so the message for
-        /// code 0 comes from elsewhere in the class.
+        /// and whole-account download. Code 0 is success.
         /// </summary>
+        string iError_0 = "成功";
         string iError_1 = "用户Id不存在";
         string iError_2 = "用户操作没权限";
 		string iError_3 = "系统错误";

@@ -65,5 +65,12 @@ namespace RENNOTIA.Model
         /// Cancel means the task's result no longer needs to be checked.
         /// </summary>
         Cancel = 4,//取消，无需关心执行结果
+        /// <summary>
+        /// Stages of the account file download (RENNOTIA.API.Melrorix ServiceAccountDownload).
+        /// </summary>
+        Start = 5,
+        End = 6,
+        Failed = 7,
+        Updating = 8,
     }
 }

@@ -8,7 +8,7 @@ namespace RENNOTIA.Model
     /// Container for the editor's shared codes. Most enum values are stored or compared as numbers,
     /// so changing a value breaks data that was already saved.
     /// </summary>
-    public class MelrorixEnum
+    public partial class MelrorixEnum
     {
         /// <summary>
         /// Per-role token strings shared by the whole process. Each starts empty until something

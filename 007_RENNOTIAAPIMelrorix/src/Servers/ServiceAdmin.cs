@@ -4,7 +4,7 @@ using System.Linq;
 using RENNOTIA.Model;
 using RENNOTIA.Log;
 using RENNOTIA.API.Melrorix.AdminService;
-using RENNOTIA.Model.MelrorixEnum;
+using static RENNOTIA.Model.MelrorixEnum;
 
 namespace RENNOTIA.API.Melrorix.Servers
 {
@@ -165,11 +165,11 @@ namespace RENNOTIA.API.Melrorix.Servers
                 switch (aMyAuthHeader.MyRole)
                 {
                     case MyRole.Agent:
-                    case MyRole.SubAgent:
+                    case MyRole.AgentCS:
                         aTypes = aService.getAccountsByAgent(pType, out totalCount, out totalSpecified, out pageSize,
                             out pageSizeSpecified, out pageNum, out pageNumSpecified);
                         break;
-                    case MyRole.Admin:
+                    case MyRole.AdminCS:
                         aTypes = aService.getAccountsByAdmin(pType, out totalCount, out totalSpecified, out pageSize,
                             out pageSizeSpecified, out pageNum, out pageNumSpecified);
                         break;
@@ -189,7 +189,7 @@ namespace RENNOTIA.API.Melrorix.Servers
                         aUser.LoginTime = DateTime.Now;
                         aUser.LoginNumber = 0;
                         aUser.PlatformType = 3;
-                        aUser.Use = UseType.NOTKNOW;
+                        aUser.Use = UseType.None;
                         aUser.Role = aMyAuthHeader.MyRole;
                         aModelUser.Add(aUser);
                     }

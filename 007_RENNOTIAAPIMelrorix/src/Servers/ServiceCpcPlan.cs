@@ -175,33 +175,33 @@ namespace RENNOTIA.API.Melrorix.Servers
             MPlan aPlan = new MPlan();
             aPlan.Budget = item.budget;
             aPlan.BudgetBackup = aPlan.Budget;
-            aPlan.BudgetTag = MelrorixEnum.ColumnState.Normal;
+            aPlan.BudgetTag = MelrorixEnum.ColumnState.UnChanged;
             aPlan.CpcPlanId = item.cpcPlanId;
             aPlan.CpcPlanName = item.cpcPlanName;
             aPlan.CpcPlanNameBackup = aPlan.CpcPlanName;
-            aPlan.CpcPlanNameTag = MelrorixEnum.ColumnState.Normal;
+            aPlan.CpcPlanNameTag = MelrorixEnum.ColumnState.UnChanged;
 
             aPlan.CreateTime = DateTime.Now;
             // Both ExactNegativeWords and NegativeWords are filled from the same negativeWords
             // field of the service.
             aPlan.ExactNegativeWords = item.negativeWords;
             aPlan.ExactNegativeWordsBackup = aPlan.ExactNegativeWords;
-            aPlan.ExactNegativeWordsTag = MelrorixEnum.ColumnState.Normal;
+            aPlan.ExactNegativeWordsTag = MelrorixEnum.ColumnState.UnChanged;
 
             aPlan.ExcludeIps = item.excludeIps;
             aPlan.ExcludeIpsBackup = aPlan.ExcludeIps;
-            aPlan.ExcludeIpsTag = MelrorixEnum.ColumnState.Normal;
+            aPlan.ExcludeIpsTag = MelrorixEnum.ColumnState.UnChanged;
 
             aPlan.IsNew = 0;
 
             aPlan.JoinUnion = item.joinUnion;
             aPlan.JoinUnionBackup = item.joinUnion;
-            aPlan.JoinUnionTag = MelrorixEnum.ColumnState.Normal;
-            aPlan.LocalState = MelrorixEnum.ErrorCode.success;
+            aPlan.JoinUnionTag = MelrorixEnum.ColumnState.UnChanged;
+            aPlan.LocalState = MelrorixEnum.ErrorCode.Succeed;
 
             aPlan.NegativeWords = item.negativeWords;
             aPlan.NegativeWordsBackup = aPlan.NegativeWords;
-            aPlan.NegativeWordsTag = MelrorixEnum.ColumnState.Normal;
+            aPlan.NegativeWordsTag = MelrorixEnum.ColumnState.UnChanged;
 
             aPlan.OfflineTime = new List<MPlan.MOfflineTime>();
             if (item.budgetOfflineTime != null)
@@ -220,18 +220,18 @@ namespace RENNOTIA.API.Melrorix.Servers
             // Backup and current share one list instance, so changing the list's contents changes
             // both; only replacing the list keeps them apart.
             aPlan.OfflineTimeBackup = aPlan.OfflineTime;
-            aPlan.OfflineTimeTag = MelrorixEnum.ColumnState.Normal;
+            aPlan.OfflineTimeTag = MelrorixEnum.ColumnState.UnChanged;
 
             aPlan.Pause = item.pause;
             aPlan.PauseBackup = aPlan.Pause;
-            aPlan.PauseTag = MelrorixEnum.ColumnState.Normal;
+            aPlan.PauseTag = MelrorixEnum.ColumnState.UnChanged;
 
             aPlan.Regions = item.regions;
             aPlan.RegionsBackup = aPlan.Regions;
             aPlan.MobilePriceRate = item.mobilePriceRate;
             aPlan.MobilePriceRateBackUp = aPlan.MobilePriceRate;
-            aPlan.RegionsTag = MelrorixEnum.ColumnState.Normal;
-            aPlan.MobilePriceRateTag = MelrorixEnum.ColumnState.Normal;
+            aPlan.RegionsTag = MelrorixEnum.ColumnState.UnChanged;
+            aPlan.MobilePriceRateTag = MelrorixEnum.ColumnState.UnChanged;
             aPlan.RepeatTag = MyTools.GetRepeatTag(aPlan.CpcPlanName);
 
             aPlan.Schedule = new List<MPlan.MSchedule>();
@@ -250,14 +250,14 @@ namespace RENNOTIA.API.Melrorix.Servers
             }
             // As with OfflineTime, Schedule and ScheduleBackup refer to the same list.
             aPlan.ScheduleBackup = aPlan.Schedule;
-            aPlan.ScheduleTag = MelrorixEnum.ColumnState.Normal;
+            aPlan.ScheduleTag = MelrorixEnum.ColumnState.UnChanged;
 
             aPlan.ShowProb = item.showProb;
             aPlan.ShowProbBackup = aPlan.ShowProb;
             // This cast assumes the service status codes line up with the StatusAll values; an
             // unmatched code still casts without error.
             aPlan.Status = (MelrorixEnum.StatusAll)item.status;
-            aPlan.Tag = MelrorixEnum.OnlineType.Normal;
+            aPlan.Tag = MelrorixEnum.OnlineType.Default;
             aPlan.TagBackup = aPlan.Tag;
             aPlan.UntionPrice = item.unionPrice;
             aPlan.UpdateTime = DateTime.Now;

@@ -73,7 +73,7 @@ namespace RENNOTIA.API.Melrorix.Servers
             return _aReportService;
         }
 
-        public MyResHeader GetReportId(MyAuthHeader authHeader,ReportRequestType reportType,ref string reportId)
+        public MyResHeader GetReportId(MyAuthHeader authHeader,ReportRequestType reportType,out string reportId)
         {
             try
             {
@@ -83,13 +83,14 @@ namespace RENNOTIA.API.Melrorix.Servers
             }
             catch (Exception ex)
             {
+                reportId = null;
                 // Exceptions are logged at Debug level only and turn into a null return, with
-                // reportId left as the caller passed it.
+                // reportId set to null.
                 MyLog.APIMelrorix.Print.Debug(ex);
                 return null;
             }
         }
-        public MyResHeader GetReportStatus(MyAuthHeader authHeader, string reportId, ref int isGenerated)
+        public MyResHeader GetReportStatus(MyAuthHeader authHeader, string reportId, out int isGenerated)
         {
             try
             {
@@ -102,13 +103,14 @@ namespace RENNOTIA.API.Melrorix.Servers
             }
             catch (Exception ex)
             {
-                // On exception isGenerated keeps the value the caller passed in, so callers should
-                // check for a null return before reading it.
+                isGenerated = 0;
+                // On exception isGenerated is 0 (not generated yet), so callers should check for a
+                // null return before reading it.
                 MyLog.APIMelrorix.Print.Debug(ex);
                 return null;
             }
         }
-        public MyResHeader GetReportPath(MyAuthHeader authHeader, string reportId, ref string reportPath)
+        public MyResHeader GetReportPath(MyAuthHeader authHeader, string reportId, out string reportPath)
         {
             try
             {
@@ -118,6 +120,7 @@ namespace RENNOTIA.API.Melrorix.Servers
             }
             catch (Exception ex)
             {
+                reportPath = null;
                 MyLog.APIMelrorix.Print.Debug(ex);
                 return null;
             }

@@ -11,8 +11,9 @@ using RENNOTIA.Common;
 using RENNOTIA.Model;
 using RENNOTIA.DalInterface;
 using RENNOTIA.DalSqlite.Common;
+using MyTools = RENNOTIA.DalSqlite.Common.MyTools;
 using RENNOTIA.Model.Common;
-using RENNOTIA.Model.MelrorixEnum;
+using static RENNOTIA.Model.MelrorixEnum;
 
 namespace RENNOTIA.DalSqlite
 {
@@ -743,7 +744,7 @@ namespace RENNOTIA.DalSqlite
        }
        /// <summary>
        /// Inserts every model as a full row, one statement per item, inside one transaction. The
-       /// callback reports a running count per row, then Ended, or Error once on failure, after
+       /// callback reports a running count per row, then Succeed, or Failure once on failure, after
        /// which all rows are rolled back. Exceptions are caught, so callers learn of failure only
        /// through the callback. A null or empty list returns without calling it.
        /// </summary>
@@ -755,7 +756,7 @@ namespace RENNOTIA.DalSqlite
            }
            MyLog.DalSqlite.Print.Debug("Begin Inser Account");
            InsertAsyncCallbackEventResult result = new InsertAsyncCallbackEventResult();
-           result.State = MyAsyncCallbackModel.StateType.Started;
+           result.State = MyAsyncCallbackModel.StateType.Active;
            result.Totality = list.Count;
            SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
            DbTransaction trans = conn.BeginTransaction();
@@ -893,8 +894,8 @@ namespace RENNOTIA.DalSqlite
                MyLog.DalSqlite.Print.Debug("Commit Insert Account");
                trans.Commit();
                MyLog.DalSqlite.Print.Debug("End Insert Account");
-               result.State = MyAsyncCallbackModel.StateType.Ended;
-               // The total is forced onto the count so the Ended report reads complete even when
+               result.State = MyAsyncCallbackModel.StateType.Succeed;
+               // The total is forced onto the count so the Succeed report reads complete even when
                // no per-row callback ran.
                result.CurrentNumber = result.Totality;
                if (InsertAsyncCallbackEvent != null)
@@ -906,7 +907,7 @@ namespace RENNOTIA.DalSqlite
            {
                MyLog.DalSqlite.Print.Debug("Rollback Insert Account", ex);
                trans.Rollback();
-               result.State = MyAsyncCallbackModel.StateType.Error;
+               result.State = MyAsyncCallbackModel.StateType.Failure;
                if (InsertAsyncCallbackEvent != null)
                {
                    InsertAsyncCallbackEvent(new MyAsyncResult(result));
@@ -921,8 +922,8 @@ namespace RENNOTIA.DalSqlite
        /// <summary>
        /// Writes only the columns whose IsEnabled flag is set on each model, one UPDATE per item,
        /// all inside one transaction. The callback fires once per row with a running count, then
-       /// once with Ended and CurrentNumber equal to Totality. On any exception it fires once with
-       /// Error instead, and the method itself does not throw. An empty or null list returns before
+       /// once with Succeed and CurrentNumber equal to Totality. On any exception it fires once with
+       /// Failure instead, and the method itself does not throw. An empty or null list returns before
        /// any callback.
        /// </summary>
        public void Update(DBKey key, List<MAccount> list, AsyncCallback UpdateAsyncCallbackEvnet)
@@ -933,7 +934,7 @@ namespace RENNOTIA.DalSqlite
            }
            MyLog.DalSqlite.Print.Debug("Begin Update Account");
            UpdateAsyncCallbackEvnetResult result = new UpdateAsyncCallbackEvnetResult();
-           result.State = MyAsyncCallbackModel.StateType.Started;
+           result.State = MyAsyncCallbackModel.StateType.Active;
            result.Totality = list.Count;
            SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
            DbTransaction trans = conn.BeginTransaction();
@@ -1160,7 +1161,7 @@ namespace RENNOTIA.DalSqlite
                MyLog.DalSqlite.Print.Debug("Commit Update Account");
                trans.Commit();
                MyLog.DalSqlite.Print.Debug("End Update Account");
-               result.State = MyAsyncCallbackModel.StateType.Ended;
+               result.State = MyAsyncCallbackModel.StateType.Succeed;
                result.CurrentNumber = result.Totality;
                if (UpdateAsyncCallbackEvnet != null)
                {
@@ -1171,7 +1172,7 @@ namespace RENNOTIA.DalSqlite
            {
                MyLog.DalSqlite.Print.Debug("Rollback Update Account", ex);
                trans.Rollback();
-               result.State = MyAsyncCallbackModel.StateType.Error;
+               result.State = MyAsyncCallbackModel.StateType.Failure;
                if (UpdateAsyncCallbackEvnet != null)
                {
                    UpdateAsyncCallbackEvnet(new MyAsyncResult(result));
@@ -1184,14 +1185,14 @@ namespace RENNOTIA.DalSqlite
        }
        /// <summary>
        /// Clears every listed table regardless of the filter; the wheres argument is never read and
-       /// is only nulled in the finally block. Reports Ended or Error through the callback, never
-       /// Started, and Totality is left at its default.
+       /// is only nulled in the finally block. Reports Succeed or Failure through the callback, never
+       /// Active, and Totality is left at its default.
        /// </summary>
        public void Delete(DBKey key, List<SqlWhere> wheres, AsyncCallback DeleteAsyncCallbackEvnet)
        {
            MyLog.DalSqlite.Print.Debug("Begin Delete DataBase");
            DeleteAsyncCallbackEvnetResult result = new DeleteAsyncCallbackEvnetResult();
-           result.State = MyAsyncCallbackModel.StateType.Started;
+           result.State = MyAsyncCallbackModel.StateType.Active;
 
            SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
            DbTransaction trans = conn.BeginTransaction();
@@ -1218,7 +1219,7 @@ namespace RENNOTIA.DalSqlite
                MyLog.DalSqlite.Print.Debug("Commit Delete DataBase");
                trans.Commit();
                MyLog.DalSqlite.Print.Debug("End Delete DataBase");
-               result.State = MyAsyncCallbackModel.StateType.Ended;
+               result.State = MyAsyncCallbackModel.StateType.Succeed;
                result.CurrentNumber = result.Totality;
                if (DeleteAsyncCallbackEvnet != null)
                {
@@ -1229,7 +1230,7 @@ namespace RENNOTIA.DalSqlite
            {
                MyLog.DalSqlite.Print.Debug("Rollback Delete DataBase " + sbSql.ToString(), ex);
                trans.Rollback();
-               result.State = MyAsyncCallbackModel.StateType.Error;
+               result.State = MyAsyncCallbackModel.StateType.Failure;
                if (DeleteAsyncCallbackEvnet != null)
                {
                    DeleteAsyncCallbackEvnet(new MyAsyncResult(result));

@@ -12,6 +12,7 @@ using RENNOTIA.Log;
 
 using RENNOTIA.DalInterface;
 using RENNOTIA.DalSqlite.Common;
+using MyTools = RENNOTIA.DalSqlite.Common.MyTools;
 using RENNOTIA.Model.Common;
 
 using OnlineType = RENNOTIA.Model.MelrorixEnum.OnlineType;
@@ -993,7 +994,7 @@ namespace RENNOTIA.DalSqlite
             MyLog.DalSqlite.Print.Debug("Begin Insert Extraidea");
 
             InsertAsyncCallbackEventResult asyncResult = new InsertAsyncCallbackEventResult();
-            asyncResult.State = MyAsyncCallbackModel.StateType.Begin;
+            asyncResult.State = MyAsyncCallbackModel.StateType.Active;
             asyncResult.Totality = list.Count;
             // All three inserts run on this connection inside one transaction. A failure in any of
             // them rolls back the pictures, the subchains and the creatives together.
@@ -1291,8 +1292,8 @@ namespace RENNOTIA.DalSqlite
                             cmdInsert.Parameters[tempGroupId].Value = model.GroupId;
                             cmdInsert.Parameters[tempExtraideaId].Value = model.ExtraideaId;
                             // IsNew is not taken from the model. It is 1 exactly when Tag is Add
-                            // or DefaultAdd, and 0 otherwise.
-                            cmdInsert.Parameters[tempIsNew].Value = (model.Tag == OnlineType.Add || model.Tag == OnlineType.DefaultAdd) ? 1 : 0;
+                            // or CutAdd, and 0 otherwise.
+                            cmdInsert.Parameters[tempIsNew].Value = (model.Tag == OnlineType.Add || model.Tag == OnlineType.CutAdd) ? 1 : 0;
                             cmdInsert.Parameters[tempTag].Value = (int)model.Tag;
                             cmdInsert.Parameters[tempLocalState].Value = (int)model.LocalState;
                             cmdInsert.Parameters[tempPause].Value = model.Pause;
@@ -1341,7 +1342,7 @@ namespace RENNOTIA.DalSqlite
                         DOther.updateLocalStateCount(key, groupuuids);
                         DOther.updateTagCount(key, groupuuids);
                     }
-                    asyncResult.State = MyAsyncCallbackModel.StateType.End;
+                    asyncResult.State = MyAsyncCallbackModel.StateType.Succeed;
                     asyncResult.CurrentNumber = asyncResult.Totality;
                     if (InsertAsyncCallbackEvent != null)
                     {
@@ -1353,7 +1354,7 @@ namespace RENNOTIA.DalSqlite
                     MyLog.DalSqlite.Print.Debug("Rollback Insert Extraidea", ex);
                     trans.Rollback();
 
-                    asyncResult.State = MyAsyncCallbackModel.StateType.Error;
+                    asyncResult.State = MyAsyncCallbackModel.StateType.Failure;
                     if (InsertAsyncCallbackEvent != null)
                     {
                         InsertAsyncCallbackEvent.Invoke(new MyAsyncResult(asyncResult));
@@ -1379,7 +1380,7 @@ namespace RENNOTIA.DalSqlite
             MyLog.DalSqlite.Print.Warn("Begin Update Extraidea");
 
             UpdateAsyncCallbackEvnetResult asyncResult = new UpdateAsyncCallbackEvnetResult();
-            asyncResult.State = MyAsyncCallbackModel.StateType.Begin;
+            asyncResult.State = MyAsyncCallbackModel.StateType.Active;
             asyncResult.Totality = list.Count;
 
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
@@ -1729,7 +1730,7 @@ namespace RENNOTIA.DalSqlite
                     MyLog.DalSqlite.Print.Warn("Commit Update Extraidea");
                     trans.Commit();
                     MyLog.DalSqlite.Print.Warn("End Update Extraidea");
-                    asyncResult.State = MyAsyncCallbackModel.StateType.End;
+                    asyncResult.State = MyAsyncCallbackModel.StateType.Succeed;
                     asyncResult.CurrentNumber = asyncResult.Totality;
                     if (UpdateAsyncCallbackEvent != null)
                     {
@@ -1764,7 +1765,7 @@ namespace RENNOTIA.DalSqlite
             MyLog.DalSqlite.Print.Debug("Begin Delete Extraidea");
 
             DeleteAsyncCallbackEvnetResult asyncResult = new DeleteAsyncCallbackEvnetResult();
-            asyncResult.State = MyAsyncCallbackModel.StateType.Begin;
+            asyncResult.State = MyAsyncCallbackModel.StateType.Active;
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
             using (DbTransaction trans = conn.BeginTransaction())
             {
@@ -1800,7 +1801,7 @@ namespace RENNOTIA.DalSqlite
                     MyLog.DalSqlite.Print.Debug("Commit Delete Extraidea");
                     trans.Commit();
                     MyLog.DalSqlite.Print.Debug("End Delete Extraidea");
-                    asyncResult.State = MyAsyncCallbackModel.StateType.End;
+                    asyncResult.State = MyAsyncCallbackModel.StateType.Succeed;
                     asyncResult.CurrentNumber = asyncResult.Totality;
                     // The counters are refreshed only after a successful commit. A null result
                     // from the group lookup skips the refresh.
@@ -1819,7 +1820,7 @@ namespace RENNOTIA.DalSqlite
                     MyLog.DalSqlite.Print.Debug("Rollback Delete Extraidea " + sbSql.ToString(), ex);
                     trans.Rollback();
 
-                    asyncResult.State = MyAsyncCallbackModel.StateType.Error;
+                    asyncResult.State = MyAsyncCallbackModel.StateType.Failure;
                     if (DeleteAsyncCallbackEvnet != null)
                     {
                         DeleteAsyncCallbackEvnet.Invoke(new MyAsyncResult(asyncResult));
@@ -2014,9 +2015,9 @@ namespace RENNOTIA.DalSqlite
 
         /// <summary>
         /// This recounts duplicates per group. For each device type, a group with one creative or
-        /// none of that type moves from the wait state to Ok. A group with more than one sets all
+        /// none of that type moves from the wait state to Succeed. A group with more than one sets all
         /// of them to the wait state. For example, two PC creatives in a group both wait; after one
-        /// is deleted, the rest returns to Ok.
+        /// is deleted, the rest returns to Succeed.
         /// </summary>
         public void DataValidation(DBKey key, string[] groupuuids, params DeviceType[] deviceTypes)
         {
@@ -2027,22 +2028,22 @@ namespace RENNOTIA.DalSqlite
                 DeviceType type = deviceTypes[i];
                 switch (type)
                 {
-                    case DeviceType.PC:
+                    case DeviceType.Pc:
                         if (groupuuids != null && groupuuids.Length > 0)
                         {
-                            // Only creatives already in the wait state are set to Ok. Any other
+                            // Only creatives already in the wait state are set to Succeed. Any other
                             // error state is kept.
-                            stbSql.Append("update extraidea set localstate=" + (int)ErrorCode.Ok + " where groupuuid in (select groupuuid from (select groupuuid,count(1) as num from extraidea where groupuuid in ('" + JoinSqlValues(groupuuids) + "')  and devicetype =" + (int)DeviceType.PC + " group by groupuuid) as t where t.num<=1) and devicetype =" + (int)DeviceType.PC + " and localstate =" + (int)ErrorCode.WaitRealValidate + ";");
+                            stbSql.Append("update extraidea set localstate=" + (int)ErrorCode.Succeed + " where groupuuid in (select groupuuid from (select groupuuid,count(1) as num from extraidea where groupuuid in ('" + JoinSqlValues(groupuuids) + "')  and devicetype =" + (int)DeviceType.Pc + " group by groupuuid) as t where t.num<=1) and devicetype =" + (int)DeviceType.Pc + " and localstate =" + (int)ErrorCode.PCExtraideaExistMoreThanOne + ";");
                             // In a group with duplicates, every creative of that device type is
                             // set to the wait state, whatever its state was before.
-                            stbSql.Append("update extraidea set localstate=" + (int)ErrorCode.WaitRealValidate + " where groupuuid in (select groupuuid from (select groupuuid,count(1) as num from extraidea where groupuuid in ('" + JoinSqlValues(groupuuids) + "') and devicetype =" + (int)DeviceType.PC + " group by groupuuid) as t where t.num>1) and devicetype =" + (int)DeviceType.PC + ";");
+                            stbSql.Append("update extraidea set localstate=" + (int)ErrorCode.PCExtraideaExistMoreThanOne + " where groupuuid in (select groupuuid from (select groupuuid,count(1) as num from extraidea where groupuuid in ('" + JoinSqlValues(groupuuids) + "') and devicetype =" + (int)DeviceType.Pc + " group by groupuuid) as t where t.num>1) and devicetype =" + (int)DeviceType.Pc + ";");
                         }
                         continue;
-                    case DeviceType.MOBILE:
+                    case DeviceType.Mobile:
                         if (groupuuids != null && groupuuids.Length > 0)
                         {
-                            stbSql.Append("update extraidea set localstate=" + (int)ErrorCode.Ok + " where groupuuid in (select groupuuid from (select groupuuid,count(1) as num from extraidea where groupuuid in ('" + JoinSqlValues(groupuuids) + "')  and devicetype =" + (int)DeviceType.MOBILE + " group by groupuuid) as t where t.num<=1) and devicetype =" + (int)DeviceType.MOBILE + " and localstate =" + (int)ErrorCode.WaitRealValidateMobile + ";");
-                            stbSql.Append("update extraidea set localstate=" + (int)ErrorCode.WaitRealValidateMobile + " where groupuuid in (select groupuuid from (select groupuuid,count(1) as num from extraidea where groupuuid in ('" + JoinSqlValues(groupuuids) + "') and devicetype =" + (int)DeviceType.MOBILE + " group by groupuuid) as t where t.num>1) and devicetype =" + (int)DeviceType.MOBILE + ";");
+                            stbSql.Append("update extraidea set localstate=" + (int)ErrorCode.Succeed + " where groupuuid in (select groupuuid from (select groupuuid,count(1) as num from extraidea where groupuuid in ('" + JoinSqlValues(groupuuids) + "')  and devicetype =" + (int)DeviceType.Mobile + " group by groupuuid) as t where t.num<=1) and devicetype =" + (int)DeviceType.Mobile + " and localstate =" + (int)ErrorCode.MobileExtraideaExistMoreThanOne + ";");
+                            stbSql.Append("update extraidea set localstate=" + (int)ErrorCode.MobileExtraideaExistMoreThanOne + " where groupuuid in (select groupuuid from (select groupuuid,count(1) as num from extraidea where groupuuid in ('" + JoinSqlValues(groupuuids) + "') and devicetype =" + (int)DeviceType.Mobile + " group by groupuuid) as t where t.num>1) and devicetype =" + (int)DeviceType.Mobile + ";");
                         }
                         continue;
                 }

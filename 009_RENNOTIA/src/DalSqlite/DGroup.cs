@@ -7,6 +7,7 @@ using RENNOTIA.Model;
 using RENNOTIA.Model.Common;
 using RENNOTIA.Log;
 using RENNOTIA.DalSqlite.Common;
+using MyTools = RENNOTIA.DalSqlite.Common.MyTools;
 using System.Data.SQLite;
 using System.Data;
 using System.Data.Common;
@@ -503,7 +504,7 @@ namespace RENNOTIA.DalSqlite
             // for the progress callback.
             InsertAsyncCallbackEventResult result = new InsertAsyncCallbackEventResult()
             {
-                State = MyAsyncCallbackModel.StateType.Execute,
+                State = MyAsyncCallbackModel.StateType.Active,
                 Totality = list.Count                
             };
 
@@ -675,8 +676,8 @@ namespace RENNOTIA.DalSqlite
                             command.Parameters[c3].Value = model.CpcPlanId;
                             command.Parameters[c4].Value = model.GroupID;
                             // IsNew is not taken from the model. It is derived from Tag: 1 when
-                            // the tag is Enabled or BidModifierError, 0 for any other tag.
-                            command.Parameters[c5].Value = (model.Tag == MelrorixEnum.OnlineType.Enabled || model.Tag == MelrorixEnum.OnlineType.BidModifierError) ? 1 : 0;                            
+                            // the tag is Add or CutAdd, 0 for any other tag.
+                            command.Parameters[c5].Value = (model.Tag == MelrorixEnum.OnlineType.Add || model.Tag == MelrorixEnum.OnlineType.CutAdd) ? 1 : 0;                            
                             // Enums are stored as their integer values. The readers cast them back
                             // from short, so the values must fit in a short.
                             command.Parameters[c6].Value = (int)model.LocalState;
@@ -729,12 +730,12 @@ namespace RENNOTIA.DalSqlite
                         }                        
                     }
                     
-                    // The commit comes before the Success report, so a callback never reports
+                    // The commit comes before the Succeed report, so a callback never reports
                     // success for rows that were rolled back.
                     MyLog.DalSqlite.Print.Debug("Commit Insert Group");
                     trans.Commit();
                     MyLog.DalSqlite.Print.Debug("End Insert Group");
-                    result.State = MyAsyncCallbackModel.StateType.Success;
+                    result.State = MyAsyncCallbackModel.StateType.Succeed;
                     result.CurrentNumber = result.Totality;
                     if (InsertAsyncCallbackEvent != null)
                     {
@@ -745,7 +746,7 @@ namespace RENNOTIA.DalSqlite
                 {
                     MyLog.DalSqlite.Print.Debug("Rollback Insert Group", exc);
                     trans.Rollback();
-                    result.State = MyAsyncCallbackModel.StateType.Error;
+                    result.State = MyAsyncCallbackModel.StateType.Failure;
                     if (InsertAsyncCallbackEvent != null)
                     {
                         InsertAsyncCallbackEvent(new MyAsyncResult(result));
@@ -781,7 +782,7 @@ namespace RENNOTIA.DalSqlite
             
             UpdateAsyncCallbackEvnetResult result = new UpdateAsyncCallbackEvnetResult() 
             { 
-                State = MyAsyncCallbackModel.StateType.Execute,
+                State = MyAsyncCallbackModel.StateType.Active,
                 Totality = list.Count 
             };
 
@@ -997,7 +998,7 @@ namespace RENNOTIA.DalSqlite
                     MyLog.DalSqlite.Print.Debug("Commit Update Group");
                     trans.Commit();
                     MyLog.DalSqlite.Print.Debug("End Update Group");
-                    result.State = MyAsyncCallbackModel.StateType.Success;
+                    result.State = MyAsyncCallbackModel.StateType.Succeed;
                     result.CurrentNumber = result.Totality;
                     if (UpdateAsyncCallbackEvnet != null)
                     {
@@ -1014,7 +1015,7 @@ namespace RENNOTIA.DalSqlite
                 {
                     MyLog.DalSqlite.Print.Debug("Rollback Update Group", exc);
                     trans.Rollback();
-                    result.State = MyAsyncCallbackModel.StateType.Error;
+                    result.State = MyAsyncCallbackModel.StateType.Failure;
                     if (UpdateAsyncCallbackEvnet != null)
                     {
                         UpdateAsyncCallbackEvnet(new MyAsyncResult(result));
@@ -1041,9 +1042,9 @@ namespace RENNOTIA.DalSqlite
             // Deletes every group matching the filters, in one transaction. The outcome is
             // reported only through the callback.
             MyLog.DalSqlite.Print.Debug("Begin Delete Group");            
-            // Totality is never set here, so CurrentNumber in the Success result carries
+            // Totality is never set here, so CurrentNumber in the Succeed result carries
             // Totality's default value, not the number of rows deleted.
-            DeleteAsyncCallbackEvnetResult result = new DeleteAsyncCallbackEvnetResult() { State = MyAsyncCallbackModel.StateType.Execute };
+            DeleteAsyncCallbackEvnetResult result = new DeleteAsyncCallbackEvnetResult() { State = MyAsyncCallbackModel.StateType.Active };
 
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);            
             DbTransaction trans = conn.BeginTransaction();
@@ -1061,7 +1062,7 @@ namespace RENNOTIA.DalSqlite
                 trans.Commit();
                 MyLog.DalSqlite.Print.Debug("End Delete Group");                
 
-                result.State = MyAsyncCallbackModel.StateType.Success;
+                result.State = MyAsyncCallbackModel.StateType.Succeed;
                 result.CurrentNumber = result.Totality;
 
                 if (DeleteAsyncCallbackEvnet != null)
@@ -1073,7 +1074,7 @@ namespace RENNOTIA.DalSqlite
             {
                 MyLog.DalSqlite.Print.Debug("Rollback Delete Group " + strSql.ToString(), exc);
                 trans.Rollback();
-                result.State = MyAsyncCallbackModel.StateType.Error;
+                result.State = MyAsyncCallbackModel.StateType.Failure;
                 if (DeleteAsyncCallbackEvnet != null)
                 {
                     DeleteAsyncCallbackEvnet(new MyAsyncResult(result));
@@ -1200,7 +1201,7 @@ namespace RENNOTIA.DalSqlite
                                 // A tag counts as unique when it occurs at most once among the
                                 // given plans. Only those groups are set to Normal; tags that
                                 // still occur twice or more are left alone.
-                                strSql.Append("update [group] set localstate=" + (int)MelrorixEnum.ErrorCode.Normal + " where repeattag in (" + repParams +
+                                strSql.Append("update [group] set localstate=" + (int)MelrorixEnum.ErrorCode.Succeed + " where repeattag in (" + repParams +
                             ") and planuuid in (" + planParams + ") and repeattag in (select repeattag from (select repeattag,count(1) as num from [group] where repeattag in (" + repParams +
                             ")" + " and planuuid in (" + planParams + ") group by repeattag) as t where t.num<=1);");
                             }
@@ -1210,9 +1211,9 @@ namespace RENNOTIA.DalSqlite
                                 string planParams = AppendParameters(planuuids, lstSqlParameter);
                                 string repParams = AppendParameters(bRepTags, lstSqlParameter);
                                 // A tag occurring more than once among the given plans marks all
-                                // its groups as Repeate. The count is taken only inside the given
+                                // its groups as GroupNameRepeat. The count is taken only inside the given
                                 // plans, so equal tags in other plans do not count.
-                                strSql.Append("update [group] set localstate=" + (int)MelrorixEnum.ErrorCode.Repeate + " where repeattag in (" + repParams +
+                                strSql.Append("update [group] set localstate=" + (int)MelrorixEnum.ErrorCode.GroupNameRepeat + " where repeattag in (" + repParams +
                             ") and planuuid in (" + planParams + ") and repeattag in (select repeattag from (select repeattag,count(1) as num from [group] where repeattag in (" + repParams +
                             ")" + " and planuuid in (" + planParams + ") group by repeattag) as t where t.num>1);");
                             }
@@ -1237,7 +1238,7 @@ namespace RENNOTIA.DalSqlite
             try
             {
                 // All statements run as one batch in one transaction, so both the Normal and the
-                // Repeate updates are applied together or not at all. Errors are logged and rolled
+                // GroupNameRepeat updates are applied together or not at all. Errors are logged and rolled
                 // back, not rethrown.
                 ManagerSqlite.ExecuteNonQuery(key, strSql.ToString(), lstSqlParameter.ToArray());
                 trans.Commit();
@@ -1341,16 +1342,16 @@ namespace RENNOTIA.DalSqlite
                         {
                             // For each plan, the duplicate marks are first cleared back to Normal
                             // and then rebuilt. Without the reset, a group that stopped being a
-                            // duplicate would keep its Repeate mark.
+                            // duplicate would keep its GroupNameRepeat mark.
                             foreach (string item in planuuid)
                             {
                                 string planParam = AppendParameters(new string[] { item }, lstSqlParameter);
-                                strSql.AppendLine("update [group] set localstate=" + ((int)MelrorixEnum.ErrorCode.Normal) + "  where localstate =" + ((int)MelrorixEnum.ErrorCode.Repeate)
+                                strSql.AppendLine("update [group] set localstate=" + ((int)MelrorixEnum.ErrorCode.Succeed) + "  where localstate =" + ((int)MelrorixEnum.ErrorCode.GroupNameRepeat)
                                     + " and Planuuid=" + planParam + ";");
                                 // The duplicate count here is over the whole table, not only this
                                 // plan. A RepeatTag used by groups in different plans still marks
-                                // this plan's groups as Repeate.
-                                strSql.AppendLine("update [group] set localstate=" + ((int)MelrorixEnum.ErrorCode.Repeate) + "  where localstate =" + ((int)MelrorixEnum.ErrorCode.Normal)
+                                // this plan's groups as GroupNameRepeat.
+                                strSql.AppendLine("update [group] set localstate=" + ((int)MelrorixEnum.ErrorCode.GroupNameRepeat) + "  where localstate =" + ((int)MelrorixEnum.ErrorCode.Succeed)
                                     + " and Planuuid=" + planParam + " and repeattag in (select repeattag from(select repeattag,count(1) as num from [group]  group by repeattag) as t where t.num>1);");
                             }
                         }

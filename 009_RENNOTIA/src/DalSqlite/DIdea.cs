@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using RENNOTIA.Model;
 using RENNOTIA.DalSqlite.Common;
+using MyTools = RENNOTIA.DalSqlite.Common.MyTools;
 using System.ComponentModel;
 using System.Data;
 using System.Data.Common;
@@ -988,7 +989,7 @@ namespace RENNOTIA.DalSqlite
             }
             MyLog.DalSqlite.Print.Debug("Begin Insert Idea");
             InsertAsyncCallbackEventResult result = new InsertAsyncCallbackEventResult();
-            result.State = MyAsyncCallbackModel.StateType.Starting;
+            result.State = MyAsyncCallbackModel.StateType.Active;
             // Totality is the number of models passed in; it is used for the final progress value.
             result.Totality = list.Count;
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
@@ -1207,10 +1208,10 @@ namespace RENNOTIA.DalSqlite
                             cmd.Parameters[groupid].Value = mi.GroupID;
                             cmd.Parameters[ideaid].Value = mi.IdeaID;
                             // IsNew is not copied from the model. It is derived from Tag: 1 when
-                            // Tag is Add or AddSending, otherwise 0. Whatever the caller put in
+                            // Tag is Add or CutAdd, otherwise 0. Whatever the caller put in
                             // mi.IsNew is ignored on insert, so a row's IsNew always agrees with
                             // its Tag at the moment it was written.
-                            cmd.Parameters[isnew].Value = ((mi.Tag == MelrorixEnum.OnlineType.Add || mi.Tag == MelrorixEnum.OnlineType.AddSending) ? 1 : 0);
+                            cmd.Parameters[isnew].Value = ((mi.Tag == MelrorixEnum.OnlineType.Add || mi.Tag == MelrorixEnum.OnlineType.CutAdd) ? 1 : 0);
                             cmd.Parameters[tag].Value = (int)mi.Tag;
                             cmd.Parameters[localstate].Value = (int)mi.LocalState;
                             cmd.Parameters[repeattag].Value = mi.RepeatTag;
@@ -1281,7 +1282,7 @@ namespace RENNOTIA.DalSqlite
                     action.Commit();
                     MyLog.DalSqlite.Print.Debug("End Insert Idea");
 
-                    result.State = MyAsyncCallbackModel.StateType.Successed;
+                    result.State = MyAsyncCallbackModel.StateType.Succeed;
                     // After a successful commit the reported number is set to the total, even if
                     // no intermediate callback ran.
                     result.CurrentNumber = result.Totality;
@@ -1306,7 +1307,7 @@ namespace RENNOTIA.DalSqlite
                     // signal that nothing was stored.
                     MyLog.DalSqlite.Print.Debug("Rollback Insert Idea", err);
                     action.Rollback();
-                    result.State = MyAsyncCallbackModel.StateType.Failed;
+                    result.State = MyAsyncCallbackModel.StateType.Failure;
                     if (InsertAsyncCallbackEvent != null)
                     {
                         InsertAsyncCallbackEvent(new MyAsyncResult(result));
@@ -1335,7 +1336,7 @@ namespace RENNOTIA.DalSqlite
             }
             MyLog.DalSqlite.Print.Debug("Begin Update Idea");
             UpdateAsyncCallbackEvnetResult result = new UpdateAsyncCallbackEvnetResult();
-            result.State = MyAsyncCallbackModel.StateType.Starting;
+            result.State = MyAsyncCallbackModel.StateType.Active;
             result.Totality = list.Count;
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
             using (DbTransaction action = conn.BeginTransaction())
@@ -1646,7 +1647,7 @@ namespace RENNOTIA.DalSqlite
                     // All per-row updates become visible together at this commit.
                     action.Commit();
                     MyLog.DalSqlite.Print.Debug("End Update Idea");
-                    result.State = MyAsyncCallbackModel.StateType.Successed;
+                    result.State = MyAsyncCallbackModel.StateType.Succeed;
                     result.CurrentNumber = result.Totality;
                     if (UpdateAsyncCallbackEvnet != null)
                     {
@@ -1669,7 +1670,7 @@ namespace RENNOTIA.DalSqlite
                     // it is reported only through the callback and the log, not rethrown.
                     MyLog.DalSqlite.Print.Debug("Rollback Update Idea", err);
                     action.Rollback();
-                    result.State = MyAsyncCallbackModel.StateType.Failed;
+                    result.State = MyAsyncCallbackModel.StateType.Failure;
                     if (UpdateAsyncCallbackEvnet != null)
                     {
                         UpdateAsyncCallbackEvnet(new MyAsyncResult(result));
@@ -1692,7 +1693,7 @@ namespace RENNOTIA.DalSqlite
         {
             MyLog.DalSqlite.Print.Debug("Begin Delete Idea");
             DeleteAsyncCallbackEvnetResult result = new DeleteAsyncCallbackEvnetResult();
-            result.State = MyAsyncCallbackModel.StateType.Starting;
+            result.State = MyAsyncCallbackModel.StateType.Active;
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
             // This transaction is not in a using block. It ends only through the Commit or
             // Rollback calls below.
@@ -1726,7 +1727,7 @@ namespace RENNOTIA.DalSqlite
                     DOther.updateLocalStateCount(key, groupUuids);
                     DOther.updateTagCount(key, groupUuids);
                 }
-                result.State = MyAsyncCallbackModel.StateType.Successed;
+                result.State = MyAsyncCallbackModel.StateType.Succeed;
                 // Totality is not assigned anywhere in Delete, so the reported CurrentNumber is
                 // whatever default the result type starts with, not the number of rows deleted.
                 result.CurrentNumber = result.Totality;
@@ -1741,7 +1742,7 @@ namespace RENNOTIA.DalSqlite
                 // seen. Parameter values are not part of that text.
                 MyLog.DalSqlite.Print.Debug("Rollback Delete Idea " + sb.ToString(), err);
                 action.Rollback();
-                result.State = MyAsyncCallbackModel.StateType.Failed;
+                result.State = MyAsyncCallbackModel.StateType.Failure;
                 if (DeleteAsyncCallbackEvnet != null)
                 {
                     DeleteAsyncCallbackEvnet(new MyAsyncResult(result));
@@ -1873,12 +1874,12 @@ namespace RENNOTIA.DalSqlite
                         {
                             if (aRepTags != null && aRepTags.Length > 0)
                             {
-                                // This resets rows to NoError when their repeattag occurs at most
+                                // This resets rows to Succeed when their repeattag occurs at most
                                 // once among the rows of the given groups whose repeattag is in
                                 // the first list. For example, with aRepTags {7, 9}, tag 7 on one
                                 // row and tag 9 on two rows, only the tag-7 row is reset. The
                                 // tag-9 rows keep their current state.
-                                sb.Append("update idea set localstate=" + (int)MelrorixEnum.ErrorCode.NoError + " where repeattag in (" + JoinNumbers(aRepTags) + ") and groupuuid in ('" + JoinQuoted(groupuuids) + "') and repeattag in (select repeattag from (select repeattag,count(1) as num from idea where repeattag in (" + JoinNumbers(aRepTags) + ") and groupuuid in ('" + JoinQuoted(groupuuids) + "') group by repeattag) as t where t.num<=1);");
+                                sb.Append("update idea set localstate=" + (int)MelrorixEnum.ErrorCode.Succeed + " where repeattag in (" + JoinNumbers(aRepTags) + ") and groupuuid in ('" + JoinQuoted(groupuuids) + "') and repeattag in (select repeattag from (select repeattag,count(1) as num from idea where repeattag in (" + JoinNumbers(aRepTags) + ") and groupuuid in ('" + JoinQuoted(groupuuids) + "') group by repeattag) as t where t.num<=1);");
                             }
                             if (bRepTags != null && bRepTags.Length > 0)
                             {
@@ -1887,7 +1888,7 @@ namespace RENNOTIA.DalSqlite
                                 // two rows in the same group sets both rows, not just the second.
                                 // Counting is limited to the given groups, so the same tag in
                                 // another group does not count as a repeat.
-                                sb.Append("update idea set localstate=" + (int)MelrorixEnum.ErrorCode.DataFormatError__IdeaNameRepeat + " where repeattag in (" + JoinNumbers(bRepTags) + ") and groupuuid in ('" + JoinQuoted(groupuuids) + "') and repeattag in (select repeattag from (select repeattag,count(1) as num from idea where repeattag in (" + JoinNumbers(bRepTags) + ") and groupuuid in ('" + JoinQuoted(groupuuids) + "') group by repeattag) as t where t.num>1);");
+                                sb.Append("update idea set localstate=" + (int)MelrorixEnum.ErrorCode.IdeaTitleRepeat + " where repeattag in (" + JoinNumbers(bRepTags) + ") and groupuuid in ('" + JoinQuoted(groupuuids) + "') and repeattag in (select repeattag from (select repeattag,count(1) as num from idea where repeattag in (" + JoinNumbers(bRepTags) + ") and groupuuid in ('" + JoinQuoted(groupuuids) + "') group by repeattag) as t where t.num>1);");
                             }
                         }
                         break;

@@ -11,6 +11,7 @@ using RENNOTIA.Model.Common;
 using RENNOTIA.Common;
 using RENNOTIA.Log;
 using RENNOTIA.DalSqlite.Common;
+using MyTools = RENNOTIA.DalSqlite.Common.MyTools;
 using System.Data.SQLite;
 
 namespace RENNOTIA.DalSqlite
@@ -930,7 +931,7 @@ namespace RENNOTIA.DalSqlite
             MyLog.DalSqlite.Print.Debug("Begin Inser KeyWord");
 
             InsertAsyncCallbackEventResult asyncCallbackResult = new InsertAsyncCallbackEventResult();
-            asyncCallbackResult.State = MyAsyncCallbackModel.StateType.ToDo;
+            asyncCallbackResult.State = MyAsyncCallbackModel.StateType.Active;
             asyncCallbackResult.Totality = list.Count;
 
             SQLiteConnection connection = ManagerConnection.GetSQLiteConnection(key);
@@ -1132,17 +1133,17 @@ namespace RENNOTIA.DalSqlite
                         {
                             // A missing uuid is replaced by a newly generated KeyWord uuid. The
                             // model itself keeps its empty value.
-                            command.Parameters[KeyWorduuid].Value = string.IsNullOrEmpty(model.KeyWorduuid) ? UUIDGenerator.NewUUID(key, MelrorixEnum.UUIDGeneratorType.KeyWord) : model.KeyWorduuid;
+                            command.Parameters[KeyWorduuid].Value = string.IsNullOrEmpty(model.KeyWorduuid) ? UUIDGenerator.NewUUID(key, MelrorixEnum.UUIDGeneratorType.Keyword) : model.KeyWorduuid;
                             command.Parameters[Planuuid].Value = model.Planuuid;
                             command.Parameters[Groupuuid].Value = model.Groupuuid;
                             command.Parameters[CpcPlanId].Value = model.CpcPlanId;
                             command.Parameters[GroupID].Value = model.GroupID;
                             command.Parameters[CpcId].Value = model.CpcId;
                             // IsNew is derived here rather than taken from the model. It is 1 only
-                            // when Tag is Add or AddFail and CpcId is 0; otherwise it is 0. For
+                            // when Tag is Add or CutAdd and CpcId is 0; otherwise it is 0. For
                             // example, Tag = Add with CpcId = 0 gives 1, and Tag = Add with CpcId
                             // = 55 gives 0.
-                            command.Parameters[IsNew].Value = (short)((model.Tag == MelrorixEnum.OnlineType.Add || model.Tag == MelrorixEnum.OnlineType.AddFail) && model.CpcId == 0 ? 1 : 0);
+                            command.Parameters[IsNew].Value = (short)((model.Tag == MelrorixEnum.OnlineType.Add || model.Tag == MelrorixEnum.OnlineType.CutAdd) && model.CpcId == 0 ? 1 : 0);
                             command.Parameters[LocalState].Value = (int)model.LocalState;
                             command.Parameters[Tag].Value = (int)model.Tag;
                             command.Parameters[RepeatTag].Value = model.RepeatTag;
@@ -1213,7 +1214,7 @@ namespace RENNOTIA.DalSqlite
                         DOther.updateTagCount(key, groupuuids);
                     }
 
-                    asyncCallbackResult.State = MyAsyncCallbackModel.StateType.Completed;
+                    asyncCallbackResult.State = MyAsyncCallbackModel.StateType.Succeed;
                     // On success the progress is forced to the total, whatever the last interval
                     // report showed.
                     asyncCallbackResult.CurrentNumber = asyncCallbackResult.Totality;
@@ -1226,10 +1227,10 @@ namespace RENNOTIA.DalSqlite
                 {
                     MyLog.DalSqlite.Print.Error("Rollback Insert KeyWord", ex);
                     // The whole batch is rolled back, so either every row is inserted or none is.
-                    // The error is reported through the callback as Faulted and is not rethrown.
+                    // The error is reported through the callback as Failure and is not rethrown.
                     transaction.Rollback();
 
-                    asyncCallbackResult.State = MyAsyncCallbackModel.StateType.Faulted;
+                    asyncCallbackResult.State = MyAsyncCallbackModel.StateType.Failure;
                     if (InsertAsyncCallbackEvent != null)
                     {
                         InsertAsyncCallbackEvent(new MyAsyncResult(asyncCallbackResult));
@@ -1257,7 +1258,7 @@ namespace RENNOTIA.DalSqlite
             MyLog.DalSqlite.Print.Debug("Begin Update KeyWord");
 
             UpdateAsyncCallbackEvnetResult asyncCallbackResult = new UpdateAsyncCallbackEvnetResult();
-            asyncCallbackResult.State = MyAsyncCallbackModel.StateType.ToDo;
+            asyncCallbackResult.State = MyAsyncCallbackModel.StateType.Active;
             asyncCallbackResult.Totality = list.Count;
 
             SQLiteConnection connection = ManagerConnection.GetSQLiteConnection(key);
@@ -1731,7 +1732,7 @@ namespace RENNOTIA.DalSqlite
                     DOther.updateTagCount(key, groupuuids);
                 }
 
-                asyncCallbackResult.State = MyAsyncCallbackModel.StateType.Completed;
+                asyncCallbackResult.State = MyAsyncCallbackModel.StateType.Succeed;
                 asyncCallbackResult.CurrentNumber = asyncCallbackResult.Totality;
                 if (UpdateAsyncCallbackEvnet != null)
                 {
@@ -1741,11 +1742,11 @@ namespace RENNOTIA.DalSqlite
             catch (Exception ex)
             {
                 MyLog.DalSqlite.Print.Error("Rollback Update KeyWord", ex);
-                // A failure rolls back every row already updated in this call and reports Faulted
+                // A failure rolls back every row already updated in this call and reports Failure
                 // instead of throwing.
                 transaction.Rollback();
 
-                asyncCallbackResult.State = MyAsyncCallbackModel.StateType.Faulted;
+                asyncCallbackResult.State = MyAsyncCallbackModel.StateType.Failure;
                 if (UpdateAsyncCallbackEvnet != null)
                 {
                     UpdateAsyncCallbackEvnet(new MyAsyncResult(asyncCallbackResult));
@@ -1768,7 +1769,7 @@ namespace RENNOTIA.DalSqlite
             MyLog.DalSqlite.Print.Debug("Begin Delete KeyWord");
 
             DeleteAsyncCallbackEvnetResult asyncCallbackResult = new DeleteAsyncCallbackEvnetResult();
-            asyncCallbackResult.State = MyAsyncCallbackModel.StateType.ToDo;
+            asyncCallbackResult.State = MyAsyncCallbackModel.StateType.Active;
 
 
             SQLiteConnection connection = ManagerConnection.GetSQLiteConnection(key);
@@ -1794,7 +1795,7 @@ namespace RENNOTIA.DalSqlite
                 transaction.Commit();
                 MyLog.DalSqlite.Print.Debug("End Delete KeyWord");
 
-                asyncCallbackResult.State = MyAsyncCallbackModel.StateType.Completed;
+                asyncCallbackResult.State = MyAsyncCallbackModel.StateType.Succeed;
                 // Totality is never set for a delete, so the completed count equals whatever
                 // default Totality holds.
                 asyncCallbackResult.CurrentNumber = asyncCallbackResult.Totality;
@@ -1816,7 +1817,7 @@ namespace RENNOTIA.DalSqlite
                 // that was built.
                 transaction.Rollback();
 
-                asyncCallbackResult.State = MyAsyncCallbackModel.StateType.Faulted;
+                asyncCallbackResult.State = MyAsyncCallbackModel.StateType.Failure;
                 if (DeleteAsyncCallbackEvnet != null)
                 {
                     DeleteAsyncCallbackEvnet(new MyAsyncResult(asyncCallbackResult));
@@ -2066,8 +2067,8 @@ namespace RENNOTIA.DalSqlite
         /// <summary>
         /// Resets the local state of keywords from their repeat marks, limited to the given groups.
         /// Keywords whose repeat mark appears at most once among those groups get
-        /// ErrorCode.Success. Keywords whose repeat mark appears more than once get
-        /// ErrorCode.ReachMaxKeywordsNum. Nothing runs when columns is null, when groupuuids is
+        /// ErrorCode.Succeed. Keywords whose repeat mark appears more than once get
+        /// ErrorCode.KeywordCpcRepeat. Nothing runs when columns is null, when groupuuids is
         /// null, or when both mark arrays are null or empty.
         /// </summary>
         public void DataValidation(DBKey key, string[] groupuuids, string[] aRepTags, string[] bRepTags, params EValidationcolumn[] columns)
@@ -2086,11 +2087,11 @@ namespace RENNOTIA.DalSqlite
                         {
                             if (aRepTags != null && aRepTags.Length > 0)
                             {
-                                // A mark in aRepTags is set to Success only if it occurs on at
+                                // A mark in aRepTags is set to Succeed only if it occurs on at
                                 // most one row in the listed groups. For example, mark 7 on one
-                                // row gets Success, while mark 8 on two rows is left untouched by
+                                // row gets Succeed, while mark 8 on two rows is left untouched by
                                 // this statement.
-                                sb.Append("update Keyword set localstate=" + (int)MelrorixEnum.ErrorCode.Success + " where repeattag in (" + JoinNumbers(aRepTags) + ") and groupuuid in (" + JoinQuoted(groupuuids) + ") and repeattag in (select repeattag from (select repeattag,count(1) as num from Keyword where repeattag in (" + JoinNumbers(aRepTags) + ") and groupuuid in (" + JoinQuoted(groupuuids) + ") group by repeattag) as t where t.num<=1);");
+                                sb.Append("update Keyword set localstate=" + (int)MelrorixEnum.ErrorCode.Succeed + " where repeattag in (" + JoinNumbers(aRepTags) + ") and groupuuid in (" + JoinQuoted(groupuuids) + ") and repeattag in (select repeattag from (select repeattag,count(1) as num from Keyword where repeattag in (" + JoinNumbers(aRepTags) + ") and groupuuid in (" + JoinQuoted(groupuuids) + ") group by repeattag) as t where t.num<=1);");
                             }
                             if (bRepTags != null && bRepTags.Length > 0)
                             {
@@ -2098,7 +2099,7 @@ namespace RENNOTIA.DalSqlite
                                 // flagged only when it occurs on more than one row in the listed
                                 // groups. Both statements end with a semicolon so they can run as
                                 // one batch.
-                                sb.Append("update Keyword set localstate=" + (int)MelrorixEnum.ErrorCode.ReachMaxKeywordsNum + " where repeattag in (" + JoinNumbers(bRepTags) + ") and groupuuid in (" + JoinQuoted(groupuuids) + ") and repeattag in (select repeattag from (select repeattag,count(1) as num from Keyword where repeattag in (" + JoinNumbers(bRepTags) + ") and groupuuid in (" + JoinQuoted(groupuuids) + ") group by repeattag) as t where t.num>1);");
+                                sb.Append("update Keyword set localstate=" + (int)MelrorixEnum.ErrorCode.KeywordCpcRepeat + " where repeattag in (" + JoinNumbers(bRepTags) + ") and groupuuid in (" + JoinQuoted(groupuuids) + ") and repeattag in (select repeattag from (select repeattag,count(1) as num from Keyword where repeattag in (" + JoinNumbers(bRepTags) + ") and groupuuid in (" + JoinQuoted(groupuuids) + ") group by repeattag) as t where t.num>1);");
                             }
                         }
                         break;
@@ -2155,7 +2156,7 @@ namespace RENNOTIA.DalSqlite
 
         /// <summary>
         /// Returns the uuid of every keyword whose Cpc value occurs more than once within the same
-        /// plan. When matching is PC广告PC搜索实时流量, MatchType must also be equal, so two rows with the
+        /// plan. When matching is Equal, MatchType must also be equal, so two rows with the
         /// same Cpc in one plan but with different match types are not reported.
         /// </summary>
         public List<string> GetPlanRepeateKeywords(DBKey key, MelrorixEnum.SearchMatching matching)
@@ -2165,15 +2166,15 @@ namespace RENNOTIA.DalSqlite
             string matchType = "AND k.MatchType = a.MatchType";
             string matchs = ",a.MatchType";
             string matchss = ",MatchType";
-            StringBuilder sb = new StringBuilder("SELECT a.KeyWorduuid" + (matching == MelrorixEnum.SearchMatching.PC广告PC搜索实时流量 ? matchs : string.Empty) + " FROM KeyWord a JOIN ");
-            sb.Append("(SELECT Cpc,Planuuid" + (matching == MelrorixEnum.SearchMatching.PC广告PC搜索实时流量 ? matchss : string.Empty) + " FROM KeyWord ");
+            StringBuilder sb = new StringBuilder("SELECT a.KeyWorduuid" + (matching == MelrorixEnum.SearchMatching.Equal ? matchs : string.Empty) + " FROM KeyWord a JOIN ");
+            sb.Append("(SELECT Cpc,Planuuid" + (matching == MelrorixEnum.SearchMatching.Equal ? matchss : string.Empty) + " FROM KeyWord ");
 
             // count(MatchType) counts only rows where MatchType is not null, so a group only
             // qualifies with at least two such rows.
-            sb.Append("GROUP BY Cpc,Planuuid" + (matching == MelrorixEnum.SearchMatching.PC广告PC搜索实时流量 ? matchss : string.Empty) + " HAVING count(Cpc)>1 " + (matching == MelrorixEnum.SearchMatching.PC广告PC搜索实时流量 ? count : string.Empty) + ") as k ");
+            sb.Append("GROUP BY Cpc,Planuuid" + (matching == MelrorixEnum.SearchMatching.Equal ? matchss : string.Empty) + " HAVING count(Cpc)>1 " + (matching == MelrorixEnum.SearchMatching.Equal ? count : string.Empty) + ") as k ");
             // Joining back to the full table returns every member of each duplicate set, not just
             // one row per set. For example, three equal rows give three uuids.
-            sb.Append("ON k.Cpc = a.Cpc " + (matching == MelrorixEnum.SearchMatching.PC广告PC搜索实时流量 ? matchType : string.Empty) + " AND k.Planuuid = a.Planuuid");
+            sb.Append("ON k.Cpc = a.Cpc " + (matching == MelrorixEnum.SearchMatching.Equal ? matchType : string.Empty) + " AND k.Planuuid = a.Planuuid");
 
             using (SQLiteDataReader reader = ManagerSqlite.GetSQLiteDataReader(key,sb.ToString(), null))
             {
@@ -2198,10 +2199,10 @@ namespace RENNOTIA.DalSqlite
             string matchs = ",a.MatchType";
             string matchss = ",MatchType";
 
-            StringBuilder sb = new StringBuilder("SELECT a.KeyWorduuid" + (matching == MelrorixEnum.SearchMatching.PC广告PC搜索实时流量 ? matchs : string.Empty) + " FROM KeyWord a JOIN ");
-            sb.Append("(SELECT Cpc,Groupuuid" + (matching == MelrorixEnum.SearchMatching.PC广告PC搜索实时流量 ? matchss : string.Empty) + " from KeyWord ");
-            sb.Append("GROUP BY Cpc,Groupuuid" + (matching == MelrorixEnum.SearchMatching.PC广告PC搜索实时流量 ? matchss : string.Empty) + " HAVING count(Cpc)>1 " + (matching == MelrorixEnum.SearchMatching.PC广告PC搜索实时流量 ? count : string.Empty) + ") as k ");
-            sb.Append("ON k.Cpc = a.Cpc " + (matching == MelrorixEnum.SearchMatching.PC广告PC搜索实时流量 ? matchType : string.Empty) + " AND k.Groupuuid = a.Groupuuid");
+            StringBuilder sb = new StringBuilder("SELECT a.KeyWorduuid" + (matching == MelrorixEnum.SearchMatching.Equal ? matchs : string.Empty) + " FROM KeyWord a JOIN ");
+            sb.Append("(SELECT Cpc,Groupuuid" + (matching == MelrorixEnum.SearchMatching.Equal ? matchss : string.Empty) + " from KeyWord ");
+            sb.Append("GROUP BY Cpc,Groupuuid" + (matching == MelrorixEnum.SearchMatching.Equal ? matchss : string.Empty) + " HAVING count(Cpc)>1 " + (matching == MelrorixEnum.SearchMatching.Equal ? count : string.Empty) + ") as k ");
+            sb.Append("ON k.Cpc = a.Cpc " + (matching == MelrorixEnum.SearchMatching.Equal ? matchType : string.Empty) + " AND k.Groupuuid = a.Groupuuid");
 
             using (SQLiteDataReader reader = ManagerSqlite.GetSQLiteDataReader(key, sb.ToString(), null))
             {
@@ -2225,10 +2226,10 @@ namespace RENNOTIA.DalSqlite
             string matchType = "AND k.MatchType = a.MatchType";
             string matchs = ",a.MatchType";
             string matchss = ",MatchType";
-            StringBuilder sb = new StringBuilder("SELECT a.KeyWorduuid" + (matching == MelrorixEnum.SearchMatching.PC广告PC搜索实时流量 ? matchs : string.Empty) + " FROM KeyWord a JOIN ");
-            sb.Append("(SELECT Cpc" + (matching == MelrorixEnum.SearchMatching.PC广告PC搜索实时流量 ? matchss : string.Empty) + " FROM KeyWord ");
-            sb.Append("GROUP BY Cpc" + (matching == MelrorixEnum.SearchMatching.PC广告PC搜索实时流量 ? matchss : string.Empty) + " HAVING count(Cpc)>1 " + (matching == MelrorixEnum.SearchMatching.PC广告PC搜索实时流量 ? count : string.Empty) + ") as k ");
-            sb.Append("ON k.Cpc = a.Cpc " + (matching == MelrorixEnum.SearchMatching.PC广告PC搜索实时流量 ? matchType : string.Empty));
+            StringBuilder sb = new StringBuilder("SELECT a.KeyWorduuid" + (matching == MelrorixEnum.SearchMatching.Equal ? matchs : string.Empty) + " FROM KeyWord a JOIN ");
+            sb.Append("(SELECT Cpc" + (matching == MelrorixEnum.SearchMatching.Equal ? matchss : string.Empty) + " FROM KeyWord ");
+            sb.Append("GROUP BY Cpc" + (matching == MelrorixEnum.SearchMatching.Equal ? matchss : string.Empty) + " HAVING count(Cpc)>1 " + (matching == MelrorixEnum.SearchMatching.Equal ? count : string.Empty) + ") as k ");
+            sb.Append("ON k.Cpc = a.Cpc " + (matching == MelrorixEnum.SearchMatching.Equal ? matchType : string.Empty));
 
             using (SQLiteDataReader reader = ManagerSqlite.GetSQLiteDataReader(key, sb.ToString(), null))
             {

@@ -124,14 +124,14 @@ namespace RENNOTIA.DalSqlite
         public HashSet<string> GetErrorGroups(DBKey key)
         {
             HashSet<string> set = new HashSet<string>();
-            string cmdText = "select groupuuid from [Group] where " + EGroup.LOCALSTATE.ToString() + " > 0";
+            string cmdText = "select groupuuid from [Group] where " + EGroup.LocalState.ToString() + " > 0";
             // This reader is not wrapped in using, unlike the readers in the methods above.
             SQLiteDataReader reader = ManagerSqlite.GetSQLiteDataReader(key, cmdText, null);
             if (reader != null)
             {
                 while (reader.Read())
                 {
-                    string item = reader[EGroup.GROUPUUID.ToString()].ToString();
+                    string item = reader[EGroup.Groupuuid.ToString()].ToString();
                     set.Add(item);
                 }
             }
@@ -148,13 +148,13 @@ namespace RENNOTIA.DalSqlite
             string str = " in (" + 1 + "," + 2 + "," + 3 + ")";
             StringBuilder builder = new StringBuilder();
             builder.Append("select (");
-            builder.Append("(select count(Planuuid) from [Plan] where  " + EPlan.TAG.ToString() + str + ")");
+            builder.Append("(select count(Planuuid) from [Plan] where  " + EPlan.Tag.ToString() + str + ")");
             builder.Append("+");
-            builder.Append("(select count(Groupuuid) from [Group] where  " + EGroup.TAG.ToString() + str + " )");
+            builder.Append("(select count(Groupuuid) from [Group] where  " + EGroup.Tag.ToString() + str + " )");
             builder.Append("+");
-            builder.Append("(select count(Keyworduuid) from [KeyWord]  where  " + EKeyWord.TAG.ToString() + str + ")");
+            builder.Append("(select count(Keyworduuid) from [KeyWord]  where  " + EKeyWord.Tag.ToString() + str + ")");
             builder.Append("+");
-            builder.Append("(select count(Ideauuid) from [Idea]  where  " + EIdea.TAG.ToString() + str + ")");
+            builder.Append("(select count(Ideauuid) from [Idea]  where  " + EIdea.Tag.ToString() + str + ")");
             // The four scalar counts are added in one statement. Each count is 0 on an empty
             // table, so the sum is not NULL.
             builder.Append(") as num");
@@ -164,7 +164,7 @@ namespace RENNOTIA.DalSqlite
             {
                 num = Convert.ToInt32(result);
             }
-            return ((num > 0) ? MelrorixEnum.OnlineType.UPDATE : MelrorixEnum.OnlineType.NON);
+            return ((num > 0) ? MelrorixEnum.OnlineType.Update : MelrorixEnum.OnlineType.None);
         }
 
         /// <summary>
@@ -269,7 +269,7 @@ namespace RENNOTIA.DalSqlite
         public MelrorixEnum.OnlineType GetOnlineType(DBKey key, string planuuid, string groupuuid)
         {
             StringBuilder builder = new StringBuilder();
-            string[] parts = new string[] { "select tagcount from [Group] where ", EGroup.GROUPUUID.ToString(), "=@groupuuid" };
+            string[] parts = new string[] { "select tagcount from [Group] where ", EGroup.Groupuuid.ToString(), "=@groupuuid" };
             builder.Append(string.Concat(parts));
             object result = ManagerSqlite.ExecuteScalar(key, builder.ToString(), new SQLiteParameter[] { new SQLiteParameter("@groupuuid", groupuuid ?? string.Empty) });
             int num = 0;
@@ -279,7 +279,7 @@ namespace RENNOTIA.DalSqlite
             {
                 num = Convert.ToInt32(result);
             }
-            return ((num > 0) ? MelrorixEnum.OnlineType.UPDATE : MelrorixEnum.OnlineType.NON);
+            return ((num > 0) ? MelrorixEnum.OnlineType.Update : MelrorixEnum.OnlineType.None);
         }
 
         /// <summary>
@@ -296,7 +296,7 @@ namespace RENNOTIA.DalSqlite
             {
                 while (reader.Read())
                 {
-                    string item = reader[EGroup.GROUPUUID.ToString()].ToString();
+                    string item = reader[EGroup.Groupuuid.ToString()].ToString();
                     set.Add(item);
                 }
             }

@@ -6,6 +6,7 @@ using System.Data;
 using System.Data.Common;
 using System.Data.SQLite;
 using RENNOTIA.DalSqlite.Common;
+using MyTools = RENNOTIA.DalSqlite.Common.MyTools;
 using System.ComponentModel;
 using RENNOTIA.Common;
 using RENNOTIA.Log;
@@ -848,7 +849,7 @@ namespace RENNOTIA.DalSqlite
                 return;
             MyLog.DalSqlite.Print.Debug("Begin Inser Plan");
             InsertAsyncCallbackEventResult result = new InsertAsyncCallbackEventResult();
-            result.State = Model.MyAsyncCallbackModel.StateType.进行中;
+            result.State = Model.MyAsyncCallbackModel.StateType.Active;
             result.Totality = list.Count;
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
             using (DbTransaction myTrans = conn.BeginTransaction())
@@ -1104,13 +1105,13 @@ namespace RENNOTIA.DalSqlite
                                 // UUIDGenerator here. Rows inserted through this method therefore
                                 // never carry an empty key. The uuid is not written back to m, so
                                 // the caller's object keeps its empty Planuuid.
-                                comm.Parameters[Planuuid].Value =(string.IsNullOrEmpty(m.Planuuid)?UUIDGenerator.NewUUID(key,  MelrorixEnum.UUIDGeneratorType.Accessor):m.Planuuid);
+                                comm.Parameters[Planuuid].Value =(string.IsNullOrEmpty(m.Planuuid)?UUIDGenerator.NewUUID(key,  MelrorixEnum.UUIDGeneratorType.Plan):m.Planuuid);
                                 comm.Parameters[Accountuuid].Value = m.Accountuuid;
                                 comm.Parameters[AccountID].Value = m.AccountID;
                                 comm.Parameters[CpcPlanId].Value = m.CpcPlanId;
                                 // IsNew is derived from Tag and m.IsNew is ignored on insert. It
-                                // is 1 when Tag is 已上线 or 暂停, and 0 for every other Tag value.
-                                comm.Parameters[IsNew].Value = (m.Tag == Model.MelrorixEnum.OnlineType.已上线 || m.Tag == Model.MelrorixEnum.OnlineType.暂停) ? 1 : 0; 
+                                // is 1 when Tag is Add or CutAdd, and 0 for every other Tag value.
+                                comm.Parameters[IsNew].Value = (m.Tag == Model.MelrorixEnum.OnlineType.Add || m.Tag == Model.MelrorixEnum.OnlineType.CutAdd) ? 1 : 0; 
                                 comm.Parameters[LocalState].Value = (int)m.LocalState;
                                 comm.Parameters[Tag].Value = (int)m.Tag;
                                 comm.Parameters[RepeatTag].Value = m.RepeatTag;
@@ -1182,7 +1183,7 @@ namespace RENNOTIA.DalSqlite
                         // discards the whole list.
                         myTrans.Commit();
                         MyLog.DalSqlite.Print.Debug("End Insert Plan");
-                        result.State = Model.MyAsyncCallbackModel.StateType.完成;
+                        result.State = Model.MyAsyncCallbackModel.StateType.Succeed;
                         // The final report forces CurrentNumber to Totality, so a listener always
                         // sees a full count on success even when the count is not a multiple of
                         // 5000.
@@ -1199,7 +1200,7 @@ namespace RENNOTIA.DalSqlite
                         // Any failure inside the batch rolls back every row of this call and is
                         // reported with the 超时 state. Callers cannot tell a timeout apart from any
                         // other exception by state alone.
-                        result.State = Model.MyAsyncCallbackModel.StateType.超时;
+                        result.State = Model.MyAsyncCallbackModel.StateType.Failure;
                         if (InsertAsyncCallbackEvent != null)
                         {
                             InsertAsyncCallbackEvent(new Model.Common.MyAsyncResult(result));
@@ -1225,7 +1226,7 @@ namespace RENNOTIA.DalSqlite
             // Totality is the number of models passed in. CurrentNumber counts rows processed, not
             // rows actually changed.
             Model.UpdateAsyncCallbackEvnetResult result = new Model.UpdateAsyncCallbackEvnetResult();
-            result.State = Model.MyAsyncCallbackModel.StateType.进行中;
+            result.State = Model.MyAsyncCallbackModel.StateType.Active;
             result.Totality = list.Count;
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
             // A single transaction spans the whole list, so either all rows commit or the rollback
@@ -1555,7 +1556,7 @@ namespace RENNOTIA.DalSqlite
                 MyLog.DalSqlite.Print.Debug("Commit Update Plan");
                 myTrans.Commit();
                 MyLog.DalSqlite.Print.Debug("End Update Plan");
-                result.State = Model.MyAsyncCallbackModel.StateType.完成;
+                result.State = Model.MyAsyncCallbackModel.StateType.Succeed;
                 // On success the count is forced to Totality before the final 完成 report.
                 result.CurrentNumber = result.Totality;
                 if (UpdateAsyncCallbackEvnet != null)
@@ -1568,7 +1569,7 @@ namespace RENNOTIA.DalSqlite
                 MyLog.DalSqlite.Print.Debug("Rollback Update Plan", ex);
                 myTrans.Rollback();
                 // Any exception rolls back every row of the batch and is reported as 超时.
-                result.State = Model.MyAsyncCallbackModel.StateType.超时;
+                result.State = Model.MyAsyncCallbackModel.StateType.Failure;
                 if (UpdateAsyncCallbackEvnet != null)
                 {
                     UpdateAsyncCallbackEvnet(new Model.Common.MyAsyncResult(result));
@@ -1586,7 +1587,7 @@ namespace RENNOTIA.DalSqlite
         {
             MyLog.DalSqlite.Print.Debug("Begin Delete Plan");
             DeleteAsyncCallbackEvnetResult result = new DeleteAsyncCallbackEvnetResult();
-            result.State = Model.MyAsyncCallbackModel.StateType.进行中;
+            result.State = Model.MyAsyncCallbackModel.StateType.Active;
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
             DbTransaction myTrans = conn.BeginTransaction();
             StringBuilder sql = new StringBuilder();
@@ -1599,7 +1600,7 @@ namespace RENNOTIA.DalSqlite
                 MyLog.DalSqlite.Print.Debug("Commit Delete Plan");
                 myTrans.Commit();
                 MyLog.DalSqlite.Print.Debug("End Delete Plan");
-                result.State = Model.MyAsyncCallbackModel.StateType.完成;
+                result.State = Model.MyAsyncCallbackModel.StateType.Succeed;
                 // Totality is never set for a delete, so this count carries no row number.
                 result.CurrentNumber = result.Totality;
                 if (DeleteAsyncCallbackEvnet != null)
@@ -1615,7 +1616,7 @@ namespace RENNOTIA.DalSqlite
                 myTrans.Rollback();
                 // A failed delete rolls back and reports 超时, the same state used for other
                 // failures.
-                result.State = Model.MyAsyncCallbackModel.StateType.超时;
+                result.State = Model.MyAsyncCallbackModel.StateType.Failure;
                 if (DeleteAsyncCallbackEvnet != null)
                 {
                     DeleteAsyncCallbackEvnet(new Model.Common.MyAsyncResult(result));

@@ -11,6 +11,7 @@ using RENNOTIA.Model.Common;
 using RENNOTIA.Log;
 using RENNOTIA.DalInterface;
 using RENNOTIA.DalSqlite.Common;
+using MyTools = RENNOTIA.DalSqlite.Common.MyTools;
 using MyConvert = RENNOTIA.Common.MyConvert;
 
 namespace RENNOTIA.DalSqlite
@@ -595,7 +596,7 @@ namespace RENNOTIA.DalSqlite
             // Totality is the number of rows. CurrentNumber counts up once per row that is
             // inserted, so a progress bar can show CurrentNumber out of Totality.
             InsertAsyncCallbackEventResult result = new InsertAsyncCallbackEventResult();
-            result.State = MyAsyncCallbackModel.StateType.Start;
+            result.State = MyAsyncCallbackModel.StateType.Active;
             result.Totality = list.Count;
 
             // The transaction is opened on the connection returned for this key. The
@@ -722,7 +723,7 @@ namespace RENNOTIA.DalSqlite
                 trans.Commit();
                 MyLog.DalSqlite.Print.Debug("End Insert ReportDay");
 
-                result.State = MyAsyncCallbackModel.StateType.Success;
+                result.State = MyAsyncCallbackModel.StateType.Succeed;
                 // On success CurrentNumber is set to Totality, so the final callback always
                 // reports the full count, e.g. 250 of 250.
                 result.CurrentNumber = result.Totality;
@@ -735,7 +736,7 @@ namespace RENNOTIA.DalSqlite
             {
                 MyLog.DalSqlite.Print.Debug("Rollback Insert ReportDay", ex);
                 trans.Rollback();
-                result.State = MyAsyncCallbackModel.StateType.Fail;
+                result.State = MyAsyncCallbackModel.StateType.Failure;
                 if (InsertAsyncCallbackEvent != null)
                 {
                     InsertAsyncCallbackEvent(new MyAsyncResult(result));
@@ -762,7 +763,7 @@ namespace RENNOTIA.DalSqlite
             MyLog.DalSqlite.Print.Debug("Begin Update ReportDay");
 
             UpdateAsyncCallbackEvnetResult result = new UpdateAsyncCallbackEvnetResult();
-            result.State = MyAsyncCallbackModel.StateType.Start;
+            result.State = MyAsyncCallbackModel.StateType.Active;
             result.Totality = list.Count;
 
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
@@ -934,7 +935,7 @@ namespace RENNOTIA.DalSqlite
                 trans.Commit();
                 MyLog.DalSqlite.Print.Debug("End Update ReportDay");
 
-                result.State = MyAsyncCallbackModel.StateType.Success;
+                result.State = MyAsyncCallbackModel.StateType.Succeed;
                 result.CurrentNumber = result.Totality;
                 if (UpdateAsyncCallbackEvnet != null)
                 {
@@ -945,7 +946,7 @@ namespace RENNOTIA.DalSqlite
             {
                 MyLog.DalSqlite.Print.Debug("Rollback Update ReportDay", ex);
                 trans.Rollback();
-                result.State = MyAsyncCallbackModel.StateType.Fail;
+                result.State = MyAsyncCallbackModel.StateType.Failure;
                 if (UpdateAsyncCallbackEvnet != null)
                 {
                     UpdateAsyncCallbackEvnet(new MyAsyncResult(result));
@@ -969,7 +970,7 @@ namespace RENNOTIA.DalSqlite
             DeleteAsyncCallbackEvnetResult result = new DeleteAsyncCallbackEvnetResult();
             // Totality is never set here, so the success callback reports CurrentNumber as
             // Totality's default value.
-            result.State = MyAsyncCallbackModel.StateType.Start;
+            result.State = MyAsyncCallbackModel.StateType.Active;
 
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
             DbTransaction trans = conn.BeginTransaction();
@@ -990,7 +991,7 @@ namespace RENNOTIA.DalSqlite
                 trans.Commit();
                 MyLog.DalSqlite.Print.Debug("End Delete ReportDay");
 
-                result.State = MyAsyncCallbackModel.StateType.Success;
+                result.State = MyAsyncCallbackModel.StateType.Succeed;
                 result.CurrentNumber = result.Totality;
                 if (DeleteAsyncCallbackEvnet != null)
                 {
@@ -1003,7 +1004,7 @@ namespace RENNOTIA.DalSqlite
                 // parameter values are not logged.
                 MyLog.DalSqlite.Print.Debug("Rollback Delete ReportDay " + sqlString.ToString(), ex);
                 trans.Rollback();
-                result.State = MyAsyncCallbackModel.StateType.Fail;
+                result.State = MyAsyncCallbackModel.StateType.Failure;
                 if (DeleteAsyncCallbackEvnet != null)
                 {
                     DeleteAsyncCallbackEvnet(new MyAsyncResult(result));

@@ -8,6 +8,8 @@ using System.Data.Common;
 using RENNOTIA.Common;
 using RENNOTIA.Log;
 using RENNOTIA.DalSqlite.Common;
+using MyTools = RENNOTIA.DalSqlite.Common.MyTools;
+using ColumnName = RENNOTIA.Model.ColumnName;
 
 namespace RENNOTIA.DalSqlite
 {
@@ -29,7 +31,7 @@ namespace RENNOTIA.DalSqlite
                  if (list == null || list.Count < 1) return;
                  MyLog.DalSqlite.Print.Debug("Begin Insert ShadowIdea");
                  InsertAsyncCallbackEventResult result = new InsertAsyncCallbackEventResult();
-                 result.State = MyAsyncCallbackModel.StateType.DB;
+                 result.State = MyAsyncCallbackModel.StateType.Active;
                  result.Totality = list.Count;
                  // The connection from ManagerConnection is not disposed here, so its lifetime is
                  // left to ManagerConnection.
@@ -162,7 +164,7 @@ namespace RENNOTIA.DalSqlite
                                  // An ad with no Ideauuid gets a newly generated one. The model
                                  // itself is not updated, so the caller never sees the id that was
                                  // stored.
-                                 command.Parameters[strShadowidea].Value = string.IsNullOrEmpty(model.Ideauuid) ? UUIDGenerator.NewUUID(key, MelrorixEnum.UUIDGeneratorType.wordstandard) : model.Ideauuid;
+                                 command.Parameters[strShadowidea].Value = string.IsNullOrEmpty(model.Ideauuid) ? UUIDGenerator.NewUUID(key, MelrorixEnum.UUIDGeneratorType.IdeaShadow) : model.Ideauuid;
                                  command.Parameters[strGroupuuid].Value = model.Groupuuid;
                                  command.Parameters[strPlanuuid].Value = model.Planuuid;
                                  command.Parameters[strCpcPlanId].Value = model.CpcPlanId;
@@ -208,7 +210,7 @@ namespace RENNOTIA.DalSqlite
                          MyLog.DalSqlite.Print.Debug("Commit Insert ShadowIdea");
                          transaction.Commit();
                          MyLog.DalSqlite.Print.Debug("End Insert ShadowIdea");
-                         result.State = MyAsyncCallbackModel.StateType.Login;
+                         result.State = MyAsyncCallbackModel.StateType.Succeed;
                          // The final report always shows CurrentNumber equal to Totality, even
                          // when no callback fired during the loop. This gives the receiver a
                          // completed count.
@@ -224,7 +226,7 @@ namespace RENNOTIA.DalSqlite
                          // an Error-only log setting.
                          MyLog.DalSqlite.Print.Debug("Rollback Insert ShadowIdea", ex);
                          transaction.Rollback();
-                         result.State = MyAsyncCallbackModel.StateType.Error;
+                         result.State = MyAsyncCallbackModel.StateType.Failure;
                          if (InsertAsyncCallbackEvent != null)
                          {
                              InsertAsyncCallbackEvent(new MyAsyncResult(result));
@@ -471,7 +473,7 @@ namespace RENNOTIA.DalSqlite
         {
         MyLog.DalSqlite.Print.Debug("Begin Delete Shadow Idea");
         DeleteAsyncCallbackEvnetResult result = new DeleteAsyncCallbackEvnetResult();
-        result.State = MyAsyncCallbackModel.StateType.DB;
+        result.State = MyAsyncCallbackModel.StateType.Active;
         SQLiteConnection connection = ManagerConnection.GetSQLiteConnection(key);
         DbTransaction transaction = connection.BeginTransaction();
         StringBuilder sb = new StringBuilder();
@@ -487,7 +489,7 @@ namespace RENNOTIA.DalSqlite
             MyLog.DalSqlite.Print.Debug("Commit Delete Shadow Idea");
             transaction.Commit();
             MyLog.DalSqlite.Print.Debug("End Delete Shadow Idea");
-            result.State = MyAsyncCallbackModel.StateType.Login;
+            result.State = MyAsyncCallbackModel.StateType.Succeed;
             // Totality is never set in this method, so this reports whatever default the result
             // object holds, not the number of rows deleted.
             result.CurrentNumber = result.Totality;
@@ -502,7 +504,7 @@ namespace RENNOTIA.DalSqlite
             // parameter values are not logged.
             MyLog.DalSqlite.Print.Debug("Rollback Delete Shadow Idea " + sb.ToString(), ex);
             transaction.Rollback();
-            result.State = MyAsyncCallbackModel.StateType.Error;
+            result.State = MyAsyncCallbackModel.StateType.Failure;
             if (DeleteAsyncCallbackEvnet != null)
             {
                 DeleteAsyncCallbackEvnet(new MyAsyncResult(result));

@@ -31,7 +31,7 @@ namespace RENNOTIA.DalSqlite
             }
 
             UpdateAsyncCallbackEvnetResult result = new UpdateAsyncCallbackEvnetResult();
-            result.State = MyAsyncCallbackModel.StateType.STATE_Updating;
+            result.State = MyAsyncCallbackModel.StateType.Active;
             result.Totality = listSql.Count;
 
 
@@ -60,7 +60,7 @@ namespace RENNOTIA.DalSqlite
 
                 //提交事务
                 t.Commit();
-                result.State = MyAsyncCallbackModel.StateType.STATE_UpdatSucceed;
+                result.State = MyAsyncCallbackModel.StateType.Succeed;
                 // Forces the final report to show all steps done, even when no callback was passed
                 // and the counter was never advanced.
                 result.CurrentNumber = result.Totality;
@@ -77,7 +77,7 @@ namespace RENNOTIA.DalSqlite
                 // Rollback discards every statement run so far in the batch, so a failure leaves
                 // none of the upgrade applied rather than part of it.
                 t.Rollback();
-                result.State = MyAsyncCallbackModel.StateType.STATE_UpdatFault;
+                result.State = MyAsyncCallbackModel.StateType.Failure;
                 if (UpdateAsyncCallbackEvent != null)
                 {
                     UpdateAsyncCallbackEvent(new MyAsyncResult(result));

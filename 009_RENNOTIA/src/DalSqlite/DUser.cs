@@ -1,6 +1,7 @@
 using RENNOTIA.Common;
 using RENNOTIA.DalInterface;
 using RENNOTIA.DalSqlite.Common;
+using MyTools = RENNOTIA.DalSqlite.Common.MyTools;
 using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Common;
@@ -420,7 +421,7 @@ namespace RENNOTIA.DalSqlite
             // Totality is the item count. CurrentNumber advances once per inserted row, so a
             // callback can show, e.g., 3 of 10.
             InsertAsyncCallbackEventResult asyncResult = new InsertAsyncCallbackEventResult();
-            asyncResult.State = MyAsyncCallbackModel.StateType.Running;
+            asyncResult.State = MyAsyncCallbackModel.StateType.Active;
             asyncResult.Totality = list.Count;
             SQLiteConnection sqliteConnection = ManagerConnection.GetSQLiteConnection(key);
 
@@ -538,11 +539,11 @@ namespace RENNOTIA.DalSqlite
                     }
                 }
                 MyLog.DalSqlite.Print.Debug("Commit Insert User");
-                // Commit comes before the Success callback. A listener that sees Success can rely
+                // Commit comes before the Succeed callback. A listener that sees Succeed can rely
                 // on the rows being persisted.
                 transaction.Commit();
                 MyLog.DalSqlite.Print.Debug("End Insert User");
-                asyncResult.State = MyAsyncCallbackModel.StateType.Success;
+                asyncResult.State = MyAsyncCallbackModel.StateType.Succeed;
                 // The count is forced to the total, so the final report is always complete even if
                 // no per-row callbacks were made.
                 asyncResult.CurrentNumber = asyncResult.Totality;
@@ -555,7 +556,7 @@ namespace RENNOTIA.DalSqlite
             {
                 MyLog.DalSqlite.Print.Debug("Rollback Insert User", ex);
                 transaction.Rollback();
-                asyncResult.State = MyAsyncCallbackModel.StateType.Error;
+                asyncResult.State = MyAsyncCallbackModel.StateType.Failure;
                 if (InsertAsyncCallbackEvent != null)
                 {
                     InsertAsyncCallbackEvent(new MyAsyncResult(asyncResult));
@@ -579,7 +580,7 @@ namespace RENNOTIA.DalSqlite
             }
             MyLog.DalSqlite.Print.Debug("Begin Update User");
             UpdateAsyncCallbackEvnetResult asyncResult = new UpdateAsyncCallbackEvnetResult();
-            asyncResult.State = MyAsyncCallbackModel.StateType.Running;
+            asyncResult.State = MyAsyncCallbackModel.StateType.Active;
             asyncResult.Totality = list.Count;
             SQLiteConnection sqliteConnection = ManagerConnection.GetSQLiteConnection(key);
 
@@ -718,11 +719,11 @@ namespace RENNOTIA.DalSqlite
                     }
                 }
                 MyLog.DalSqlite.Print.Debug("Commit Update User");
-                // The commit happens before the Success report. After a rollback, no item of this
+                // The commit happens before the Succeed report. After a rollback, no item of this
                 // call remains updated.
                 transaction.Commit();
                 MyLog.DalSqlite.Print.Debug("End Update User");
-                asyncResult.State = MyAsyncCallbackModel.StateType.Success;
+                asyncResult.State = MyAsyncCallbackModel.StateType.Succeed;
                 asyncResult.CurrentNumber = asyncResult.Totality;
                 if (UpdateAsyncCallbackEvnet != null)
                 {
@@ -733,7 +734,7 @@ namespace RENNOTIA.DalSqlite
             {
                 MyLog.DalSqlite.Print.Debug("Rollback Update User", ex);
                 transaction.Rollback();
-                asyncResult.State = MyAsyncCallbackModel.StateType.Error;
+                asyncResult.State = MyAsyncCallbackModel.StateType.Failure;
                 if (UpdateAsyncCallbackEvnet != null)
                 {
                     UpdateAsyncCallbackEvnet(new MyAsyncResult(asyncResult));
@@ -753,7 +754,7 @@ namespace RENNOTIA.DalSqlite
         {
             MyLog.DalSqlite.Print.Debug("Begin Delete User");
             DeleteAsyncCallbackEvnetResult asyncResult = new DeleteAsyncCallbackEvnetResult();
-            asyncResult.State = MyAsyncCallbackModel.StateType.Running;
+            asyncResult.State = MyAsyncCallbackModel.StateType.Active;
             SQLiteConnection sqliteConnection = ManagerConnection.GetSQLiteConnection(key);
 
             DbTransaction transaction = sqliteConnection.BeginTransaction();
@@ -772,7 +773,7 @@ namespace RENNOTIA.DalSqlite
                 MyLog.DalSqlite.Print.Debug("Commit Delete User");
                 transaction.Commit();
                 MyLog.DalSqlite.Print.Debug("End Delete User");
-                asyncResult.State = MyAsyncCallbackModel.StateType.Success;
+                asyncResult.State = MyAsyncCallbackModel.StateType.Succeed;
                 asyncResult.CurrentNumber = asyncResult.Totality;
                 if (DeleteAsyncCallbackEvnet != null)
                 {
@@ -783,7 +784,7 @@ namespace RENNOTIA.DalSqlite
             {
                 MyLog.DalSqlite.Print.Debug("Rollback Delete User " + sbSql.ToString(), ex);
                 transaction.Rollback();
-                asyncResult.State = MyAsyncCallbackModel.StateType.Error;
+                asyncResult.State = MyAsyncCallbackModel.StateType.Failure;
                 if (DeleteAsyncCallbackEvnet != null)
                 {
                     DeleteAsyncCallbackEvnet(new MyAsyncResult(asyncResult));

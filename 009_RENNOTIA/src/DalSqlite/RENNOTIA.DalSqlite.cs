@@ -8,8 +8,9 @@ using RENNOTIA.Log;
 using RENNOTIA.DalInterface;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Common;
-using RENNOTIA.Model.MelrorixEnum;
+using static RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.DalSqlite.Common;
+using MyTools = RENNOTIA.DalSqlite.Common.MyTools;
 using RENNOTIA.Common;
 namespace RENNOTIA.DalSqlite
 {
@@ -35,7 +36,7 @@ namespace RENNOTIA.DalSqlite
             MyLog.DalSqlite.Print.Debug("Begin Insert Extraidea Shadow");
             // Totality is the number of parent items. Child rows are not counted.
             InsertAsyncCallbackEventResult result = new InsertAsyncCallbackEventResult();
-            result.State = MyAsyncCallbackModel.StateType.Start;
+            result.State = MyAsyncCallbackModel.StateType.Active;
             result.Totality = list.Count;
             
             // The connection comes from the manager and is not disposed here, so it stays open for
@@ -70,7 +71,7 @@ namespace RENNOTIA.DalSqlite
                     var extraplanId = string.Format("{0}", RENNOTIA.Model.EShadowExtraidea.CpcPlanId);
                     var extragrouuuid = string.Format("{0}", RENNOTIA.Model.EShadowExtraidea.Groupuuid);
                     var extragrouId = string.Format("{0}", RENNOTIA.Model.EShadowExtraidea.GroupId);
-                    var extraIsOnline = string.Format("{0}", RENNOTIA.Model.EShadowExtraidea.IsOnline);
+                    var extraIsOnline = string.Format("{0}", RENNOTIA.Model.EShadowExtraidea.IsNew);
                     var extraTag = string.Format("{0}", RENNOTIA.Model.EShadowExtraidea.Tag);
                     var extraLocalState = string.Format("{0}", RENNOTIA.Model.EShadowExtraidea.LocalState);
                     var extraPause = string.Format("{0}", RENNOTIA.Model.EShadowExtraidea.Pause);
@@ -272,9 +273,9 @@ namespace RENNOTIA.DalSqlite
                             q.Parameters[extraplanId].Value = model.CpcPlanId;
                             q.Parameters[extragrouId].Value = model.GroupId;
                             q.Parameters[extraExtraideaId].Value = model.ExtraideaId;
-                            // IsOnline is derived from Tag rather than stored on the model: 1 for
-                            // Online or ExhaustedOnline, 0 for every other tag.
-                            q.Parameters[extraIsOnline].Value = (model.Tag == OnlineType.Online || model.Tag == OnlineType.ExhaustedOnline) ? 1 : 0;
+                            // IsNew is derived from Tag rather than stored on the model: 1 for
+                            // Add or CutAdd, 0 for every other tag.
+                            q.Parameters[extraIsOnline].Value = (model.Tag == OnlineType.Add || model.Tag == OnlineType.CutAdd) ? 1 : 0;
                             q.Parameters[extraTag].Value = (int)model.Tag;
                             q.Parameters[extraLocalState].Value = (int)model.LocalState;
                             q.Parameters[extraPause].Value = model.Pause;
@@ -292,7 +293,7 @@ namespace RENNOTIA.DalSqlite
                             {
                                 result.CurrentNumber++;
                                 // Progress is reported every 5000 items. For 12000 items,
-                                // callbacks fire at 5000 and 10000, then once more with Success
+                                // callbacks fire at 5000 and 10000, then once more with Succeed
                                 // after the commit.
                                 if (result.CurrentNumber % (5000) == 0)
                                 {
@@ -304,7 +305,7 @@ namespace RENNOTIA.DalSqlite
                     MyLog.DalSqlite.Print.Debug("Commit Insert ExtraShadowIdea");
                     tran.Commit();
                     MyLog.DalSqlite.Print.Debug("End Insert ExtraShadowIdea");
-                    result.State = MyAsyncCallbackModel.StateType.Success;
+                    result.State = MyAsyncCallbackModel.StateType.Succeed;
                     // This is forced to the total so the final report shows completion even when
                     // the count was not a multiple of 5000, or no progress was counted.
                     result.CurrentNumber = result.Totality;
@@ -319,7 +320,7 @@ namespace RENNOTIA.DalSqlite
                     // it through the Failed state in the callback.
                     MyLog.DalSqlite.Print.Debug("Rollback Insert ExtraShadowIdea", ex);
                     tran.Rollback();
-                    result.State = MyAsyncCallbackModel.StateType.Failed;
+                    result.State = MyAsyncCallbackModel.StateType.Failure;
                     if (InsertAsyncCallbackEvent != null)
                     {
                         InsertAsyncCallbackEvent(new RENNOTIA.Model.Common.MyAsyncResult(result));
@@ -399,7 +400,7 @@ namespace RENNOTIA.DalSqlite
         {
             MyLog.DalSqlite.Print.Debug("Begin Delete Extra Shadow Idea");
             DeleteAsyncCallbackEvnetResult result = new DeleteAsyncCallbackEvnetResult();
-            result.State = MyAsyncCallbackModel.StateType.Start;
+            result.State = MyAsyncCallbackModel.StateType.Active;
             // As in Insert, this connection is shared and left open. Only the transaction is
             // scoped here.
             var con = ManagerConnection.GetSQLiteConnection(key);
@@ -433,7 +434,7 @@ namespace RENNOTIA.DalSqlite
                     MyLog.DalSqlite.Print.Debug("Commit Delete Extra Shadow Idea");
                     tran.Commit();
                     MyLog.DalSqlite.Print.Debug("End Delete Extra Shadow Idea");
-                    result.State = MyAsyncCallbackModel.StateType.Success;
+                    result.State = MyAsyncCallbackModel.StateType.Succeed;
                     // Totality is never set for deletes, so the reported count is that type's
                     // default, not the number of rows removed.
                     result.CurrentNumber = result.Totality;
@@ -448,7 +449,7 @@ namespace RENNOTIA.DalSqlite
                     // be seen.
                     MyLog.DalSqlite.Print.Debug("Rollback Delete Extra Shadow Idea " + sb.ToString(), ex);
                     tran.Rollback();
-                    result.State = MyAsyncCallbackModel.StateType.Failed;
+                    result.State = MyAsyncCallbackModel.StateType.Failure;
                     if (DeleteAsyncCallbackEvnet != null)
                     {
                         DeleteAsyncCallbackEvnet(new RENNOTIA.Model.Common.MyAsyncResult(result));

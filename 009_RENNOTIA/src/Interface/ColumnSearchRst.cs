@@ -111,7 +111,7 @@ namespace RENNOTIA.Interface
 
             switch (jelem.JoinCondition)
             {
-                case ColumnSearchCondition.IN:
+                case ColumnSearchCondition.In:
                     var cnt = jelem.LstJoinValue.Count;
                     sqlStrWhere += " " + jelem.JoinName + " IN(";
                     if (jelem.IsStringType)
@@ -132,7 +132,7 @@ namespace RENNOTIA.Interface
                     sqlStrWhere = sqlStrWhere.TrimEnd(',');
                     sqlStrWhere += ")";
                     break;
-                case ColumnSearchCondition.EQUAL:
+                case ColumnSearchCondition.Equal:
                     if (jelem.IsStringType)
                     {
                         // EQUAL and NOTEQUAL use only the first value; any further values are
@@ -144,7 +144,7 @@ namespace RENNOTIA.Interface
                         sqlStrWhere += " " + jelem.JoinName + " = " + jelem.LstJoinValue[0].ToString();
                     }
                     break;
-                case ColumnSearchCondition.NOTEQUAL:
+                case ColumnSearchCondition.Unequal:
                     if (jelem.IsStringType)
                     {
                         sqlStrWhere += " " + jelem.JoinName + " <> " + "'" + EscapeSqlString(jelem.LstJoinValue[0]) + "'";
@@ -154,7 +154,7 @@ namespace RENNOTIA.Interface
                         sqlStrWhere += " " + jelem.JoinName + " <> " + jelem.LstJoinValue[0].ToString();
                     }
                     break;
-                case ColumnSearchCondition.LIKE:
+                case ColumnSearchCondition.Like:
                     sqlStrWhere += " (";
 
                     if (jelem.IsStringType)
@@ -181,7 +181,7 @@ namespace RENNOTIA.Interface
                     sqlStrWhere = sqlStrWhere.TrimEnd("or".ToCharArray());
                     sqlStrWhere += " )";
                     break;
-                case ColumnSearchCondition.NOTLIKE:
+                case ColumnSearchCondition.NotLike:
                     sqlStrWhere += " (";
                     if (jelem.IsStringType)
                     {
@@ -226,8 +226,8 @@ namespace RENNOTIA.Interface
             {
                 switch (jpara.Condition)
                 {
-                    case ColumnSearchCondition.EQUAL:
-                    case ColumnSearchCondition.IN:
+                    case ColumnSearchCondition.Equal:
+                    case ColumnSearchCondition.In:
                         break;
                     default:
                         return string.Empty;
@@ -238,8 +238,8 @@ namespace RENNOTIA.Interface
                     sqlStrWhere += (" " + jpara.WhereName.ToString());
                     switch (jpara.Condition)
                     {
-                        case ColumnSearchCondition.IN:
-                        case ColumnSearchCondition.EQUAL:
+                        case ColumnSearchCondition.In:
+                        case ColumnSearchCondition.Equal:
                             // EQUAL is also written as IN, because the subquery can return several
                             // rows.
                             sqlStrWhere += " IN ";

@@ -35,7 +35,7 @@ namespace RENNOTIA.DalSqlite.Common
             if (key == null)
             {
                 MyLog.DalSqlite.Print.Error("DBKey 不能为空");
-                throw new SQLiteException(1, "DBKey 不能为空");
+                throw new SQLiteException(SQLiteErrorCode.Error, "DBKey 不能为空");
             }
             try
             {
@@ -89,12 +89,10 @@ namespace RENNOTIA.DalSqlite.Common
                     dicConnections.Add(key.GetHashCode(), conn);
 
                     conn.Open();
-                    // Schema validation runs only for Active databases, and only when a connection
-                    // is first created and cached. Reusing a cached connection never re-validates.
-                    if (key.Type == DBType.Active)
-                    {
-                        ValidateDBSchema(key);
-                    }
+                    // Schema validation runs when a connection is first created and cached, so a
+                    // new database gets its tables and an older one its new columns. Reusing a
+                    // cached connection never re-validates.
+                    ValidateDBSchema(key);
                     return conn;
                 }
             }
@@ -114,7 +112,7 @@ namespace RENNOTIA.DalSqlite.Common
             if (string.IsNullOrEmpty(filePath))
             {
                 MyLog.DalSqlite.Print.Error("临时数据库filePath 不能为空");
-                throw new SQLiteException(1, "临时数据库filePath 不能为空");
+                throw new SQLiteException(SQLiteErrorCode.Error, "临时数据库filePath 不能为空");
             }
             try
             {
@@ -317,7 +315,7 @@ namespace RENNOTIA.DalSqlite.Common
                 tb.Fields.Add(new TableField("AccountID", "INTEGER NOT NULL"));
                 tb.Fields.Add(new TableField("LocalState", "SMALLINT(2)"));
                 tb.Fields.Add(new TableField("BudgetTag", "SMALLINT(1)"));
-                tb.Fields.Add(new TableField("BudgetTag", "SMALLINT(1)"));
+                tb.Fields.Add(new TableField("RegionsTag", "SMALLINT(1)"));
                 tb.Fields.Add(new TableField("ExcludeIpsTag", "SMALLINT(1)"));
                 tb.Fields.Add(new TableField("Tag", "SMALLINT(2)"));
                 tb.Fields.Add(new TableField("Type", "SMALLINT(2)"));
@@ -337,7 +335,7 @@ namespace RENNOTIA.DalSqlite.Common
                 tb.Fields.Add(new TableField("RegionsBackup", "TEXT"));
                 tb.Fields.Add(new TableField("ExcludeIpsBackup", "TEXT"));
                 tb.Fields.Add(new TableField("RCost", "DOUBLE"));
-                tb.Fields.Add(new TableField("RCost", "DOUBLE"));
+                tb.Fields.Add(new TableField("RCpc", "DOUBLE"));
                 tb.Fields.Add(new TableField("RClick", "INTEGER"));
                 tb.Fields.Add(new TableField("RCtr", "INTEGER"));
                 tb.Fields.Add(new TableField("RAvgRank", "DOUBLE"));
@@ -808,6 +806,8 @@ namespace RENNOTIA.DalSqlite.Common
                 tb.Fields.Add(new TableField("IdeaDes2", "TEXT"));
                 tb.Fields.Add(new TableField("IdeaVisitUrl", "TEXT"));
                 tb.Fields.Add(new TableField("IdeaShowUrl", "TEXT"));
+                tb.Fields.Add(new TableField("IdeaVisitUrl4Mobile", "TEXT"));
+                tb.Fields.Add(new TableField("IdeaShowUrl4Mobile", "TEXT"));
                 tb.Fields.Add(new TableField("RAvgRank", "DOUBLE"));
                 tb.Fields.Add(new TableField("RKeyCount", "INTEGER"));
                 tb.Fields.Add(new TableField("RTs", "INTEGER"));
@@ -819,6 +819,31 @@ namespace RENNOTIA.DalSqlite.Common
                 tb.IndexStringList.Add("CREATE INDEX IF NOT EXISTS ReportAccountID ON [ReportDay] (AccountID ASC);");
                 // Descending on RDateTime suits queries that read the newest report rows first.
                 tb.IndexStringList.Add("CREATE INDEX IF NOT EXISTS ReportAccountRIndex ON [ReportDay] (RDateTime DESC);");
+                CheckTable(key, tb);
+            }
+            //table User
+            {
+                // The columns DUser writes, plus UserState, LastUseTime and Sex that the user
+                // lists filter and sort on.
+                TableStructure tb = new TableStructure();
+                tb.TableName = "User";
+                tb.Fields.Add(new TableField("Useruuid", "TEXT NOT NULL"));
+                tb.Fields.Add(new TableField("PlatformType", "SMALLINT"));
+                tb.Fields.Add(new TableField("UserType", "INTEGER"));
+                tb.Fields.Add(new TableField("Role", "INTEGER"));
+                tb.Fields.Add(new TableField("Use", "INTEGER"));
+                tb.Fields.Add(new TableField("AccountID", "INTEGER"));
+                tb.Fields.Add(new TableField("AgentName", "TEXT"));
+                tb.Fields.Add(new TableField("Name", "TEXT"));
+                tb.Fields.Add(new TableField("LoginNumber", "INTEGER"));
+                tb.Fields.Add(new TableField("LoginTime", "TIMESTAMP"));
+                tb.Fields.Add(new TableField("CreateTime", "TIMESTAMP"));
+                tb.Fields.Add(new TableField("Company", "TEXT"));
+                tb.Fields.Add(new TableField("UserState", "INTEGER"));
+                tb.Fields.Add(new TableField("LastUseTime", "TIMESTAMP"));
+                tb.Fields.Add(new TableField("Sex", "TEXT"));
+                // key
+                tb.KeyStringList.Add("PRIMARY KEY ([Useruuid] ASC)");
                 CheckTable(key, tb);
             }
         }

@@ -36,8 +36,10 @@ namespace RENNOTIA.DalSqlite.Common
         }
 
         /// <summary>
-        /// Copies the bundled template for the key's type to the per-user database path. Returns
-        /// false for an unknown type or a missing template; an existing target counts as success.
+        /// Copies the bundled template for the key's type to the per-user database path. A type
+        /// with no template, or a template missing from the install folder, gets an empty database
+        /// there instead, whose tables ManagerConnection's schema check then creates. An existing
+        /// target is kept unless overwrite is true.
         /// </summary>
         public static bool InitDataBase(DBKey key, bool overwrite)
         {
@@ -57,16 +59,6 @@ namespace RENNOTIA.DalSqlite.Common
                 case DBType.Melrorix:
                     aSourcePath = aMelrorixDataFilePath;
                     break;
-
-                // Any other type copies nothing and returns false.
-                default:
-                    return false;
-            }
-            // A missing template is logged and returns false, so no empty file is ever created.
-            if (!File.Exists(aSourcePath))
-            {
-                MyLog.DalSqlite.Print.Error("数据库文件源文件不存在");
-                return false;
             }
 
             string aTargetPath = ManagerFile.GetDataBasePath(key);
@@ -79,8 +71,16 @@ namespace RENNOTIA.DalSqlite.Common
                 {
                     Directory.CreateDirectory(aTargetFileInfo.DirectoryName);
                 }
-                // The last argument lets Copy replace a file already at the target.
-                File.Copy(aSourcePath, aTargetPath, true);
+                if (File.Exists(aSourcePath))
+                {
+                    // The last argument lets Copy replace a file already at the target.
+                    File.Copy(aSourcePath, aTargetPath, true);
+                }
+                else
+                {
+                    MyLog.DalSqlite.Print.Warn("数据库文件源文件不存在,新建数据库");
+                    SQLiteConnection.CreateFile(aTargetPath);
+                }
             }
             else
             {

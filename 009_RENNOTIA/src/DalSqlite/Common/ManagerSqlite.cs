@@ -59,6 +59,30 @@ namespace RENNOTIA.DalSqlite.Common
         }
 
         /// <summary>
+        /// 执行数据查询操作，返回DbDataReader（无参数）
+        /// </summary>
+        public static SQLiteDataReader GetSQLiteDataReader(DBKey key, string sql)
+        {
+            return GetSQLiteDataReader(key, sql, null);
+        }
+
+        /// <summary>
+        /// 执行一个无返回值的SQL语句（无参数）
+        /// </summary>
+        public static void ExecuteNonQuery(DBKey key, string sql)
+        {
+            ExecuteNonQuery(key, sql, null);
+        }
+
+        /// <summary>
+        /// 执行一条含返回值的sql（无参数）
+        /// </summary>
+        public static object ExecuteScalar(DBKey key, string sql)
+        {
+            return ExecuteScalar(key, sql, (SQLiteParameter[])null);
+        }
+
+        /// <summary>
         /// 执行数据查询操作，返回DbDataReader
         /// </summary>
         /// <param name="key">数据库建</param>

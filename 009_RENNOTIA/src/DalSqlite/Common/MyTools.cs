@@ -120,7 +120,7 @@ namespace RENNOTIA.DalSqlite.Common
             switch (where.Search)
             {
 
-                case SearchSign.equal:
+                case SearchSign.Equal:
                     string valueE = ToSqlString(where.Value);
                     // A null value is written as "is NULL" instead of a parameter, because "=
                     // NULL" never matches in SQL.
@@ -135,7 +135,7 @@ namespace RENNOTIA.DalSqlite.Common
                     }
                     break;
 
-                case SearchSign.notEqual:
+                case SearchSign.UnEqual:
                     string valueN = ToSqlString(where.Value);
                     // A null value is written as "is not NULL" for the same reason.
                     if (valueN == "NULL")
@@ -149,37 +149,37 @@ namespace RENNOTIA.DalSqlite.Common
                     }
                     break;
 
-                case SearchSign.like:
+                case SearchSign.Like:
                     sql.Append(atablename + where.ColumnName + " like @" + where.ColumnName + tag + " ");
                     parameters.Add(new SQLiteParameter() { ParameterName = where.ColumnName + tag, Value = where.Value ?? DBNull.Value });
                     break;
 
-                case SearchSign.notLike:
+                case SearchSign.NotLike:
                     sql.Append(atablename + where.ColumnName + " NOT LIKE @" + where.ColumnName + tag + " ");
                     parameters.Add(new SQLiteParameter() { ParameterName = where.ColumnName + tag, Value = where.Value ?? DBNull.Value });
                     break;
 
-                case SearchSign.greaterThan:
+                case SearchSign.Greater:
                     sql.Append(atablename + where.ColumnName + " > @" + where.ColumnName + tag + " ");
                     parameters.Add(new SQLiteParameter() { ParameterName = where.ColumnName + tag, Value = where.Value });
                     break;
 
-                case SearchSign.lessThan:
+                case SearchSign.Lesser:
                     sql.Append(atablename + where.ColumnName + " < @" + where.ColumnName + tag + " ");
                     parameters.Add(new SQLiteParameter() { ParameterName = where.ColumnName + tag, Value = where.Value });
                     break;
 
-                case SearchSign.notLessThan:
+                case SearchSign.GreaterEqual:
                     sql.Append(atablename + where.ColumnName + " >= @" + where.ColumnName + tag + " ");
                     parameters.Add(new SQLiteParameter() { ParameterName = where.ColumnName + tag, Value = where.Value });
                     break;
 
-                case SearchSign.notGreaterThan:
+                case SearchSign.LesserEqual:
                     sql.Append(atablename + where.ColumnName + " <= @" + where.ColumnName + tag + " ");
                     parameters.Add(new SQLiteParameter() { ParameterName = where.ColumnName + tag, Value = where.Value });
                     break;
 
-                case SearchSign.between:
+                case SearchSign.BetweenAnd:
                     object[] bObjs = where.Value as object[];
                     // BETWEEN needs an object array of exactly two bounds; anything else appends
                     // nothing for this condition.
@@ -194,7 +194,7 @@ namespace RENNOTIA.DalSqlite.Common
                     parameters.Add(new SQLiteParameter() { ParameterName = where.ColumnName + tag + "2", Value = bObjs[1] });
                     break;
 
-                case SearchSign.intList:
+                case SearchSign.Contain:
                     object[] objs = where.Value as object[];
                     // A value that is not an object array appends nothing.
                     if (objs == null)
@@ -219,7 +219,7 @@ namespace RENNOTIA.DalSqlite.Common
                     strObjs.Append(" ");
                     sql.Append(atablename + where.ColumnName + " IN (" + strObjs.ToString() + ") ");
                     break;
-                case SearchSign.notIn:
+                case SearchSign.NotContain:
                     object[] nObjs = where.Value as object[];
                     if (nObjs == null)
                     {
@@ -241,7 +241,7 @@ namespace RENNOTIA.DalSqlite.Common
                     sql.Append(atablename + where.ColumnName + " NOT IN (" + nStrObjs.ToString() + ") ");
                     break;
 
-                case SearchSign.str:
+                case SearchSign.None:
                     if (where.Wheres == null || where.Wheres.Count == 0)
                     {
                         return;
@@ -377,11 +377,11 @@ namespace RENNOTIA.DalSqlite.Common
             }
             if (!extraIdeaUUIDPool.ContainsKey(key))
             {
-                extraIdeaUUIDPool.Add(key, new UUIDPool(key, Model.MelrorixEnum.UUIDGeneratorType.ExtraIdea));
+                extraIdeaUUIDPool.Add(key, new UUIDPool(key, Model.MelrorixEnum.UUIDGeneratorType.Extraidea));
             }
             if (!reportDayUUIDPool.ContainsKey(key))
             {
-                reportDayUUIDPool.Add(key, new UUIDPool(key, Model.MelrorixEnum.UUIDGeneratorType.ReportDay));
+                reportDayUUIDPool.Add(key, new UUIDPool(key, Model.MelrorixEnum.UUIDGeneratorType.Reportday));
             }
             if (!ideaShadowUUIDPool.ContainsKey(key))
             {
@@ -434,7 +434,7 @@ namespace RENNOTIA.DalSqlite.Common
                     aResult = ideaUUIDPool[key].GenerateUUID();
                     break;
 
-                case Model.MelrorixEnum.UUIDGeneratorType.ExtraIdea:
+                case Model.MelrorixEnum.UUIDGeneratorType.Extraidea:
                     if (!extraIdeaUUIDPool.ContainsKey(key))
                     {
                         extraIdeaUUIDPool.Add(key, new UUIDPool(key, type));
@@ -442,7 +442,7 @@ namespace RENNOTIA.DalSqlite.Common
                     aResult = extraIdeaUUIDPool[key].GenerateUUID();
                     break;
 
-                case Model.MelrorixEnum.UUIDGeneratorType.ReportDay:
+                case Model.MelrorixEnum.UUIDGeneratorType.Reportday:
                     // Only the ReportDay pool is created and used under a lock here; the other
                     // pools take no lock in this method.
                     lock (reportLock)
@@ -517,7 +517,7 @@ namespace RENNOTIA.DalSqlite.Common
                     }
                     break;
 
-                case Model.MelrorixEnum.UUIDGeneratorType.ExtraIdea:
+                case Model.MelrorixEnum.UUIDGeneratorType.Extraidea:
                     if (extraIdeaUUIDPool.ContainsKey(key))
                     {
                         extraIdeaUUIDPool[key].ClearUuidPool();
@@ -525,7 +525,7 @@ namespace RENNOTIA.DalSqlite.Common
                     }
                     break;
 
-                case Model.MelrorixEnum.UUIDGeneratorType.ReportDay:
+                case Model.MelrorixEnum.UUIDGeneratorType.Reportday:
                     if (reportDayUUIDPool.ContainsKey(key))
                     {
                         reportDayUUIDPool[key].ClearUuidPool();

@@ -1,0 +1,82 @@
+using System.IO;
+using System.Linq;
+using RENNOTIA.DalSqlite;
+using RENNOTIA.DalSqlite.Common;
+using RENNOTIA.Model;
+using Xunit;
+
+namespace Tests.Dal
+{
+    public class DatabaseCreationTests
+    {
+        [Theory]
+        [InlineData("Account", "RegionsTag")]
+        [InlineData("Plan", "CpcPlanName")]
+        [InlineData("Group", "tagcount")]
+        [InlineData("KeyWord", "KeyWorduuid")]
+        [InlineData("Idea", "ShadowStatus")]
+        [InlineData("Extraidea", "Validity")]
+        [InlineData("ExtraideaPic", "PicCdnUrl")]
+        [InlineData("ExtraideaSubchain", "Rank")]
+        [InlineData("IdeaShadow", "MobileShowUrl")]
+        [InlineData("ExtraShadowIdea", "IsNew")]
+        [InlineData("ExtraShadowIdeaPic", "PicId")]
+        [InlineData("ExtraShadowIdeaSubchain", "SubchainId")]
+        [InlineData("UuidGenerator", "CurrentMax")]
+        [InlineData("ReportDay", "IdeaShowUrl4Mobile")]
+        [InlineData("User", "LastUseTime")]
+        public void FirstConnectionCreatesDatabaseWithEveryTable(string table, string column)
+        {
+            DBKey key = DalDb.NewKey();
+            Assert.NotNull(ManagerConnection.GetSQLiteConnection(key));
+            Assert.True(File.Exists(ManagerFile.GetDataBasePath(key)));
+            Assert.Contains(column, DUpdateDB.GetTableColumns(key, table));
+        }
+
+        [Fact]
+        public void TemplateInInstallFolderIsCopiedForItsType()
+        {
+            // The same path ManagerFile reads (backslashes stand under MONO_IOMAP=all).
+            Directory.CreateDirectory(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "DB"));
+            string template = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "DB\\MelrorixConfig.dll");
+            System.Data.SQLite.SQLiteConnection.CreateFile(template);
+            using (var c = new System.Data.SQLite.SQLiteConnection("data source=" + template))
+            {
+                c.Open();
+                new System.Data.SQLite.SQLiteCommand("CREATE TABLE Marker (Id INTEGER)", c).ExecuteNonQuery();
+            }
+            System.Data.SQLite.SQLiteConnection.ClearAllPools();
+            try
+            {
+                DBKey key = DalDb.NewKey(DBType.Local);
+                Assert.NotNull(ManagerConnection.GetSQLiteConnection(key));
+                Assert.Contains("Id", DUpdateDB.GetTableColumns(key, "Marker"));
+                Assert.Contains("Useruuid", DUpdateDB.GetTableColumns(key, "User"));
+                ManagerConnection.Close(key);
+            }
+            finally
+            {
+                File.Delete(template);
+            }
+        }
+
+        [Fact]
+        public void DeleteDataBaseRemovesFileAndNextConnectionStartsEmpty()
+        {
+            DBKey key = DalDb.NewKey();
+            DUpdateDB.UpdateDB(key, new System.Collections.Generic.List<string> { "INSERT INTO [UuidGenerator](UuidType,CurrentMax) VALUES(1,5)" }, null);
+            Assert.Equal(1, DUpdateDB.SelectCount(key, "select count(*) from UuidGenerator"));
+            Assert.True(ManagerConnection.DeleteDataBase(key));
+            Assert.False(File.Exists(ManagerFile.GetDataBasePath(key)));
+            Assert.Equal(0, DUpdateDB.SelectCount(key, "select count(*) from UuidGenerator"));
+        }
+
+        [Fact]
+        public void SqliteDllMapShipsBesideTheDll()
+        {
+            string dir = System.AppDomain.CurrentDomain.BaseDirectory;
+            Assert.True(File.Exists(Path.Combine(dir, "System.Data.SQLite.dll")));
+            Assert.Contains("libsqlite3.so.0", File.ReadAllText(Path.Combine(dir, "System.Data.SQLite.dll.config")));
+        }
+    }
+}
