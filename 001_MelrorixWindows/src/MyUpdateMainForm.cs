@@ -90,7 +90,11 @@ namespace Melrorix.Windows
         }
         private void myButton_Install_Click(object sender, EventArgs e)
         {
+#if UPDATER
+            StartUpdate();
+#else
             MyApplication.C_MainForm.CheckUpdate();
+#endif
         }
 
     }

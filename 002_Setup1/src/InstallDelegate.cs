@@ -1,3 +1,5 @@
+using System.Configuration.Install;
+
 namespace Setup1
 {
     /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Diagnostics;
-using Microsoft.Win32;
+using Melrorix.Windows.MyClass;
 using System.Text.RegularExpressions;
 
 
@@ -115,7 +115,7 @@ namespace Setup1
             // afterwards so that it stores this value.
             if (DeskTop || StarMenu || AutoRun || TaskBar)
             {
-                AutoRun = LinkManager.Link.CreateDeskTop();
+                AutoRun = LinkManager.Link.CreateAutoRun(AutoRun);
             }
 
             WriteSystemConfig();

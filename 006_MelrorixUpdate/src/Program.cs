@@ -2,6 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 using System.Threading;
+using Melrorix.Windows;
+using Melrorix.Windows.MyClass;
+using Line = Melrorix.Windows.MyClass;
 
 
 namespace Melrorix.Update
@@ -32,7 +35,7 @@ namespace Melrorix.Update
                     {
                         if (DeleteDataBase() && hasRun())
                         {
-                            Application.Run(new UpdateMainForm());
+                            Application.Run(new MyUpdateMainForm());
                         }
                     }
                 }
@@ -40,7 +43,7 @@ namespace Melrorix.Update
                 {
                     if (hasRun())
                     {
-                        Application.Run(new UpdateMainForm());
+                        Application.Run(new MyUpdateMainForm());
                     }
                 }
                 return;

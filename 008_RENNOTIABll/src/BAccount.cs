@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using RENNOTIA.Common;
-using RENNOTIA.BizConstants;
 using RENNOTIA.Log;
 using System.Text.RegularExpressions;
 
@@ -96,7 +95,7 @@ namespace RENNOTIA.Bll
         /// </summary>
         private static Model.MAccount getmodelsimple(Model.DBKey key, Model.SqlWhere where)
         {
-            List<Model.MAccount> list = MyFactory.iAccount.GetList(key, new List<Model.SqlWhere>() { where }, null, null, null,
+            List<Model.MAccount> list = Setting.iAccount.GetList(key, new List<Model.SqlWhere>() { where }, null, null, null,
                 Model.EAccount.AccountID,
                                                 Model.EAccount.SmallAccount,
                 Model.EAccount.AccountName,
@@ -159,7 +158,7 @@ namespace RENNOTIA.Bll
             Model.SqlWhere where = new Model.SqlWhere()
             {
                 ColumnName = Enum.GetName(typeof(Model.EAccount), Model.EAccount.Accountuuid),
-                Search = Model.SearchSign.BelongToCollection,
+                Search = Model.SearchSign.Contain,
                 Value = indexs,
             };
             return Setting.iAccount.GetList(key, new List<Model.SqlWhere>() { where }, null, null, null);
@@ -214,7 +213,7 @@ namespace RENNOTIA.Bll
             Model.SqlWhere where = new Model.SqlWhere()
             {
                 ColumnName = Enum.GetName(typeof(Model.EAccount), Model.EAccount.Accountuuid),
-                Search = Model.SearchSign.BelongToCollection,
+                Search = Model.SearchSign.Contain,
                 Value = indexs,
             };
             return Setting.iAccount.GetTable(key, new List<Model.SqlWhere>() { where }, null, null, null);
@@ -279,7 +278,7 @@ namespace RENNOTIA.Bll
                 curUser.Name = model.AccountName;
                 curUser.PlatformType = (short)Model.MelrorixEnum.MyPlatformType.MelroRix;
                 curUser.Role = role;
-                curUser.Use = (Model.MelrorixEnum.UseType.DiscountNeed);
+                curUser.Use = (Model.MelrorixEnum.UseType.UseNotDown);
                 curUser.UserType = model.Type;
                 curUser.Password = password;
 
@@ -580,7 +579,7 @@ namespace RENNOTIA.Bll
                     account.Budget = string.IsNullOrEmpty(liAccount.Budget) ? 0d : Convert.ToDouble(liAccount.Budget);
                     account.Regions = liAccount.RegionID.ToArray();
                     // A successfully imported account is tagged as already on the platform.
-                    account.Tag = Model.MelrorixEnum.OnlineType.AlreadyInPlatform;
+                    account.Tag = Model.MelrorixEnum.OnlineType.Default;
 
                     BAccount.Update(key, account, null);
                     liAccount.ImportResult = true;
@@ -673,17 +672,17 @@ namespace RENNOTIA.Bll
                 {
                     account.Budget = account.BudgetBackup;
                 }
-                account.BudgetTag = Model.MelrorixEnum.ColumnState.Old;
+                account.BudgetTag = Model.MelrorixEnum.ColumnState.UnChanged;
                 if (account.Regions != account.RegionsBackup)
                 {
                     account.Regions = account.RegionsBackup;
                 }
-                account.RegionsTag = Model.MelrorixEnum.ColumnState.Old;
+                account.RegionsTag = Model.MelrorixEnum.ColumnState.UnChanged;
                 if (account.ExcludeIps != account.ExcludeIpsBackup)
                 {
                     account.ExcludeIps = account.ExcludeIpsBackup;
                 }
-                account.ExcludeIpsTag = Model.MelrorixEnum.ColumnState.Old;
+                account.ExcludeIpsTag = Model.MelrorixEnum.ColumnState.UnChanged;
                 // This runs after all fields are restored, so the state reflects the values that
                 // are written.
                 account.LocalState = Model.ModelService.AccountValue.Validate(account);

@@ -12,6 +12,7 @@ using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.Common;
 using RENNOTIA.API.Melrorix.Servers;
 using System.Text.RegularExpressions;
+using MyTools = RENNOTIA.Common.MyTools;
 namespace RENNOTIA.Bll
 {
     /// <summary>
@@ -148,7 +149,7 @@ namespace RENNOTIA.Bll
         {
             // When the download finishes, Data holds the DownFileNames that the parsing step
             // reads.
-            if (aResult.ProgressType == EnumProgressType.Download && aResult.State == EnumState.Complete)//下载地址完成
+            if (aResult.ProgressType == EnumProgressType.应用下载文件 && aResult.State == EnumState.End)//下载地址完成
             {
                 aBeginFileDownLoadCompleted(aMyResHeader, aResult.Data);
             }
@@ -185,7 +186,7 @@ namespace RENNOTIA.Bll
         {
             if (startCancel == 1)
             {
-                this.AsyncDownCallbackMethod(null, EnumState.StartCancel, EnumProgressType.START_CANCEL);
+                this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.START_CANCEL);
                 return;
             }
 
@@ -194,7 +195,7 @@ namespace RENNOTIA.Bll
             DownFileNames aStructDownFileNames = (DownFileNames)aResult;
             if (aStructDownFileNames == null)
             {
-                AsyncDownCallbackMethod(aMyResHeader, EnumState.Error, EnumProgressType.Download);
+                AsyncDownCallbackMethod(aMyResHeader, EnumState.Failed, EnumProgressType.Download);
                 return;
             }
 
@@ -216,7 +217,7 @@ namespace RENNOTIA.Bll
                     }
                     watcher.Stop();
                     MyLog.TimeLog.Print.Info(string.Format("6.删除历史数据：{0}毫秒", watcher.ElapsedMilliseconds));
-                    AsyncDownCallbackMethod(aMyResHeader, EnumState.Complete, EnumProgressType.OpenDataBase);
+                    AsyncDownCallbackMethod(aMyResHeader, EnumState.End, EnumProgressType.OpenDataBase);
                 }
                 else
                 {
@@ -244,18 +245,18 @@ namespace RENNOTIA.Bll
 
                     watcher.Stop();
                     MyLog.TimeLog.Print.Info(string.Format("6.删除历史数据：{0}毫秒", watcher.ElapsedMilliseconds));
-                    AsyncDownCallbackMethod(aMyResHeader, EnumState.Complete, EnumProgressType.OpenDataBase);
+                    AsyncDownCallbackMethod(aMyResHeader, EnumState.End, EnumProgressType.OpenDataBase);
                 }
             }
             catch (Exception ex)
             {
                 MyLog.APIMelrorix.Print.Error("删除历史数据异常:", ex);
-                AsyncDownCallbackMethod(null, EnumState.Error, EnumProgressType.OpenDataBase);
+                AsyncDownCallbackMethod(null, EnumState.Failed, EnumProgressType.OpenDataBase);
             }
 
             if (startCancel == 1)
             {
-                this.AsyncDownCallbackMethod(null, EnumState.StartCancel, EnumProgressType.START_CANCEL);
+                this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.START_CANCEL);
                 return;
             }
             //字体编码
@@ -280,7 +281,7 @@ namespace RENNOTIA.Bll
                 if (aAccounts == null || aAccounts.Count <= 0)
                 {
                     MyLog.Bll.Print.Warn("读取CSV文件 获取账户信息失败 " + aStructDownFileNames.AccountFilePath);
-                    AsyncDownCallbackMethod(aMyResHeader, EnumState.Error, EnumProgressType.UpdateAccountStart);
+                    AsyncDownCallbackMethod(aMyResHeader, EnumState.Failed, EnumProgressType.UpdateAccountStart);
                 }
                 else
                 {
@@ -294,13 +295,13 @@ namespace RENNOTIA.Bll
                     aDBKey.Key = aAccountID.ToString();
                     aAccountUUID = Useruuid;
                 }
-                AsyncDownCallbackMethod(aMyResHeader, EnumState.Complete, EnumProgressType.UpdateAccountStart);
+                AsyncDownCallbackMethod(aMyResHeader, EnumState.End, EnumProgressType.UpdateAccountStart);
                 watcher.Stop();
                 MyLog.TimeLog.Print.Info(string.Format("7.获取账户信息：{0}个,{1}毫秒", aAccounts.Count, watcher.ElapsedMilliseconds));
                 #region 保存账户信息，以及修改用户的AccounID
                 if (startCancel == 1)
                 {
-                    this.AsyncDownCallbackMethod(null, EnumState.StartCancel, EnumProgressType.START_CANCEL);
+                    this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.START_CANCEL);
                     return;
                 }
                 watcher.Reset();
@@ -311,7 +312,7 @@ namespace RENNOTIA.Bll
                 MyLog.TimeLog.Print.Info(string.Format("8.插入账户信息：{0}毫秒", watcher.ElapsedMilliseconds));
                 if (startCancel == 1)
                 {
-                    this.AsyncDownCallbackMethod(null, EnumState.StartCancel, EnumProgressType.START_CANCEL);
+                    this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.START_CANCEL);
                     return;
                 }
                 watcher.Reset();
@@ -325,7 +326,7 @@ namespace RENNOTIA.Bll
                 }
                 mUser.AccountID = aAccounts[0].AccountID;
                 BUser.Update(mUser, null);
-                AsyncDownCallbackMethod(aMyResHeader, EnumState.Complete, EnumProgressType.UpdateAccountEnd);
+                AsyncDownCallbackMethod(aMyResHeader, EnumState.End, EnumProgressType.UpdateAccountEnd);
                 watcher.Stop();
                 MyLog.TimeLog.Print.Info(string.Format("9.插入用户信息：{0}毫秒", watcher.ElapsedMilliseconds));
                 #endregion
@@ -333,12 +334,12 @@ namespace RENNOTIA.Bll
             catch (Exception ex)
             {
                 MyLog.APIMelrorix.Print.Error("获取账户信息异常:", ex);
-                AsyncDownCallbackMethod(null, EnumState.Error, EnumProgressType.UpdateAccountStart);
+                AsyncDownCallbackMethod(null, EnumState.Failed, EnumProgressType.UpdateAccountStart);
             }
             #endregion
             if (startCancel == 1)
             {
-                this.AsyncDownCallbackMethod(null, EnumState.StartCancel, EnumProgressType.START_CANCEL);
+                this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.START_CANCEL);
                 return;
             }
             #region 处理推广计划信息
@@ -351,19 +352,19 @@ namespace RENNOTIA.Bll
                 // DicPlans maps plan ID to a new local plan uuid. Groups, ideas and keywords use
                 // it to find their parent plan.
                 int pCount = GetPlans(aAccountID, aAccountUUID, aStructDownFileNames.PlanFilePath, aEncoding, 10000, out DicPlans);
-                AsyncDownCallbackMethod(null, EnumState.Complete, EnumProgressType.UpdatePlanStart, pCount);
+                AsyncDownCallbackMethod(null, EnumState.End, EnumProgressType.UpdatePlanStart, pCount);
                 watcher.Stop();
                 MyLog.TimeLog.Print.Info(string.Format("10.获取并插入推广计划：{0}个,{1}毫秒", pCount, watcher.ElapsedMilliseconds));
             }
             catch (Exception ex)
             {
                 MyLog.APIMelrorix.Print.Error("获取并插入推广计划异常:", ex);
-                AsyncDownCallbackMethod(null, EnumState.Error, EnumProgressType.UpdatePlanStart);
+                AsyncDownCallbackMethod(null, EnumState.Failed, EnumProgressType.UpdatePlanStart);
             }
             #endregion
             if (startCancel == 1)
             {
-                this.AsyncDownCallbackMethod(null, EnumState.StartCancel, EnumProgressType.START_CANCEL);
+                this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.START_CANCEL);
                 return;
             }
             #region 处理推广组信息
@@ -376,19 +377,19 @@ namespace RENNOTIA.Bll
                 // Rows whose plan ID is not in DicPlans are skipped. This keeps orphan groups out
                 // of the database.
                 int gCount = GetGroups(aStructDownFileNames.GroupFilePath, aEncoding, DicPlans, 10000, out DicGroups);
-                AsyncDownCallbackMethod(aMyResHeader, EnumState.Complete, EnumProgressType.UpdateGroupStart, gCount);
+                AsyncDownCallbackMethod(aMyResHeader, EnumState.End, EnumProgressType.UpdateGroupStart, gCount);
                 watcher.Stop();
                 MyLog.TimeLog.Print.Info(string.Format("11.获取并插入推广组：  {0}个, {1} 毫秒", gCount, watcher.ElapsedMilliseconds));
             }
             catch (Exception ex)
             {
                 MyLog.APIMelrorix.Print.Error("获取并插入推广组异常:", ex);
-                AsyncDownCallbackMethod(null, EnumState.Error, EnumProgressType.UpdateGroupStart);
+                AsyncDownCallbackMethod(null, EnumState.Failed, EnumProgressType.UpdateGroupStart);
             }
             #endregion
             if (startCancel == 1)
             {
-                this.AsyncDownCallbackMethod(null, EnumState.StartCancel, EnumProgressType.START_CANCEL);
+                this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.START_CANCEL);
                 return;
             }
             #region 插入创意以及影子创意
@@ -402,25 +403,25 @@ namespace RENNOTIA.Bll
                     watcher.Start();
                     AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.UpdateIdeaStart);
                     int[] iCount = GetIdeas(aStructDownFileNames.IdeaFilePath, aEncoding, DicPlans, DicGroups, 10000);
-                    AsyncDownCallbackMethod(aMyResHeader, EnumState.Complete, EnumProgressType.UpdateIdeaStart, iCount[0] + iCount[1]);
+                    AsyncDownCallbackMethod(aMyResHeader, EnumState.End, EnumProgressType.UpdateIdeaStart, iCount[0] + iCount[1]);
                     watcher.Stop();
                     MyLog.TimeLog.Print.Info(string.Format("12.获取并插入创意信息：原{0}个, 影{1}个， {2} 毫秒", iCount[0], iCount[1], watcher.ElapsedMilliseconds));
                 }
                 catch (Exception ex)
                 {
                     MyLog.APIMelrorix.Print.Error("获取并插入创意信息异常:", ex);
-                    AsyncDownCallbackMethod(null, EnumState.Error, EnumProgressType.UpdateIdeaStart);
+                    AsyncDownCallbackMethod(null, EnumState.Failed, EnumProgressType.UpdateIdeaStart);
                 }
                 if (startCancel == 1)
                 {
-                    this.AsyncDownCallbackMethod(null, EnumState.StartCancel, EnumProgressType.START_CANCEL);
+                    this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.START_CANCEL);
                     return;
                 }
             }
             #endregion
             if (startCancel == 1)
             {
-                this.AsyncDownCallbackMethod(null, EnumState.StartCancel, EnumProgressType.START_CANCEL);
+                this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.START_CANCEL);
                 return;
             }
             #region 插入附加创意以及影子创意
@@ -439,38 +440,38 @@ namespace RENNOTIA.Bll
                         // from the PC count, so batch boundaries and progress carry on from the PC
                         // total.
                         pItemCountAndShadowCount = GetExtraideas(aStructDownFileNames.FileFolderPath, aStructDownFileNames.PCExtraIdeaFilePath, aEncoding,
-                               DicPlans, DicGroups, (int)DeviceTypeType.DeviceTypePC, 10000, 0);
+                               DicPlans, DicGroups, (int)MelrorixEnum.DeviceType.Pc, 10000, 0);
                     }
                     if (startCancel == 1)
                     {
-                        this.AsyncDownCallbackMethod(null, EnumState.StartCancel, EnumProgressType.START_CANCEL);
+                        this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.START_CANCEL);
                         return;
                     }
                     if (File.Exists(aStructDownFileNames.MobileExtraIdeaFilePath))
                     {
                         mItemCountAndShadowCount = GetExtraideas(aStructDownFileNames.FileFolderPath, aStructDownFileNames.MobileExtraIdeaFilePath, aEncoding,
-                      DicPlans, DicGroups, (int)DeviceTypeType.DeviceTypeMobile, 10000, pItemCountAndShadowCount[0]);
+                      DicPlans, DicGroups, (int)MelrorixEnum.DeviceType.Mobile, 10000, pItemCountAndShadowCount[0]);
                     }
 
-                    AsyncDownCallbackMethod(aMyResHeader, EnumState.Complete, EnumProgressType.UpdateExtraIdeaStart, pItemCountAndShadowCount[0] + pItemCountAndShadowCount[1] + mItemCountAndShadowCount[0] + mItemCountAndShadowCount[1]);
+                    AsyncDownCallbackMethod(aMyResHeader, EnumState.End, EnumProgressType.UpdateExtraIdeaStart, pItemCountAndShadowCount[0] + pItemCountAndShadowCount[1] + mItemCountAndShadowCount[0] + mItemCountAndShadowCount[1]);
                     watcher.Stop();
                     MyLog.TimeLog.Print.Info(string.Format("13.获取并插入附加创意：原{0}个,影{1}个,{2}毫秒", pItemCountAndShadowCount[0] + mItemCountAndShadowCount[0], pItemCountAndShadowCount[1] + mItemCountAndShadowCount[1], watcher.ElapsedMilliseconds));
                 }
                 catch (Exception ex)
                 {
                     MyLog.APIMelrorix.Print.Error("获取并插入附加创意异常:", ex);
-                    AsyncDownCallbackMethod(null, EnumState.Error, EnumProgressType.UpdateExtraIdeaStart);
+                    AsyncDownCallbackMethod(null, EnumState.Failed, EnumProgressType.UpdateExtraIdeaStart);
                 }
                 if (startCancel == 1)
                 {
-                    this.AsyncDownCallbackMethod(null, EnumState.StartCancel, EnumProgressType.START_CANCEL);
+                    this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.START_CANCEL);
                     return;
                 }
             }
             #endregion
             if (startCancel == 1)
             {
-                this.AsyncDownCallbackMethod(null, EnumState.StartCancel, EnumProgressType.START_CANCEL);
+                this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.START_CANCEL);
                 return;
             }
             #region 插入关键词以及影子关键词
@@ -482,18 +483,18 @@ namespace RENNOTIA.Bll
                     watcher.Start();
                     AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.UpdateKeywordStart);
                     int kCount = GetKeywords(aDBKey, aStructDownFileNames.KeywordFilePath, aEncoding, DicPlans, DicGroups, 10000);
-                    AsyncDownCallbackMethod(aMyResHeader, EnumState.Complete, EnumProgressType.UpdateKeywordStart, kCount);
+                    AsyncDownCallbackMethod(aMyResHeader, EnumState.End, EnumProgressType.UpdateKeywordStart, kCount);
                     watcher.Stop();
                     MyLog.TimeLog.Print.Info(string.Format("14.获取并插入关键词：{0}个,{1}毫秒", kCount, watcher.ElapsedMilliseconds));
                 }
                 catch (Exception ex)
                 {
                     MyLog.APIMelrorix.Print.Error("获取并插入关键词异常:", ex);
-                    AsyncDownCallbackMethod(null, EnumState.Error, EnumProgressType.UpdateKeywordStart);
+                    AsyncDownCallbackMethod(null, EnumState.Failed, EnumProgressType.UpdateKeywordStart);
                 }
                 if (startCancel == 1)
                 {
-                    this.AsyncDownCallbackMethod(null, EnumState.StartCancel, EnumProgressType.START_CANCEL);
+                    this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.START_CANCEL);
                     return;
                 }
             }
@@ -514,7 +515,7 @@ namespace RENNOTIA.Bll
             {
                 CompleteCallBackEvent(this, new EventArgs());
             }
-            AsyncDownCallbackMethod(aMyResHeader, EnumState.Complete, EnumProgressType.Complete);
+            AsyncDownCallbackMethod(aMyResHeader, EnumState.End, EnumProgressType.Complete);
         }
         #endregion
 
@@ -528,28 +529,28 @@ namespace RENNOTIA.Bll
         private void InsertAsyncCallbackPlan(IAsyncResult result)
         {
             MyAsyncCallbackModel args = (MyAsyncCallbackModel)result.AsyncState;
-            AsyncDownCallbackMethod(null, EnumState.CurrentProgress, EnumProgressType.UpdatePlanEnd, args);
+            AsyncDownCallbackMethod(null, EnumState.Updating, EnumProgressType.UpdatePlanEnd, args);
         }
         private void InsertAsyncCallbackGroup(IAsyncResult result)
         {
             MyAsyncCallbackModel args = (MyAsyncCallbackModel)result.AsyncState;
-            AsyncDownCallbackMethod(null, EnumState.CurrentProgress, EnumProgressType.UpdateGroupEnd, args);
+            AsyncDownCallbackMethod(null, EnumState.Updating, EnumProgressType.UpdateGroupEnd, args);
         }
         private void InsertAsyncCallbackKeyword(IAsyncResult result)
         {
             MyAsyncCallbackModel args = (MyAsyncCallbackModel)result.AsyncState;
-            AsyncDownCallbackMethod(null, EnumState.CurrentProgress, EnumProgressType.UpdateKeywordEnd, args);
+            AsyncDownCallbackMethod(null, EnumState.Updating, EnumProgressType.UpdateKeywordEnd, args);
         }
         private void InsertAsyncCallbackIdea(IAsyncResult result)
         {
             MyAsyncCallbackModel args = (MyAsyncCallbackModel)result.AsyncState;
 
-            AsyncDownCallbackMethod(null, EnumState.CurrentProgress, EnumProgressType.UpdateIdeaEnd, args);
+            AsyncDownCallbackMethod(null, EnumState.Updating, EnumProgressType.UpdateIdeaEnd, args);
         }
         private void InsertAsyncCallbackExtraIdea(IAsyncResult result)
         {
             MyAsyncCallbackModel args = (MyAsyncCallbackModel)result.AsyncState;
-            AsyncDownCallbackMethod(null, EnumState.CurrentProgress, EnumProgressType.UpdateExtraIdeaEnd, args);
+            AsyncDownCallbackMethod(null, EnumState.Updating, EnumProgressType.UpdateExtraIdeaEnd, args);
         }
         #endregion
 
@@ -632,9 +633,9 @@ namespace RENNOTIA.Bll
                             mAccount.AccountName = aAccountName;
                             mAccount.CreateTime = DateTime.Now;
                             mAccount.UpdateTime = DateTime.Now;
-                            mAccount.Tag = MelrorixEnum.OnlineType.Synced;
+                            mAccount.Tag = MelrorixEnum.OnlineType.Default;
                             mAccount.TagBackup = mAccount.Tag;
-                            mAccount.LocalState = MelrorixEnum.ErrorCode.LocalNormal;
+                            mAccount.LocalState = MelrorixEnum.ErrorCode.Succeed;
 
                             columnLength = values.Length;
                             // A field is read only when the row is long enough to hold the
@@ -660,7 +661,7 @@ namespace RENNOTIA.Bll
                             {
                                 mAccount.Budget = MyConvert.ToDouble(values[columnCount[4]]);
                                 mAccount.BudgetBackup = mAccount.Budget;
-                                mAccount.BudgetTag = MelrorixEnum.ColumnState.Synced;
+                                mAccount.BudgetTag = MelrorixEnum.ColumnState.UnChanged;
                             }
                             if (columnLength > columnCount[5])
                             {
@@ -719,13 +720,13 @@ namespace RENNOTIA.Bll
                                 // An empty region cell leaves Regions at its default value, and
                                 // the backup still copies it.
                                 mAccount.RegionsBackup = mAccount.Regions;
-                                mAccount.RegionsTag = MelrorixEnum.ColumnState.Synced;
+                                mAccount.RegionsTag = MelrorixEnum.ColumnState.UnChanged;
                             }
                             if (columnLength > columnCount[7])
                             {
                                 mAccount.ExcludeIps = Regex.Split(values[columnCount[7]].ToString(), "\\|\\|");
                                 mAccount.ExcludeIpsBackup = mAccount.ExcludeIps;
-                                mAccount.ExcludeIpsTag = MelrorixEnum.ColumnState.Synced;
+                                mAccount.ExcludeIpsTag = MelrorixEnum.ColumnState.UnChanged;
                             }
                             if (columnLength > columnCount[8])
                             {
@@ -852,9 +853,9 @@ namespace RENNOTIA.Bll
 
                             plan.CreateTime = now;
                             plan.UpdateTime = now;
-                            plan.Tag = MelrorixEnum.OnlineType.Synced;
+                            plan.Tag = MelrorixEnum.OnlineType.Default;
                             plan.TagBackup = plan.Tag;
-                            plan.LocalState = MelrorixEnum.ErrorCode.LocalNormal;
+                            plan.LocalState = MelrorixEnum.ErrorCode.Succeed;
                             plan.IsNew = 0;
                             // If the account step failed, the database key is taken from the
                             // plan's account ID. That ID is the aAccountID value passed in, which
@@ -893,13 +894,13 @@ namespace RENNOTIA.Bll
                             {
                                 plan.CpcPlanName = values[columnCount[1]];
                                 plan.CpcPlanNameBackup = plan.CpcPlanName;
-                                plan.CpcPlanNameTag = MelrorixEnum.ColumnState.Synced;
+                                plan.CpcPlanNameTag = MelrorixEnum.ColumnState.UnChanged;
                             }
                             if (columnLength > 2)
                             {
                                 plan.Budget = MyConvert.ToDouble(values[columnCount[2]]);
                                 plan.BudgetBackup = plan.Budget;
-                                plan.BudgetTag = MelrorixEnum.ColumnState.Synced;
+                                plan.BudgetTag = MelrorixEnum.ColumnState.UnChanged;
                             }
                             if (columnLength > 3)
                             {
@@ -993,25 +994,25 @@ namespace RENNOTIA.Bll
                                 }
 
                                 plan.RegionsBackup = plan.Regions;
-                                plan.RegionsTag = MelrorixEnum.ColumnState.Synced;
+                                plan.RegionsTag = MelrorixEnum.ColumnState.UnChanged;
                             }
                             if (columnLength > 5)
                             {
                                 plan.ExcludeIps = Regex.Split(values[columnCount[5]].ToString(), "\\|\\|");
                                 plan.ExcludeIpsBackup = plan.ExcludeIps;
-                                plan.ExcludeIpsTag = MelrorixEnum.ColumnState.Synced;
+                                plan.ExcludeIpsTag = MelrorixEnum.ColumnState.UnChanged;
                             }
                             if (columnLength > 6)
                             {
                                 plan.NegativeWords = Regex.Split(values[columnCount[6]].ToString(), "\\|\\|");
                                 plan.NegativeWordsBackup = plan.NegativeWords;
-                                plan.NegativeWordsTag = MelrorixEnum.ColumnState.Synced;
+                                plan.NegativeWordsTag = MelrorixEnum.ColumnState.UnChanged;
                             }
                             if (columnLength > 7)
                             {
                                 plan.ExactNegativeWords = Regex.Split(values[columnCount[7]].ToString(), "\\|\\|");
                                 plan.ExactNegativeWordsBackup = plan.ExactNegativeWords;
-                                plan.ExactNegativeWordsTag = MelrorixEnum.ColumnState.Synced;
+                                plan.ExactNegativeWordsTag = MelrorixEnum.ColumnState.UnChanged;
                             }
                             if (columnLength > 8)
                             {
@@ -1046,7 +1047,7 @@ namespace RENNOTIA.Bll
                                     plan.Schedule = new List<MPlan.MSchedule>();
                                 }
                                 plan.ScheduleBackup = plan.Schedule;
-                                plan.ScheduleTag = MelrorixEnum.ColumnState.Synced;
+                                plan.ScheduleTag = MelrorixEnum.ColumnState.UnChanged;
                             }
                             if (columnLength > 9)
                             {
@@ -1081,25 +1082,25 @@ namespace RENNOTIA.Bll
                                     plan.OfflineTime = offlineTimes;
                                 }
                                 plan.OfflineTimeBackup = plan.OfflineTime;
-                                plan.OfflineTimeTag = MelrorixEnum.ColumnState.Synced;
+                                plan.OfflineTimeTag = MelrorixEnum.ColumnState.UnChanged;
                             }
                             if (columnLength > 10)
                             {
                                 plan.ShowProb = MyConvert.ToInt(values[columnCount[10]]);
                                 plan.ShowProbBackup = plan.ShowProb;
-                                plan.ShowProbTag = MelrorixEnum.ColumnState.Synced;
+                                plan.ShowProbTag = MelrorixEnum.ColumnState.UnChanged;
                             }
                             if (columnLength > 11)
                             {
                                 plan.Pause = MyConvert.ToBool(values[columnCount[11]]);
                                 plan.PauseBackup = plan.Pause;
-                                plan.PauseTag = MelrorixEnum.ColumnState.Synced;
+                                plan.PauseTag = MelrorixEnum.ColumnState.UnChanged;
                             }
                             if (columnLength > 12)
                             {
                                 plan.JoinUnion = MyConvert.ToBool(values[columnCount[12]]);
                                 plan.JoinUnionBackup = plan.JoinUnion;
-                                plan.JoinUnionTag = MelrorixEnum.ColumnState.Synced;
+                                plan.JoinUnionTag = MelrorixEnum.ColumnState.UnChanged;
                             }
                             if (columnLength > 13)
                             {
@@ -1113,7 +1114,7 @@ namespace RENNOTIA.Bll
                             {
                                 plan.MobilePriceRate = MyConvert.ToDouble(values[columnCount[15]]);
                                 plan.MobilePriceRateBackUp = plan.MobilePriceRate;
-                                plan.MobilePriceRateTag = MelrorixEnum.ColumnState.Synced;
+                                plan.MobilePriceRateTag = MelrorixEnum.ColumnState.UnChanged;
                             }
                             plan.RepeatTag = MyTools.GetRepeatTag(plan.CpcPlanName);
                             list.Add(plan);
@@ -1124,11 +1125,11 @@ namespace RENNOTIA.Bll
                             {
                                 #region 批量保存
                                 BPlan.Insert(aDBKey, list, null);
-                                aEvenrResult.State = MyAsyncCallbackModel.StateType.Downing;
+                                aEvenrResult.State = MyAsyncCallbackModel.StateType.Active;
                                 aEvenrResult.CurrentNumber = totalPlanCount;
                                 this.InsertAsyncCallbackPlan(new MyAsyncResult(aEvenrResult));
                                 list.Clear();
-                                AsyncDownCallbackMethod(null, EnumState.CurrentProgress, EnumProgressType.UpdatePlanStart, totalPlanCount);
+                                AsyncDownCallbackMethod(null, EnumState.Updating, EnumProgressType.UpdatePlanStart, totalPlanCount);
                                 #endregion
                             }
                         }
@@ -1140,10 +1141,10 @@ namespace RENNOTIA.Bll
                     #endregion
                 }
                 //剩余没插入的数据
-                AsyncDownCallbackMethod(null, EnumState.CurrentProgress, EnumProgressType.UpdatePlanStart, totalPlanCount);
+                AsyncDownCallbackMethod(null, EnumState.Updating, EnumProgressType.UpdatePlanStart, totalPlanCount);
                 // This saves the final partial batch. It may be empty.
                 BPlan.Insert(aDBKey, list, null);
-                aEvenrResult.State = MyAsyncCallbackModel.StateType.Complete;
+                aEvenrResult.State = MyAsyncCallbackModel.StateType.Succeed;
                 aEvenrResult.CurrentNumber = totalPlanCount;
                 this.InsertAsyncCallbackPlan(new MyAsyncResult(aEvenrResult));
                 list.Clear();
@@ -1228,9 +1229,9 @@ namespace RENNOTIA.Bll
 
                             aGroupResult.CreateTime = now;
                             aGroupResult.UpdateTime = now;
-                            aGroupResult.Tag = MelrorixEnum.OnlineType.Synced;
+                            aGroupResult.Tag = MelrorixEnum.OnlineType.Default;
                             aGroupResult.TagBackup = aGroupResult.Tag;
-                            aGroupResult.LocalState = MelrorixEnum.ErrorCode.LocalNormal;
+                            aGroupResult.LocalState = MelrorixEnum.ErrorCode.Succeed;
                             aGroupResult.IsNew = 0;
 
                             columnLength = values.Length;
@@ -1264,32 +1265,32 @@ namespace RENNOTIA.Bll
                                 string groupValue = values[columnCount[2]];
                                 aGroupResult.GroupName = groupValue;
                                 aGroupResult.GroupNameBackup = aGroupResult.GroupName;
-                                aGroupResult.GroupNameTag = MelrorixEnum.ColumnState.Synced;
+                                aGroupResult.GroupNameTag = MelrorixEnum.ColumnState.UnChanged;
                             }
                             if (columnLength > 3)
                             {
                                 aGroupResult.MaxPrice = MyConvert.ToDouble(values[columnCount[3]]);
                                 aGroupResult.MaxPriceBackup = aGroupResult.MaxPrice;
-                                aGroupResult.MaxPriceTag = MelrorixEnum.ColumnState.Synced;
+                                aGroupResult.MaxPriceTag = MelrorixEnum.ColumnState.UnChanged;
                             }
                             if (columnLength > 4)
                             {
                                 aGroupResult.NegativeWords = Regex.Split(values[columnCount[4]], "\\|\\|");
                                 aGroupResult.NegativeWordsBackup = aGroupResult.NegativeWords;
-                                aGroupResult.NegativeWordsTag = MelrorixEnum.ColumnState.Synced;
+                                aGroupResult.NegativeWordsTag = MelrorixEnum.ColumnState.UnChanged;
                             }
                             if (columnLength > 5)
                             {
                                 aGroupResult.ExactNegativeWords = Regex.Split(values[columnCount[5]], "\\|\\|");
                                 aGroupResult.ExactNegativeWordsBackup = aGroupResult.ExactNegativeWords;
-                                aGroupResult.ExactNegativeWordsTag = MelrorixEnum.ColumnState.Synced;
+                                aGroupResult.ExactNegativeWordsTag = MelrorixEnum.ColumnState.UnChanged;
                             }
 
                             if (columnLength > 6)
                             {
                                 aGroupResult.Pause = MyConvert.ToBool(values[columnCount[6]]);
                                 aGroupResult.PauseBackup = aGroupResult.Pause;
-                                aGroupResult.PauseTag = MelrorixEnum.ColumnState.Synced;
+                                aGroupResult.PauseTag = MelrorixEnum.ColumnState.UnChanged;
                             }
                             if (columnLength > 7)
                             {
@@ -1304,11 +1305,11 @@ namespace RENNOTIA.Bll
                             {
                                 #region 批量保存
                                 BGroup.Insert(aDBKey, list, null);
-                                aEvenrResult.State = MyAsyncCallbackModel.StateType.Downing;
+                                aEvenrResult.State = MyAsyncCallbackModel.StateType.Active;
                                 aEvenrResult.CurrentNumber = totalGroupCount;
                                 this.InsertAsyncCallbackGroup(new MyAsyncResult(aEvenrResult));
                                 list.Clear();
-                                AsyncDownCallbackMethod(null, EnumState.CurrentProgress, EnumProgressType.UpdateGroupStart, totalGroupCount);
+                                AsyncDownCallbackMethod(null, EnumState.Updating, EnumProgressType.UpdateGroupStart, totalGroupCount);
                                 #endregion
                             }
                         }
@@ -1320,9 +1321,9 @@ namespace RENNOTIA.Bll
                     #endregion
                 }
                 //剩余没插入的数据
-                AsyncDownCallbackMethod(null, EnumState.CurrentProgress, EnumProgressType.UpdateGroupStart, totalGroupCount);
+                AsyncDownCallbackMethod(null, EnumState.Updating, EnumProgressType.UpdateGroupStart, totalGroupCount);
                 BGroup.Insert(aDBKey, list, null);
-                aEvenrResult.State = MyAsyncCallbackModel.StateType.Complete;
+                aEvenrResult.State = MyAsyncCallbackModel.StateType.Succeed;
                 aEvenrResult.CurrentNumber = totalGroupCount;
                 this.InsertAsyncCallbackGroup(new MyAsyncResult(aEvenrResult));
                 list.Clear();
@@ -1454,9 +1455,9 @@ namespace RENNOTIA.Bll
                             {
                                 idea.CreateTime = DateTime.Now;
                                 idea.UpdateTime = DateTime.Now;
-                                idea.Tag = MelrorixEnum.OnlineType.Synced;
+                                idea.Tag = MelrorixEnum.OnlineType.Default;
                                 idea.TagBackup = idea.Tag;
-                                idea.LocalState = MelrorixEnum.ErrorCode.LocalNormal;
+                                idea.LocalState = MelrorixEnum.ErrorCode.Succeed;
                                 idea.IsNew = 0;
                                 if (columnLength > 0)
                                 {
@@ -1498,25 +1499,25 @@ namespace RENNOTIA.Bll
                                 {
                                     idea.Title = values[columnCount[4]];
                                     idea.TitleBackup = idea.Title;
-                                    idea.TitleTag = MelrorixEnum.ColumnState.Synced;
+                                    idea.TitleTag = MelrorixEnum.ColumnState.UnChanged;
                                 }
                                 if (columnLength > 5)
                                 {
                                     idea.Description1 = values[columnCount[5]];
                                     idea.Description1Backup = idea.Description1;
-                                    idea.Description1Tag = MelrorixEnum.ColumnState.Synced;
+                                    idea.Description1Tag = MelrorixEnum.ColumnState.UnChanged;
                                 }
                                 if (columnLength > 6)
                                 {
                                     idea.Description2 = values[columnCount[6]];
                                     idea.Description2Backup = idea.Description2;
-                                    idea.Description2Tag = MelrorixEnum.ColumnState.Synced;
+                                    idea.Description2Tag = MelrorixEnum.ColumnState.UnChanged;
                                 }
                                 if (columnLength > 7)
                                 {
                                     idea.VisitUrl = values[columnCount[7]];
                                     idea.VisitUrlBackup = idea.VisitUrl;
-                                    idea.VisitUrlTag = MelrorixEnum.ColumnState.Synced;
+                                    idea.VisitUrlTag = MelrorixEnum.ColumnState.UnChanged;
                                 }
                                 if (columnLength > 8)
                                 {
@@ -1535,13 +1536,13 @@ namespace RENNOTIA.Bll
                                     }
                                     //处理展现 网址 end
                                     idea.ShowUrlBackup = idea.ShowUrl;
-                                    idea.ShowUrlTag = MelrorixEnum.ColumnState.Synced;
+                                    idea.ShowUrlTag = MelrorixEnum.ColumnState.UnChanged;
                                 }
                                 if (columnLength > 9)
                                 {
                                     idea.MobileVisitUrl = values[columnCount[9]];
                                     idea.MobileVisitUrlBackup = idea.MobileVisitUrl;
-                                    idea.MobileVisitUrlTag = MelrorixEnum.ColumnState.Synced;
+                                    idea.MobileVisitUrlTag = MelrorixEnum.ColumnState.UnChanged;
                                 }
                                 if (columnLength > 10)
                                 {
@@ -1560,13 +1561,13 @@ namespace RENNOTIA.Bll
                                     }
                                     //处理移动展现 网址 end
                                     idea.MobileShowUrlBackup = idea.MobileShowUrl;
-                                    idea.MobileShowUrlTag = MelrorixEnum.ColumnState.Synced;
+                                    idea.MobileShowUrlTag = MelrorixEnum.ColumnState.UnChanged;
                                 }
                                 if (columnLength > 11)
                                 {
                                     idea.Pause = MyConvert.ToBool(values[columnCount[11]]);
                                     idea.PauseBackup = idea.Pause;
-                                    idea.PauseTag = MelrorixEnum.ColumnState.Synced;
+                                    idea.PauseTag = MelrorixEnum.ColumnState.UnChanged;
                                 }
                                 if (columnLength > 12)
                                 {
@@ -1589,11 +1590,11 @@ namespace RENNOTIA.Bll
                                 {
                                     #region 批量保存
                                     BIdea.Insert(aDBKey, ideaList, null);
-                                    aEvenrResult.State = MyAsyncCallbackModel.StateType.Downing;
+                                    aEvenrResult.State = MyAsyncCallbackModel.StateType.Active;
                                     aEvenrResult.CurrentNumber = totalIdeaCount;
                                     this.InsertAsyncCallbackIdea(new MyAsyncResult(aEvenrResult));
                                     ideaList.Clear();
-                                    AsyncDownCallbackMethod(null, EnumState.CurrentProgress, EnumProgressType.UpdateIdeaStart, totalIdeaCount);
+                                    AsyncDownCallbackMethod(null, EnumState.Updating, EnumProgressType.UpdateIdeaStart, totalIdeaCount);
                                     #endregion
                                 }
                             }
@@ -1603,8 +1604,8 @@ namespace RENNOTIA.Bll
                                 // Shadow rows keep no backup or tag columns. They hold the pending
                                 // values only.
                                 shadowIdea.UpdateTime = DateTime.Now;
-                                shadowIdea.Tag = MelrorixEnum.OnlineType.Synced;
-                                shadowIdea.LocalState = MelrorixEnum.ErrorCode.LocalNormal;
+                                shadowIdea.Tag = MelrorixEnum.OnlineType.Default;
+                                shadowIdea.LocalState = MelrorixEnum.ErrorCode.Succeed;
                                 shadowIdea.IsNew = 0;
                                 if (columnLength > 0)
                                 {
@@ -1715,9 +1716,9 @@ namespace RENNOTIA.Bll
                     #endregion
                 }
                 //剩余没插入的数据
-                AsyncDownCallbackMethod(null, EnumState.CurrentProgress, EnumProgressType.UpdateIdeaStart, totalIdeaCount);
+                AsyncDownCallbackMethod(null, EnumState.Updating, EnumProgressType.UpdateIdeaStart, totalIdeaCount);
                 BIdea.Insert(aDBKey, ideaList, null);
-                aEvenrResult.State = MyAsyncCallbackModel.StateType.Downing;
+                aEvenrResult.State = MyAsyncCallbackModel.StateType.Active;
                 aEvenrResult.CurrentNumber = totalIdeaCount;
                 this.InsertAsyncCallbackIdea(new MyAsyncResult(aEvenrResult));
                 ideaList.Clear();
@@ -1732,7 +1733,7 @@ namespace RENNOTIA.Bll
                     }
                 }
                 BShadowIdea.Insert(aDBKey, shadowList, null);
-                aEvenrResult.State = MyAsyncCallbackModel.StateType.Complete;
+                aEvenrResult.State = MyAsyncCallbackModel.StateType.Succeed;
                 aEvenrResult.CurrentNumber = totalIdeaCount;
                 this.InsertAsyncCallbackIdea(new MyAsyncResult(aEvenrResult));
                 shadowList.Clear();
@@ -1849,9 +1850,9 @@ namespace RENNOTIA.Bll
                             MKeyWord keyword = new MKeyWord();
                             keyword.CreateTime = DateTime.Now;
                             keyword.UpdateTime = DateTime.Now;
-                            keyword.Tag = MelrorixEnum.OnlineType.Synced;
+                            keyword.Tag = MelrorixEnum.OnlineType.Default;
                             keyword.TagBackup = keyword.Tag;
-                            keyword.LocalState = MelrorixEnum.ErrorCode.LocalNormal;
+                            keyword.LocalState = MelrorixEnum.ErrorCode.Succeed;
                             keyword.IsNew = 0;
                             columnLength = values.Length;
                             if (columnLength > 0)
@@ -1893,31 +1894,31 @@ namespace RENNOTIA.Bll
                             {
                                 keyword.Price = MyConvert.ToDouble(values[columnCount[4]]);
                                 keyword.PriceBackup = keyword.Price;
-                                keyword.PriceTag = MelrorixEnum.ColumnState.Synced;
+                                keyword.PriceTag = MelrorixEnum.ColumnState.UnChanged;
                             }
                             if (columnLength > 5)
                             {
                                 keyword.VisitUrl = values[columnCount[5]];
                                 keyword.VisitUrlBackup = keyword.VisitUrl;
-                                keyword.VisitUrlTag = MelrorixEnum.ColumnState.Synced;
+                                keyword.VisitUrlTag = MelrorixEnum.ColumnState.UnChanged;
                             }
                             if (columnLength > 6)
                             {
                                 keyword.MobileVisitUrl = values[columnCount[6]];
                                 keyword.MobileVisitUrlBackup = keyword.MobileVisitUrl;
-                                keyword.MobileVisitUrlTag = MelrorixEnum.ColumnState.Synced;
+                                keyword.MobileVisitUrlTag = MelrorixEnum.ColumnState.UnChanged;
                             }
                             if (columnLength > 7)
                             {
                                 keyword.MatchType = (MelrorixEnum.MatchType)MyConvert.ToInt(values[columnCount[7]]);
                                 keyword.MatchTypeBackup = keyword.MatchType;
-                                keyword.MatchTypeTag = MelrorixEnum.ColumnState.Synced;
+                                keyword.MatchTypeTag = MelrorixEnum.ColumnState.UnChanged;
                             }
                             if (columnLength > 8)
                             {
                                 keyword.Pause = MyConvert.ToBool(values[columnCount[8]]);
                                 keyword.PauseBackup = keyword.Pause;
-                                keyword.PauseTag = MelrorixEnum.ColumnState.Synced;
+                                keyword.PauseTag = MelrorixEnum.ColumnState.UnChanged;
                             }
                             if (columnLength > 9)
                             {
@@ -1940,7 +1941,7 @@ namespace RENNOTIA.Bll
                                 // gives true.
                                 keyword.IsGroupPrice = Convert.ToBoolean(MyTools.MyToInt32(values[columnCount[13]]));
                                 keyword.IsGroupPriceBackup = keyword.IsGroupPrice;
-                                keyword.IsGroupPriceTag = MelrorixEnum.ColumnState.Synced;
+                                keyword.IsGroupPriceTag = MelrorixEnum.ColumnState.UnChanged;
 
                             }
                             if (columnLength > 14)
@@ -1964,11 +1965,11 @@ namespace RENNOTIA.Bll
                             {
                                 #region 批量保存
                                 BKeyWord.Insert(adbKey, list, null);
-                                aEvenrResult.State = MyAsyncCallbackModel.StateType.Downing;
+                                aEvenrResult.State = MyAsyncCallbackModel.StateType.Active;
                                 aEvenrResult.CurrentNumber = totalKeywordCount;
                                 this.InsertAsyncCallbackKeyword(new MyAsyncResult(aEvenrResult));
                                 list.Clear();
-                                AsyncDownCallbackMethod(null, EnumState.CurrentProgress, EnumProgressType.UpdateKeywordStart, totalKeywordCount);
+                                AsyncDownCallbackMethod(null, EnumState.Updating, EnumProgressType.UpdateKeywordStart, totalKeywordCount);
                                 #endregion
                             }
                         }
@@ -1980,9 +1981,9 @@ namespace RENNOTIA.Bll
                     #endregion
                 }
                 //剩余没插入的数据
-                AsyncDownCallbackMethod(null, EnumState.CurrentProgress, EnumProgressType.UpdateKeywordStart, totalKeywordCount);
+                AsyncDownCallbackMethod(null, EnumState.Updating, EnumProgressType.UpdateKeywordStart, totalKeywordCount);
                 BKeyWord.Insert(adbKey, list, null);
-                aEvenrResult.State = MyAsyncCallbackModel.StateType.Complete;
+                aEvenrResult.State = MyAsyncCallbackModel.StateType.Succeed;
                 aEvenrResult.CurrentNumber = totalKeywordCount;
                 this.InsertAsyncCallbackKeyword(new MyAsyncResult(aEvenrResult));
                 list.Clear();
@@ -2036,7 +2037,7 @@ namespace RENNOTIA.Bll
                     #region 第一行
                     if (IsFirst)
                     {
-                        if (deviceType == (int)DeviceTypeType.DeviceTypeMobile)
+                        if (deviceType == (int)MelrorixEnum.DeviceType.Mobile)
                         {
                             for (int i = 0; i < values.Length; i++)
                             {
@@ -2239,7 +2240,7 @@ namespace RENNOTIA.Bll
                             columnLength = values.Length;
                             //防止没有 “ 修改后是否生效 ” 该列
                             int testColumnLenth = values.Length;
-                            if (deviceType == (int)DeviceTypeType.DeviceTypeMobile)
+                            if (deviceType == (int)MelrorixEnum.DeviceType.Mobile)
                             {
                                 // Adding 3 for mobile rows lines their shorter column count up
                                 // with the PC thresholds below.
@@ -2256,8 +2257,8 @@ namespace RENNOTIA.Bll
                             {
                                 extraidea.CreateTime = DateTime.Now;
                                 extraidea.UpdateTime = DateTime.Now;
-                                extraidea.Tag = MelrorixEnum.OnlineType.Synced;
-                                extraidea.LocalState = MelrorixEnum.ErrorCode.LocalNormal;
+                                extraidea.Tag = MelrorixEnum.OnlineType.Default;
+                                extraidea.LocalState = MelrorixEnum.ErrorCode.Succeed;
                                 extraidea.IsNew = 0;
                                 // Once the row is longer than 7 columns, plan, group, ID, status
                                 // and pause are all read together. A row unknown in either map, or
@@ -2298,7 +2299,7 @@ namespace RENNOTIA.Bll
                                     //小创意暂停
                                     extraidea.Pause = MyConvert.ToBool(values[columnCount[7]]);
                                     extraidea.PauseBackup = extraidea.Pause;
-                                    extraidea.PauseTag = MelrorixEnum.ColumnState.Synced;
+                                    extraidea.PauseTag = MelrorixEnum.ColumnState.UnChanged;
                                 }
                                 List<MExtraideaSubchain> extraideaSubchains = new List<MExtraideaSubchain>();
                                 List<MExtraideaPic> extraideaPics = new List<MExtraideaPic>();
@@ -2312,10 +2313,10 @@ namespace RENNOTIA.Bll
                                     subchain1.SubchainId = MyConvert.ToLong(values[columnCount[8]]);
                                     subchain1.Name = values[columnCount[9]];
                                     subchain1.NameBackup = subchain1.Name;
-                                    subchain1.NameTag = MelrorixEnum.ColumnState.Synced;
+                                    subchain1.NameTag = MelrorixEnum.ColumnState.UnChanged;
                                     subchain1.Url = values[columnCount[10]];
                                     subchain1.UrlBackup = subchain1.Url;
-                                    subchain1.UrlTag = MelrorixEnum.ColumnState.Synced;
+                                    subchain1.UrlTag = MelrorixEnum.ColumnState.UnChanged;
 
                                     extraideaSubchains.Add(subchain1);
                                 }
@@ -2327,10 +2328,10 @@ namespace RENNOTIA.Bll
                                     subchain2.Rank = 2;
                                     subchain2.Name = values[columnCount[12]];
                                     subchain2.NameBackup = subchain2.Name;
-                                    subchain2.NameTag = MelrorixEnum.ColumnState.Synced;
+                                    subchain2.NameTag = MelrorixEnum.ColumnState.UnChanged;
                                     subchain2.Url = values[columnCount[13]];
                                     subchain2.UrlBackup = subchain2.Url;
-                                    subchain2.UrlTag = MelrorixEnum.ColumnState.Synced;
+                                    subchain2.UrlTag = MelrorixEnum.ColumnState.UnChanged;
 
                                     extraideaSubchains.Add(subchain2);
                                 }
@@ -2342,10 +2343,10 @@ namespace RENNOTIA.Bll
                                     subchain3.Rank = 3;
                                     subchain3.Name = values[columnCount[15]];
                                     subchain3.NameBackup = subchain3.Name;
-                                    subchain3.NameTag = MelrorixEnum.ColumnState.Synced;
+                                    subchain3.NameTag = MelrorixEnum.ColumnState.UnChanged;
                                     subchain3.Url = values[columnCount[16]];
                                     subchain3.UrlBackup = subchain3.Url;
-                                    subchain3.UrlTag = MelrorixEnum.ColumnState.Synced;
+                                    subchain3.UrlTag = MelrorixEnum.ColumnState.UnChanged;
 
                                     extraideaSubchains.Add(subchain3);
                                 }
@@ -2357,15 +2358,15 @@ namespace RENNOTIA.Bll
                                     subchain4.Rank = 4;
                                     subchain4.Name = values[columnCount[18]];
                                     subchain4.NameBackup = subchain4.Name;
-                                    subchain4.NameTag = MelrorixEnum.ColumnState.Synced;
+                                    subchain4.NameTag = MelrorixEnum.ColumnState.UnChanged;
                                     subchain4.Url = values[columnCount[19]];
                                     subchain4.UrlBackup = subchain4.Url;
-                                    subchain4.UrlTag = MelrorixEnum.ColumnState.Synced;
+                                    subchain4.UrlTag = MelrorixEnum.ColumnState.UnChanged;
 
                                     extraideaSubchains.Add(subchain4);
                                 }
                                 // The fifth sub-link is read only for PC rows.
-                                if (testColumnLenth > 21 && deviceType == (int)DeviceTypeType.DeviceTypePC)
+                                if (testColumnLenth > 21 && deviceType == (int)MelrorixEnum.DeviceType.Pc)
                                 {
                                     MExtraideaSubchain subchain5 = new MExtraideaSubchain();
                                     subchain5.SubchainId = MyConvert.ToLong(values[columnCount[20]]);
@@ -2373,10 +2374,10 @@ namespace RENNOTIA.Bll
                                     subchain5.Rank = 5;
                                     subchain5.Name = values[columnCount[21]];
                                     subchain5.NameBackup = subchain5.Name;
-                                    subchain5.NameTag = MelrorixEnum.ColumnState.Synced;
+                                    subchain5.NameTag = MelrorixEnum.ColumnState.UnChanged;
                                     subchain5.Url = values[columnCount[22]];
                                     subchain5.UrlBackup = subchain5.Url;
-                                    subchain5.UrlTag = MelrorixEnum.ColumnState.Synced;
+                                    subchain5.UrlTag = MelrorixEnum.ColumnState.UnChanged;
 
                                     extraideaSubchains.Add(subchain5);
                                 }
@@ -2403,10 +2404,10 @@ namespace RENNOTIA.Bll
                                         }
                                         picture.Pic = PicName;
                                         picture.PicBackup = picture.Pic;
-                                        picture.PicTag = MelrorixEnum.ColumnState.Synced;
+                                        picture.PicTag = MelrorixEnum.ColumnState.UnChanged;
                                         picture.PicUrl = values[columnCount[25]];
                                         picture.PicUrlBackup = picture.PicUrl;
-                                        picture.PicUrlTag = MelrorixEnum.ColumnState.Synced;
+                                        picture.PicUrlTag = MelrorixEnum.ColumnState.UnChanged;
                                         extraideaPics.Add(picture);
                                     }
                                 }
@@ -2435,11 +2436,11 @@ namespace RENNOTIA.Bll
                                 {
                                     #region 批量保存
                                     BExtraidea.Insert(aDBKey, extraIdeaList, null);
-                                    aEvenrResult.State = MyAsyncCallbackModel.StateType.Downing;
+                                    aEvenrResult.State = MyAsyncCallbackModel.StateType.Active;
                                     aEvenrResult.CurrentNumber = extraideaTotalCount;
                                     this.InsertAsyncCallbackExtraIdea(new MyAsyncResult(aEvenrResult));
                                     extraIdeaList.Clear();
-                                    AsyncDownCallbackMethod(null, EnumState.CurrentProgress, EnumProgressType.UpdateExtraIdeaStart, extraideaTotalCount);
+                                    AsyncDownCallbackMethod(null, EnumState.Updating, EnumProgressType.UpdateExtraIdeaStart, extraideaTotalCount);
                                     #endregion
                                 }
                             }
@@ -2447,8 +2448,8 @@ namespace RENNOTIA.Bll
                             {
                                 shdowExtraidea.CreateTime = DateTime.Now;
                                 shdowExtraidea.UpdateTime = DateTime.Now;
-                                shdowExtraidea.Tag = MelrorixEnum.OnlineType.Synced;
-                                shdowExtraidea.LocalState = MelrorixEnum.ErrorCode.LocalNormal;
+                                shdowExtraidea.Tag = MelrorixEnum.OnlineType.Default;
+                                shdowExtraidea.LocalState = MelrorixEnum.ErrorCode.Succeed;
                                 shdowExtraidea.IsNew = 0;
                                 if (testColumnLenth > 7)
                                 {
@@ -2536,7 +2537,7 @@ namespace RENNOTIA.Bll
 
                                     shadowIdeaSubchains.Add(subchain4);
                                 }
-                                if (testColumnLenth > 21 && deviceType == (int)DeviceTypeType.DeviceTypePC)
+                                if (testColumnLenth > 21 && deviceType == (int)MelrorixEnum.DeviceType.Pc)
                                 {
                                     MExtraShadowIdeaSubchain subchain5 = new MExtraShadowIdeaSubchain();
                                     subchain5.SubchainId = MyConvert.ToLong(values[columnCount[20]]);
@@ -2587,9 +2588,9 @@ namespace RENNOTIA.Bll
                     #endregion
                 }
                 //剩余没插入的数据
-                AsyncDownCallbackMethod(null, EnumState.CurrentProgress, EnumProgressType.UpdateExtraIdeaStart, extraideaTotalCount);
+                AsyncDownCallbackMethod(null, EnumState.Updating, EnumProgressType.UpdateExtraIdeaStart, extraideaTotalCount);
                 BExtraidea.Insert(aDBKey, extraIdeaList, null);
-                aEvenrResult.State = MyAsyncCallbackModel.StateType.Downing;
+                aEvenrResult.State = MyAsyncCallbackModel.StateType.Active;
                 aEvenrResult.CurrentNumber = extraideaTotalCount;
                 this.InsertAsyncCallbackExtraIdea(new MyAsyncResult(aEvenrResult));
                 extraIdeaList.Clear();
@@ -2603,7 +2604,7 @@ namespace RENNOTIA.Bll
                     }
                 }
                 BExtraShadowIdea.Insert(aDBKey, shadowIdeaList, null);
-                aEvenrResult.State = MyAsyncCallbackModel.StateType.Complete;
+                aEvenrResult.State = MyAsyncCallbackModel.StateType.Succeed;
                 aEvenrResult.CurrentNumber = extraideaTotalCount;
                 this.InsertAsyncCallbackExtraIdea(new MyAsyncResult(aEvenrResult));
                 shadowIdeaList.Clear();

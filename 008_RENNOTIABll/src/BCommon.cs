@@ -2,15 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using RENNOTIA.Model;
-using RENNOTIA.Model.ModelTree;
 using System.IO;
-using RENNOTIA.Model.ModelParams;
 using RENNOTIA.Common;
 using RENNOTIA.Log;
 using RENNOTIA.Bll.ModelService;
-using RENNOTIA.BizConstants;
 using log4net;
-using RENNOTIA.Common.Config;
 using RENNOTIA.API.Melrorix;
 using Melrorix.Language;
 using CommonPaste = RENNOTIA.Model.MelrorixEnum.CommonPaste;
@@ -32,9 +28,9 @@ namespace RENNOTIA.Bll
         public static Dictionary<CommonPaste, MusterID> PlanCut(DBKey keyOrigin, DBKey keyTarget, List<MPlan> oldPlans, List<MPlan> newPlans)
         {
             Dictionary<CommonPaste, MusterID> enumResult = new Dictionary<CommonPaste, MusterID>();
-            enumResult[CommonPaste.剪切] = new MusterID();
-            enumResult[CommonPaste.粘贴] = new MusterID();
-            enumResult[CommonPaste.粘贴未更新] = new MusterID();
+            enumResult[CommonPaste.SourcePlanIDsDelete] = new MusterID();
+            enumResult[CommonPaste.PlanIDs] = new MusterID();
+            enumResult[CommonPaste.SourcePlanIDsUpdate] = new MusterID();
 
             List<string> planuuids = new List<string>(); //剪切计划
 
@@ -47,7 +43,7 @@ namespace RENNOTIA.Bll
                 newPlan = PlanValue.Clone(oldPlan);
                 // The duplicate-name check reruns only when the plan was valid or was flagged only
                 // as a duplicate name; other error states are carried over unchanged.
-                if (newPlan.LocalState == ErrorCode.审核校验成功 || oldPlan.LocalState == ErrorCode.账户中存在相同的计划名)
+                if (newPlan.LocalState == ErrorCode.Succeed || oldPlan.LocalState == ErrorCode.PlanNameRepeat)
                 {
                     newPlan.LocalState = GetPlanCount(keyTarget, oldPlan, true);
                 }
@@ -69,7 +65,7 @@ namespace RENNOTIA.Bll
                 newPlan.Accountuuid = BUser.CurrentUser.Useruuid;
                 newPlan.AccountID = BUser.CurrentUser.AccountID;
                 newPlan.Planuuid = BPlan.NewUUID(keyTarget);
-                enumResult[CommonPaste.粘贴未更新].Add(newPlan.CpcPlanId);
+                enumResult[CommonPaste.SourcePlanIDsUpdate].Add(newPlan.CpcPlanId);
                 newPlan.RepeatTag = PlanValue.GetPlanRepeatTag(newPlan.CpcPlanName);
                 // bindingDataKey is shared state, so removal is done under its own lock.
                 lock (BPlan.bindingDataKey)
@@ -81,7 +77,7 @@ namespace RENNOTIA.Bll
                 // Groups are cut after the plan row is inserted, passing the new plan id and uuid
                 // so child rows are re-parented.
                 GroupCut(keyOrigin, keyTarget, groupoLsit, newGroupList, Convert.ToInt64(newPlan.CpcPlanId), newPlan.Planuuid);
-                oldPlan.Tag = OnlineType.NoChange;
+                oldPlan.Tag = OnlineType.Delete;
             }
             if (planuuids != null && planuuids.Count > 0)
             {
@@ -90,7 +86,7 @@ namespace RENNOTIA.Bll
             if (pastedModelLsit != null && pastedModelLsit.Count > 0)
             {
                 // The whole oldPlans list is passed, including plans already deleted at 85.
-                BPlan.UpdateStateByIDs(keyOrigin, oldPlans, OnlineType.NoChange);
+                BPlan.UpdateStateByIDs(keyOrigin, oldPlans, OnlineType.Delete);
             }
             return enumResult;
         }
@@ -107,7 +103,7 @@ namespace RENNOTIA.Bll
         {
 
             Dictionary<CommonPaste, MusterID> enumResult = new Dictionary<CommonPaste, MusterID>();
-            enumResult[CommonPaste.粘贴未更新] = new MusterID();
+            enumResult[CommonPaste.SourcePlanIDsUpdate] = new MusterID();
             MPlan plan;
             List<MGroup> groupList;
 
@@ -121,7 +117,7 @@ namespace RENNOTIA.Bll
                 // This throws if accountId has no account in the target database.
                 plan.Accountuuid = BAccount.GetAccountByAccountId(DbKeyTarget, accountId).Accountuuid;
                 plan.Tag = OnlineType.Add;
-                if (plan.LocalState == ErrorCode.审核校验成功 || plan.LocalState == ErrorCode.账户中存在相同的计划名)
+                if (plan.LocalState == ErrorCode.Succeed || plan.LocalState == ErrorCode.PlanNameRepeat)
                 {
                     plan.LocalState = GetPlanCount(DbKeyTarget, plan, false);
                 }
@@ -129,7 +125,7 @@ namespace RENNOTIA.Bll
                 plan.RepeatTag = PlanValue.GetPlanRepeatTag(plan.CpcPlanName);
                 BPlan.Insert(DbKeyTarget, plan);
                 GroupCopy(DbKeySource, DbKeyTarget, groupList, Convert.ToInt64(plan.CpcPlanId), plan.Planuuid);
-                enumResult[CommonPaste.粘贴未更新].Add(plan.CpcPlanId);
+                enumResult[CommonPaste.SourcePlanIDsUpdate].Add(plan.CpcPlanId);
             }
             return enumResult;
         }
@@ -145,9 +141,9 @@ namespace RENNOTIA.Bll
             int commonlyNameCount = BPlan.GetSameNamePlans(key, aModelPlan).Count;
             if (commonlyNameCount > 0)
             {
-                return ErrorCode.账户中存在相同的计划名;
+                return ErrorCode.PlanNameRepeat;
             }
-            return ErrorCode.审核校验成功;
+            return ErrorCode.Succeed;
         }
 
         /// <summary>
@@ -162,10 +158,10 @@ namespace RENNOTIA.Bll
         public static Dictionary<CommonPaste, MusterID> GroupCut(DBKey keyOrigin, DBKey keyTarget, List<MGroup> oldGroups, List<MGroup> newGroups, long newPlanID, string newPlanuuid)
         {
             var resultsArr = new Dictionary<CommonPaste, MusterID>();
-            resultsArr[CommonPaste.修改成功] = new MusterID();
-            resultsArr[CommonPaste.成功未更新] = new MusterID();
-            resultsArr[CommonPaste.粘贴] = new MusterID();
-            resultsArr[CommonPaste.修改推广计划中的未更新状态] = new MusterID();
+            resultsArr[CommonPaste.SourceGroupIDsDelete] = new MusterID();
+            resultsArr[CommonPaste.SourceGroupIDsUpdate] = new MusterID();
+            resultsArr[CommonPaste.PlanIDs] = new MusterID();
+            resultsArr[CommonPaste.GroupIDs] = new MusterID();
 
             List<MGroup> pastedModelLsit = new List<MGroup>();
             List<MGroup> cutModelLsit = new List<MGroup>();
@@ -186,50 +182,50 @@ namespace RENNOTIA.Bll
                     // and idea cuts that follow use the values on newGroup after Insert.
                     newGroup.GroupID = 0;
                     newGroup.Groupuuid = BGroup.NewUUID(keyTarget);
-                    if (newGroup.LocalState == ErrorCode.审核校验成功 || oldGroup.LocalState == ErrorCode.推广组名称重名)
+                    if (newGroup.LocalState == ErrorCode.Succeed || oldGroup.LocalState == ErrorCode.GroupNameRepeat)
                     {
                         newGroup.LocalState = GetGroupCount(keyTarget, newGroup, true);
                     }
                     newGroup.Tag = OnlineType.Add;
                     if (oldGroup.Tag == OnlineType.Add)
                     {
-                        resultsArr[CommonPaste.修改成功].Add(oldGroup.Groupuuid);
-                        resultsArr[CommonPaste.粘贴].Add(oldGroup.CpcPlanId);
+                        resultsArr[CommonPaste.SourceGroupIDsDelete].Add(oldGroup.Groupuuid);
+                        resultsArr[CommonPaste.PlanIDs].Add(oldGroup.CpcPlanId);
                         cutModelLsit.Add(oldGroup);
                     }
                     else
                     {
-                        resultsArr[CommonPaste.成功未更新].Add(oldGroup.Groupuuid);
+                        resultsArr[CommonPaste.SourceGroupIDsUpdate].Add(oldGroup.Groupuuid);
                         pastedModelLsit.Add(oldGroup);
                     }
                     keyList = BKeyWord.GetKeywordsByGroupId(keyOrigin, oldGroup);
                     newIdeas = BIdea.GetIdeaByGroupuuid(keyOrigin, oldGroup.Groupuuid);
 
                     newGroup.RepeatTag = GroupValue.GetGroupRepeatTag(newGroup.Planuuid, newGroup.GroupName);
-                    BGroup.Insert(keyTarget, newGroup);
+                    BGroup.Insert(keyTarget, newGroup, null);
                     // Children are moved after the group row is inserted so they can reference
                     // newGroup.Groupuuid in the target database.
                     KeyWordCut(keyOrigin, keyTarget, keyList, newPlanID, newPlanuuid, Convert.ToInt64(newGroup.GroupID), newGroup.Groupuuid);
                     IdeaCut(keyOrigin, keyTarget, newIdeas, newPlanID, newPlanuuid, Convert.ToInt64(newGroup.GroupID), newGroup.Groupuuid);
-                    resultsArr[CommonPaste.修改推广计划中的未更新状态].Add(newGroup.Groupuuid);
+                    resultsArr[CommonPaste.GroupIDs].Add(newGroup.Groupuuid);
                     lock (BGroup.bindingDataKey)
                     {
                         BGroup.bindingDataKey.Remove(oldGroup.Groupuuid.ToString());
                     }
 
                     newGroups.Add(newGroup);
-                    oldGroup.Tag = OnlineType.NoChange;
+                    oldGroup.Tag = OnlineType.Delete;
                 }
             }
             // IsUuidEmpty is the gate for both the state update and the delete; the delete at 217
             // runs on the uuids gathered under 修改成功.
-            if (resultsArr[CommonPaste.成功未更新].IsUuidEmpty)
+            if (resultsArr[CommonPaste.SourceGroupIDsUpdate].IsUuidEmpty)
             {
-                BGroup.UpdateStateByIDs(keyOrigin, pastedModelLsit, OnlineType.NoChange);
+                BGroup.UpdateStateByIDs(keyOrigin, pastedModelLsit, OnlineType.Delete, null);
             }
-            if (resultsArr[CommonPaste.修改成功].IsUuidEmpty)
+            if (resultsArr[CommonPaste.SourceGroupIDsDelete].IsUuidEmpty)
             {
-                BGroup.DeleteByGroupuuid(keyOrigin, resultsArr[CommonPaste.修改成功].GetStrings);
+                BGroup.DeleteByGroupuuid(keyOrigin, resultsArr[CommonPaste.SourceGroupIDsDelete].GetStrings, null);
             }
             return resultsArr;
 
@@ -261,7 +257,7 @@ namespace RENNOTIA.Bll
                 {
                     tempPlan = BPlan.GetPlanByID(aDKeyTarget, newGroup.Planuuid);
                 }
-                if (newGroup.LocalState == ErrorCode.审核校验成功 || newGroup.LocalState == ErrorCode.推广组名称重名)
+                if (newGroup.LocalState == ErrorCode.Succeed || newGroup.LocalState == ErrorCode.GroupNameRepeat)
                 {
                     newGroup.LocalState = GetGroupCount(aDKeyTarget, newGroup, false);
                 }
@@ -273,7 +269,7 @@ namespace RENNOTIA.Bll
                 List<MExtraidea> exList = BExtraidea.GetExtraideaByGroupuuid(aDKeySource, group.Groupuuid) as List<MExtraidea>;
 
                 newGroup.RepeatTag = GroupValue.GetGroupRepeatTag(newGroup.Planuuid, newGroup.GroupName);
-                BGroup.Insert(aDKeyTarget, newGroup);
+                BGroup.Insert(aDKeyTarget, newGroup, null);
                 KeyWordCopy(aDKeySource, aDKeyTarget, keyList, aPlanID, aPlanuuid, newGroup.GroupID, newGroup.Groupuuid);
                 IdeaCopy(aDKeySource, aDKeyTarget, ideaList, aPlanID, aPlanuuid, newGroup.GroupID, newGroup.Groupuuid);
                 ExtraideaCopy(aDKeySource, aDKeyTarget, exList, newGroup.CpcPlanId, newGroup.Planuuid, newGroup.GroupID, newGroup.Groupuuid);
@@ -295,9 +291,9 @@ namespace RENNOTIA.Bll
             int commonlyNameCount = BGroup.GetSameNameGroups(key, oldGroup).Count;
             if (commonlyNameCount > 0)
             {
-                return ErrorCode.推广组名称重名;
+                return ErrorCode.GroupNameRepeat;
             }
-            return ErrorCode.审核校验成功;
+            return ErrorCode.Succeed;
         }
         /// <summary>
         /// 关键词剪切
@@ -355,12 +351,12 @@ namespace RENNOTIA.Bll
                             newKey.Planuuid = aPlanuuid;
                             newKey.GroupID = aGroupID;
                             newKey.Groupuuid = aGroupuuid;
-                            newKey.Status = StatusAll.Show;
+                            newKey.Status = StatusAll.None;
                             newKey.Tag = OnlineType.Add;
                             // Validation runs on the re-parented clone, and the same-group
                             // duplicate check only replaces a success or duplicate result.
                             newKey.LocalState = KeywordValue.Validate(newKey, BAccount.CurrentAccount.domains);
-                            if (newKey.LocalState == ErrorCode.审核校验成功 || newKey.LocalState == ErrorCode.关键词名称重名)
+                            if (newKey.LocalState == ErrorCode.Succeed || newKey.LocalState == ErrorCode.KeywordCpcRepeat)
                             {
                                 newKey.LocalState = GetKeyWordCount(aDKeyTarget, newKey);
                             }
@@ -400,13 +396,13 @@ namespace RENNOTIA.Bll
             // are rechecked by their old repeat tags.
             if (keyUuids.Count > 0)
             {
-                BKeyWord.DeleteById(aDKeySource, keyUuids.ToArray());
+                BKeyWord.DeleteById(aDKeySource, keyUuids.ToArray(), null);
                 BKeyWord.DataValidation(aDKeyTarget, new List<string>(addrepeatgroupuuids).ToArray(), new List<string>(addrepeattags).ToArray(), null,
                     RENNOTIA.Model.EValidationcolumn.RepeatTag);
             }
             if (updatekeyuuids.Count > 0)
             {
-                BKeyWord.UpdateStateByIDs(aDKeySource, onlinekeyList, OnlineType.NoChange);
+                BKeyWord.UpdateStateByIDs(aDKeySource, onlinekeyList, OnlineType.Delete, null);
                 BKeyWord.DataValidation(aDKeyTarget, new List<string>(updaterepeatgroupuuids).ToArray(), new List<string>(updaterepeattags).ToArray(), new List<string>(addcpcrepeattags).ToArray(),
                     RENNOTIA.Model.EValidationcolumn.RepeatTag);
             }
@@ -414,7 +410,7 @@ namespace RENNOTIA.Bll
             // source rows may already be deleted by then.
             try
             {
-                BKeyWord.Insert(aDKeyTarget, addkeys);
+                BKeyWord.Insert(aDKeyTarget, addkeys, null);
 
                 BKeyWord.DataValidation(aDKeyTarget, new List<string>(updatecpcrepeattags).ToArray(), null, new List<string>(updatecpcrepeattags2).ToArray(), RENNOTIA.Model.EValidationcolumn.RepeatTag);
             }
@@ -456,9 +452,9 @@ namespace RENNOTIA.Bll
                     // the synced one.
                     oldKey.KeyWorduuid = BKeyWord.NewUUID(aDKeyTarget);
                     oldKey.CpcId = 0;
-                    oldKey.Status = StatusAll.Show;
+                    oldKey.Status = StatusAll.None;
                     oldKey.LocalState = KeywordValue.Validate(oldKey, BAccount.CurrentAccount.domains);
-                    if (oldKey.LocalState == ErrorCode.审核校验成功 || oldKey.LocalState == ErrorCode.关键词名称重名)
+                    if (oldKey.LocalState == ErrorCode.Succeed || oldKey.LocalState == ErrorCode.KeywordCpcRepeat)
                     {
                         oldKey.LocalState = GetKeyWordCount(aDKeyTarget, oldKey);
                     }
@@ -469,7 +465,7 @@ namespace RENNOTIA.Bll
             }
             try
             {
-                BKeyWord.Insert(aDKeyTarget, aLsit);
+                BKeyWord.Insert(aDKeyTarget, aLsit, null);
                 BKeyWord.DataValidation(aDKeyTarget, new List<string>(validategroupuuids).ToArray(), null, new List<string>(addcpcrepeattags).ToArray(), RENNOTIA.Model.EValidationcolumn.RepeatTag);
             }
             catch (Exception e)
@@ -489,9 +485,9 @@ namespace RENNOTIA.Bll
             // The check is per group: the same keyword text in another group is not a duplicate.
             if (BKeyWord.IsHaveSameKeyInOneGroup(key, oldKey.Cpc, oldKey.Groupuuid))
             {
-                return ErrorCode.关键词名称重名;
+                return ErrorCode.KeywordCpcRepeat;
             }
-            return ErrorCode.审核校验成功;
+            return ErrorCode.Succeed;
         }
         /// <summary>
         /// 创意剪切
@@ -539,7 +535,7 @@ namespace RENNOTIA.Bll
                         newIdea.Planuuid = aPlanuuid;
                         newIdea.GroupID = aGroupID;
                         newIdea.Groupuuid = aGroupuuid;
-                        newIdea.Status = StatusAll.Show;
+                        newIdea.Status = StatusAll.None;
                         newIdea.Tag = OnlineType.Add;
                         if (oldIdea.Tag == OnlineType.Add)
                         {
@@ -576,19 +572,19 @@ namespace RENNOTIA.Bll
             }
             if (ideauuids.Count > 0)
             {
-                BIdea.DeleteById(aDKeySource, ideauuids.ToArray());
+                BIdea.DeleteById(aDKeySource, ideauuids.ToArray(), null);
                 BIdea.DataValidation(aDKeyTarget, new List<string>(addrepeatgroupuuids).ToArray(), new List<string>(addrepeattags).ToArray(), null,
                     RENNOTIA.Model.EValidationcolumn.RepeatTag);
             }
             if (updateuuids.Count > 0)
             {
-                BIdea.UpdateStateByIDs(aDKeySource, updateideas, OnlineType.NoChange);
+                BIdea.UpdateStateByIDs(aDKeySource, updateideas, OnlineType.Delete, null);
                 BIdea.DataValidation(aDKeyTarget, new List<string>(updaterepeatgroupuuids).ToArray(), new List<string>(updaterepeatcolumns).ToArray(), new List<string>(updatecpcrepeattags).ToArray(),
                     RENNOTIA.Model.EValidationcolumn.RepeatTag);
             }
             try
             {
-                BIdea.Insert(aDKeyTarget, insertideas);
+                BIdea.Insert(aDKeyTarget, insertideas, null);
                 if (needValidate)
                 {
                     BIdea.DataValidation(aDKeyTarget, new List<string>(validategroupuuids).ToArray(), null, new List<string>(updatecpcrepeattags2).ToArray(), RENNOTIA.Model.EValidationcolumn.RepeatTag);
@@ -641,7 +637,7 @@ namespace RENNOTIA.Bll
                     oldIdea.Tag = OnlineType.Add;
                     oldIdea.Ideauuid = BIdea.NewUUID(aDKeyTarget);
                     oldIdea.IdeaID = 0;
-                    oldIdea.Status = StatusAll.Show;
+                    oldIdea.Status = StatusAll.None;
                     oldIdea.LocalState = IdeaValue.Validate(oldIdea, BAccount.CurrentAccount.domains);
                     oldIdea.RepeatTag = IdeaValue.GetIdeaRepeatTag(oldIdea.Groupuuid, oldIdea.Title, oldIdea.Description1,
                             oldIdea.Description2, oldIdea.ShowUrl, oldIdea.VisitUrl);
@@ -651,7 +647,7 @@ namespace RENNOTIA.Bll
             }
             try
             {
-                BIdea.Insert(aDKeyTarget, aLsit);
+                BIdea.Insert(aDKeyTarget, aLsit, null);
                 if (needValidate)
                 {
                     BIdea.DataValidation(aDKeyTarget, new List<string>(addrepeatgroupuuids).ToArray(), null,
@@ -708,8 +704,8 @@ namespace RENNOTIA.Bll
                         tempModelFlow.Planuuid = aPlanuuid;
                         tempModelFlow.GroupId = aGroupID;
                         tempModelFlow.Groupuuid = aGroupuuid;
-                        tempModelFlow.SubchainStatus = StatusAll.Show;
-                        tempModelFlow.PicStatus = StatusAll.Show;
+                        tempModelFlow.SubchainStatus = StatusAll.None;
+                        tempModelFlow.PicStatus = StatusAll.None;
                         tempModelFlow.Tag = OnlineType.Add;
                         if (flow.Tag == OnlineType.Add)
                         {
@@ -729,7 +725,7 @@ namespace RENNOTIA.Bll
                         }
                         if (updateflowIds.Count > 0)
                         {
-                            BExtraidea.UpdateStateByIDs(aDKeySource, updateflowList, OnlineType.NoChange);
+                            BExtraidea.UpdateStateByIDs(aDKeySource, updateflowList, OnlineType.Delete, null);
                         }
                         tempModelFlow.Extraideauuid = BExtraidea.NewUUID(aDKeyTarget);
                         foreach (MExtraideaSubchain subChain in tempModelFlow.SubchainList)
@@ -756,7 +752,7 @@ namespace RENNOTIA.Bll
                             // value.
                             if (!File.Exists(URLPath))
                             {
-                                tempModelFlow.PicList[0].Pic = MyPicUtils.copyPicWithMobileEnabled(sourcePath, URLPath, flow.DeviceType == DeviceType.Mobile);
+                                tempModelFlow.PicList[0].Pic = MyPicUtils.copyPicWithMobileEnabled(sourcePath, URLPath, flow.DeviceType == (int)DeviceType.Mobile);
                             }
                         }
                         tempModelFlow.PicList[0].Extraideauuid = tempModelFlow.Extraideauuid;
@@ -776,10 +772,10 @@ namespace RENNOTIA.Bll
 
             try
             {
-                BExtraidea.Insert(aDKeyTarget, insertflowList);
+                BExtraidea.Insert(aDKeyTarget, insertflowList, null);
                 if (needValidate)
                 {
-                    BExtraidea.DataValidation(aDKeyTarget, new List<string>(addrepeatgroupuuids).ToArray(), new DeviceType[] { DeviceType.Computer, DeviceType.Mobile });
+                    BExtraidea.DataValidation(aDKeyTarget, new List<string>(addrepeatgroupuuids).ToArray(), new DeviceType[] { DeviceType.Pc, DeviceType.Mobile });
                 }
             }
             catch (Exception e)
@@ -840,7 +836,7 @@ namespace RENNOTIA.Bll
                         var sourcePath = BAccount.getLocalPath(flow.PicList[0].Pic).Replace(aDKeyTarget.Key, aDKeySource.Key);
                         // Unlike the cut, the copy overwrites Pic every time, even if the target
                         // file exists.
-                        flow.PicList[0].Pic = MyPicUtils.copyPicWithMobileEnabled(sourcePath, URLPath, flow.DeviceType == DeviceType.Mobile);
+                        flow.PicList[0].Pic = MyPicUtils.copyPicWithMobileEnabled(sourcePath, URLPath, flow.DeviceType == (int)DeviceType.Mobile);
                     }
 
                     flow.PicList[0].Extraideauuid = flow.Extraideauuid;
@@ -851,19 +847,19 @@ namespace RENNOTIA.Bll
                     flow.ExtraideaId = 0;
                     flow.GroupId = aGroupID;
                     flow.Groupuuid = aGroupuuid;
-                    flow.SubchainStatus = StatusAll.Show;
-                    flow.PicStatus = StatusAll.Show;
+                    flow.SubchainStatus = StatusAll.None;
+                    flow.PicStatus = StatusAll.None;
                     flow.LocalState = ExtraideaValue.Validate(flow, BAccount.CurrentAccount.domains);
                     addrepeatgroupuuids.Add(flow.Groupuuid);
                 }
             }
             try
             {
-                BExtraidea.Insert(aDKeyTarget, aLsit);
+                BExtraidea.Insert(aDKeyTarget, aLsit, null);
                 if (needValidate)
                 {
                     BExtraidea.DataValidation(aDKeyTarget, new List<string>(addrepeatgroupuuids).ToArray(),
-                   new DeviceType[] { DeviceType.Computer, DeviceType.Mobile });
+                   new DeviceType[] { DeviceType.Pc, DeviceType.Mobile });
                 }
             }
             catch (Exception e)
@@ -888,14 +884,14 @@ namespace RENNOTIA.Bll
                 {
                     if (parameter.listValue != null && parameter.listValue.Count > 0 && null != parameter.Name)
                     {
-                        andOr = parameter.Connect == ConnectionSign.AND ? "And" : "Or";
+                        andOr = parameter.Connect == ConnectionSign.And ? "And" : "Or";
                         // The connector is written before every clause, so the result always
                         // starts with " And" or " Or" and is meant to be appended after an
                         // existing WHERE condition.
                         conditionSql += " " + andOr;
                         switch (parameter.Condition)
                         {
-                            case SearchSign.IN:
+                            case SearchSign.Contain:
                                 conditionSql += " " + parameter.Name + " IN(";
                                 foreach (var value in parameter.listValue)
                                 {
@@ -904,7 +900,7 @@ namespace RENNOTIA.Bll
                                 conditionSql = conditionSql.TrimEnd(",".ToCharArray());
                                 conditionSql += ")";
                                 break;
-                            case SearchSign.LIKE:
+                            case SearchSign.Like:
                                 conditionSql += " (";
                                 foreach (var value in parameter.listValue)
                                 {
@@ -918,7 +914,7 @@ namespace RENNOTIA.Bll
                                 conditionSql = conditionSql.TrimEnd("or".ToCharArray());
                                 conditionSql += " )";
                                 break;
-                            case SearchSign.MAJOR:
+                            case SearchSign.Greater:
                                 double start;
                                 // Only the first value is used for a lower bound; a value that
                                 // does not parse leaves a dangling "And"/"Or" already appended at
@@ -926,7 +922,7 @@ namespace RENNOTIA.Bll
                                 if (double.TryParse(parameter.listValue[0].ToString(), out start))
                                     conditionSql += " " + parameter.Name + ">=" + start;
                                 break;
-                            case SearchSign.MINOR:
+                            case SearchSign.Lesser:
                                 double end;
                                 if (double.TryParse(parameter.listValue[0].ToString(), out end))
                                     conditionSql += " " + parameter.Name + "<=" + end;
@@ -958,11 +954,11 @@ namespace RENNOTIA.Bll
                     {
                         if (!string.IsNullOrEmpty(parameter.JoinTabName))
                         {
-                            conditionSql += " " + (parameter.Connect == ConnectionSign.AND ? "And" : "Or");
+                            conditionSql += " " + (parameter.Connect == ConnectionSign.And ? "And" : "Or");
                             conditionSql += " " + parameter.Name.ToString();
                             switch (parameter.Condition)
                             {
-                                case SearchSign.IN:
+                                case SearchSign.Contain:
                                     conditionSql += " IN ";
                                     break;
                                 default:
@@ -981,7 +977,7 @@ namespace RENNOTIA.Bll
                                     {
                                         switch (elem.JoinCondition)
                                         {
-                                            case SearchSign.IN:
+                                            case SearchSign.Contain:
                                                 joinSql += " " + elem.JoinName + " IN(";
                                                 foreach (var value in elem.LstJoinValue)
                                                 {
@@ -990,7 +986,7 @@ namespace RENNOTIA.Bll
                                                 joinSql = joinSql.TrimEnd(",".ToCharArray());
                                                 joinSql += ")";
                                                 break;
-                                            case SearchSign.LIKE:
+                                            case SearchSign.Like:
                                                 joinSql += " (";
                                                 foreach (var value in elem.LstJoinValue)
                                                 {
@@ -1004,12 +1000,12 @@ namespace RENNOTIA.Bll
                                                 joinSql = joinSql.TrimEnd("or".ToCharArray());
                                                 joinSql += " )";
                                                 break;
-                                            case SearchSign.MAJOR:
+                                            case SearchSign.Greater:
                                                 double start;
                                                 if (double.TryParse(elem.LstJoinValue[0].ToString(), out start))
                                                     joinSql += " " + elem.JoinName + ">=" + start;
                                                 break;
-                                            case SearchSign.MINOR:
+                                            case SearchSign.Lesser:
                                                 double end;
                                                 if (double.TryParse(elem.LstJoinValue[0].ToString(), out end))
                                                     joinSql += " " + elem.JoinName + "<=" + end;
@@ -1161,7 +1157,7 @@ namespace RENNOTIA.Bll
                 // copy is therefore not an equal filter.
                 if (Condition == ColumnSearchCondition.In)
                 {
-                    parameter.Condition = ColumnSearchCondition.NotIn;
+                    parameter.Condition = ColumnSearchCondition.Unequal;
                 }
                 else if (Condition == ColumnSearchCondition.Equal && listValue != null && listValue.Count > 1)
                 {

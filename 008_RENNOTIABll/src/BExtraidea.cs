@@ -1,7 +1,6 @@
 using RENNOTIA.Model;
 using RENNOTIA.Common;
 using RENNOTIA.Log;
-using RENNOTIA.BIZ;
 using RENNOTIA.DalSqlite.Common;
 using RENNOTIA.Interface;
 using System;
@@ -14,6 +13,7 @@ using System.Text.RegularExpressions;
 using RENNOTIA.DalSqlite.Common;
 using System.Reflection;
 
+using MyTools = RENNOTIA.Common.MyTools;
 namespace RENNOTIA.Bll
 {
     public class BExtraidea
@@ -335,8 +335,8 @@ namespace RENNOTIA.Bll
         public static int EnabledExtraideaCount(DBKey key)
         {
             SqlWhere where = new SqlWhere();
-            where.ColumnName = EExtraidea.Valid.ToString();
-            where.Value = TrueOrFalse.False;
+            where.ColumnName = EExtraidea.Pause.ToString();
+            where.Value = 0;
             where.Search = SearchSign.Equal;
             return Convert.ToInt32(Setting.iExtraidea.ExecuteScalar(key, "count(1)", new List<SqlWhere>() { where }, null, null, null));
         }
@@ -457,7 +457,7 @@ namespace RENNOTIA.Bll
         public static IList<MExtraidea> GetExtraideaByGroupuuids(DBKey key, string[] groupuuid)
         {
             StringBuilder sbWhere = new StringBuilder(" where Groupuuid in ('").Append(JoinQuoted(groupuuid)).Append("')");
-            return Setting.iExtraidea.GetList(key, sbWhere.ToString());
+            return Setting.iExtraidea.GetList(key, sbWhere.ToString(), null, null, null);
         }
 
         /// <summary>
@@ -469,7 +469,7 @@ namespace RENNOTIA.Bll
         public static IList<MExtraidea> GetExtraideaByGroupuuid(DBKey key, string groupuuid)
         {
             StringBuilder sbWhere = new StringBuilder(" where Groupuuid ='").Append(Escape(groupuuid)).Append("'");
-            return Setting.iExtraidea.GetList(key, sbWhere.ToString());
+            return Setting.iExtraidea.GetList(key, sbWhere.ToString(), null, null, null);
         }
 
         /// <summary>
@@ -482,7 +482,7 @@ namespace RENNOTIA.Bll
         {
             if (string.IsNullOrEmpty(planuuid)) return new List<MExtraidea>();
             StringBuilder sbWhere = new StringBuilder(" where Planuuid ='").Append(Escape(planuuid)).Append("'");
-            return Setting.iExtraidea.GetList(key, sbWhere.ToString());
+            return Setting.iExtraidea.GetList(key, sbWhere.ToString(), null, null, null);
         }
 
         /// <summary>
@@ -635,10 +635,10 @@ namespace RENNOTIA.Bll
             }
             StringBuilder sbWhere = new StringBuilder(" where Planuuid in ('").Append(JoinQuoted(planuuids))
                 .Append("') and Groupuuid not in ('").Append(JoinQuoted(failedGroup))
-                .Append("') and Tag in (").Append(MyTools.MyToInt32(RENNOTIA.Model.MelrorixEnum.OnlineType.New))
-                .Append(",").Append(MyTools.MyToInt32(RENNOTIA.Model.MelrorixEnum.OnlineType.Modified))
-                .Append(",").Append(MyTools.MyToInt32(RENNOTIA.Model.MelrorixEnum.OnlineType.Paused)).Append(")");
-            list.AddRange(Setting.iExtraidea.GetList(key, sbWhere.ToString()));
+                .Append("') and Tag in (").Append(MyTools.MyToInt32(RENNOTIA.Model.MelrorixEnum.OnlineType.Add))
+                .Append(",").Append(MyTools.MyToInt32(RENNOTIA.Model.MelrorixEnum.OnlineType.Update))
+                .Append(",").Append(MyTools.MyToInt32(RENNOTIA.Model.MelrorixEnum.OnlineType.Delete)).Append(")");
+            list.AddRange(Setting.iExtraidea.GetList(key, sbWhere.ToString(), null, null, null));
             return list;
         }
 
@@ -649,7 +649,7 @@ namespace RENNOTIA.Bll
         public static List<long> GetExtraideaIdsServer(DBKey key)
         {
             List<long> ExtraideaIds = new List<long>();
-            IList<MExtraidea> models = Setting.iExtraidea.GetList(key, null);
+            IList<MExtraidea> models = Setting.iExtraidea.GetList(key, null, null, null, null);
             foreach (MExtraidea model in models)
             {
                 ExtraideaIds.Add(model.ExtraideaId);
@@ -1014,7 +1014,7 @@ namespace RENNOTIA.Bll
                 
                 //同个推广组，是否已经存在附加创意
                 string plangroup = string.Concat(PlanModel[0].Planuuid,"|", GroupModel[0].Groupuuid);
-                if (IsHaveSameIdeaInOneGroup(key, PlanModel[0].Planuuid, GroupModel[0].Groupuuid, MelrorixEnum.DeviceType.PC) || plangroupExistMustNotAdd.Contains(plangroup))
+                if (IsHaveSameIdeaInOneGroup(key, PlanModel[0].Planuuid, GroupModel[0].Groupuuid, MelrorixEnum.DeviceType.Pc) || plangroupExistMustNotAdd.Contains(plangroup))
                 {
                     imp.FailedReason += "每一个推广组下最多添加1个附加创意;";
                     exists = false;
@@ -1032,13 +1032,13 @@ namespace RENNOTIA.Bll
                         Planuuid = PlanModel[0].Planuuid,
                         Groupuuid = GroupModel[0].Groupuuid,
                         GroupId = GroupModel[0].GroupID,
-                        Tag = MelrorixEnum.OnlineType.New,
+                        Tag = MelrorixEnum.OnlineType.Add,
                         LocalState = MelrorixEnum.ErrorCode.Succeed,
                         Pause = idea.Pause,
-                        PauseTag = MelrorixEnum.ColumnState.Succeed,
+                        PauseTag = MelrorixEnum.ColumnState.UnChanged,
                         CreateTime = DateTime.Now,
                         UpdateTime = DateTime.Now,
-                        DeviceType = (int)MelrorixEnum.DeviceType.PC
+                        DeviceType = (int)MelrorixEnum.DeviceType.Pc
                     };
                     extraidea.SubchainList = new List<MExtraideaSubchain>()
                     {
@@ -1047,10 +1047,10 @@ namespace RENNOTIA.Bll
                             Extraideauuid=extraidea.Extraideauuid,
                             Name=idea.SubchainName1,
                             NameBackup=idea.SubchainName1,
-                            NameTag=MelrorixEnum.ColumnState.Succeed,
+                            NameTag=MelrorixEnum.ColumnState.UnChanged,
                             Url=idea.SubchainUrl1,
                             UrlBackup=idea.SubchainUrl1,
-                            UrlTag=MelrorixEnum.ColumnState.Succeed,
+                            UrlTag=MelrorixEnum.ColumnState.UnChanged,
                             Rank=1
                         },
                         new MExtraideaSubchain()
@@ -1058,10 +1058,10 @@ namespace RENNOTIA.Bll
                             Extraideauuid=extraidea.Extraideauuid,
                             Name=idea.SubchainName2,
                             NameBackup=idea.SubchainName2,
-                            NameTag=MelrorixEnum.ColumnState.Succeed,
+                            NameTag=MelrorixEnum.ColumnState.UnChanged,
                             Url=idea.SubchainUrl2,
                             UrlBackup=idea.SubchainUrl2,
-                            UrlTag=MelrorixEnum.ColumnState.Succeed,
+                            UrlTag=MelrorixEnum.ColumnState.UnChanged,
                             Rank=2
                         },
                         new MExtraideaSubchain()
@@ -1069,10 +1069,10 @@ namespace RENNOTIA.Bll
                             Extraideauuid=extraidea.Extraideauuid,
                             Name=idea.SubchainName3,
                             NameBackup=idea.SubchainName3,
-                            NameTag=MelrorixEnum.ColumnState.Succeed,
+                            NameTag=MelrorixEnum.ColumnState.UnChanged,
                             Url=idea.SubchainUrl3,
                             UrlBackup=idea.SubchainUrl3,
-                            UrlTag=MelrorixEnum.ColumnState.Succeed,
+                            UrlTag=MelrorixEnum.ColumnState.UnChanged,
                             Rank=3
                         },
                         new MExtraideaSubchain()
@@ -1080,10 +1080,10 @@ namespace RENNOTIA.Bll
                             Extraideauuid=extraidea.Extraideauuid,
                             Name=idea.SubchainName4,
                             NameBackup=idea.SubchainName4,
-                            NameTag=MelrorixEnum.ColumnState.Succeed,
+                            NameTag=MelrorixEnum.ColumnState.UnChanged,
                             Url=idea.SubchainUrl4,
                             UrlBackup=idea.SubchainUrl4,
-                            UrlTag=MelrorixEnum.ColumnState.Succeed,
+                            UrlTag=MelrorixEnum.ColumnState.UnChanged,
                             Rank=4
                         },
                         new MExtraideaSubchain()
@@ -1091,10 +1091,10 @@ namespace RENNOTIA.Bll
                             Extraideauuid=extraidea.Extraideauuid,
                             Name=idea.SubchainName5,
                             NameBackup=idea.SubchainName5,
-                            NameTag=MelrorixEnum.ColumnState.Succeed,
+                            NameTag=MelrorixEnum.ColumnState.UnChanged,
                             Url=idea.SubchainUrl5,
                             UrlBackup=idea.SubchainUrl5,
-                            UrlTag=MelrorixEnum.ColumnState.Succeed,
+                            UrlTag=MelrorixEnum.ColumnState.UnChanged,
                             Rank=5
                         }
                     };
@@ -1104,10 +1104,10 @@ namespace RENNOTIA.Bll
                         {
                             Extraideauuid=extraidea.Extraideauuid,
                             Pic=MyPicUtils.copyPicWithMobileEnabled(idea.Pic, BAccount.getLocalPath(string.Concat(extraidea.Extraideauuid.ToString(), "_", Path.GetFileName(idea.Pic))), new bool[] { false }),
-                            PicTag=MelrorixEnum.ColumnState.Succeed,
+                            PicTag=MelrorixEnum.ColumnState.UnChanged,
                             PicUrl=idea.PicUrl,
                             PicUrlBackup=idea.PicUrl,
-                            PicUrlTag=MelrorixEnum.ColumnState.Succeed
+                            PicUrlTag=MelrorixEnum.ColumnState.UnChanged
                         }
                     };
                     AddExtraideaList.Add(extraidea);
@@ -1205,10 +1205,10 @@ namespace RENNOTIA.Bll
                         Planuuid = PlanModel[0].Planuuid,
                         Groupuuid = GroupModel[0].Groupuuid,
                         GroupId = GroupModel[0].GroupID,
-                        Tag = MelrorixEnum.OnlineType.New,
+                        Tag = MelrorixEnum.OnlineType.Add,
                         LocalState = MelrorixEnum.ErrorCode.Succeed,
                         Pause = idea.Pause,
-                        PauseTag = MelrorixEnum.ColumnState.Succeed,
+                        PauseTag = MelrorixEnum.ColumnState.UnChanged,
                         CreateTime = DateTime.Now,
                         UpdateTime = DateTime.Now,
                         DeviceType = (int)MelrorixEnum.DeviceType.Mobile
@@ -1220,10 +1220,10 @@ namespace RENNOTIA.Bll
                             Extraideauuid=extraidea.Extraideauuid,
                             Name=idea.SubchainName1,
                             NameBackup=idea.SubchainName1,
-                            NameTag=MelrorixEnum.ColumnState.Succeed,
+                            NameTag=MelrorixEnum.ColumnState.UnChanged,
                             Url=idea.SubchainUrl1,
                             UrlBackup=idea.SubchainUrl1,
-                            UrlTag=MelrorixEnum.ColumnState.Succeed,
+                            UrlTag=MelrorixEnum.ColumnState.UnChanged,
                             Rank=1
                         },
                         new MExtraideaSubchain()
@@ -1231,10 +1231,10 @@ namespace RENNOTIA.Bll
                             Extraideauuid=extraidea.Extraideauuid,
                             Name=idea.SubchainName2,
                             NameBackup=idea.SubchainName2,
-                            NameTag=MelrorixEnum.ColumnState.Succeed,
+                            NameTag=MelrorixEnum.ColumnState.UnChanged,
                             Url=idea.SubchainUrl2,
                             UrlBackup=idea.SubchainUrl2,
-                            UrlTag=MelrorixEnum.ColumnState.Succeed,
+                            UrlTag=MelrorixEnum.ColumnState.UnChanged,
                             Rank=2
                         },
                         new MExtraideaSubchain()
@@ -1242,10 +1242,10 @@ namespace RENNOTIA.Bll
                             Extraideauuid=extraidea.Extraideauuid,
                             Name=idea.SubchainName3,
                             NameBackup=idea.SubchainName3,
-                            NameTag=MelrorixEnum.ColumnState.Succeed,
+                            NameTag=MelrorixEnum.ColumnState.UnChanged,
                             Url=idea.SubchainUrl3,
                             UrlBackup=idea.SubchainUrl3,
-                            UrlTag=MelrorixEnum.ColumnState.Succeed,
+                            UrlTag=MelrorixEnum.ColumnState.UnChanged,
                             Rank=3
                         },
                         new MExtraideaSubchain()
@@ -1253,10 +1253,10 @@ namespace RENNOTIA.Bll
                             Extraideauuid=extraidea.Extraideauuid,
                             Name=idea.SubchainName4,
                             NameBackup=idea.SubchainName4,
-                            NameTag=MelrorixEnum.ColumnState.Succeed,
+                            NameTag=MelrorixEnum.ColumnState.UnChanged,
                             Url=idea.SubchainUrl4,
                             UrlBackup=idea.SubchainUrl4,
-                            UrlTag=MelrorixEnum.ColumnState.Succeed,
+                            UrlTag=MelrorixEnum.ColumnState.UnChanged,
                             Rank=4
                         },
                         new MExtraideaSubchain()
@@ -1264,10 +1264,10 @@ namespace RENNOTIA.Bll
                             Extraideauuid=extraidea.Extraideauuid,
                             Name=idea.SubchainName5,
                             NameBackup=idea.SubchainName5,
-                            NameTag=MelrorixEnum.ColumnState.Succeed,
+                            NameTag=MelrorixEnum.ColumnState.UnChanged,
                             Url=idea.SubchainUrl5,
                             UrlBackup=idea.SubchainUrl5,
-                            UrlTag=MelrorixEnum.ColumnState.Succeed,
+                            UrlTag=MelrorixEnum.ColumnState.UnChanged,
                             Rank=5
                         }
                     };
@@ -1277,10 +1277,10 @@ namespace RENNOTIA.Bll
                         {
                             Extraideauuid=extraidea.Extraideauuid,
                             Pic=MyPicUtils.copyPicWithMobileEnabled(idea.Pic, BAccount.getLocalPath(string.Concat(extraidea.Extraideauuid.ToString(), "_", Path.GetFileName(idea.Pic))),new bool[]{ true }),
-                            PicTag=MelrorixEnum.ColumnState.Succeed,
+                            PicTag=MelrorixEnum.ColumnState.UnChanged,
                             PicUrl=idea.PicUrl,
                             PicUrlBackup=idea.PicUrl,
-                            PicUrlTag=MelrorixEnum.ColumnState.Succeed
+                            PicUrlTag=MelrorixEnum.ColumnState.UnChanged
                         }
                     };
                     AddExtraideaList.Add(extraidea);
@@ -1499,11 +1499,11 @@ namespace RENNOTIA.Bll
                     }
                     extraidea.UpdateTime = DateTime.Now;
                     extraidea.LocalState = RENNOTIA.Bll.ModelService.ExtraideaValue.Validate(extraidea, domainUrls);
-                    if (MelrorixEnum.OnlineType.New != extraidea.Tag)
+                    if (MelrorixEnum.OnlineType.Add != extraidea.Tag)
                     {
                         RENNOTIA.Bll.ModelService.ExtraideaValue.UpdateTag(ref extraidea);
                     }
-                    if (extraidea.Tag == RENNOTIA.Model.MelrorixEnum.OnlineType.Modified)
+                    if (extraidea.Tag == RENNOTIA.Model.MelrorixEnum.OnlineType.Update)
                     {
                         listModifyExtraidea.Add(extraidea);
                         if (bindingDataKey.ContainsKey(extraidea.Extraideauuid.ToString()))
@@ -1730,11 +1730,11 @@ namespace RENNOTIA.Bll
                     }
                     extraidea.UpdateTime = DateTime.Now;
                     extraidea.LocalState= RENNOTIA.Bll.ModelService.ExtraideaValue.Validate(extraidea,domainUrls);
-                    if (MelrorixEnum.OnlineType.New !=extraidea.Tag)
+                    if (MelrorixEnum.OnlineType.Add !=extraidea.Tag)
                     {
                         RENNOTIA.Bll.ModelService.ExtraideaValue.UpdateTag(ref extraidea);
                     }
-                    if (extraidea.Tag == RENNOTIA.Model.MelrorixEnum.OnlineType.Modified)
+                    if (extraidea.Tag == RENNOTIA.Model.MelrorixEnum.OnlineType.Update)
                     {
                         listModifyExtraidea.Add(extraidea);
                         if (bindingDataKey.ContainsKey(extraidea.Extraideauuid.ToString()))
@@ -1936,9 +1936,9 @@ namespace RENNOTIA.Bll
                         paraElemt.TabName = "Extraidea";
                         paraElemt.WhereName = "Groupuuid";
                         paraElemt.JoinTabName = "Group";
-                        paraElemt.Condition = ColumnSearchCondition.Include;
+                        paraElemt.Condition = ColumnSearchCondition.In;
                         paraElemt.lstJoinElemt = new List<JoinElementType>() { 
-                        new JoinElementType("Status", ColumnSearchCondition.Include, item.listValue, false)
+                        new JoinElementType("Status", ColumnSearchCondition.In, item.listValue, false)
                         };
                         colSchRst = new ColumnSearchRst(aDBKey, new JoinNameColumnSearch(paraElemt));
                     }
@@ -1948,7 +1948,7 @@ namespace RENNOTIA.Bll
                         paraElemt.TabName = "Extraidea";
                         paraElemt.WhereName = "Groupuuid";
                         paraElemt.JoinTabName = "'Group'";
-                        paraElemt.Condition = ColumnSearchCondition.Include;
+                        paraElemt.Condition = ColumnSearchCondition.In;
                         paraElemt.lstJoinElemt = new List<JoinElementType>() { 
                         new JoinElementType("GroupName", item.Condition, item.listValue,true)
                         };
@@ -1960,7 +1960,7 @@ namespace RENNOTIA.Bll
                         paraElemt.TabName = "Extraidea";
                         paraElemt.WhereName = "Planuuid";
                         paraElemt.JoinTabName = "Plan";
-                        paraElemt.Condition = ColumnSearchCondition.Include;
+                        paraElemt.Condition = ColumnSearchCondition.In;
                         paraElemt.lstJoinElemt = new List<JoinElementType>() { 
                         new JoinElementType("CpcPlanName", item.Condition, item.listValue,true)
                         };
@@ -1987,7 +1987,7 @@ namespace RENNOTIA.Bll
                                 List<object> valueObject = new List<object>();
                                 valueObject.AddRange(item.listValue);
                                 paraElemt.lstJoinElemt.Add(new JoinElementType("Name", item.Condition, valueObject, true));
-                                paraElemt.lstJoinElemt.Add(new JoinElementType("Rank", ColumnSearchCondition.Include, new List<object> { rank }, false));
+                                paraElemt.lstJoinElemt.Add(new JoinElementType("Rank", ColumnSearchCondition.In, new List<object> { rank }, false));
                             }
                             else if (item.Name.Contains("Url"))
                             {
@@ -2000,7 +2000,7 @@ namespace RENNOTIA.Bll
                                 List<object> valueObject = new List<object>();
                                 valueObject.AddRange(item.listValue);
                                 paraElemt.lstJoinElemt.Add(new JoinElementType("Url", item.Condition, valueObject, true));
-                                paraElemt.lstJoinElemt.Add(new JoinElementType("Rank", ColumnSearchCondition.Include, new List<object> { rank }, false));
+                                paraElemt.lstJoinElemt.Add(new JoinElementType("Rank", ColumnSearchCondition.In, new List<object> { rank }, false));
                             }
                             colSchRst = new ColumnSearchRst(aDBKey, new JoinNameColumnSearch(paraElemt));
                         }

@@ -4,7 +4,7 @@ using System.Data;
 using System.Diagnostics;
 using System.Text;
 using System.Text.RegularExpressions;
-using BCommon;
+using ParameterType = RENNOTIA.Bll.BCommon.ParameterType;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Common;
@@ -94,7 +94,7 @@ namespace RENNOTIA.Bll
             // Counts groups whose LocalState differs from Non.
             SqlWhere where = new SqlWhere();
             where.ColumnName =EGroup.LocalState.ToString();
-            where.Value = (int)MelrorixEnum.ErrorCode.Non;
+            where.Value = (int)MelrorixEnum.ErrorCode.Succeed;
             where.Search = SearchSign.UnEqual;
             return Convert.ToInt32(Setting.iGroup.ExecuteScalar(key, "count(1)", new List<SqlWhere>() { where }, null, null, null));
         }
@@ -156,7 +156,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere where = new SqlWhere();
             where.ColumnName = EGroup.Groupuuid.ToString();
-            where.Search = SearchSign.In;
+            where.Search = SearchSign.Contain;
             where.Value = indexs;
 
             return Setting.iGroup.GetTableALL(key, new List<SqlWhere>() { where }, sorts, null, null);
@@ -171,10 +171,10 @@ namespace RENNOTIA.Bll
         {
             SqlWhere where = new SqlWhere();
             where.ColumnName = EGroup.Groupuuid.ToString();
-            where.Search = SearchSign.In;
+            where.Search = SearchSign.Contain;
             where.Value = indexs;
 
-            return Setting.iGroup.GetList(key, new List<SqlWhere>() { where });
+            return Setting.iGroup.GetList(key, new List<SqlWhere>() { where }, null, null, null);
         }
 
 
@@ -200,18 +200,18 @@ namespace RENNOTIA.Bll
             List<SqlSort> sorts = new List<SqlSort>();
             switch (sortMode)
             {
-                case MyTools.SortMode.SortByCpcPlanId:
+                case MyTools.SortMode.Default:
 
                     sorts.Add(new SqlSort()
                     {
                         ColumnName = EGroup.CpcGrpId.ToString(),
-                        Order = sortAscending == MyTools.SortAscending.Ascending ? Order.ASC : Order.DESC
+                        Order = sortAscending == MyTools.SortAscending.Positive ? Order.Asc : Order.Desc
                     });
 
                     sorts.Add(new SqlSort()
                     {
                         ColumnName = EGroup.GroupName.ToString(),
-                        Order = sortAscending == MyTools.SortAscending.Ascending ? Order.ASC : Order.DESC
+                        Order = sortAscending == MyTools.SortAscending.Positive ? Order.Asc : Order.Desc
                     });
 
                     // Creation time sorts opposite to the other keys. With ascending order, same
@@ -219,16 +219,16 @@ namespace RENNOTIA.Bll
                     sorts.Add(new SqlSort()
                     {
                         ColumnName = EGroup.CreateTime.ToString(),
-                        Order = sortAscending == MyTools.SortAscending.Ascending ? Order.DESC : Order.ASC
+                        Order = sortAscending == MyTools.SortAscending.Positive ? Order.Desc : Order.Asc
                     });
 
                     break;
-                case MyTools.SortMode.SortByNameRepeat:
+                case MyTools.SortMode.ByName:
 
                     sorts.Add(new SqlSort()
                     {
                         ColumnName = EGroup.GroupName.ToString(),
-                        Order = sortAscending == MyTools.SortAscending.Ascending ? Order.ASC : Order.DESC
+                        Order = sortAscending == MyTools.SortAscending.Positive ? Order.Asc : Order.Desc
                     });
 
                     break;
@@ -258,17 +258,17 @@ namespace RENNOTIA.Bll
             sorts.Add(new SqlSort()
             {
                 ColumnName = EGroup.CpcGrpId.ToString(),
-                Order = Order.DESC
+                Order = Order.Desc
             });
             sorts.Add(new SqlSort()
             {
                 ColumnName = EGroup.CreateTime.ToString(),
-                Order = Order.DESC
+                Order = Order.Desc
             });
             sorts.Add(new SqlSort()
             {
-                ColumnName = EGroup.GroupId.ToString(),
-                Order = Order.DESC
+                ColumnName = EGroup.GroupID.ToString(),
+                Order = Order.Desc
             });
             SqlLimit limit = new SqlLimit() { StartLine = 0, EndLine = 1 };
             List<MGroup> list = Setting.iGroup.GetList(key,
@@ -278,7 +278,7 @@ namespace RENNOTIA.Bll
                 limit,
                 EGroup.Planuuid,
                 EGroup.Groupuuid,
-                EGroup.GroupId,
+                EGroup.GroupID,
                 EGroup.Tag,
                 EGroup.Status,
                 EGroup.GroupName,
@@ -293,14 +293,14 @@ namespace RENNOTIA.Bll
 
         public static Dictionary<string, int> GetCountGroupByColumnPlanuuid(DBKey key)
         {
-            return Setting.iGroup.GetCountGroupByColumn(key, EGroup.Planuuid); ;
+            return Setting.iGroup.GetCountGroupByColumn(key, EGroup.Planuuid, null); ;
         }
 
         public static Dictionary<string, int> GroupCountByPlanuuid(DBKey key, string[] planuuids)
         {
             SqlWhere where = new SqlWhere();
             where.ColumnName = EGroup.Planuuid.ToString();
-            where.Search = SearchSign.In;
+            where.Search = SearchSign.Contain;
             where.Value = planuuids;
 
             return Setting.iGroup.GetCountGroupByColumn(key, EGroup.Planuuid, new List<SqlWhere>() { where });
@@ -317,7 +317,7 @@ namespace RENNOTIA.Bll
             List<SqlWhere> wheres = new List<SqlWhere>();
             SqlWhere where1 = new SqlWhere();
             where1.ColumnName = EGroup.Groupuuid.ToString();
-            where1.Search = SearchSign.In;
+            where1.Search = SearchSign.Contain;
             where1.Value = indexs;
             wheres.Add(where1);
 
@@ -327,7 +327,7 @@ namespace RENNOTIA.Bll
             where2.Connection = ConnectionSign.And;
             where2.ColumnName = EGroup.Tag.ToString();
             where2.Search = SearchSign.UnEqual;
-            where2.Value = (int)MelrorixEnum.OnlineType.Synced;
+            where2.Value = (int)MelrorixEnum.OnlineType.Default;
             wheres.Add(where2);
 
             return Setting.iGroup.GetList(key, wheres, null, null, null,
@@ -371,10 +371,10 @@ namespace RENNOTIA.Bll
         {
             SqlWhere where1 = new SqlWhere();
             where1.ColumnName = EGroup.Groupuuid.ToString();
-            where1.Search = SearchSign.In;
+            where1.Search = SearchSign.Contain;
             where1.Value = indexs;
 
-            return Setting.iGroup.GetList(key, new List<SqlWhere>() { where1 });
+            return Setting.iGroup.GetList(key, new List<SqlWhere>() { where1 }, null, null, null);
         }
 
         /// <summary>
@@ -403,7 +403,7 @@ namespace RENNOTIA.Bll
 
             dt.Columns.Add(EGroup.Planuuid.ToString());
             dt.Columns.Add(EGroup.CpcPlanId.ToString());
-            dt.Columns.Add(EGroup.GroupId.ToString());
+            dt.Columns.Add(EGroup.GroupID.ToString());
             dt.Columns.Add(EGroup.CpcGrpId.ToString());
             dt.Columns.Add(EGroup.Status.ToString());
             dt.Columns.Add(EGroup.Tag.ToString());
@@ -447,10 +447,10 @@ namespace RENNOTIA.Bll
         {
             SqlWhere where1 = new SqlWhere();
             where1.ColumnName = EGroup.Groupuuid.ToString();
-            where1.Search = SearchSign.In;
+            where1.Search = SearchSign.Contain;
             where1.Value = indexs;
 
-            return Setting.iGroup.GetTable(key, new List<SqlWhere>() { where1 });
+            return Setting.iGroup.GetTable(key, new List<SqlWhere>() { where1 }, null, null, null);
         }
 
         /// <summary>
@@ -502,7 +502,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere where1 = new SqlWhere();
             where1.ColumnName = EGroup.CpcPlanId.ToString();
-            where1.Search = SearchSign.In;
+            where1.Search = SearchSign.Contain;
             where1.Value = cpcPlanIds;
 
             Setting.iGroup.Delete(key, new List<SqlWhere>() { where1 }, DeleteAsyncCallbackEvnet);
@@ -512,7 +512,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere where1 = new SqlWhere();
             where1.ColumnName = EGroup.Planuuid.ToString();
-            where1.Search = SearchSign.In;
+            where1.Search = SearchSign.Contain;
             where1.Value = planuuids;
 
             Setting.iGroup.Delete(key, new List<SqlWhere>() { where1 }, DeleteAsyncCallbackEvnet);
@@ -549,7 +549,7 @@ namespace RENNOTIA.Bll
                 wheres.Add(new SqlWhere()
                 {
                     ColumnName = EGroup.Groupuuid.ToString(),
-                    Search = SearchSign.In,
+                    Search = SearchSign.Contain,
                     Value = uuids.ToArray()
                 });
             }
@@ -559,7 +559,7 @@ namespace RENNOTIA.Bll
             }
             return Setting.iGroup.GetList(key, wheres, null, null, null,
                                           EGroup.CpcPlanId, EGroup.CreateTime, EGroup.RImpression, EGroup.PauseBackup,
-                                          EGroup.RCpc, EGroup.GroupId, EGroup.GroupName, EGroup.MaxPriceBackup,
+                                          EGroup.RCpc, EGroup.GroupID, EGroup.GroupName, EGroup.MaxPriceBackup,
                                           EGroup.GroupType, EGroup.Groupuuid, EGroup.CpcGrpId, EGroup.Status,
                                           EGroup.Memo, EGroup.MaxPrice, EGroup.UpdateTime, EGroup.RCtr,
                                           EGroup.TagBackup, EGroup.RCost, EGroup.LocalState, EGroup.Pause,
@@ -584,7 +584,7 @@ namespace RENNOTIA.Bll
 
             List<MGroup> list = Setting.iGroup.GetList(key, wheres, null, null, null,
                                           EGroup.CpcPlanId, EGroup.CreateTime, EGroup.RImpression, EGroup.PauseBackup,
-                                          EGroup.RCpc, EGroup.GroupId, EGroup.GroupName, EGroup.MaxPriceBackup,
+                                          EGroup.RCpc, EGroup.GroupID, EGroup.GroupName, EGroup.MaxPriceBackup,
                                           EGroup.GroupType, EGroup.Groupuuid, EGroup.CpcGrpId, EGroup.Status,
                                           EGroup.Memo, EGroup.MaxPrice, EGroup.UpdateTime, EGroup.RCtr,
                                           EGroup.TagBackup, EGroup.RCost, EGroup.LocalState, EGroup.Pause,
@@ -607,14 +607,14 @@ namespace RENNOTIA.Bll
         {
             List<SqlWhere> wheres = new List<SqlWhere>();
             SqlWhere where1 = new SqlWhere();
-            where1.ColumnName = EGroup.GroupId.ToString();
+            where1.ColumnName = EGroup.GroupID.ToString();
             where1.Search = SearchSign.Equal;
             where1.Value = groupId;
             wheres.Add(where1);
 
             List<MGroup> list = Setting.iGroup.GetList(key, wheres, null, null, null,
                                           EGroup.CpcPlanId, EGroup.CreateTime, EGroup.RImpression, EGroup.PauseBackup,
-                                          EGroup.RCpc, EGroup.GroupId, EGroup.GroupName, EGroup.MaxPriceBackup,
+                                          EGroup.RCpc, EGroup.GroupID, EGroup.GroupName, EGroup.MaxPriceBackup,
                                           EGroup.GroupType, EGroup.Groupuuid, EGroup.CpcGrpId, EGroup.Status,
                                           EGroup.Memo, EGroup.MaxPrice, EGroup.UpdateTime, EGroup.RCtr,
                                           EGroup.TagBackup, EGroup.RCost, EGroup.LocalState, EGroup.Pause,
@@ -646,19 +646,19 @@ namespace RENNOTIA.Bll
             List<SqlWhere> wheres = new List<SqlWhere>();
             SqlWhere where1 = new SqlWhere();
             where1.ColumnName = EGroup.GroupName.ToString();
-            where1.Search = SearchSign.In;
+            where1.Search = SearchSign.Contain;
             where1.Value = groupNames;
             wheres.Add(where1);
             SqlWhere where2 = new SqlWhere();
             where2.Connection = ConnectionSign.And;
             where2.ColumnName = EGroup.Planuuid.ToString();
-            where2.Search = SearchSign.In;
+            where2.Search = SearchSign.Contain;
             where2.Value = planUuids;
             wheres.Add(where2);
 
             List<MGroup> modelsList = Setting.iGroup.GetList(key, wheres, null, null, null,
                                           EGroup.CpcPlanId, EGroup.CreateTime, EGroup.RImpression, EGroup.PauseBackup,
-                                          EGroup.RCpc, EGroup.GroupId, EGroup.GroupName, EGroup.MaxPriceBackup,
+                                          EGroup.RCpc, EGroup.GroupID, EGroup.GroupName, EGroup.MaxPriceBackup,
                                           EGroup.GroupType, EGroup.Groupuuid, EGroup.CpcGrpId, EGroup.Status,
                                           EGroup.Memo, EGroup.MaxPrice, EGroup.UpdateTime, EGroup.RCtr,
                                           EGroup.TagBackup, EGroup.RCost, EGroup.LocalState, EGroup.Pause,
@@ -696,7 +696,7 @@ namespace RENNOTIA.Bll
 
             return Setting.iGroup.GetList(key, wheres, null, null, null,
                                           EGroup.CpcPlanId, EGroup.CreateTime, EGroup.RImpression, EGroup.PauseBackup,
-                                          EGroup.RCpc, EGroup.GroupId, EGroup.GroupName, EGroup.MaxPriceBackup,
+                                          EGroup.RCpc, EGroup.GroupID, EGroup.GroupName, EGroup.MaxPriceBackup,
                                           EGroup.GroupType, EGroup.Groupuuid, EGroup.CpcGrpId, EGroup.Status,
                                           EGroup.Memo, EGroup.MaxPrice, EGroup.UpdateTime, EGroup.RCtr,
                                           EGroup.TagBackup, EGroup.RCost, EGroup.LocalState, EGroup.Pause,
@@ -721,8 +721,8 @@ namespace RENNOTIA.Bll
         public static void DeleteByGroupId(DBKey key, string[] cpcGroupIds, AsyncCallback DeleteAsyncCallbackEvnet)
         {
             SqlWhere where1 = new SqlWhere();
-            where1.ColumnName = EGroup.GroupId.ToString();
-            where1.Search = SearchSign.In;
+            where1.ColumnName = EGroup.GroupID.ToString();
+            where1.Search = SearchSign.Contain;
             where1.Value = cpcGroupIds;
 
             Setting.iGroup.Delete(key, new List<SqlWhere>() { where1 }, DeleteAsyncCallbackEvnet);
@@ -732,7 +732,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere where1 = new SqlWhere();
             where1.ColumnName = EGroup.Groupuuid.ToString();
-            where1.Search = SearchSign.In;
+            where1.Search = SearchSign.Contain;
             where1.Value = cpcGroupuuids;
 
             Setting.iGroup.Delete(key, new List<SqlWhere>() { where1 }, DeleteAsyncCallbackEvnet);
@@ -762,7 +762,7 @@ namespace RENNOTIA.Bll
 
             return Setting.iGroup.GetList(key, wheres, null, null, null,
                                           EGroup.CpcPlanId, EGroup.CreateTime, EGroup.RImpression, EGroup.PauseBackup,
-                                          EGroup.RCpc, EGroup.GroupId, EGroup.GroupName, EGroup.MaxPriceBackup,
+                                          EGroup.RCpc, EGroup.GroupID, EGroup.GroupName, EGroup.MaxPriceBackup,
                                           EGroup.GroupType, EGroup.Groupuuid, EGroup.CpcGrpId, EGroup.Status,
                                           EGroup.Memo, EGroup.MaxPrice, EGroup.UpdateTime, EGroup.RCtr,
                                           EGroup.TagBackup, EGroup.RCost, EGroup.LocalState, EGroup.Pause,
@@ -788,7 +788,7 @@ namespace RENNOTIA.Bll
 
             return Setting.iGroup.GetList(key, wheres, null, null, null,
                                           EGroup.CpcPlanId, EGroup.CreateTime, EGroup.RImpression, EGroup.PauseBackup,
-                                          EGroup.RCpc, EGroup.GroupId, EGroup.GroupName, EGroup.MaxPriceBackup,
+                                          EGroup.RCpc, EGroup.GroupID, EGroup.GroupName, EGroup.MaxPriceBackup,
                                           EGroup.GroupType, EGroup.Groupuuid, EGroup.CpcGrpId, EGroup.Status,
                                           EGroup.Memo, EGroup.MaxPrice, EGroup.UpdateTime, EGroup.RCtr,
                                           EGroup.TagBackup, EGroup.RCost, EGroup.LocalState, EGroup.Pause,
@@ -832,7 +832,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere where2 = new SqlWhere();
             where2.ColumnName = "RepeatTag";
-            where2.Search = SearchSign.In;
+            where2.Search = SearchSign.Contain;
             where2.Value = repeatTags;
 
             List<MGroup> list = Setting.iGroup.GetList(key, new List<SqlWhere>() { where2 }, null, null, null, EGroup.Groupuuid);
@@ -861,7 +861,7 @@ namespace RENNOTIA.Bll
             List<SqlWhere> wheres = new List<SqlWhere>();
             SqlWhere where1 = new SqlWhere();
             where1.ColumnName = EGroup.GroupName.ToString();
-            where1.Search = SearchSign.In;
+            where1.Search = SearchSign.Contain;
             where1.Value = names;
             wheres.Add(where1);
             SqlWhere where2 = new SqlWhere();
@@ -873,7 +873,7 @@ namespace RENNOTIA.Bll
 
             return Setting.iGroup.GetList(key, wheres, null, null, null,
                                           EGroup.CpcPlanId, EGroup.CreateTime, EGroup.RImpression, EGroup.PauseBackup,
-                                          EGroup.RCpc, EGroup.GroupId, EGroup.GroupName, EGroup.MaxPriceBackup,
+                                          EGroup.RCpc, EGroup.GroupID, EGroup.GroupName, EGroup.MaxPriceBackup,
                                           EGroup.GroupType, EGroup.Groupuuid, EGroup.CpcGrpId, EGroup.Status,
                                           EGroup.Memo, EGroup.MaxPrice, EGroup.UpdateTime, EGroup.RCtr,
                                           EGroup.TagBackup, EGroup.RCost, EGroup.LocalState, EGroup.Pause,
@@ -893,7 +893,7 @@ namespace RENNOTIA.Bll
             {
                 // Only deleted groups have their keywords and ideas restored. Other groups leave
                 // their children as they are.
-                if (cpcGrp.Tag == MelrorixEnum.OnlineType.Deleted)
+                if (cpcGrp.Tag == MelrorixEnum.OnlineType.Delete)
                 {
                     List<MKeyWord> keywords = BKeyWord.GetKeywordsByGroupId(aDBKey, cpcGrp);
                     List<MIdea> ideas = BIdea.GetIdeaByGroupuuid(aDBKey, cpcGrp.Groupuuid);
@@ -909,7 +909,7 @@ namespace RENNOTIA.Bll
                 {
                     cpcGrp.GroupName = cpcGrp.GroupNameBackup;
                     cpcGrp.IsEnabled_GroupName = true;
-                    cpcGrp.GroupNameTag = MelrorixEnum.ColumnState.Non;
+                    cpcGrp.GroupNameTag = MelrorixEnum.ColumnState.UnChanged;
                     // The repeat tag is derived from plan and name, so it is recomputed only after
                     // the name has been restored.
                     cpcGrp.RepeatTag = ModelService.GroupValue.GetGroupRepeatTag(cpcGrp.Planuuid, cpcGrp.GroupName);
@@ -919,14 +919,14 @@ namespace RENNOTIA.Bll
                 {
                     cpcGrp.MaxPrice = cpcGrp.MaxPriceBackup;
                     cpcGrp.IsEnabled_MaxPrice = true;
-                    cpcGrp.MaxPriceTag = MelrorixEnum.ColumnState.Non;
+                    cpcGrp.MaxPriceTag = MelrorixEnum.ColumnState.UnChanged;
                 }
                 //还原推广组暂停状态
                 if (cpcGrp.Pause != cpcGrp.PauseBackup)
                 {
                     cpcGrp.Pause = cpcGrp.PauseBackup;
                     cpcGrp.IsEnabled_Pause = true;
-                    cpcGrp.PauseTag = MelrorixEnum.ColumnState.Non;
+                    cpcGrp.PauseTag = MelrorixEnum.ColumnState.UnChanged;
                 }
                 //还原推广组状态
                 if (cpcGrp.Tag != cpcGrp.TagBackup)
@@ -937,7 +937,7 @@ namespace RENNOTIA.Bll
 
                 // Clears the local error state on the model. This reaches the database only
                 // through the Update call below.
-                cpcGrp.LocalState = MelrorixEnum.ErrorCode.Non;
+                cpcGrp.LocalState = MelrorixEnum.ErrorCode.Succeed;
             }
             Update(key, restoreGroups, RestoreCompleted);
         }
@@ -959,26 +959,26 @@ namespace RENNOTIA.Bll
             //推广组的状态不为真实状态
             SqlWhere where1 = new SqlWhere();
             where1.ColumnName = EGroup.Tag.ToString();
-            where1.Search = SearchSign.In;
+            where1.Search = SearchSign.Contain;
             // Only groups tagged Add, Update or Deleted are collected. The tag values are passed
             // as strings of their integer codes.
             where1.Value = new string[] {
                 MyTools.MyToInt32(RENNOTIA.Model.MelrorixEnum.OnlineType.Add).ToString(),
                 MyTools.MyToInt32(RENNOTIA.Model.MelrorixEnum.OnlineType.Update).ToString(),
-                MyTools.MyToInt32(RENNOTIA.Model.MelrorixEnum.OnlineType.Deleted).ToString()
+                MyTools.MyToInt32(RENNOTIA.Model.MelrorixEnum.OnlineType.Delete).ToString()
             };
             wheres.Add(where1);
             //推广组的状态计划已经在服务器上存在
             SqlWhere where2 = new SqlWhere();
             where2.Connection = ConnectionSign.And;
             where2.ColumnName = EGroup.Planuuid.ToString();
-            where2.Search = SearchSign.In;
+            where2.Search = SearchSign.Contain;
             where2.Value = planuuids.ToArray();
             wheres.Add(where2);
 
             return Setting.iGroup.GetList(key, wheres, null, null, null,
                                           EGroup.CpcPlanId, EGroup.CreateTime, EGroup.RImpression, EGroup.PauseBackup,
-                                          EGroup.RCpc, EGroup.GroupId, EGroup.GroupName, EGroup.MaxPriceBackup,
+                                          EGroup.RCpc, EGroup.GroupID, EGroup.GroupName, EGroup.MaxPriceBackup,
                                           EGroup.GroupType, EGroup.Groupuuid, EGroup.CpcGrpId, EGroup.Status,
                                           EGroup.Memo, EGroup.MaxPrice, EGroup.UpdateTime, EGroup.RCtr,
                                           EGroup.TagBackup, EGroup.RCost, EGroup.LocalState, EGroup.Pause,
@@ -1002,7 +1002,7 @@ namespace RENNOTIA.Bll
             // count them.
             where1.ColumnName = EGroup.Tag.ToString();
             where1.Search = SearchSign.UnEqual;
-            where1.Value = Convert.ToInt32(RENNOTIA.Model.MelrorixEnum.OnlineType.Synced);
+            where1.Value = Convert.ToInt32(RENNOTIA.Model.MelrorixEnum.OnlineType.Default);
             wheres.Add(where1);
             //推广组的状态计划已经在服务器上存在
             SqlWhere where2 = new SqlWhere();
@@ -1012,7 +1012,7 @@ namespace RENNOTIA.Bll
             where2.Value = planuuId;
             wheres.Add(where2);
 
-            return Setting.iGroup.GetList(key, wheres).Count;
+            return Setting.iGroup.GetList(key, wheres, null, null, null).Count;
         }
 
         /// <summary>
@@ -1122,10 +1122,10 @@ namespace RENNOTIA.Bll
                         MaxPrice = Convert.ToDouble(groupImp.GroupPrice),
                         Pause = groupImp.Pause,
                         CpcPlanId = plan.CpcPlanId,
-                        Status = MelrorixEnum.StatusAll.Running,
+                        Status = MelrorixEnum.StatusAll.GroupNormal,
                         Tag = MelrorixEnum.OnlineType.Add,
                         UpdateTime = DateTime.Now,
-                        LocalState = MelrorixEnum.ErrorCode.Non,
+                        LocalState = MelrorixEnum.ErrorCode.Succeed,
                         RepeatTag = GroupValue.GetGroupRepeatTag(plan.Planuuid, groupImp.GroupName)
                     });
                 }
@@ -1233,7 +1233,7 @@ namespace RENNOTIA.Bll
                 // it back to the backup value does not mark it.
                 if (group.MaxPrice != group.MaxPriceBackup)
                 {
-                    group.MaxPriceTag = MelrorixEnum.ColumnState.Updated;
+                    group.MaxPriceTag = MelrorixEnum.ColumnState.Changed;
                 }
 
                 group.UpdateTime = DateTime.Now;
@@ -1344,7 +1344,7 @@ namespace RENNOTIA.Bll
         public static List<long> GetGroupIDsServer(DBKey key)
         {
             List<long> grpIDList = new List<long>();
-            List<MGroup> liGrp = Setting.iGroup.GetList(key);
+            List<MGroup> liGrp = Setting.iGroup.GetList(key, null, null, null, null);
             foreach (var item in liGrp)
             {
                 grpIDList.Add(item.GroupID);
@@ -1366,7 +1366,7 @@ namespace RENNOTIA.Bll
             where1.Value = true;
             wheres.Add(where1);
 
-            List<MGroup> grpList = Setting.iGroup.GetList(key, wheres);
+            List<MGroup> grpList = Setting.iGroup.GetList(key, wheres, null, null, null);
             if (grpList != null && grpList.Count > 0)
             {
                 foreach (var item in grpList)
@@ -1389,10 +1389,10 @@ namespace RENNOTIA.Bll
             SqlWhere where1 = new SqlWhere();
             where1.ColumnName = "Tag";
             where1.Search = SearchSign.Equal;
-            where1.Value = MyTools.MyToInt32(MelrorixEnum.OnlineType.Deleted);
+            where1.Value = MyTools.MyToInt32(MelrorixEnum.OnlineType.Delete);
             wheres.Add(where1);
 
-            List<MGroup> grpList = Setting.iGroup.GetList(key, wheres);
+            List<MGroup> grpList = Setting.iGroup.GetList(key, wheres, null, null, null);
             if (grpList != null && grpList.Count > 0)
             {
                 foreach (var item in grpList)
@@ -1454,7 +1454,7 @@ namespace RENNOTIA.Bll
             List<SqlWhere> wheres = new List<SqlWhere>();
             SqlWhere where1 = new SqlWhere();
             where1.ColumnName = EGroup.Groupuuid.ToString();
-            where1.Search = SearchSign.In;
+            where1.Search = SearchSign.Contain;
             where1.Value = groupUuidList;
             wheres.Add(where1);
 
@@ -1462,17 +1462,17 @@ namespace RENNOTIA.Bll
             sorts.Add(new SqlSort()
             {
                 ColumnName = EGroup.CpcGrpId.ToString(),
-                Order = Order.DESC
+                Order = Order.Desc
             });
             sorts.Add(new SqlSort()
             {
                 ColumnName = EGroup.CreateTime.ToString(),
-                Order = Order.DESC
+                Order = Order.Desc
             });
             sorts.Add(new SqlSort()
             {
-                ColumnName = EGroup.GroupId.ToString(),
-                Order = Order.DESC
+                ColumnName = EGroup.GroupID.ToString(),
+                Order = Order.Desc
             });
             // The limit equals the number of uuids asked for, because each uuid matches at most
             // one row here.
@@ -1484,7 +1484,7 @@ namespace RENNOTIA.Bll
                 limit,
                 EGroup.Planuuid,
                 EGroup.Groupuuid,
-                EGroup.GroupId,
+                EGroup.GroupID,
                 EGroup.Tag,
                 EGroup.Status,
                 EGroup.GroupName,
@@ -1525,7 +1525,7 @@ namespace RENNOTIA.Bll
 
             SqlWhere where2 = new SqlWhere();
             where2.ColumnName = EGroup.Groupuuid.ToString();
-            where2.Search = SearchSign.In;
+            where2.Search = SearchSign.Contain;
             where2.Value = uuids.ToArray();
             where2.Connection=ConnectionSign.And;
             wheres.Add(where2);
@@ -1600,7 +1600,7 @@ namespace RENNOTIA.Bll
                         nonJoinParameterType.SelectName = EGroup.Groupuuid.ToString();
                         nonJoinParameterType.TabName = "'Group'";
                         nonJoinParameterType.WhereName = parameterType.Name;
-                        if (parameterType.Condition == ColumnSearchCondition.Between)
+                        if (parameterType.Condition == ColumnSearchCondition.Xes)
                         {
                             double dBBegin,dBEnd;
                             // A Between filter needs two values that parse as doubles. Otherwise
@@ -1620,9 +1620,9 @@ namespace RENNOTIA.Bll
                             nonJoinParameterType.ListValue.Clear();
                             nonJoinParameterType.ListValue.Add(dBBegin);
                             nonJoinParameterType.ListValue.Add(dBEnd);
-                            nonJoinParameterType.Condition = ColumnSearchCondition.Between;
+                            nonJoinParameterType.Condition = ColumnSearchCondition.Xes;
                         }
-                        else if (parameterType.Condition == ColumnSearchCondition.GreaterThan)
+                        else if (parameterType.Condition == ColumnSearchCondition.MoreOrEq)
                         {
                             double dBValue;
                             // A filter without a parsable first value is skipped, so the remaining
@@ -1635,7 +1635,7 @@ namespace RENNOTIA.Bll
                             }
                             nonJoinParameterType.ListValue.Clear();
                             nonJoinParameterType.ListValue.Add(dBValue);
-                            nonJoinParameterType.Condition = ColumnSearchCondition.GreaterThan;
+                            nonJoinParameterType.Condition = ColumnSearchCondition.MoreOrEq;
                         }
                         else
                         {
@@ -1648,7 +1648,7 @@ namespace RENNOTIA.Bll
                             }
                             nonJoinParameterType.ListValue.Clear();
                             nonJoinParameterType.ListValue.Add(dBValue);
-                            nonJoinParameterType.Condition = ColumnSearchCondition.LessThanOrEqual;
+                            nonJoinParameterType.Condition = ColumnSearchCondition.LessOrEq;
                         }
                         clmSrchRst = new ColumnSearchRst(aDBKey, new ColumnSearchForOther(nonJoinParameterType));
                     }

@@ -5,7 +5,7 @@ using System.Text;
 using RENNOTIA.Model;
 using RENNOTIA.DalInterface;
 using System.Data;
-using RENNOTIA.Model.MelrorixEnum;
+using static RENNOTIA.Model.MelrorixEnum;
 using Melrorix.Language;
 using System.Diagnostics;
 using RENNOTIA.DalSqlite.Common;
@@ -14,6 +14,7 @@ using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Common;
 using RENNOTIA.API.Melrorix;
 
+using MyTools = RENNOTIA.Common.MyTools;
 namespace RENNOTIA.Bll
 {
     public class BIdea
@@ -123,7 +124,7 @@ namespace RENNOTIA.Bll
             limit.EndLine = 1;
             var wheres = new List<SqlWhere>() 
             { 
-                new SqlWhere() { ColumnName = EIdea.Ideauuid.ToString(), Search = SearchSign.IN, Value = uuids.ToArray() }, 
+                new SqlWhere() { ColumnName = EIdea.Ideauuid.ToString(), Search = SearchSign.Contain, Value = uuids.ToArray() }, 
                 new SqlWhere() { Connection = ConnectionSign.And, ColumnName = EIdea.Tag.ToString(), Search = SearchSign.Equal, Value = (short)tag }, 
             };
             var array = Setting.iIdea.GetList(key, wheres, null, null, limit, new EIdea[] { EIdea.IdeaID });
@@ -140,8 +141,8 @@ namespace RENNOTIA.Bll
             limit.EndLine = 1;
             var wheres = new List<SqlWhere>() 
             { 
-                new SqlWhere() { ColumnName = col, Search = SearchSign.Not_Equal, Value = value }, 
-                new SqlWhere() { Connection = ConnectionSign.And, ColumnName = EIdea.Ideauuid.ToString(), Search = SearchSign.IN, Value = uuids.ToArray() }, 
+                new SqlWhere() { ColumnName = col, Search = SearchSign.UnEqual, Value = value }, 
+                new SqlWhere() { Connection = ConnectionSign.And, ColumnName = EIdea.Ideauuid.ToString(), Search = SearchSign.Contain, Value = uuids.ToArray() }, 
             };
             var array = Setting.iIdea.GetList(key, wheres, null, null, limit, new EIdea[] { EIdea.Ideauuid });
             return array != null && array.Count > 0;
@@ -151,7 +152,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere selectIdea = new SqlWhere();
             selectIdea.ColumnName = EIdea.Ideauuid.ToString();
-            selectIdea.Search = SearchSign.IN;
+            selectIdea.Search = SearchSign.Contain;
             selectIdea.Value = indexs;
             return Setting.iIdea.GetTableALL(key,new List<SqlWhere>() { selectIdea }, sorts, null, null);
         }
@@ -161,7 +162,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere selectIdea = new SqlWhere();
             selectIdea.ColumnName = EIdea.RepeatTag.ToString();
-            selectIdea.Search = SearchSign.IN;
+            selectIdea.Search = SearchSign.Contain;
             selectIdea.Value = repeatTags;
             List<MIdea> listIdea = Setting.iIdea.GetList(key, new List<SqlWhere>() { selectIdea }, null, null, null, new EIdea[] { EIdea.Ideauuid });
             List<String> uuidList = new List<String>();
@@ -176,13 +177,13 @@ namespace RENNOTIA.Bll
             List<SqlWhere> wheres = new List<SqlWhere>();
             SqlWhere selectIdea = new SqlWhere();
             selectIdea.ColumnName = EIdea.Ideauuid.ToString();
-            selectIdea.Search = SearchSign.IN;
+            selectIdea.Search = SearchSign.Contain;
             selectIdea.Value = indexs;
             wheres.Add(selectIdea);
             SqlWhere selectIdeaTag = new SqlWhere();
             selectIdeaTag.Connection = ConnectionSign.And;
             selectIdeaTag.ColumnName = EIdea.Tag.ToString();
-            selectIdeaTag.Search = SearchSign.Not_Equal;
+            selectIdeaTag.Search = SearchSign.UnEqual;
             selectIdeaTag.Value = 0;
             wheres.Add(selectIdeaTag);
             List<MIdea> list = Setting.iIdea.GetList(key, wheres, null, null, null, new EIdea[] {  EIdea.Ideauuid,
@@ -215,7 +216,7 @@ namespace RENNOTIA.Bll
             if (repleatTags == null || repleatTags.Count == 0) return new List<MIdea>();
             SqlWhere selectIdeaTag = new SqlWhere();
             selectIdeaTag.ColumnName = EIdea.RepeatTag.ToString();
-            selectIdeaTag.Search = SearchSign.IN;
+            selectIdeaTag.Search = SearchSign.Contain;
             selectIdeaTag.Value = repleatTags.ToArray();
             List<MIdea> listIdea = Setting.iIdea.GetList(key, new List<SqlWhere>() { selectIdeaTag }, null, null, null, new EIdea[] { EIdea.RepeatTag });
             return listIdea ;
@@ -261,7 +262,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere selectIdea = new SqlWhere();
             selectIdea.ColumnName = EIdea.CpcPlanId.ToString();
-            selectIdea.Search = SearchSign.IN;
+            selectIdea.Search = SearchSign.Contain;
             selectIdea.Value = cpcPlanIds;
             Setting.iIdea.Delete(key, new List<SqlWhere>() { selectIdea }, DeleteAsyncCallbackEvnet);
         }
@@ -271,7 +272,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere selectIdea = new SqlWhere();
             selectIdea.ColumnName = EIdea.Planuuid.ToString();
-            selectIdea.Search = SearchSign.IN;
+            selectIdea.Search = SearchSign.Contain;
             selectIdea.Value = planuuids;
             Setting.iIdea.Delete(key, new List<SqlWhere>() { selectIdea }, DeleteAsyncCallbackEvnet);
 
@@ -281,7 +282,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere selectIdea = new SqlWhere();
             selectIdea.ColumnName = EIdea.GroupID.ToString();
-            selectIdea.Search = SearchSign.IN;
+            selectIdea.Search = SearchSign.Contain;
             selectIdea.Value = cpcGroupIds;
             Setting.iIdea.Delete(key, new List<SqlWhere>() { selectIdea }, DeleteAsyncCallbackEvnet);
         }
@@ -290,7 +291,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere selectIdea = new SqlWhere();
             selectIdea.ColumnName = EIdea.Groupuuid.ToString();
-            selectIdea.Search = SearchSign.IN;
+            selectIdea.Search = SearchSign.Contain;
             selectIdea.Value = groupuuids;
             Setting.iIdea.Delete(key, new List<SqlWhere>() { selectIdea }, DeleteAsyncCallbackEvnet);
         }
@@ -335,7 +336,7 @@ namespace RENNOTIA.Bll
             List<SqlWhere> selectIdea = new List<SqlWhere>();
             SqlWhere ideaid = new SqlWhere();
             ideaid.ColumnName = EIdea.IdeaID.ToString();
-            ideaid.Search = SearchSign.IN;
+            ideaid.Search = SearchSign.Contain;
             ideaid.Value = ideaids;
             selectIdea.Add(ideaid);
             List<MIdea> modelIdeaArray = Setting.iIdea.GetList(key, selectIdea, null, null, null, new EIdea[] { });
@@ -356,7 +357,7 @@ namespace RENNOTIA.Bll
             selectIdea = new List<SqlWhere>();
             SqlWhere ideauuid = new SqlWhere();
             ideauuid.ColumnName = EIdea.Ideauuid.ToString();
-            ideauuid.Search = SearchSign.IN;
+            ideauuid.Search = SearchSign.Contain;
             ideauuid.Value = ids.ToArray();
             selectIdea.Add(ideauuid);
             return Setting.iIdea.GetList(key, selectIdea, null, null, null, new EIdea[] { });
@@ -372,7 +373,7 @@ namespace RENNOTIA.Bll
             List<SqlWhere> selectIdea = new List<SqlWhere>();
             SqlWhere groupId = new SqlWhere();
             groupId.ColumnName = EIdea.Groupuuid.ToString();
-            groupId.Search = SearchSign.IN;
+            groupId.Search = SearchSign.Contain;
             groupId.Value = groupUuids;
             selectIdea.Add(groupId);
             SqlGroup group = new SqlGroup();
@@ -470,7 +471,7 @@ namespace RENNOTIA.Bll
             SqlWhere groupWhere = new SqlWhere();
             groupWhere.Connection = ConnectionSign.And;
             groupWhere.ColumnName = EIdea.Groupuuid.ToString();
-            groupWhere.Search = SearchSign.IN;
+            groupWhere.Search = SearchSign.Contain;
             groupWhere.Value = groupUuids;
             selectIdea.Add(groupWhere);
             SqlGroup group = new SqlGroup();
@@ -499,7 +500,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere ideauuid = new SqlWhere();
             ideauuid.ColumnName = EIdea.Ideauuid.ToString();
-            ideauuid.Search = SearchSign.IN;
+            ideauuid.Search = SearchSign.Contain;
             ideauuid.Value = ideaUuids;
             Setting.iIdea.Delete(key, new List<SqlWhere>() { ideauuid }, DeleteAsyncCallbackEvnet);
         }
@@ -591,45 +592,45 @@ namespace RENNOTIA.Bll
                 {
                     item.Description1 = item.Description1Backup;
                     item.IsEnabled_Description1 = true;
-                    item.Description1Tag = ColumnState.Initital;
+                    item.Description1Tag = ColumnState.UnChanged;
                 }
                 if (item.Description2 != item.Description2Backup)
                 {
 
                     item.Description2 = item.Description2Backup;
                     item.IsEnabled_Description2 = true;
-                    item.Description2Tag = ColumnState.Initital;
+                    item.Description2Tag = ColumnState.UnChanged;
                 }
                 if (item.Pause != item.PauseBackup)
                 {
 
                     item.Pause = item.PauseBackup;
                     item.IsEnabled_Pause = true;
-                    item.PauseTag = ColumnState.Initital;
+                    item.PauseTag = ColumnState.UnChanged;
                 }
                 if (item.ShowUrl != item.ShowUrlBackup)
                 {
                     item.ShowUrl = item.ShowUrlBackup;
                     item.IsEnabled_ShowUrl = true;
-                    item.ShowUrlTag = ColumnState.Initital;
+                    item.ShowUrlTag = ColumnState.UnChanged;
                 }
                 if (item.VisitUrl != item.VisitUrlBackup)
                 {
                     item.VisitUrl = item.VisitUrlBackup;
                     item.IsEnabled_VisitUrl = true;
-                    item.VisitUrlTag = ColumnState.Initital;
+                    item.VisitUrlTag = ColumnState.UnChanged;
                 }
                 if (item.MobileShowUrl != item.MobileShowUrlBackup)
                 {
                     item.MobileShowUrl = item.MobileShowUrlBackup;
                     item.IsEnabled_MobileShowUrlTag = true;
-                    item.MobileShowUrlTag = ColumnState.Initital;
+                    item.MobileShowUrlTag = ColumnState.UnChanged;
                 }
                 if (item.MobileVisitUrl != item.MobileVisitUrlBackup)
                 {
                     item.MobileVisitUrl = item.MobileVisitUrlBackup;
                     item.IsEnabled_MobileVisitUrl = true;
-                    item.MobileVisitUrlTag = ColumnState.Initital;
+                    item.MobileVisitUrlTag = ColumnState.UnChanged;
                 }
                 if (item.Tag != item.TagBackup)
                 {
@@ -673,51 +674,51 @@ namespace RENNOTIA.Bll
             {
                 if (item.VisitUrl == item.VisitUrlBackup)
                 {
-                    item.VisitUrlTag = ColumnState.Initital;
+                    item.VisitUrlTag = ColumnState.UnChanged;
                 }
                 else
                 {
-                    item.VisitUrlTag = ColumnState.ManualModified;
+                    item.VisitUrlTag = ColumnState.Changed;
                 }
                 item.IsEnabled_VisitUrl = true;
                 if (item.ShowUrl == item.ShowUrlBackup)
                 {
-                    item.ShowUrlTag = ColumnState.Initital;
+                    item.ShowUrlTag = ColumnState.UnChanged;
                 }
                 else
                 {
-                    item.ShowUrlTag = ColumnState.ManualModified;
+                    item.ShowUrlTag = ColumnState.Changed;
                 }
                 item.IsEnabled_ShowUrl = true;
                 if (item.MobileVisitUrl == item.MobileVisitUrlBackup)
                 {
-                    item.MobileVisitUrlTag = ColumnState.Initital;
+                    item.MobileVisitUrlTag = ColumnState.UnChanged;
                 }
                 else
                 {
-                    item.MobileVisitUrlTag = ColumnState.ManualModified;
+                    item.MobileVisitUrlTag = ColumnState.Changed;
                 }
                 item.IsEnabled_MobileVisitUrl = true;
                 if (item.MobileShowUrl == item.MobileShowUrlBackup)
                 {
-                    item.MobileShowUrlTag = ColumnState.Initital;
+                    item.MobileShowUrlTag = ColumnState.UnChanged;
                 }
                 else
                 {
-                    item.MobileShowUrlTag = ColumnState.ManualModified;
+                    item.MobileShowUrlTag = ColumnState.Changed;
                 }
                 item.IsEnabled_MobileVisitUrl = true;
-                if (item.Tag!= OnlineType.Draft
-                   && item.Description1Tag == ColumnState.Initital
-                   && item.Description2Tag == ColumnState.Initital
-                   && item.PauseTag == ColumnState.Initital
-                   && item.ShowUrlTag == ColumnState.Initital
-                   && item.TitleTag == ColumnState.Initital
-                   && item.VisitUrlTag == ColumnState.Initital
-                   && item.MobileShowUrlTag == ColumnState.Initital
-                   && item.MobileVisitUrlTag == ColumnState.Initital)
+                if (item.Tag!= OnlineType.Add
+                   && item.Description1Tag == ColumnState.UnChanged
+                   && item.Description2Tag == ColumnState.UnChanged
+                   && item.PauseTag == ColumnState.UnChanged
+                   && item.ShowUrlTag == ColumnState.UnChanged
+                   && item.TitleTag == ColumnState.UnChanged
+                   && item.VisitUrlTag == ColumnState.UnChanged
+                   && item.MobileShowUrlTag == ColumnState.UnChanged
+                   && item.MobileVisitUrlTag == ColumnState.UnChanged)
                 {
-                    item.Tag = OnlineType.Online;
+                    item.Tag = OnlineType.Default;
                 } 
             }
             Update(key, ideas, updateCallBack);
@@ -744,19 +745,19 @@ namespace RENNOTIA.Bll
             List<SqlWhere> selectIdea = new List<SqlWhere>();
             SqlWhere planuuid = new SqlWhere();
             planuuid.ColumnName = EIdea.Planuuid.ToString();
-            planuuid.Search = SearchSign.IN;
+            planuuid.Search = SearchSign.Contain;
             planuuid.Value = planuuidS.ToArray();
             selectIdea.Add(planuuid);
             SqlWhere tag = new SqlWhere();
             tag.Connection = ConnectionSign.And;
             tag.ColumnName = EIdea.Tag.ToString();
             tag.Search = SearchSign.Equal;
-            tag.Value = MyTools.MyToInt32(OnlineType.Draft).ToString();
+            tag.Value = MyTools.MyToInt32(OnlineType.Add).ToString();
             selectIdea.Add(tag);
             SqlWhere notInGroupuuid = new SqlWhere();
             notInGroupuuid.Connection = ConnectionSign.And;
             notInGroupuuid.ColumnName = EIdea.Groupuuid.ToString();
-            notInGroupuuid.Search = SearchSign.NOTIN;
+            notInGroupuuid.Search = SearchSign.NotContain;
             // The NOT IN condition is added only when there are failed groups. An empty NOT IN
             // list would otherwise go to the query.
             if (failedGroup != null && failedGroup.Count > 0)
@@ -767,9 +768,9 @@ namespace RENNOTIA.Bll
             list.AddRange(Setting.iIdea.GetList(key, selectIdea, null, null, null, new EIdea[] { }));
             // This mutates the tag condition that is already in selectIdea. The earlier query has
             // run by now, so changing the value affects only the next query.
-            tag.Value = MyTools.MyToInt32(OnlineType.OnlineManual).ToString();
+            tag.Value = MyTools.MyToInt32(OnlineType.Update).ToString();
             list.AddRange(Setting.iIdea.GetList(key, selectIdea, null, null, null, new EIdea[] { }));
-            tag.Value = MyTools.MyToInt32(OnlineType.OnlineFailed).ToString();
+            tag.Value = MyTools.MyToInt32(OnlineType.Delete).ToString();
             list.AddRange(Setting.iIdea.GetList(key, selectIdea, null, null, null, new EIdea[] { }));
             return list;
         }
@@ -930,13 +931,13 @@ namespace RENNOTIA.Bll
                             Pause =Convert.ToBoolean( item.Pause),
                             CpcPlanId = listPlan[0].CpcPlanId,
                             ShowUrl = item.DisplayUrl,
-                            Tag = OnlineType.Draft,
+                            Tag = OnlineType.Add,
                             Title = item.IdeaTitle,
                             UpdateTime = DateTime.Now,
                             VisitUrl = item.NavigateUrl,
                             MobileShowUrl=item.MobileDisplayUrl,
                             MobileVisitUrl=item.MobileNavigateUrl,
-                            LocalState = ErrorCode.Unchecked,
+                            LocalState = ErrorCode.Succeed,
                             RepeatTag = RENNOTIA.Bll.ModelService.IdeaValue.GetIdeaRepeatTag(listGroup[0].Groupuuid, item.IdeaTitle, item.IdeaDescp1, item.IdeaDescp2, item.DisplayUrl, item.NavigateUrl)
                         };
                         listInsertIdeas.Add(tmpModelIdea);
@@ -1077,13 +1078,13 @@ namespace RENNOTIA.Bll
                 modelToUpdateIdea.LocalState = ModelService.IdeaValue.Validate(modelToUpdateIdea, null);
                 // Drafts stay drafts. For other ideas the tag is recomputed from the edited
                 // values.
-                if (OnlineType.Draft != modelToUpdateIdea.Tag)
+                if (OnlineType.Add != modelToUpdateIdea.Tag)
                 {
                     modelToUpdateIdea.Tag = RENNOTIA.Bll.ModelService.IdeaValue.ValidateTag(modelToUpdateIdea);
                 }
                 // Rows whose tag is not OnlineManual are neither saved nor marked as successful.
                 // They keep the initial ImportResult that the DTO conversion set.
-                if (modelToUpdateIdea.Tag == OnlineType.OnlineManual)
+                if (modelToUpdateIdea.Tag == OnlineType.Update)
                 {
                     listUpdateIdeas.Add(modelToUpdateIdea);
                     if (BIdea.bindingDataKey.ContainsKey(modelToUpdateIdea.Ideauuid.ToString()))
@@ -1282,79 +1283,79 @@ namespace RENNOTIA.Bll
                     case ComBoxValue4AdvancedEditor.Title:
                         if (item.TitleBackup.Equals(item.Title))
                         {
-                            item.TitleTag = ColumnState.Initital;
+                            item.TitleTag = ColumnState.UnChanged;
                         }
                         else
                         {
-                            item.TitleTag = ColumnState.ManualModified;
+                            item.TitleTag = ColumnState.Changed;
                         }
                         item.IsEnabled_Title = true;
                         break;
-                    case ComBoxValue4AdvancedEditor.Description1:
+                    case ComBoxValue4AdvancedEditor.Des1:
                         if (item.Description1Backup.Equals(item.Description1))
                         {
-                            item.Description1Tag = ColumnState.Initital;
+                            item.Description1Tag = ColumnState.UnChanged;
                         }
                         else
                         {
-                            item.Description1Tag = ColumnState.ManualModified;
+                            item.Description1Tag = ColumnState.Changed;
                         }
                         item.IsEnabled_Description1 = true;
                         break;
-                    case ComBoxValue4AdvancedEditor.Description2:
+                    case ComBoxValue4AdvancedEditor.Des2:
                         if (item.Description2Backup.Equals(item.Description2))
                         {
-                            item.Description2Tag = ColumnState.Initital;
+                            item.Description2Tag = ColumnState.UnChanged;
                         }
                         else
                         {
-                            item.Description2Tag = ColumnState.ManualModified;
+                            item.Description2Tag = ColumnState.Changed;
                         }
                         item.IsEnabled_Description2 = true;
                         break;
-                    case ComBoxValue4AdvancedEditor.Title_Descption:
+                    case ComBoxValue4AdvancedEditor.TitleAndDesc:
                         if (item.TitleBackup.Equals(item.Title))
                         {
-                            item.TitleTag = ColumnState.Initital;
+                            item.TitleTag = ColumnState.UnChanged;
                         }
                         else
                         {
-                            item.TitleTag = ColumnState.ManualModified;
+                            item.TitleTag = ColumnState.Changed;
                         }
                         item.IsEnabled_Title = true;
                         if (item.Description1Backup.Equals(item.Description1))
                         {
-                            item.Description1Tag = ColumnState.Initital;
+                            item.Description1Tag = ColumnState.UnChanged;
                         }
                         else
                         {
-                            item.Description1Tag = ColumnState.ManualModified;
+                            item.Description1Tag = ColumnState.Changed;
                         }
                         item.IsEnabled_Description1 = true;
                         if (item.Description2Backup.Equals(item.Description2))
                         {
-                            item.Description2Tag = ColumnState.Initital;
+                            item.Description2Tag = ColumnState.UnChanged;
                         }
                         else
                         {
-                            item.Description2Tag = ColumnState.ManualModified;
+                            item.Description2Tag = ColumnState.Changed;
                         }
                         item.IsEnabled_Description2 = true;
                         break;
                     default:
                         break;
                 }
-                if (item.Tag != OnlineType.Draft
-                   && item.Description1Tag == ColumnState.Initital
-                   && item.Description2Tag == ColumnState.Initital
-                   && item.PauseTag == ColumnState.Initital
-                   && item.ShowUrlTag == ColumnState.Initital
-                   && item.TitleTag == ColumnState.Initital
-                   && item.VisitUrlTag == ColumnState.Initital
-                   && item.MobileVisitUrlTag == ColumnState.Initital
-                   && item.MobileShowUrlTag == ColumnState.Initital)
+                if (item.Tag != OnlineType.Add
+                   && item.Description1Tag == ColumnState.UnChanged
+                   && item.Description2Tag == ColumnState.UnChanged
+                   && item.PauseTag == ColumnState.UnChanged
+                   && item.ShowUrlTag == ColumnState.UnChanged
+                   && item.TitleTag == ColumnState.UnChanged
+                   && item.VisitUrlTag == ColumnState.UnChanged
+                   && item.MobileVisitUrlTag == ColumnState.UnChanged
+                   && item.MobileShowUrlTag == ColumnState.UnChanged)
                 {
-                    item.Tag = OnlineType.Online;
+                    item.Tag = OnlineType.Default;
                 }
             }
             Update(key, aModelIdeas, null);
@@ -1438,60 +1439,60 @@ namespace RENNOTIA.Bll
             {
                 if (item.Description1Backup == item.Description1)
                 {
-                    item.Description1Tag = ColumnState.Initital;
+                    item.Description1Tag = ColumnState.UnChanged;
                 }
-                else item.Description1Tag = ColumnState.Initital;
+                else item.Description1Tag = ColumnState.UnChanged;
                 if (item.Description2Backup == item.Description2)
                 {
-                    item.Description2Tag = ColumnState.Initital;
+                    item.Description2Tag = ColumnState.UnChanged;
                 }
-                else item.Description2Tag = ColumnState.ManualModified;
+                else item.Description2Tag = ColumnState.Changed;
                 if (item.TitleBackup == item.Title)
                 {
-                    item.TitleTag = ColumnState.Initital;
+                    item.TitleTag = ColumnState.UnChanged;
                 }
-                else item.TitleTag = ColumnState.ManualModified;
+                else item.TitleTag = ColumnState.Changed;
                 if (item.PauseBackup == item.Pause)
                 {
-                    item.PauseTag = ColumnState.Initital;
+                    item.PauseTag = ColumnState.UnChanged;
                 }
-                else item.PauseTag = ColumnState.Initital;
+                else item.PauseTag = ColumnState.UnChanged;
 
                 if (item.VisitUrlBackup == item.VisitUrl)
                 {
-                    item.VisitUrlTag = ColumnState.Initital;
+                    item.VisitUrlTag = ColumnState.UnChanged;
                 }
-                else item.VisitUrlTag = ColumnState.ManualModified;
+                else item.VisitUrlTag = ColumnState.Changed;
                 if (item.MobileVisitUrlBackup == item.MobileVisitUrl)
                 {
-                    item.MobileVisitUrlTag = ColumnState.Initital;
+                    item.MobileVisitUrlTag = ColumnState.UnChanged;
                 }
-                else item.MobileVisitUrlTag = ColumnState.ManualModified;
+                else item.MobileVisitUrlTag = ColumnState.Changed;
                 if (item.ShowUrlBackup == item.ShowUrl)
                 {
-                    item.ShowUrlTag = ColumnState.Initital;
+                    item.ShowUrlTag = ColumnState.UnChanged;
                 }
-                else item.ShowUrlTag = ColumnState.ManualModified;
+                else item.ShowUrlTag = ColumnState.Changed;
                 if (item.MobileShowUrlBackup == item.MobileShowUrl)
                 {
-                    item.MobileShowUrlTag = ColumnState.Initital;
+                    item.MobileShowUrlTag = ColumnState.UnChanged;
                 }
-                else item.MobileShowUrlTag = ColumnState.ManualModified;
+                else item.MobileShowUrlTag = ColumnState.Changed;
                 // This promotion rule also appears in UpdateUrl and UpdateMisc. Keep the three
                 // lists of columns in step, or the same item could be promoted by one path and not
                 // by another. Draft items are never promoted, because they have no online copy to
                 // match.
-                if (item.Tag != OnlineType.Draft
-                   && item.Description1Tag == ColumnState.Initital
-                   && item.Description2Tag == ColumnState.Initital
-                   && item.PauseTag == ColumnState.Initital
-                   && item.ShowUrlTag == ColumnState.Initital
-                   && item.TitleTag == ColumnState.Initital
-                   && item.VisitUrlTag == ColumnState.Initital
-                   && item.MobileShowUrlTag == ColumnState.Initital
-                   && item.MobileVisitUrlTag == ColumnState.Initital)
+                if (item.Tag != OnlineType.Add
+                   && item.Description1Tag == ColumnState.UnChanged
+                   && item.Description2Tag == ColumnState.UnChanged
+                   && item.PauseTag == ColumnState.UnChanged
+                   && item.ShowUrlTag == ColumnState.UnChanged
+                   && item.TitleTag == ColumnState.UnChanged
+                   && item.VisitUrlTag == ColumnState.UnChanged
+                   && item.MobileShowUrlTag == ColumnState.UnChanged
+                   && item.MobileVisitUrlTag == ColumnState.UnChanged)
                 {
-                    item.Tag = OnlineType.Online;
+                    item.Tag = OnlineType.Default;
                 }
             }
         }
@@ -1585,7 +1586,7 @@ namespace RENNOTIA.Bll
                         parC.SelectName = "Ideauuid";
                         parC.TabName = "Idea";
                         parC.WhereName = tmpParameter.Name;
-                        if (tmpParameter.Condition == ColumnSearchCondition.Interval)
+                        if (tmpParameter.Condition == ColumnSearchCondition.Xes)
                         {
                             double min = 0, max = 0;
                             if (tmpParameter.listValue == null || tmpParameter.listValue.Count < 2
@@ -1605,9 +1606,9 @@ namespace RENNOTIA.Bll
                             parC.ListValue.Clear();
                             parC.ListValue.Add(min);
                             parC.ListValue.Add(max);
-                            parC.Condition = ColumnSearchCondition.Interval;
+                            parC.Condition = ColumnSearchCondition.Xes;
                         }
-                        else if (tmpParameter.Condition == ColumnSearchCondition.BiggerThan)
+                        else if (tmpParameter.Condition == ColumnSearchCondition.MoreOrEq)
                         {
                             double min = 0;
                             if (tmpParameter.listValue == null || tmpParameter.listValue.Count < 1
@@ -1621,7 +1622,7 @@ namespace RENNOTIA.Bll
                             }
                             parC.ListValue.Clear();
                             parC.ListValue.Add(min);
-                            parC.Condition = ColumnSearchCondition.BiggerThan;
+                            parC.Condition = ColumnSearchCondition.MoreOrEq;
                         }
                         else
                         {
@@ -1637,7 +1638,7 @@ namespace RENNOTIA.Bll
                             }
                             parC.ListValue.Clear();
                             parC.ListValue.Add(min);
-                            parC.Condition = ColumnSearchCondition.LessThan;
+                            parC.Condition = ColumnSearchCondition.LessOrEq;
                             
                         }
                         rst = new RENNOTIA.Interface.ColumnSearchRst(aDBKey, new RENNOTIA.Interface.ColumnSearchForOther(parC));

@@ -14,7 +14,6 @@ using RENNOTIA.Common;
 using System.Data;
 using System.Diagnostics;
 using Melrorix.Language;
-using BCommon = RENNOTIA.Bll.Common;
 using RENNOTIA.Log;
 
 namespace RENNOTIA.Bll
@@ -157,8 +156,8 @@ namespace RENNOTIA.Bll
         public static DataTable GetTableALL(DBKey key, List<SqlSort> sorts, string[] indexs)
         {
             SqlWhere whereIndex = new SqlWhere();
-            whereIndex.ColumnName = EKeyWord.Keyworduuid.ToString();
-            whereIndex.Search = SearchSign.In;
+            whereIndex.ColumnName = EKeyWord.KeyWorduuid.ToString();
+            whereIndex.Search = SearchSign.Contain;
             whereIndex.Value = indexs;
             return Setting.iKeyWord.GetTableALL(key, new List<SqlWhere>() { whereIndex }, sorts, null, null);
         }
@@ -167,7 +166,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere whereIndex = new SqlWhere();
             whereIndex.ColumnName = colummn.ToString();
-            whereIndex.Search = SearchSign.In;
+            whereIndex.Search = SearchSign.Contain;
             whereIndex.Value = ids;
             // Counts rows grouped by Groupuuid, with the filter placed on whichever column the
             // caller passes.
@@ -178,7 +177,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere whereIndex = new SqlWhere();
             whereIndex.ColumnName = colummn.ToString();
-            whereIndex.Search = SearchSign.In;
+            whereIndex.Search = SearchSign.Contain;
             whereIndex.Value = ids;
             return Setting.iKeyWord.GetCountGroupByColumn2(key, EKeyWord.Groupuuid, new List<SqlWhere>() { whereIndex });
         }
@@ -225,7 +224,7 @@ namespace RENNOTIA.Bll
         public static MKeyWord GetModelByIndex(DBKey key, string index)
         {
             SqlWhere whereIndex = new SqlWhere();
-            whereIndex.ColumnName = EKeyWord.Keyworduuid.ToString();
+            whereIndex.ColumnName = EKeyWord.KeyWorduuid.ToString();
             whereIndex.Search = SearchSign.Equal;
             whereIndex.Value = index;
             // Returns only the first match, and null when no keyword has this uuid.
@@ -252,7 +251,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere whereIndex = new SqlWhere();
             whereIndex.ColumnName = Model.EKeyWord.CpcPlanId.ToString();
-            whereIndex.Search = Model.SearchSign.In;
+            whereIndex.Search = Model.SearchSign.Contain;
             whereIndex.Value = cpcPlanIds;
             Setting.iKeyWord.Delete(key, new List<SqlWhere>() { whereIndex }, DeleteAsyncCallbackEvnet);
         }
@@ -267,7 +266,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere whereIndex = new SqlWhere();
             whereIndex.ColumnName = Model.EKeyWord.Planuuid.ToString();
-            whereIndex.Search = Model.SearchSign.In;
+            whereIndex.Search = Model.SearchSign.Contain;
             whereIndex.Value = planuuids;
             Setting.iKeyWord.Delete(key, new List<SqlWhere>() { whereIndex }, DeleteAsyncCallbackEvnet);
         }
@@ -281,8 +280,8 @@ namespace RENNOTIA.Bll
         public static void DeleteByGroupIDS(DBKey key, string[] cpcGroupIds, AsyncCallback DeleteAsyncCallbackEvnet)
         {
             SqlWhere whereIndex = new SqlWhere();
-            whereIndex.ColumnName = EKeyWord.GroupId.ToString();
-            whereIndex.Search = SearchSign.In;
+            whereIndex.ColumnName = EKeyWord.GroupID.ToString();
+            whereIndex.Search = SearchSign.Contain;
             whereIndex.Value = cpcGroupIds;
             Setting.iKeyWord.Delete(key, new List<SqlWhere>() { whereIndex }, DeleteAsyncCallbackEvnet);
         }
@@ -297,7 +296,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere whereIndex = new SqlWhere();
             whereIndex.ColumnName = EKeyWord.Groupuuid.ToString();
-            whereIndex.Search = SearchSign.In;
+            whereIndex.Search = SearchSign.Contain;
             whereIndex.Value = groupuuids;
             Setting.iKeyWord.Delete(key, new List<SqlWhere>() { whereIndex }, DeleteAsyncCallbackEvnet);
         }
@@ -330,13 +329,13 @@ namespace RENNOTIA.Bll
             else
             {
                 SqlWhere where = new SqlWhere();
-                where.ColumnName = EKeyWord.Keyworduuid.ToString();
-                where.Search = SearchSign.In;
+                where.ColumnName = EKeyWord.KeyWorduuid.ToString();
+                where.Search = SearchSign.Contain;
                 where.Value = keywroduuids.ToArray();
                 wheres.Add(where);
             }
             SqlGroup group = new SqlGroup();
-            group.ColumnName = new string[] { EKeyWord.Tag.ToString(), EKeyWord.Keyworduuid.ToString() };
+            group.ColumnName = new string[] { EKeyWord.Tag.ToString(), EKeyWord.KeyWorduuid.ToString() };
             // Grouped on Tag and uuid and selecting only Tag, which gives one row per keyword with
             // its tag.
             return Setting.iKeyWord.GetList(key, wheres, null, group, null, EKeyWord.Tag);
@@ -359,22 +358,22 @@ namespace RENNOTIA.Bll
             else
             {
                 SqlWhere where = new SqlWhere();
-                where.ColumnName = EKeyWord.Keyworduuid.ToString();
-                where.Search = SearchSign.In;
+                where.ColumnName = EKeyWord.KeyWorduuid.ToString();
+                where.Search = SearchSign.Contain;
                 where.Value = keywroduuids.ToArray();
                 wheres.Add(where);
 
                 SqlWhere where2 = new SqlWhere();
                 where2.Connection = ConnectionSign.And;
                 where2.ColumnName = EKeyWord.LocalState.ToString();
-                where2.Search = SearchSign.NotEqual;
+                where2.Search = SearchSign.UnEqual;
                 // Skips keywords whose local state is 0 and keeps only those with some local state
                 // set.
                 where2.Value = 0;
                 wheres.Add(where2);
             }
             SqlGroup group = new SqlGroup();
-            group.ColumnName = new string[] { EKeyWord.LocalState.ToString(), EKeyWord.Keyworduuid.ToString() };
+            group.ColumnName = new string[] { EKeyWord.LocalState.ToString(), EKeyWord.KeyWorduuid.ToString() };
 
             return Setting.iKeyWord.GetList(key, wheres, null, group, null, EKeyWord.LocalState);
         }
@@ -390,8 +389,8 @@ namespace RENNOTIA.Bll
             if (keyworduuid != null)
             {
                 SqlWhere where = new SqlWhere();
-                where.ColumnName = Model.EKeyWord.Keyworduuid.ToString();
-                where.Search = Model.SearchSign.In;
+                where.ColumnName = Model.EKeyWord.KeyWorduuid.ToString();
+                where.Search = Model.SearchSign.Contain;
                 where.Value = keyworduuid.ToArray();
                 wheres.Add(where);
             }
@@ -421,7 +420,7 @@ namespace RENNOTIA.Bll
             List<SqlWhere> wheres = new List<SqlWhere>();
             SqlWhere where2 = new SqlWhere();
             where2.ColumnName = Model.EKeyWord.CpcId.ToString();
-            where2.Search = Model.SearchSign.In;
+            where2.Search = Model.SearchSign.Contain;
             where2.Value = keywordids;
             wheres.Add(where2);
             List<MKeyWord> keywords = Setting.iKeyWord.GetList(key, wheres, null, null, null);
@@ -448,7 +447,7 @@ namespace RENNOTIA.Bll
         {
             List<SqlWhere> wheres = new List<SqlWhere>();
             SqlWhere where2 = new SqlWhere();
-            where2.ColumnName = Model.EKeyWord.Keyworduuid.ToString();
+            where2.ColumnName = Model.EKeyWord.KeyWorduuid.ToString();
             where2.Search = Model.SearchSign.Equal;
             where2.Value = keyworduuid;
             wheres.Add(where2);
@@ -469,8 +468,8 @@ namespace RENNOTIA.Bll
         public static List<MKeyWord> GetListVisitUrlByIndex(DBKey key, string[] indexs)
         {
             SqlWhere whereIndex = new SqlWhere();
-            whereIndex.ColumnName = Model.EKeyWord.Keyworduuid.ToString();
-            whereIndex.Search = Model.SearchSign.In;
+            whereIndex.ColumnName = Model.EKeyWord.KeyWorduuid.ToString();
+            whereIndex.Search = Model.SearchSign.Contain;
             whereIndex.Value = indexs;
 
             return Setting.iKeyWord.GetList(key, new List<SqlWhere>() { whereIndex }, null, null, null);
@@ -484,8 +483,8 @@ namespace RENNOTIA.Bll
         public static List<MKeyWord> GetListCpcByIndex(DBKey key, string[] indexs)
         {
             SqlWhere whereIndex = new SqlWhere();
-            whereIndex.ColumnName = EKeyWord.Keyworduuid.ToString();
-            whereIndex.Search = SearchSign.In;
+            whereIndex.ColumnName = EKeyWord.KeyWorduuid.ToString();
+            whereIndex.Search = SearchSign.Contain;
             whereIndex.Value = indexs;
 
             SqlWhere whereIndex2 = new SqlWhere();
@@ -510,15 +509,15 @@ namespace RENNOTIA.Bll
             List<SqlWhere> wheres = new List<SqlWhere>();
 
             SqlWhere whereIndex = new SqlWhere();
-            whereIndex.ColumnName = EKeyWord.Keyworduuid.ToString();
-            whereIndex.Search = SearchSign.In;
+            whereIndex.ColumnName = EKeyWord.KeyWorduuid.ToString();
+            whereIndex.Search = SearchSign.Contain;
             whereIndex.Value = indexs;
             wheres.Add(whereIndex);
 
             SqlWhere where = new SqlWhere();
             where.Connection = ConnectionSign.And;
             where.ColumnName = Model.EKeyWord.Pause.ToString();
-            where.Search = Model.SearchSign.NotEqual;
+            where.Search = Model.SearchSign.UnEqual;
             where.Value = pause ? 1 : 0;
             wheres.Add(where);
 
@@ -537,15 +536,15 @@ namespace RENNOTIA.Bll
             List<SqlWhere> wheres = new List<SqlWhere>();
 
             SqlWhere whereIndex = new SqlWhere();
-            whereIndex.ColumnName = EKeyWord.Keyworduuid.ToString();
-            whereIndex.Search = SearchSign.In;
+            whereIndex.ColumnName = EKeyWord.KeyWorduuid.ToString();
+            whereIndex.Search = SearchSign.Contain;
             whereIndex.Value = indexs;
             wheres.Add(whereIndex);
 
             SqlWhere where = new SqlWhere();
             where.Connection = ConnectionSign.And;
             where.ColumnName = Model.EKeyWord.MatchType.ToString();
-            where.Search = Model.SearchSign.NotEqual;
+            where.Search = Model.SearchSign.UnEqual;
             where.Value = matchtype;
             wheres.Add(where);
 
@@ -563,15 +562,15 @@ namespace RENNOTIA.Bll
             List<SqlWhere> wheres = new List<SqlWhere>();
 
             SqlWhere whereIndex = new SqlWhere();
-            whereIndex.ColumnName = EKeyWord.Keyworduuid.ToString();
-            whereIndex.Search = SearchSign.In;
+            whereIndex.ColumnName = EKeyWord.KeyWorduuid.ToString();
+            whereIndex.Search = SearchSign.Contain;
             whereIndex.Value = indexs;
             wheres.Add(whereIndex);
 
             SqlWhere where = new SqlWhere();
             where.Connection = ConnectionSign.And;
             where.ColumnName = Model.EKeyWord.IsGroupPrice.ToString();
-            where.Search = Model.SearchSign.NotEqual;
+            where.Search = Model.SearchSign.UnEqual;
             where.Value = isGroupPrice ? 1 : 0;
             wheres.Add(where);
 
@@ -598,7 +597,7 @@ namespace RENNOTIA.Bll
                 {
                     DataRow row = bindingDataKey[index];
                     MKeyWord key_row = new MKeyWord();
-                    key_row.KeyWorduuid = row[EKeyWord.Keyworduuid.ToString()].ToString();
+                    key_row.KeyWorduuid = row[EKeyWord.KeyWorduuid.ToString()].ToString();
                     key_row.LocalState = (MelrorixEnum.ErrorCode)MyConvert.ToShort(row[EKeyWord.LocalState.ToString()]);
                     key_row.Price = MyConvert.ToDouble(row[EKeyWord.Price.ToString()]);
                     key_row.PriceBackup = MyConvert.ToDouble(row[EKeyWord.PriceBackup.ToString()]);
@@ -613,12 +612,12 @@ namespace RENNOTIA.Bll
             }
 
             SqlWhere whereIndex = new SqlWhere();
-            whereIndex.ColumnName = EKeyWord.Keyworduuid.ToString();
-            whereIndex.Search = SearchSign.In;
+            whereIndex.ColumnName = EKeyWord.KeyWorduuid.ToString();
+            whereIndex.Search = SearchSign.Contain;
             // When every index is cached this still issues a query with an empty IN list.
             whereIndex.Value = needSearchIndex.ToArray();
             returnList.AddRange(Setting.iKeyWord.GetList(key, new List<SqlWhere>() { whereIndex }, null, null, null,
-                EKeyWord.Keyworduuid, EKeyWord.LocalState, EKeyWord.Price, EKeyWord.PriceBackup, EKeyWord.IsGroupPrice, EKeyWord.IsGroupPriceBackup));
+                EKeyWord.KeyWorduuid, EKeyWord.LocalState, EKeyWord.Price, EKeyWord.PriceBackup, EKeyWord.IsGroupPrice, EKeyWord.IsGroupPriceBackup));
 
             return returnList;
         }
@@ -650,8 +649,8 @@ namespace RENNOTIA.Bll
             List<List<string>> lists = MyTools.splitStringList(needSearchIndex, 50000);
 
             SqlWhere whereIndex = new SqlWhere();
-            whereIndex.ColumnName = EKeyWord.Keyworduuid.ToString();
-            whereIndex.Search = SearchSign.In;
+            whereIndex.ColumnName = EKeyWord.KeyWorduuid.ToString();
+            whereIndex.Search = SearchSign.Contain;
             foreach (List<string> list in lists)
             {
                 // One SqlWhere is reused for every chunk, and only its Value changes between
@@ -678,8 +677,8 @@ namespace RENNOTIA.Bll
         public static List<MKeyWord> GetListDeleteByIndex(DBKey key, string[] indexs)
         {
             SqlWhere whereIndex = new SqlWhere();
-            whereIndex.ColumnName = EKeyWord.Keyworduuid.ToString();
-            whereIndex.Search = SearchSign.In;
+            whereIndex.ColumnName = EKeyWord.KeyWorduuid.ToString();
+            whereIndex.Search = SearchSign.Contain;
             whereIndex.Value = indexs;
 
             return Setting.iKeyWord.GetList(key, new List<SqlWhere>() { whereIndex }, null, null, null);
@@ -695,8 +694,8 @@ namespace RENNOTIA.Bll
         {
             List<SqlWhere> wheres = new List<SqlWhere>();
             SqlWhere whereIndex = new SqlWhere();
-            whereIndex.ColumnName = EKeyWord.Keyworduuid.ToString();
-            whereIndex.Search = SearchSign.In;
+            whereIndex.ColumnName = EKeyWord.KeyWorduuid.ToString();
+            whereIndex.Search = SearchSign.Contain;
             whereIndex.Value = indexs;
             wheres.Add(whereIndex);
 
@@ -707,7 +706,7 @@ namespace RENNOTIA.Bll
             where.Value = 1;
             wheres.Add(where);
 
-            List<MKeyWord> list = Setting.iKeyWord.GetList(key, wheres, null, null, null, EKeyWord.Keyworduuid);
+            List<MKeyWord> list = Setting.iKeyWord.GetList(key, wheres, null, null, null, EKeyWord.KeyWorduuid);
             List<string> indexList = new List<string>();
             foreach (MKeyWord model in list)
             {
@@ -726,26 +725,26 @@ namespace RENNOTIA.Bll
         {
             List<SqlWhere> wheres = new List<SqlWhere>();
             SqlWhere whereIndex = new SqlWhere();
-            whereIndex.ColumnName = EKeyWord.Keyworduuid.ToString();
-            whereIndex.Search = SearchSign.In;
+            whereIndex.ColumnName = EKeyWord.KeyWorduuid.ToString();
+            whereIndex.Search = SearchSign.Contain;
             whereIndex.Value = indexs;
             wheres.Add(whereIndex);
 
             SqlWhere where = new SqlWhere();
             where.Connection = ConnectionSign.And;
             where.ColumnName = Model.EKeyWord.Tag.ToString();
-            where.Search = Model.SearchSign.NotEqual;
+            where.Search = Model.SearchSign.UnEqual;
             where.Value = 0;
             wheres.Add(where);
 
             SqlWhere where2 = new SqlWhere();
             where2.Connection = ConnectionSign.And;
             where2.ColumnName = Model.EKeyWord.Tag.ToString();
-            where2.Search = Model.SearchSign.NotEqual;
+            where2.Search = Model.SearchSign.UnEqual;
             where2.Value = 1;
             wheres.Add(where2);
 
-            List<MKeyWord> list = Setting.iKeyWord.GetList(key, wheres, null, null, null, EKeyWord.Keyworduuid);
+            List<MKeyWord> list = Setting.iKeyWord.GetList(key, wheres, null, null, null, EKeyWord.KeyWorduuid);
             List<string> indexList = new List<string>();
             foreach (MKeyWord model in list)
             {
@@ -763,8 +762,8 @@ namespace RENNOTIA.Bll
         public static void DeleteById(DBKey key, string[] keywordUuids, AsyncCallback DeleteAsyncCallbackEvnet)
         {
             SqlWhere whereIndex = new SqlWhere();
-            whereIndex.ColumnName = EKeyWord.Keyworduuid.ToString();
-            whereIndex.Search = SearchSign.In;
+            whereIndex.ColumnName = EKeyWord.KeyWorduuid.ToString();
+            whereIndex.Search = SearchSign.Contain;
             whereIndex.Value = keywordUuids;
             Setting.iKeyWord.Delete(key, new List<SqlWhere>() { whereIndex }, DeleteAsyncCallbackEvnet);
         }
@@ -776,12 +775,12 @@ namespace RENNOTIA.Bll
 
         public static List<MKeyWord> GetListIndex(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts)
         {
-            return Setting.iKeyWord.GetList(key, wheres, sorts, null, null, EKeyWord.Keyworduuid);
+            return Setting.iKeyWord.GetList(key, wheres, sorts, null, null, EKeyWord.KeyWorduuid);
         }
 
         public static List<MKeyWord> GetListIndex(DBKey key, List<SqlWhere> wheres, SqlLimit limit, List<SqlSort> sorts)
         {
-            return Setting.iKeyWord.GetList(key, wheres, sorts, null, limit, EKeyWord.Keyworduuid);
+            return Setting.iKeyWord.GetList(key, wheres, sorts, null, limit, EKeyWord.KeyWorduuid);
         }
 
         /// <summary>
@@ -798,8 +797,8 @@ namespace RENNOTIA.Bll
             limit.EndLine = 1;
             List<SqlWhere> wheres = new List<SqlWhere>();
             SqlWhere where = new SqlWhere();
-            where.ColumnName = EKeyWord.Keyworduuid.ToString();
-            where.Search = SearchSign.In;
+            where.ColumnName = EKeyWord.KeyWorduuid.ToString();
+            where.Search = SearchSign.Contain;
             where.Value = uuids.ToArray();
             wheres.Add(where);
 
@@ -811,7 +810,7 @@ namespace RENNOTIA.Bll
             where2.Connection = ConnectionSign.And;
             wheres.Add(where2);
 
-            var list = Setting.iKeyWord.GetList(key, wheres, null, null, limit, EKeyWord.Keyworduuid);
+            var list = Setting.iKeyWord.GetList(key, wheres, null, null, limit, EKeyWord.KeyWorduuid);
             return list != null && list.Count > 0 ? true : false;
         }
 
@@ -827,8 +826,8 @@ namespace RENNOTIA.Bll
             limit.EndLine = 1;
             List<SqlWhere> wheres = new List<SqlWhere>();
             SqlWhere where = new SqlWhere();
-            where.ColumnName = EKeyWord.Keyworduuid.ToString();
-            where.Search = SearchSign.In;
+            where.ColumnName = EKeyWord.KeyWorduuid.ToString();
+            where.Search = SearchSign.Contain;
             where.Value = uuids.ToArray();
             wheres.Add(where);
 
@@ -842,7 +841,7 @@ namespace RENNOTIA.Bll
             where2.Connection = ConnectionSign.And;
             wheres.Add(where2);
 
-            var list = Setting.iKeyWord.GetList(key, wheres, null, null, limit, EKeyWord.Keyworduuid);
+            var list = Setting.iKeyWord.GetList(key, wheres, null, null, limit, EKeyWord.KeyWorduuid);
             return list != null && list.Count > 0 ? true : false;
         }
 
@@ -856,19 +855,19 @@ namespace RENNOTIA.Bll
             List<SqlWhere> wheres = new List<SqlWhere>();
             SqlWhere where = new SqlWhere();
             where.ColumnName = col;
-            where.Search = SearchSign.NotEqual;
+            where.Search = SearchSign.UnEqual;
             where.Value = value;
             wheres.Add(where);
 
 
             SqlWhere where2 = new SqlWhere();
-            where2.ColumnName = EKeyWord.Keyworduuid.ToString();
-            where2.Search = SearchSign.In;
+            where2.ColumnName = EKeyWord.KeyWorduuid.ToString();
+            where2.Search = SearchSign.Contain;
             where2.Value = uuids.ToArray();
             where2.Connection = ConnectionSign.And;
             wheres.Add(where2);
 
-            var list = Setting.iKeyWord.GetList(key, wheres, null, null, limit, EKeyWord.Keyworduuid);
+            var list = Setting.iKeyWord.GetList(key, wheres, null, null, limit, EKeyWord.KeyWorduuid);
             return list != null && list.Count > 0 ? true : false;
         }
 
@@ -880,8 +879,8 @@ namespace RENNOTIA.Bll
         public static List<MKeyWord> GetListByIndex(DBKey key, string[] indexs)
         {
             SqlWhere whereIndex = new SqlWhere();
-            whereIndex.ColumnName = EKeyWord.Keyworduuid.ToString();
-            whereIndex.Search = SearchSign.In;
+            whereIndex.ColumnName = EKeyWord.KeyWorduuid.ToString();
+            whereIndex.Search = SearchSign.Contain;
             whereIndex.Value = indexs;
             return Setting.iKeyWord.GetList(key, new List<SqlWhere>() { whereIndex }, null, null, null);
         }
@@ -894,8 +893,8 @@ namespace RENNOTIA.Bll
         public static List<MKeyWord> GetListCpcIdsByUuids(DBKey key, string[] indexs)
         {
             SqlWhere whereIndex = new SqlWhere();
-            whereIndex.ColumnName = EKeyWord.Keyworduuid.ToString();
-            whereIndex.Search = SearchSign.In;
+            whereIndex.ColumnName = EKeyWord.KeyWorduuid.ToString();
+            whereIndex.Search = SearchSign.Contain;
             whereIndex.Value = indexs;
             return Setting.iKeyWord.GetList(key, new List<SqlWhere> { whereIndex }, null, null, null, EKeyWord.CpcId);
         }
@@ -912,16 +911,16 @@ namespace RENNOTIA.Bll
                 sortlist.Add(sort);
             }
 
-            DataTable dt = Setting.iKeyWord.GetTable(key, null, sortlist, null, null, EKeyWord.Keyworduuid);
+            DataTable dt = Setting.iKeyWord.GetTable(key, null, sortlist, null, null, EKeyWord.KeyWorduuid);
             if (dt == null)
                 return null;
-            dt.PrimaryKey = new DataColumn[] { dt.Columns[EKeyWord.Keyworduuid.ToString()] };
+            dt.PrimaryKey = new DataColumn[] { dt.Columns[EKeyWord.KeyWorduuid.ToString()] };
 
             dt.Columns.Add(EKeyWord.Planuuid.ToString());
             dt.Columns.Add(EKeyWord.Groupuuid.ToString());
             dt.Columns.Add(EKeyWord.CpcId.ToString());
             dt.Columns.Add(EKeyWord.CpcPlanId.ToString());
-            dt.Columns.Add(EKeyWord.GroupId.ToString());
+            dt.Columns.Add(EKeyWord.GroupID.ToString());
             dt.Columns.Add(EKeyWord.Status.ToString());
             dt.Columns.Add(EKeyWord.Pause.ToString());
             dt.Columns.Add(EKeyWord.CpcQuality.ToString());
@@ -954,7 +953,7 @@ namespace RENNOTIA.Bll
             dt.Columns.Add(EKeyWord.MatchTypeBackup.ToString());
             dt.Columns.Add(EKeyWord.PauseBackup.ToString());
             dt.Columns.Add(EKeyWord.MobileVisitUrlBackup.ToString());
-            dt.Columns.Add(EKeyWord.Notshowreason.ToString());
+            dt.Columns.Add(EKeyWord.NotShowReason.ToString());
             dt.Columns.Add(EKeyWord.AuditFailedReason.ToString());
             dt.Columns.Add(EKeyWord.IsGroupPriceTag.ToString());
             return dt;
@@ -963,8 +962,8 @@ namespace RENNOTIA.Bll
         public static DataTable GetTableByIndex(DBKey key, string[] indexs)
         {
             SqlWhere whereIndex = new SqlWhere();
-            whereIndex.ColumnName = EKeyWord.Keyworduuid.ToString();
-            whereIndex.Search = SearchSign.In;
+            whereIndex.ColumnName = EKeyWord.KeyWorduuid.ToString();
+            whereIndex.Search = SearchSign.Contain;
             whereIndex.Value = indexs;
             return Setting.iKeyWord.GetTable(key, new List<SqlWhere>() { whereIndex }, null, null, null);
         }
@@ -1022,8 +1021,8 @@ namespace RENNOTIA.Bll
                 // comma decimal separator would break the SQL.
                 sql.Append(",price=" + price);
                 sql.Append(",IsGroupPrice=0");
-                sql.Append(",IsGroupPriceTag=(case 0 when IsGroupPriceBackup then " + (int)MelrorixEnum.ColumnState.Normal + " else " + (int)MelrorixEnum.ColumnState.changed + " end)");
-                sql.Append(",priceTag=(case " + price + " when priceBackup then " + (int)MelrorixEnum.ColumnState.Normal + " else " + (int)MelrorixEnum.ColumnState.changed + " end)");
+                sql.Append(",IsGroupPriceTag=(case 0 when IsGroupPriceBackup then " + (int)MelrorixEnum.ColumnState.UnChanged + " else " + (int)MelrorixEnum.ColumnState.Changed + " end)");
+                sql.Append(",priceTag=(case " + price + " when priceBackup then " + (int)MelrorixEnum.ColumnState.UnChanged + " else " + (int)MelrorixEnum.ColumnState.Changed + " end)");
             }
 
             if (updateValue.ContainsKey("visiturl"))
@@ -1033,8 +1032,8 @@ namespace RENNOTIA.Bll
                 // string.
                 string sqlStr = (str ?? string.Empty).Replace("'", "''");
                 sql.Append(",VisitUrl='" + sqlStr + "'");
-                sql.Append(",VisitUrlTag=(case '" + sqlStr + "' when VisitUrlBackup then " + (int)MelrorixEnum.ColumnState.Normal + " else "
-                    + (int)MelrorixEnum.ColumnState.changed + " end)");
+                sql.Append(",VisitUrlTag=(case '" + sqlStr + "' when VisitUrlBackup then " + (int)MelrorixEnum.ColumnState.UnChanged + " else "
+                    + (int)MelrorixEnum.ColumnState.Changed + " end)");
 
                 // Restricts the update to rows whose VisitUrl differs or is null, so rows that
                 // already hold the value are not re-marked.
@@ -1042,7 +1041,7 @@ namespace RENNOTIA.Bll
                 SqlWhere where11 = new SqlWhere();
                 where11.ColumnName = EKeyWord.VisitUrl.ToString();
                 where11.ColumnName = EKeyWord.VisitUrl.ToString();
-                where11.Search = SearchSign.NotEqual;
+                where11.Search = SearchSign.UnEqual;
                 where11.Value = str;
                 SqlWhere where12 = new SqlWhere();
                 where12.ColumnName = EKeyWord.VisitUrl.ToString();
@@ -1052,7 +1051,7 @@ namespace RENNOTIA.Bll
                 where1.Add(where11);
                 where1.Add(where12);
                 SqlWhere where2 = new SqlWhere();
-                where2.Search = SearchSign.BrackupSign;
+                where2.Search = SearchSign.None;
                 where2.Wheres = where1;
                 wheres.Add(where2);
             }
@@ -1062,14 +1061,14 @@ namespace RENNOTIA.Bll
                 string str = (string)updateValue["mobilevisiturl"];
                 string sqlStr = (str ?? string.Empty).Replace("'", "''");
                 sql.Append(",MobileVisitUrl='" + sqlStr + "'");
-                sql.Append(",MobileVisitUrlTag=(case '" + sqlStr + "' when MobileVisitUrlBackup then " + (int)MelrorixEnum.ColumnState.Normal + " else "
-                    + (int)MelrorixEnum.ColumnState.changed + " end)");
+                sql.Append(",MobileVisitUrlTag=(case '" + sqlStr + "' when MobileVisitUrlBackup then " + (int)MelrorixEnum.ColumnState.UnChanged + " else "
+                    + (int)MelrorixEnum.ColumnState.Changed + " end)");
 
                 List<SqlWhere> where1 = new List<SqlWhere>();
                 SqlWhere where11 = new SqlWhere();
                 where11.ColumnName = EKeyWord.MobileVisitUrl.ToString();
                 where11.ColumnName = EKeyWord.MobileVisitUrl.ToString();
-                where11.Search = SearchSign.NotEqual;
+                where11.Search = SearchSign.UnEqual;
                 where11.Value = str;
                 SqlWhere where12 = new SqlWhere();
                 where12.ColumnName = EKeyWord.MobileVisitUrl.ToString();
@@ -1079,7 +1078,7 @@ namespace RENNOTIA.Bll
                 where1.Add(where11);
                 where1.Add(where12);
                 SqlWhere where2 = new SqlWhere();
-                where2.Search = SearchSign.BrackupSign;
+                where2.Search = SearchSign.None;
                 where2.Wheres = where1;
                 wheres.Add(where2);
             }
@@ -1088,13 +1087,13 @@ namespace RENNOTIA.Bll
             {
                 int matchtype = (int)updateValue["matchtype"];
                 sql.Append(",MatchType=" + matchtype);
-                sql.Append(",MatchTypeTag=(case " + matchtype + " when MatchTypeBackup then " + (int)MelrorixEnum.ColumnState.Normal + " else "
-                    + (int)MelrorixEnum.ColumnState.changed + " end)");
+                sql.Append(",MatchTypeTag=(case " + matchtype + " when MatchTypeBackup then " + (int)MelrorixEnum.ColumnState.UnChanged + " else "
+                    + (int)MelrorixEnum.ColumnState.Changed + " end)");
 
                 // As with the URLs, rows already set to this match type are left alone.
                 SqlWhere where = new SqlWhere();
                 where.ColumnName = Model.EKeyWord.MatchType.ToString();
-                where.Search = Model.SearchSign.NotEqual;
+                where.Search = Model.SearchSign.UnEqual;
                 where.Value = matchtype;
                 wheres.Add(where);
             }
@@ -1104,12 +1103,12 @@ namespace RENNOTIA.Bll
             {
                 int m_pause = (bool)updateValue["pause"] ? 1 : 0;
                 sql.Append(",Pause=" + m_pause);
-                sql.Append(",PauseTag=(case " + m_pause + " when PauseBackup then " + (int)MelrorixEnum.ColumnState.Normal + " else "
-                    + (int)MelrorixEnum.ColumnState.changed + " end)");
+                sql.Append(",PauseTag=(case " + m_pause + " when PauseBackup then " + (int)MelrorixEnum.ColumnState.UnChanged + " else "
+                    + (int)MelrorixEnum.ColumnState.Changed + " end)");
 
                 SqlWhere where = new SqlWhere();
                 where.ColumnName = Model.EKeyWord.Pause.ToString();
-                where.Search = Model.SearchSign.NotEqual;
+                where.Search = Model.SearchSign.UnEqual;
                 where.Value = m_pause;
                 wheres.Add(where);
             }
@@ -1120,21 +1119,21 @@ namespace RENNOTIA.Bll
             // statement writes.
             StringBuilder sql2 = new StringBuilder();
             sql2.Append("UPDATE [keyword] SET tag=(case " +
-                        " when " + " tag = " + (int)MelrorixEnum.OnlineType.Added + " then " + (int)MelrorixEnum.OnlineType.Added +
-                        " when " + " tag = " + (int)MelrorixEnum.OnlineType.Deleted + " then " + (int)MelrorixEnum.OnlineType.Deleted +
-                        " when " + " priceTag = " + (int)MelrorixEnum.ColumnState.changed + " then " + (int)MelrorixEnum.OnlineType.Updated +
-                        " when " + " VisitUrlTag = " + (int)MelrorixEnum.ColumnState.changed + " then " + (int)MelrorixEnum.OnlineType.Updated +
-                        " when " + " MobileVisitUrlTag = " + (int)MelrorixEnum.ColumnState.changed + " then " + (int)MelrorixEnum.OnlineType.Updated +
-                        " when " + " MatchTypeTag = " + (int)MelrorixEnum.ColumnState.changed + " then " + (int)MelrorixEnum.OnlineType.Updated +
-                        " when " + " PauseTag = " + (int)MelrorixEnum.ColumnState.changed + " then " + (int)MelrorixEnum.OnlineType.Updated +
-                        " else " + (int)MelrorixEnum.OnlineType.NoChanged + " end)");
+                        " when " + " tag = " + (int)MelrorixEnum.OnlineType.Add + " then " + (int)MelrorixEnum.OnlineType.Add +
+                        " when " + " tag = " + (int)MelrorixEnum.OnlineType.Delete + " then " + (int)MelrorixEnum.OnlineType.Delete +
+                        " when " + " priceTag = " + (int)MelrorixEnum.ColumnState.Changed + " then " + (int)MelrorixEnum.OnlineType.Update +
+                        " when " + " VisitUrlTag = " + (int)MelrorixEnum.ColumnState.Changed + " then " + (int)MelrorixEnum.OnlineType.Update +
+                        " when " + " MobileVisitUrlTag = " + (int)MelrorixEnum.ColumnState.Changed + " then " + (int)MelrorixEnum.OnlineType.Update +
+                        " when " + " MatchTypeTag = " + (int)MelrorixEnum.ColumnState.Changed + " then " + (int)MelrorixEnum.OnlineType.Update +
+                        " when " + " PauseTag = " + (int)MelrorixEnum.ColumnState.Changed + " then " + (int)MelrorixEnum.OnlineType.Update +
+                        " else " + (int)MelrorixEnum.OnlineType.Default + " end)");
 
             // The uuid condition is shared by both statements. The second statement deliberately
             // omits the value-difference conditions so that every selected row has its Tag
             // recomputed.
             SqlWhere uuidSQl = new SqlWhere();
-            uuidSQl.ColumnName = Model.EKeyWord.Keyworduuid.ToString();
-            uuidSQl.Search = Model.SearchSign.In;
+            uuidSQl.ColumnName = Model.EKeyWord.KeyWorduuid.ToString();
+            uuidSQl.Search = Model.SearchSign.Contain;
             uuidSQl.Value = uuids.ToArray();
             uuidSQl.Connection = ConnectionSign.And;
             wheres.Add(uuidSQl);
@@ -1159,8 +1158,8 @@ namespace RENNOTIA.Bll
             else
             {
                 SqlWhere where = new SqlWhere();
-                where.ColumnName = EKeyWord.Keyworduuid.ToString();
-                where.Search = SearchSign.In;
+                where.ColumnName = EKeyWord.KeyWorduuid.ToString();
+                where.Search = SearchSign.Contain;
                 where.Value = ids.ToArray();
                 wheres.Add(where);
             }
@@ -1189,8 +1188,8 @@ namespace RENNOTIA.Bll
             where2.Value = originKey.Groupuuid;
             SqlWhere where3 = new SqlWhere();
             where3.Connection = ConnectionSign.And;
-            where3.ColumnName = EKeyWord.Keyworduuid.ToString();
-            where3.Search = SearchSign.NotEqual;
+            where3.ColumnName = EKeyWord.KeyWorduuid.ToString();
+            where3.Search = SearchSign.UnEqual;
             where3.Value = originKey.KeyWorduuid;
             wheres.Add(where1);
             wheres.Add(where2);
@@ -1211,8 +1210,8 @@ namespace RENNOTIA.Bll
             where1.Value = originKey.RepeatTag;
             SqlWhere where3 = new SqlWhere();
             where3.Connection = ConnectionSign.And;
-            where3.ColumnName = EKeyWord.Keyworduuid.ToString();
-            where3.Search = SearchSign.NotEqual;
+            where3.ColumnName = EKeyWord.KeyWorduuid.ToString();
+            where3.Search = SearchSign.UnEqual;
             where3.Value = originKey.KeyWorduuid;
             wheres.Add(where1);
             wheres.Add(where3);
@@ -1265,8 +1264,8 @@ namespace RENNOTIA.Bll
             bool isDuplicated = false;
             List<SqlWhere> wheres = new List<SqlWhere>();
             SqlWhere where1 = new SqlWhere();
-            where1.ColumnName = EKeyWord.Keyworduuid.ToString();
-            where1.Search = SearchSign.In;
+            where1.ColumnName = EKeyWord.KeyWorduuid.ToString();
+            where1.Search = SearchSign.Contain;
             wheres.Add(where1);
 
             do
@@ -1297,7 +1296,7 @@ namespace RENNOTIA.Bll
                 if (keyword.IsGroupPrice)
                 {
                     keyword.Price = originGroup.MaxPrice;
-                    keyword.PriceTag = MelrorixEnum.ColumnState.changed;
+                    keyword.PriceTag = MelrorixEnum.ColumnState.Changed;
                     modifiedKeywords.Add(keyword);
                 }
             }
@@ -1320,7 +1319,7 @@ namespace RENNOTIA.Bll
             List<SqlWhere> wheres = new List<SqlWhere>();
             SqlWhere groupIdWhere1 = new SqlWhere();
             groupIdWhere1.ColumnName = EKeyWord.Groupuuid.ToString();
-            groupIdWhere1.Search = SearchSign.In;
+            groupIdWhere1.Search = SearchSign.Contain;
             groupIdWhere1.Value = grpUuids;
             wheres.Add(groupIdWhere1);
             return Setting.iKeyWord.GetList(key, wheres, null, null, null);
@@ -1353,11 +1352,11 @@ namespace RENNOTIA.Bll
             List<SqlWhere> wheres = new List<SqlWhere>();
             SqlWhere groupIdWhere1 = new SqlWhere();
             groupIdWhere1.ColumnName = EKeyWord.Groupuuid.ToString();
-            groupIdWhere1.Search = SearchSign.In;
+            groupIdWhere1.Search = SearchSign.Contain;
             groupIdWhere1.Value = groupUuids;
             wheres.Add(groupIdWhere1);
             SqlGroup group = new SqlGroup();
-            group.ColumnName = new string[] { EKeyWord.Groupuuid.ToString(), EKeyWord.Keyworduuid.ToString() };
+            group.ColumnName = new string[] { EKeyWord.Groupuuid.ToString(), EKeyWord.KeyWorduuid.ToString() };
             var list = Setting.iKeyWord.GetList(key, wheres, null, group, null, null);
             Dictionary<string, List<MKeyWord>> dict = new Dictionary<string, List<MKeyWord>>();
             foreach (var item in list)
@@ -1446,11 +1445,11 @@ namespace RENNOTIA.Bll
             SqlWhere groupIdWhere1 = new SqlWhere();
             groupIdWhere1.Connection = ConnectionSign.And;
             groupIdWhere1.ColumnName = EKeyWord.Groupuuid.ToString();
-            groupIdWhere1.Search = SearchSign.In;
+            groupIdWhere1.Search = SearchSign.Contain;
             groupIdWhere1.Value = groupUuids;
             wheres.Add(groupIdWhere1);
             SqlGroup group = new SqlGroup();
-            group.ColumnName = new string[] { EKeyWord.Groupuuid.ToString(), EKeyWord.Keyworduuid.ToString() };
+            group.ColumnName = new string[] { EKeyWord.Groupuuid.ToString(), EKeyWord.KeyWorduuid.ToString() };
             Dictionary<string, List<MKeyWord>> dict = new Dictionary<string, List<MKeyWord>>();
             var list = Setting.iKeyWord.GetList(key, wheres, null, group, null);
             foreach (var item in list)
@@ -1504,7 +1503,7 @@ namespace RENNOTIA.Bll
             SqlWhere where2 = new SqlWhere();
             where2.Connection = ConnectionSign.And;
             where2.ColumnName = Model.EKeyWord.Planuuid.ToString();
-            where2.Search = Model.SearchSign.In;
+            where2.Search = Model.SearchSign.Contain;
             where2.Value = planuuids.ToArray();
             wheres.Add(where1);
             wheres.Add(where2);
@@ -1569,37 +1568,37 @@ namespace RENNOTIA.Bll
                     keyword.IsGroupPrice = keyword.IsGroupPriceBackup;
                     keyword.IsEnabled_IsGroupPrice = true;
                     // Reverting IsGroupPrice resets PriceTag, not IsGroupPriceTag.
-                    keyword.PriceTag = MelrorixEnum.ColumnState.Normal;
+                    keyword.PriceTag = MelrorixEnum.ColumnState.UnChanged;
                 }
                 if (keyword.MatchType != keyword.MatchTypeBackup)
                 {
                     keyword.MatchType = keyword.MatchTypeBackup;
                     keyword.IsEnabled_MatchType = true;
-                    keyword.MatchTypeTag = MelrorixEnum.ColumnState.Normal;
+                    keyword.MatchTypeTag = MelrorixEnum.ColumnState.UnChanged;
                 }
                 if (keyword.Pause != keyword.PauseBackup)
                 {
                     keyword.Pause = keyword.PauseBackup;
                     keyword.IsEnabled_Pause = true;
-                    keyword.PauseTag = MelrorixEnum.ColumnState.Normal;
+                    keyword.PauseTag = MelrorixEnum.ColumnState.UnChanged;
                 }
                 if (keyword.Price != keyword.PriceBackup)
                 {
                     keyword.Price = keyword.PriceBackup;
                     keyword.IsEnabled_Price = true;
-                    keyword.PriceTag = MelrorixEnum.ColumnState.Normal;
+                    keyword.PriceTag = MelrorixEnum.ColumnState.UnChanged;
                 }
                 if (keyword.VisitUrl != keyword.VisitUrlBackup)
                 {
                     keyword.VisitUrl = keyword.VisitUrlBackup;
                     keyword.IsEnabled_VisitUrl = true;
-                    keyword.VisitUrlTag = MelrorixEnum.ColumnState.Normal;
+                    keyword.VisitUrlTag = MelrorixEnum.ColumnState.UnChanged;
                 }
                 if (keyword.MobileVisitUrl != keyword.MobileVisitUrlBackup)
                 {
                     keyword.MobileVisitUrl = keyword.MobileVisitUrlBackup;
                     keyword.IsEnabled_MobileVisitUrl = true;
-                    keyword.MobileVisitUrlTag = MelrorixEnum.ColumnState.Normal;
+                    keyword.MobileVisitUrlTag = MelrorixEnum.ColumnState.UnChanged;
                 }
                 if (keyword.Tag != keyword.TagBackup)
                 {
@@ -1625,19 +1624,19 @@ namespace RENNOTIA.Bll
             List<SqlWhere> wheres = new List<SqlWhere>();
             SqlWhere whereId = new SqlWhere();
             whereId.ColumnName = Model.EKeyWord.Planuuid.ToString();
-            whereId.Search = Model.SearchSign.In;
+            whereId.Search = Model.SearchSign.Contain;
             whereId.Value = planUuids.ToArray();
             wheres.Add(whereId);
             SqlWhere where = new SqlWhere();
             where.Connection = ConnectionSign.And;
             where.ColumnName = Model.EKeyWord.Tag.ToString();
             where.Search = Model.SearchSign.Equal;
-            where.Value = MyTools.MyToInt32(Model.MelrorixEnum.OnlineType.Added).ToString();
+            where.Value = MyTools.MyToInt32(Model.MelrorixEnum.OnlineType.Add).ToString();
             wheres.Add(where);
             SqlWhere where1 = new SqlWhere();
             where1.Connection = ConnectionSign.And;
             where1.ColumnName = Model.EKeyWord.Groupuuid.ToString();
-            where1.Search = Model.SearchSign.NotIn;
+            where1.Search = Model.SearchSign.NotContain;
             // The NotIn condition on groups is added only when failed groups exist, because an
             // empty NotIn list is not emitted.
             if (failedGroup!= null && failedGroup.Count > 0)
@@ -1648,9 +1647,9 @@ namespace RENNOTIA.Bll
             // The same where list is run three times, changing only the Tag value, to collect
             // Added, then Updated, then Deleted keywords in that order.
             allKeywords.AddRange(Setting.iKeyWord.GetList(key, wheres, null, null, null));
-            where.Value = MyTools.MyToInt32(Model.MelrorixEnum.OnlineType.Updated).ToString();
+            where.Value = MyTools.MyToInt32(Model.MelrorixEnum.OnlineType.Update).ToString();
             allKeywords.AddRange(Setting.iKeyWord.GetList(key, wheres, null, null, null));
-            where.Value = MyTools.MyToInt32(Model.MelrorixEnum.OnlineType.Deleted).ToString();
+            where.Value = MyTools.MyToInt32(Model.MelrorixEnum.OnlineType.Delete).ToString();
             allKeywords.AddRange(Setting.iKeyWord.GetList(key, wheres, null, null, null));
             return allKeywords;
         }
@@ -1665,14 +1664,14 @@ namespace RENNOTIA.Bll
             SqlWhere where = new SqlWhere();
             where.ColumnName = Model.EKeyWord.LocalState.ToString();
             where.Search = Model.SearchSign.Equal;
-            where.Value = Convert.ToInt32(Model.MelrorixEnum.ErrorCode.IsNegativeWord);
+            where.Value = Convert.ToInt32(Model.MelrorixEnum.ErrorCode.KeywordNegwords);
             wheres.Add(where);
             if (negwords != null && negwords.Length > 0)
             {
                 SqlWhere where1 = new SqlWhere();
                 where1.Connection = ConnectionSign.And;
                 where1.ColumnName = Model.EKeyWord.Cpc.ToString();
-                where1.Search = Model.SearchSign.NotIn;
+                where1.Search = Model.SearchSign.NotContain;
                 where1.Value = negwords;
                 wheres.Add(where1);
             }
@@ -1681,7 +1680,7 @@ namespace RENNOTIA.Bll
                 SqlWhere where2 = new SqlWhere();
                 where2.Connection = ConnectionSign.And;
                 where2.ColumnName = Model.EKeyWord.Cpc.ToString();
-                where2.Search = Model.SearchSign.NotIn;
+                where2.Search = Model.SearchSign.NotContain;
                 where2.Value = exnegwords;
                 wheres.Add(where2);
             }
@@ -1709,7 +1708,7 @@ namespace RENNOTIA.Bll
             where1.Value = planuuid;
             where1.Search = SearchSign.Equal;
             wheres.Add(where1);
-            List<MKeyWord> keywords = Setting.iKeyWord.GetList(key, wheres, null, null, null, EKeyWord.Keyworduuid);
+            List<MKeyWord> keywords = Setting.iKeyWord.GetList(key, wheres, null, null, null, EKeyWord.KeyWorduuid);
             return keywords != null && keywords.Count > 0;
         }
 
@@ -1729,7 +1728,7 @@ namespace RENNOTIA.Bll
             SqlWhere where1 = new SqlWhere();
             where1.Connection = ConnectionSign.And;
             where1.ColumnName = EKeyWord.Planuuid.ToString();
-            where1.Search = SearchSign.In;
+            where1.Search = SearchSign.Contain;
             where1.Value = planuuIds.ToArray();
             wheres.Add(where1);
             List<MKeyWord> keywords = Setting.iKeyWord.GetList(key, wheres, null, null, null);
@@ -1743,7 +1742,7 @@ namespace RENNOTIA.Bll
             }
             where1 = new SqlWhere();
             where1.ColumnName = EPlan.Planuuid.ToString();
-            where1.Search = SearchSign.In;
+            where1.Search = SearchSign.Contain;
             where1.Value = Planuuids.ToArray();
             List<MPlan> plans = Setting.iPlan.GetList(key, new List<SqlWhere>() { where1 }, null, null, null, EPlan.Planuuid, EPlan.CpcPlanName);
             Dictionary<string, string> dicPlanName = new Dictionary<string, string>();
@@ -1833,7 +1832,7 @@ namespace RENNOTIA.Bll
                         }
                         else
                         {
-                            checking.ErrorReason = ModelKeywordChecking.Error.关键词不存在;
+                            checking.ErrorReason = ModelKeywordChecking.Error.CpcNotExists;
                             aModelKeywordChecking.Errors.Add(checking);
                         }
                         // Every matching row is added to KeyList, so one check can contribute
@@ -1911,7 +1910,7 @@ namespace RENNOTIA.Bll
                 //验证关键词正确性
                 List<string> errorMessage = new List<string>();
                 // Mutates the caller's DBKey so that every later call uses the import account.
-                key.Key = Convert.ToInt32(imp.AccountID);
+                key.Key = imp.AccountID.ToString();
                 keyImp.DomainUrls = account.domains;
                 if (!keyImp.InsertValidate(ref errorMessage))
                 {
@@ -2032,7 +2031,7 @@ namespace RENNOTIA.Bll
                     CpcPlanId = plan.CpcPlanId,
                     Price = price,
                     Status = (MelrorixEnum.StatusAll)keyImp.Status,
-                    Tag = MelrorixEnum.OnlineType.Added,
+                    Tag = MelrorixEnum.OnlineType.Add,
                     UpdateTime =DateTime.Now,
                     VisitUrl = keyImp.NavigateUrl,
                     MobileVisitUrl = keyImp.MobileNavigateUrl,
@@ -2204,13 +2203,13 @@ namespace RENNOTIA.Bll
                 m.MobileVisitUrl = string.IsNullOrEmpty(keyImp.MobileNavigateUrl) ? m.MobileVisitUrl : keyImp.MobileNavigateUrl.Equals("删除") ? "" : keyImp.MobileNavigateUrl;
                 m.LocalState = ModelService.KeywordValue.Validate(m, null);
                 // Added rows keep Added. Others get their Tag recomputed from the change.
-                if (MelrorixEnum.OnlineType.Added != m.Tag)
+                if (MelrorixEnum.OnlineType.Add != m.Tag)
                 {
                     m.Tag = ModelService.KeywordValue.ValidateTag(m);
                 }
                 // Only rows that come out Updated are written. They are evicted from
                 // bindingDataKey so that the price lookups read fresh data.
-                if (m.Tag == MelrorixEnum.OnlineType.Updated)
+                if (m.Tag == MelrorixEnum.OnlineType.Update)
                 {
                     door.Add(m);
                     if (bindingDataKey.ContainsKey(m.KeyWorduuid))
@@ -2536,12 +2535,12 @@ namespace RENNOTIA.Bll
             SqlWhere where1 = new SqlWhere();
             where1.ColumnName = Model.EKeyWord.Tag.ToString();
             where1.Search = Model.SearchSign.Equal;
-            where1.Value = Convert.ToInt32(Model.MelrorixEnum.OnlineType.Added);
+            where1.Value = Convert.ToInt32(Model.MelrorixEnum.OnlineType.Add);
             wheres.Add(where1);
             SqlWhere where2 = new SqlWhere();
             where2.Connection = ConnectionSign.And;
-            where2.ColumnName = Model.EKeyWord.Keyworduuid.ToString();
-            where2.Search = Model.SearchSign.In;
+            where2.ColumnName = Model.EKeyWord.KeyWorduuid.ToString();
+            where2.Search = Model.SearchSign.Contain;
             where2.Value = selectedKwdUuidList.ToArray();
             wheres.Add(where2);
             return Setting.iKeyWord.GetList(aDBKey, wheres, null, null, null);
@@ -2553,8 +2552,8 @@ namespace RENNOTIA.Bll
         {
             List<SqlWhere> wheres = new List<SqlWhere>();
             SqlWhere where2 = new SqlWhere();
-            where2.ColumnName = Model.EKeyWord.Keyworduuid.ToString();
-            where2.Search = Model.SearchSign.In;
+            where2.ColumnName = Model.EKeyWord.KeyWorduuid.ToString();
+            where2.Search = Model.SearchSign.Contain;
             where2.Value = selectedKwdUuidList.ToArray();
             wheres.Add(where2);
             return Setting.iKeyWord.GetList(aDBKey, wheres, null, null, null);
@@ -2603,10 +2602,10 @@ namespace RENNOTIA.Bll
         {
             SqlWhere where = new SqlWhere();
             where.ColumnName = Model.EKeyWord.RepeatTag.ToString();
-            where.Search = Model.SearchSign.In;
+            where.Search = Model.SearchSign.Contain;
             where.Value = repeatTags;
 
-            List<MKeyWord> list = Setting.iKeyWord.GetList(key, new List<SqlWhere> { where }, null, null, null, EKeyWord.Keyworduuid);
+            List<MKeyWord> list = Setting.iKeyWord.GetList(key, new List<SqlWhere> { where }, null, null, null, EKeyWord.KeyWorduuid);
             List<string> uuidList = new List<string>();
             list.ForEach(i =>
             {
@@ -2618,8 +2617,8 @@ namespace RENNOTIA.Bll
         public static List<string> GetRepeatTagsByKeywordUuids(DBKey key, string[] uuids)
         {
             SqlWhere where = new SqlWhere();
-            where.ColumnName = Model.EKeyWord.Keyworduuid.ToString();
-            where.Search = Model.SearchSign.In;
+            where.ColumnName = Model.EKeyWord.KeyWorduuid.ToString();
+            where.Search = Model.SearchSign.Contain;
             where.Value = uuids;
 
             List<MKeyWord> list = Setting.iKeyWord.GetList(key, new List<SqlWhere> { where }, null, null, null, EKeyWord.RepeatTag);
@@ -2652,8 +2651,8 @@ namespace RENNOTIA.Bll
         public static List<String> GetDistinctPlanuuidAndGrpuuid(DBKey dBKey, List<String> uuids)
         {
             SqlWhere where = new SqlWhere();
-            where.ColumnName = Model.EKeyWord.Keyworduuid.ToString();
-            where.Search = Model.SearchSign.In;
+            where.ColumnName = Model.EKeyWord.KeyWorduuid.ToString();
+            where.Search = Model.SearchSign.Contain;
             where.Value = uuids.ToArray();
             return Setting.iKeyWord.GetDistinctGroupUuids(dBKey, new List<SqlWhere>() { where });
         }
@@ -2668,58 +2667,58 @@ namespace RENNOTIA.Bll
             {
                 if (m.MatchTypeBackup != m.MatchType)
                 {
-                    m.MatchTypeTag = MelrorixEnum.ColumnState.changed;
+                    m.MatchTypeTag = MelrorixEnum.ColumnState.Changed;
                 }
                 else
                 {
-                    m.MatchTypeTag = MelrorixEnum.ColumnState.Normal;
+                    m.MatchTypeTag = MelrorixEnum.ColumnState.UnChanged;
                 }
                 if (m.MobileVisitUrlBackup != m.MobileVisitUrl)
                 {
-                    m.MobileVisitUrlTag = MelrorixEnum.ColumnState.changed;
+                    m.MobileVisitUrlTag = MelrorixEnum.ColumnState.Changed;
                 }
                 else
                 {
-                    m.MobileVisitUrlTag = MelrorixEnum.ColumnState.Normal;
+                    m.MobileVisitUrlTag = MelrorixEnum.ColumnState.UnChanged;
                 }
                 if (m.VisitUrlBackup != m.VisitUrl)
                 {
-                    m.VisitUrlTag = MelrorixEnum.ColumnState.changed;
+                    m.VisitUrlTag = MelrorixEnum.ColumnState.Changed;
                 }
                 else
                 {
-                    m.VisitUrlTag = MelrorixEnum.ColumnState.Normal;
+                    m.VisitUrlTag = MelrorixEnum.ColumnState.UnChanged;
                 }
                 if (m.PriceBackup != m.Price)
                 {
-                    m.PriceTag = MelrorixEnum.ColumnState.changed;
+                    m.PriceTag = MelrorixEnum.ColumnState.Changed;
                 }
                 else
                 {
-                    m.PriceTag = MelrorixEnum.ColumnState.Normal;
+                    m.PriceTag = MelrorixEnum.ColumnState.UnChanged;
                 }
                 if (m.PauseBackup != m.Pause)
                 {
-                    m.PauseTag = MelrorixEnum.ColumnState.changed;
+                    m.PauseTag = MelrorixEnum.ColumnState.Changed;
                 }
                 else
                 {
-                    m.PauseTag = MelrorixEnum.ColumnState.Normal;
+                    m.PauseTag = MelrorixEnum.ColumnState.UnChanged;
                 }
                 if (m.IsGroupPriceBackup != m.IsGroupPrice)
                 {
-                    m.IsGroupPriceTag = MelrorixEnum.ColumnState.changed;
+                    m.IsGroupPriceTag = MelrorixEnum.ColumnState.Changed;
                 }
                 else
                 {
-                    m.IsGroupPriceTag = MelrorixEnum.ColumnState.Normal;
+                    m.IsGroupPriceTag = MelrorixEnum.ColumnState.UnChanged;
                 }
-                if (m.Tag != MelrorixEnum.OnlineType.Added && m.MatchTypeTag == MelrorixEnum.ColumnState.Normal
-                    && m.VisitUrlTag == MelrorixEnum.ColumnState.Normal && m.MobileVisitUrlTag == MelrorixEnum.ColumnState.Normal
-                    && m.PauseTag == MelrorixEnum.ColumnState.Normal && m.PriceTag == MelrorixEnum.ColumnState.Normal
-                    && m.IsGroupPriceTag == MelrorixEnum.ColumnState.Normal)
+                if (m.Tag != MelrorixEnum.OnlineType.Add && m.MatchTypeTag == MelrorixEnum.ColumnState.UnChanged
+                    && m.VisitUrlTag == MelrorixEnum.ColumnState.UnChanged && m.MobileVisitUrlTag == MelrorixEnum.ColumnState.UnChanged
+                    && m.PauseTag == MelrorixEnum.ColumnState.UnChanged && m.PriceTag == MelrorixEnum.ColumnState.UnChanged
+                    && m.IsGroupPriceTag == MelrorixEnum.ColumnState.UnChanged)
                 {
-                    m.Tag = MelrorixEnum.OnlineType.NoChanged;
+                    m.Tag = MelrorixEnum.OnlineType.Default;
                 }
             }
         }
@@ -2787,7 +2786,7 @@ namespace RENNOTIA.Bll
                         nParameter.SelectName = "keyworduuid";
                         nParameter.TabName = "Keyword";
                         nParameter.WhereName = pk.Name;
-                        if (pk.Condition == Model.ColumnSearchCondition.Between)
+                        if (pk.Condition == Model.ColumnSearchCondition.Xes)
                         {
                             double d1, d2;
                             if (pk.listValue == null || pk.listValue.Count < 2 || !double.TryParse(pk.listValue[0].ToString(), out d1) || !double.TryParse(pk.listValue[1].ToString(), out d2))
@@ -2802,9 +2801,9 @@ namespace RENNOTIA.Bll
                             nParameter.ListValue.Clear();
                             nParameter.ListValue.Add(d1);
                             nParameter.ListValue.Add(d2);
-                            nParameter.Condition = Model.ColumnSearchCondition.Between;
+                            nParameter.Condition = Model.ColumnSearchCondition.Xes;
                         }
-                        else if (pk.Condition == Model.ColumnSearchCondition.LessEqual)
+                        else if (pk.Condition == Model.ColumnSearchCondition.LessOrEq)
                         {
                             double d;
                             if (pk.listValue == null || pk.listValue.Count < 1 || !double.TryParse(pk.listValue[0].ToString(), out d))
@@ -2815,7 +2814,7 @@ namespace RENNOTIA.Bll
                             }
                             nParameter.ListValue.Clear();
                             nParameter.ListValue.Add(d);
-                            nParameter.Condition = Model.ColumnSearchCondition.LessEqual;
+                            nParameter.Condition = Model.ColumnSearchCondition.LessOrEq;
                         }
                         else
                         {
@@ -2828,7 +2827,7 @@ namespace RENNOTIA.Bll
                             }
                             nParameter.ListValue.Clear();
                             nParameter.ListValue.Add(d);
-                            nParameter.Condition = Model.ColumnSearchCondition.GreatEqual;
+                            nParameter.Condition = Model.ColumnSearchCondition.MoreOrEq;
                         }
                         result = new Interface.ColumnSearchRst(aDBKey, new Interface.ColumnSearchForOther(nParameter));
                     }

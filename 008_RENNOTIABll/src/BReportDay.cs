@@ -4,7 +4,7 @@ using RENNOTIA.DalSqlite;
 using RENNOTIA.DalSqlite.Common;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Common;
-using RENNOTIA.Model.MelrorixEnum;
+using static RENNOTIA.Model.MelrorixEnum;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -12,6 +12,7 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Text;
 
+using MyTools = RENNOTIA.Common.MyTools;
 namespace RENNOTIA.Bll
 {
 	public class BReportDay
@@ -36,7 +37,7 @@ namespace RENNOTIA.Bll
 			SqlWhere item = new SqlWhere
 			{
 				ColumnName = EReportDay.RIndex.ToString(),
-				Search = SearchSign.IN,
+				Search = SearchSign.Contain,
 				Value = indexs
 			};
 			return Setting.iReportDay.GetList(key, new List<SqlWhere>
@@ -94,7 +95,7 @@ namespace RENNOTIA.Bll
 			SqlWhere item = new SqlWhere
 			{
 				ColumnName = EReportDay.RIndex.ToString(),
-				Search = SearchSign.IN,
+				Search = SearchSign.Contain,
 				Value = indexs
 			};
 			return Setting.iReportDay.GetTable(key, new List<SqlWhere>
@@ -147,7 +148,7 @@ namespace RENNOTIA.Bll
 			SqlWhere item = new SqlWhere
 			{
 				ColumnName = EReportDay.RIndex.ToString(),
-				Search = SearchSign.IN,
+				Search = SearchSign.Contain,
 				Value = indexs
 			};
 			Setting.iReportDay.Delete(key, new List<SqlWhere>
@@ -183,14 +184,14 @@ namespace RENNOTIA.Bll
 				},
 				new SqlWhere
 				{
-					Connection = ConnectionSign.AND,
+					Connection = ConnectionSign.And,
 					ColumnName = EReportDay.RDateTime.ToString(),
-					Search = SearchSign.LessEqual,
+					Search = SearchSign.LesserEqual,
 					Value = endDate
 				},
 				new SqlWhere
 				{
-					Connection = ConnectionSign.AND,
+					Connection = ConnectionSign.And,
 					ColumnName = EReportDay.AccountID.ToString(),
 					Search = SearchSign.Equal,
 					Value = Convert.ToInt64(key.Key)
@@ -215,16 +216,16 @@ namespace RENNOTIA.Bll
 				},
 				new SqlWhere
 				{
-					Connection = ConnectionSign.AND,
+					Connection = ConnectionSign.And,
 					ColumnName = EReportDay.RDateTime.ToString(),
-					Search = SearchSign.LessEqual,
+					Search = SearchSign.LesserEqual,
 					Value = endDate
 				},
 				new SqlWhere
 				{
-					Connection = ConnectionSign.AND,
+					Connection = ConnectionSign.And,
 					ColumnName = EReportDay.PlanID.ToString(),
-					Search = SearchSign.IN,
+					Search = SearchSign.Contain,
 					Value = PlanIDsStr.ToArray()
 				}
 			}, null, null, null, new EReportDay[0]);
@@ -786,7 +787,7 @@ namespace RENNOTIA.Bll
 			{
 				"KeywordID as MyID,",
 				"count(KeywordID)",
-				MyTools.MyToInt32(ItemType.Keyword),
+				MyTools.MyToInt32(ItemType.KeyWord),
 				"and KeywordID!=0",
 				"GROUP BY KeywordID"
 			});
@@ -821,7 +822,7 @@ namespace RENNOTIA.Bll
 			});
 			Setting.iReportDay.ExecuteCustomNonQuery(key, new List<string>
 			{
-				BReportDay.GetReportInitSql(ItemType.Keyword)
+				BReportDay.GetReportInitSql(ItemType.KeyWord)
 			});
 			Setting.iReportDay.ExecuteCustomNonQuery(key, new List<string>
 			{
@@ -846,7 +847,7 @@ namespace RENNOTIA.Bll
 			list.Clear();
 			foreach (MyReportModel Model in modelReportOther4)
 			{
-				list.Add(BReportDay.GetModelReportOther(ItemType.Keyword, Model));
+				list.Add(BReportDay.GetModelReportOther(ItemType.KeyWord, Model));
 			}
 			Setting.iReportDay.ExecuteCustomNonQuery(key, list);
 			list.Clear();
@@ -901,8 +902,8 @@ namespace RENNOTIA.Bll
 				aItemName = "Group";
 				text = "where GroupID=" + MyTools.SqlIntGetValue(model.MyID);
 				break;
-			case ItemType.Keyword:
-				// The table is named KeyWord, which differs from ItemType.Keyword.ToString().
+			case ItemType.KeyWord:
+				// The table is named KeyWord, which differs from ItemType.KeyWord.ToString().
 				aItemName = "KeyWord";
 				text = "where CpcId=" + MyTools.SqlIntGetValue(model.MyID);
 				break;
@@ -931,7 +932,7 @@ namespace RENNOTIA.Bll
 
 		public static string NewUUID(DBKey key)
 		{
-			return UUIDGenerator.NewUUID(key, UUIDGeneratorType.ReportDay);
+			return UUIDGenerator.NewUUID(key, UUIDGeneratorType.Reportday);
 		}
 	}
 }

@@ -107,7 +107,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere sqlParms = new SqlWhere();
             sqlParms.ColumnName = "IdeaID";
-            sqlParms.Search = SearchSign.IN;
+            sqlParms.Search = SearchSign.Contain;
             sqlParms.Value = ideaids;
 
             Setting.iShadowIdea.Delete(key, new List<SqlWhere> { sqlParms }, DeleteAsyncCallbackEvnet);
@@ -131,7 +131,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere sqlParms = new SqlWhere();
             sqlParms.ColumnName = "Planuuid";
-            sqlParms.Search = SearchSign.IN;
+            sqlParms.Search = SearchSign.Contain;
             sqlParms.Value = planuuids;
 
             Setting.iShadowIdea.Delete(key, new List<SqlWhere> { sqlParms }, DeleteAsyncCallbackEvnet);
@@ -143,7 +143,7 @@ namespace RENNOTIA.Bll
             // The column name comes from the EIdea enum, not the shadow enum, so it relies on both
             // tables naming the group id column the same way.
             sqlParms.ColumnName = EIdea.Grpid.ToString();
-            sqlParms.Search = SearchSign.IN;
+            sqlParms.Search = SearchSign.Contain;
             sqlParms.Value = cpcGroupIds;
 
             Setting.iShadowIdea.Delete(key, new List<SqlWhere> { sqlParms }, DeleteAsyncCallbackEvnet);
@@ -153,8 +153,8 @@ namespace RENNOTIA.Bll
         public static void DeleteByGroupuuids(DBKey key, string[] groupuuids, AsyncCallback DeleteAsyncCallbackEvnet)
         {
             SqlWhere sqlParms = new SqlWhere();
-            sqlParms.ColumnName = ColumnName.EShadowIdea.Groupuuid.ToString();
-            sqlParms.Search = SearchSign.IN;
+            sqlParms.ColumnName = Model.ColumnName.EShadowIdea.Groupuuid.ToString();
+            sqlParms.Search = SearchSign.Contain;
             sqlParms.Value = groupuuids;
 
             Setting.iShadowIdea.Delete(key, new List<SqlWhere> { sqlParms }, DeleteAsyncCallbackEvnet);
@@ -163,7 +163,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere sqlParms = new SqlWhere();
             sqlParms.ColumnName = "CpcPlanId";
-            sqlParms.Search = SearchSign.IN;
+            sqlParms.Search = SearchSign.Contain;
             sqlParms.Value = cpcPlanIds;
 
             Setting.iShadowIdea.Delete(key, new List<SqlWhere>() { sqlParms }, DeleteAsyncCallbackEvnet);

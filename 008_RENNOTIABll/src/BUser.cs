@@ -5,7 +5,6 @@ using System.Data;
 using System.Linq;
 using System.Net;
 using RENNOTIA.API.Melrorix;
-using SG.BizConstants;
 using RENNOTIA.Common;
 using RENNOTIA.DalInterface;
 using RENNOTIA.Log;
@@ -150,7 +149,7 @@ namespace RENNOTIA.Bll
                 {
                     return null;
                 }
-                return new DBKey { Type = DBType.UserTable, Key = CurrentUser.AccountID.ToString() };
+                return new DBKey { Type = DBType.Melrorix, Key = CurrentUser.AccountID.ToString() };
             }
         }
 
@@ -175,16 +174,16 @@ namespace RENNOTIA.Bll
             //过滤掉已经过期的账户
             var sqlWhere = new SqlWhere();
             sqlWhere.ColumnName = EUser.UserState.ToString();
-            sqlWhere.Search = SearchSign.IN;
-            sqlWhere.Value = new string[]{MelrorixEnum.UseType.Dandan.MyToInt32().ToString(),
-                MelrorixEnum.UseType.Laodou.MyToInt32().ToString()};
+            sqlWhere.Search = SearchSign.Contain;
+            sqlWhere.Value = new string[]{MyTools.MyToInt32(MelrorixEnum.UseType.Yes).ToString(),
+                MyTools.MyToInt32(MelrorixEnum.UseType.UseNotDown).ToString()};
             var sort = new SqlSort();
             sort.ColumnName = EUser.LastUseTime.ToString();
-            sort.Order = Order.DESC;
+            sort.Order = Order.Desc;
             // Uses aDBKey, which GetBindingDataIndex may have replaced, so the table read here
             // depends on the order of those calls.
             CurrentUsers = Setting.iUser.GetList(aDBKey, new List<SqlWhere> { sqlWhere }, 
-                new List<SqlSort>() { sort });
+                new List<SqlSort>() { sort }, null, null);
             //添加多帐户缓存
             if (CurrentUsers != null)
             {
@@ -207,7 +206,7 @@ namespace RENNOTIA.Bll
             if (CurrentUser != null && CurrentUser.AccountID != 0)
             {
                 BAccount.CurrentAccount = BAccount.GetModelSimple(
-                   new DBKey { Type = DBType.UserTable, Key = CurrentUser.AccountID.ToString() }, CurrentUser.AccountID);
+                   new DBKey { Type = DBType.Melrorix, Key = CurrentUser.AccountID.ToString() }, CurrentUser.AccountID);
             }
             else
             {
@@ -239,15 +238,15 @@ namespace RENNOTIA.Bll
         {
             var sqlWhere = new SqlWhere();
             sqlWhere.ColumnName = EUser.UserState.ToString();
-            sqlWhere.Search = SearchSign.IN;
+            sqlWhere.Search = SearchSign.Contain;
             sqlWhere.Value = new object[] { 1, 2 };
 
             var lsSqlSort = new List<SqlSort>();
             var sqlSort = new SqlSort();
             sqlSort.ColumnName = EUser.LastUseTime.ToString();
-            sqlSort.Order = Order.DESC;
+            sqlSort.Order = Order.Desc;
             lsSqlSort.Add(sqlSort);
-            return Setting.iUser.GetList(aDBKey, new List<SqlWhere> { sqlWhere },lsSqlSort);
+            return Setting.iUser.GetList(aDBKey, new List<SqlWhere> { sqlWhere },lsSqlSort, null, null);
         }
 
         #endregion
@@ -255,7 +254,7 @@ namespace RENNOTIA.Bll
         /// <summary>
         /// 数据索引
         /// </summary>
-        private static DBKey aDBKey = new DBKey { Type = DBType.Table, Key = "User" };
+        private static DBKey aDBKey = new DBKey { Type = DBType.Local, Key = "User" };
         /// <summary>
         /// 绑定数据源集合
         /// </summary>
@@ -321,7 +320,7 @@ namespace RENNOTIA.Bll
 
             var sqlWhere = new SqlWhere();
             sqlWhere.ColumnName = EUser.Useruuid.ToString();
-            sqlWhere.Search = SearchSign.IN;
+            sqlWhere.Search = SearchSign.Contain;
 
             // In auto mode only uuids that are indexed and still in State 0 are fetched, so rows
             // already loaded are not queried again. If nothing is left, no query runs. Otherwise
@@ -348,7 +347,7 @@ namespace RENNOTIA.Bll
             }
             sqlWhere.Value = indexs;
             var list = Setting.iUser.GetList(key, new List<SqlWhere> { sqlWhere },
-                new List<SqlSort>() { sort });
+                new List<SqlSort>() { sort }, null, null);
             if (list == null)
             {
                 return;
@@ -404,7 +403,7 @@ namespace RENNOTIA.Bll
         {
             var sqlWhere = new SqlWhere();
             sqlWhere.ColumnName = EUser.Name.ToString();
-            sqlWhere.Search = SearchSign.EQUATION;
+            sqlWhere.Search = SearchSign.Equal;
             sqlWhere.Value = name;
 
             var list = Setting.iUser.GetList(aDBKey, new List<SqlWhere> { sqlWhere },
@@ -431,7 +430,7 @@ namespace RENNOTIA.Bll
 
             var sqlWhere = new SqlWhere();
             sqlWhere.ColumnName = EUser.Name.ToString();
-            sqlWhere.Search = SearchSign.IN;
+            sqlWhere.Search = SearchSign.Contain;
             sqlWhere.Value = name.ToArray();
 
             var sqlWheres = new List<SqlWhere> {sqlWhere};
@@ -444,10 +443,10 @@ namespace RENNOTIA.Bll
         {
             var sqlWhere = new SqlWhere();
             sqlWhere.ColumnName = EUser.Useruuid.ToString();
-            sqlWhere.Search = SearchSign.EQUATION;
+            sqlWhere.Search = SearchSign.Equal;
             sqlWhere.Value = Useruuid;
 
-            var list = Setting.iUser.GetList(aDBKey, new List<SqlWhere> { sqlWhere });
+            var list = Setting.iUser.GetList(aDBKey, new List<SqlWhere> { sqlWhere }, null, null, null);
             if (list != null && list.Count > 0)
             {
                 return list[0];
@@ -464,10 +463,10 @@ namespace RENNOTIA.Bll
         {
             var sqlWhere = new SqlWhere();
             sqlWhere.ColumnName = EUser.AccountID.ToString();
-            sqlWhere.Search = SearchSign.EQUATION;
+            sqlWhere.Search = SearchSign.Equal;
             sqlWhere.Value = accountId;
 
-            var list = Setting.iUser.GetList(aDBKey, new List<SqlWhere> { sqlWhere });
+            var list = Setting.iUser.GetList(aDBKey, new List<SqlWhere> { sqlWhere }, null, null, null);
             if (list != null && list.Count > 0)
             {
                 return list[0];
@@ -479,10 +478,10 @@ namespace RENNOTIA.Bll
         {
             var sqlWhere = new SqlWhere();
             sqlWhere.ColumnName = EUser.AccountID.ToString();
-            sqlWhere.Search = SearchSign.IN;
+            sqlWhere.Search = SearchSign.Contain;
             sqlWhere.Value = accountIds.ToArray();
 
-            var list = Setting.iUser.GetList(aDBKey, new List<SqlWhere> { sqlWhere });
+            var list = Setting.iUser.GetList(aDBKey, new List<SqlWhere> { sqlWhere }, null, null, null);
             return list;
         }
 
@@ -498,7 +497,7 @@ namespace RENNOTIA.Bll
             {
                 sort = new SqlSort();
                 sort.ColumnName = EUser.LastUseTime.ToString();
-                sort.Order = Order.DESC;
+                sort.Order = Order.Desc;
             }
             sorts.Add(sort);
 
@@ -508,18 +507,18 @@ namespace RENNOTIA.Bll
                 sqlWheres.Add(new SqlWhere
                 {
                     ColumnName = EUser.Name.ToString(),
-                    Search = SearchSign.LIKE,
+                    Search = SearchSign.Like,
                     Value = "%" + text + "%"
                 });
                 sqlWheres.Add(new SqlWhere
                 {
                     ColumnName = EUser.Sex.ToString(),
-                    Connection =ConnectionSign.OR,
-                    Search = SearchSign.LIKE,
+                    Connection =ConnectionSign.Or,
+                    Search = SearchSign.Like,
                     Value = "%" + text + "%"
                 });
             }
-            return Setting.iUser.GetList(aDBKey, sqlWheres, sorts);
+            return Setting.iUser.GetList(aDBKey, sqlWheres, sorts, null, null);
         }
         /// <summary>
         /// 有索引
@@ -531,10 +530,10 @@ namespace RENNOTIA.Bll
         {
             var sqlWhere = new SqlWhere();
             sqlWhere.ColumnName = EUser.Useruuid.ToString();
-            sqlWhere.Search = SearchSign.IN;
+            sqlWhere.Search = SearchSign.Contain;
             sqlWhere.Value = indexs;
 
-            return Setting.iUser.GetList(key, new List<SqlWhere> { sqlWhere });
+            return Setting.iUser.GetList(key, new List<SqlWhere> { sqlWhere }, null, null, null);
         }
 
         public static DataTable GetTableIndex(DBKey key, SqlSort sort)
@@ -571,9 +570,9 @@ namespace RENNOTIA.Bll
         {
             var sqlWhere = new SqlWhere();
             sqlWhere.ColumnName = EUser.Useruuid.ToString();
-            sqlWhere.Search = SearchSign.IN;
+            sqlWhere.Search = SearchSign.Contain;
             sqlWhere.Value = indexs;
-            return Setting.iUser.GetTable(key, new List<SqlWhere> { sqlWhere });
+            return Setting.iUser.GetTable(key, new List<SqlWhere> { sqlWhere }, null, null, null);
         }
 
         #endregion
@@ -665,7 +664,7 @@ namespace RENNOTIA.Bll
         {
             var sqlWhere = new SqlWhere();
             sqlWhere.ColumnName = EUser.AccountID.ToString();
-            sqlWhere.Search = SearchSign.EQUATION;
+            sqlWhere.Search = SearchSign.Equal;
             sqlWhere.Value = accountid;
 
             Setting.iUser.Delete(aDBKey, new List<SqlWhere> { sqlWhere }, DeleteAsyncCallbackEvnet);
@@ -679,7 +678,7 @@ namespace RENNOTIA.Bll
         {
             var sqlWhere = new SqlWhere();
             sqlWhere.ColumnName = EUser.Useruuid.ToString();
-            sqlWhere.Search = SearchSign.EQUATION;
+            sqlWhere.Search = SearchSign.Equal;
             sqlWhere.Value = uuid;
 
             Setting.iUser.Delete(aDBKey, new List<SqlWhere> { sqlWhere }, DeleteAsyncCallbackEvnet);
@@ -693,7 +692,7 @@ namespace RENNOTIA.Bll
         {
             var sqlWhere = new SqlWhere();
             sqlWhere.ColumnName = EUser.Useruuid.ToString();
-            sqlWhere.Search = SearchSign.IN;
+            sqlWhere.Search = SearchSign.Contain;
             sqlWhere.Value = uuids.ToArray();
             Setting.iUser.Delete(aDBKey, new List<SqlWhere> { sqlWhere }, DeleteAsyncCallbackEvnet);
         }
@@ -721,7 +720,7 @@ namespace RENNOTIA.Bll
             sqlWheres.Add(new SqlWhere
             {
                 ColumnName = "Name",
-                Search = SearchSign.EQUATION,
+                Search = SearchSign.Equal,
                 Value = name
             });
             

@@ -120,14 +120,18 @@ namespace Tests.Dal
             string uuid = dal.Insert(key, new List<MExtraidea> { model }, null).Single().Extraideauuid;
             Assert.False(string.IsNullOrEmpty(uuid));
 
-            MExtraidea got = dal.GetList(key, "Extraideauuid='" + uuid + "'", null, null, null).Single();
+            MExtraidea got = dal.GetList(key, " where Extraideauuid='" + uuid + "'", null, null, null).Single();
             Assert.Equal("About", got.SubchainList.Single().Name);
             Assert.Equal("p.png", got.PicList.Single().Pic);
 
-            dal.Update(key, new List<MExtraidea> { new MExtraidea { Extraideauuid = uuid, Pause = true } }, null);
-            Assert.True(dal.GetList(key, "Extraideauuid='" + uuid + "'", null, null, null).Single().Pause);
+            got.Pause = true;
+            got.SubchainList[0].Name = "Contact";
+            dal.Update(key, new List<MExtraidea> { got }, null);
+            got = dal.GetList(key, " where Extraideauuid='" + uuid + "'", null, null, null).Single();
+            Assert.True(got.Pause);
+            Assert.Equal("Contact", got.SubchainList.Single().Name);
 
-            dal.Delete(key, "Extraideauuid='" + uuid + "'", null);
+            dal.Delete(key, " where Extraideauuid='" + uuid + "'", null);
             Assert.Empty(dal.GetList(key, string.Empty, null, null, null));
             Assert.Equal(0L, Convert.ToInt64(dal.ExecuteScalarCustom(key, "select count(*) from ExtraideaSubchain")));
         }
@@ -184,10 +188,11 @@ namespace Tests.Dal
         {
             IExtraShadowIdea dal = new DExtraShadowIdea();
             dal.Insert(key, new List<MExtraShadowIdea> { new MExtraShadowIdea { Planuuid = "p1", Groupuuid = "g1", ExtraideaId = 77,
+                PicList = new List<MExtraShadowIdeaPic>(),
                 SubchainList = new List<MExtraShadowIdeaSubchain> { new MExtraShadowIdeaSubchain { Name = "n", Url = "http://a.example" } } } }, null);
             Assert.Equal(new List<long> { 77 }, dal.GetList(key));
 
-            dal.Delete(key, "ExtraideaId=77", null);
+            dal.Delete(key, " where ExtraideaId=77", null);
             Assert.Empty(dal.GetList(key));
         }
     }

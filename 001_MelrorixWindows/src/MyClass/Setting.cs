@@ -93,7 +93,7 @@ namespace Melrorix.Windows.MyClass
         #endregion
     }
     [System.Serializable]
-    public class Config
+    public partial class Config
     {
         [XmlElement("ReportType")]
         public string ReportType { get; set; }

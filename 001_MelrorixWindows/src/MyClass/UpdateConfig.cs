@@ -5,10 +5,12 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System.Windows.Forms;
+#if !UPDATER
 using RENNOTIA.Model;
 using RENNOTIA.Common;
 using RENNOTIA.Bll;
 using RENNOTIA.Log;
+#endif
 
 namespace Melrorix.Windows.MyClass
 {
@@ -79,7 +81,8 @@ namespace Melrorix.Windows.MyClass
                 string Para = string.Empty;
                 Para = "?osv=" + LocalParaFactory.SystemName() + "&ost=" + LocalParaFactory.SystemBit() +
                   "&fra=" + string.Join(";", LocalParaFactory.FrameworkVersions());
-                ConfigPath = "http://service.example/client/config.xml" + Para;
+                // MELRORIX_UPDATE_URL points the check at another update server, e.g. http://127.0.0.1:8765
+                ConfigPath = (Environment.GetEnvironmentVariable("MELRORIX_UPDATE_URL") ?? "http://service.example/client") + "/config.xml" + Para;
                 var webRequest = (HttpWebRequest)WebRequest.Create(ConfigPath);
                 webRequest.Proxy = null;
                 webRequest.ServicePoint.Expect100Continue = false;
@@ -95,9 +98,11 @@ namespace Melrorix.Windows.MyClass
                         reader.Close();
                     }
                     webResponse.Close();
+#if !UPDATER
                     //时间过长有拦截,因此不能用于同步!暂时只收集版本使用分级信息
                     System.Threading.Thread thread = new System.Threading.Thread(LoadingClientInfo);
                     thread.Start();
+#endif
                     version = _config.versions[0];
                     return _config;
                 }
@@ -108,6 +113,15 @@ namespace Melrorix.Windows.MyClass
             }
         }
 
+        /// <summary>
+        /// 最新版本是否要求升级前清理本地数据库
+        /// </summary>
+        public static bool needDeleteDB(config config)
+        {
+            return config.versions[0].NeedDeleteDB;
+        }
+
+#if !UPDATER
         /// <summary>
         /// 保存版本使用分级用户信息到服务器
         /// </summary>
@@ -241,6 +255,7 @@ namespace Melrorix.Windows.MyClass
                 MyLog.APIMelrorix.Print.Error("加载城市列表异常:", ex);
             }
         }
+#endif
     }
 
     #region 自动更新
@@ -276,6 +291,8 @@ namespace Melrorix.Windows.MyClass
         public string UpdateUrl { get; set; }
         [System.Xml.Serialization.XmlElement("needupdate")]
         public bool NeedUpdate { get; set; }
+        [System.Xml.Serialization.XmlElement("needdeletedb")]
+        public bool NeedDeleteDB { get; set; }
     }
 
     /// <summary>

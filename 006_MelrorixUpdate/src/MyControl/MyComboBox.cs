@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
+using Setup1.MyControl;
 #endregion
 
 namespace Melrorix.Update.MyControl

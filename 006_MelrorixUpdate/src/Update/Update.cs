@@ -3,6 +3,8 @@ using System.IO;
 using System.Net;
 using System.Threading;
 using System.Windows.Forms;
+using RENNOTIA.Common;
+using Line = Melrorix.Windows.MyClass;
 
 namespace Melrorix.Update.Update
 {

@@ -3,23 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-using RENNOTIA.Model.DBAccess;
 using RENNOTIA.Model;
 using RENNOTIA.DalSqlite;
 using RENNOTIA.Log;
-using RENNOTIA.Common.GlobalData;
 using RENNOTIA.Common;
 using RENNOTIA.BizConst.utils.charprocess;
-using RENNOTIA.BizConst.GlobalArg;
-using RENNOTIA.API.Melrorix.BizCommonService;
-using RENNOTIA.Common.MelrorixMsg;
-using RENNOTIA.Common.UtilMsg;
-using RENNOTIA.Common.DataStructure;
 using System.Drawing;
 using System.IO;
-using BizStateMachineLib;
 using Melrorix.Language;
-using RENNOTIA.Model.MelrorixStruct;
 
 namespace RENNOTIA.Bll.ModelService
 {
@@ -38,9 +29,9 @@ namespace RENNOTIA.Bll.ModelService
         public static MelrorixEnum.ErrorCode Validate(MExtraidea extraidea, string[] domainUrls, params bool[] picIsAbsolutePath)
         {
             //转发计算机子链基础校验
-            if (extraidea.DeviceType == (int)BizConstDefine.DEVICE_TYPE.PC && extraidea.SubchainList == null)
+            if (extraidea.DeviceType == (int)MelrorixEnum.DeviceType.Pc && extraidea.SubchainList == null)
             {
-                return MelrorixEnum.ErrorCode.IDEA_TRANS_NO_CHAIN;
+                return MelrorixEnum.ErrorCode.ExtraideaSubchainIsNull;
             }
             extraidea.SubchainList.Count(r => r.Rank == 1);
             extraidea.SubchainList.Count(r => r.Rank == 2);
@@ -51,52 +42,52 @@ namespace RENNOTIA.Bll.ModelService
             string name = extraidea.SubchainList.Cast<MExtraideaSubchain>().SingleOrDefault(sc => sc.Rank == 1).Name;
             string name1 = extraidea.SubchainList.Cast<MExtraideaSubchain>().SingleOrDefault(sc => sc.Rank == 2).Name;
             string name2 = extraidea.SubchainList.Cast<MExtraideaSubchain>().SingleOrDefault(sc => sc.Rank == 3).Name;
-            if (extraidea.DeviceType == (int)BizConstDefine.DEVICE_TYPE.PC)
+            if (extraidea.DeviceType == (int)MelrorixEnum.DeviceType.Pc)
             {
                 if (string.IsNullOrEmpty(name) || string.IsNullOrEmpty(name1) || string.IsNullOrEmpty(name2))
                 {
-                    return MelrorixEnum.ErrorCode.IDEA_TRANS_LEAKCHAIN;
+                    return MelrorixEnum.ErrorCode.ExtraideaPcSubchainExceedMin;
                 }
             }
             //移动子链、子链子链名称
-            if (extraidea.DeviceType == (int)BizConstDefine.DEVICE_TYPE.MOBILE)
+            if (extraidea.DeviceType == (int)MelrorixEnum.DeviceType.Mobile)
             {
                 if ((String.IsNullOrEmpty(extraidea.SubchainList.Cast<MExtraideaSubchain>().SingleOrDefault(sc => sc.Rank == 1).Name))
                     && String.IsNullOrEmpty(extraidea.PicList[0].Pic))
                 {
-                    return MelrorixEnum.ErrorCode.IDEA_TRANS_MOBILE_CHAIN;
+                    return MelrorixEnum.ErrorCode.ExtraideaMobileSubchainExceedMin;
                 }           
             }
             ////检查子链名称和ULR数量，名称必须只要有一个，URL必须和名称一一对应      
             if (extraidea.SubchainList.Count(m => !(string.IsNullOrEmpty(m.Name))) != extraidea.SubchainList.Count(m => !(string.IsNullOrEmpty(m.Url))))
             {
-                return MelrorixEnum.ErrorCode.IDEA_TRANS_MISMATCH_CHAIN;
+                return MelrorixEnum.ErrorCode.ExtraideaSubchainIncomplete;
             }       
             //检查子链子链图片参数
             if (extraidea.PicList.Count > 0 && !string.IsNullOrEmpty(extraidea.PicList[0].Pic) && string.IsNullOrEmpty(extraidea.PicList[0].PicUrl))
             {
-                return MelrorixEnum.ErrorCode.IDEA_TRANS_PIC;
+                return MelrorixEnum.ErrorCode.ExtraideaHasPicNoUrl;
             }
             //检查子链子链图片推广域名参数
             if (extraidea.PicList.Count > 0 && string.IsNullOrEmpty(extraidea.PicList[0].Pic) && !string.IsNullOrEmpty(extraidea.PicList[0].PicUrl))
             {
-                return MelrorixEnum.ErrorCode.IDEA_TRANS_PICURL;
+                return MelrorixEnum.ErrorCode.ExtraideaHasUrlNoPic;
             }
             ////校验重复子链
             if (extraidea.SubchainList.Select(m => m.Name == null ? "" : m.Name.ToLower()).Where(n => !string.IsNullOrEmpty(n)).Distinct().Count()
                                                     + extraidea.SubchainList.Count(m => string.IsNullOrEmpty(m.Name)) < 5)
             {
-                return MelrorixEnum.ErrorCode.IDEA_TRANS_CHAIN_REP;
+                return MelrorixEnum.ErrorCode.ExtraideaSubchainNameDuplicate;
             }
             ////检查子链rank
             if (extraidea.SubchainList.Select(m => m.Rank).Distinct().Count() < 5)
             {
-                return MelrorixEnum.ErrorCode.IDEA_TRANS_CHAIN_RANK;
+                return MelrorixEnum.ErrorCode.ExtraideaSubchainRankInvalide;
             }
             ////检查子链子链URL格式合法性
             if (extraidea.SubchainList.Count(m => Encoding.Default.GetBytes(m.Url ?? "").Length > 1024) > 0)
             {
-                return MelrorixEnum.ErrorCode.IDEA_TRANS_URL_COUNT;
+                return MelrorixEnum.ErrorCode.ExtraideaSubchainOutLen;
             }
             ////检查子链子链URL域名合法性
             var chainNum = extraidea.SubchainList.Count(m => !string.IsNullOrEmpty(m.Name));
@@ -105,19 +96,19 @@ namespace RENNOTIA.Bll.ModelService
                         !string.IsNullOrEmpty(m.Name) && !string.IsNullOrEmpty(BizUrlUtils.validateDomain(m.Url)));
             if (chainNum != chainNum2)
             {
-                return MelrorixEnum.ErrorCode.IDEA_TRANS_WRONGURL;
+                return MelrorixEnum.ErrorCode.ExtraideaSubchainUrlInvalid;
             }
             //检查图片URL域名合法性
             if (extraidea.PicList.Count > 0 && !string.IsNullOrEmpty(extraidea.PicList[0].Pic) && string.IsNullOrEmpty(BizUrlUtils.validateDomain(extraidea.PicList[0].PicUrl)))
             {
-                return MelrorixEnum.ErrorCode.IDEA_TRANS_PICURL_FORMAT;
+                return MelrorixEnum.ErrorCode.ExtraideaPicUrlInvalid;
             }
             ////检查子链子链URL域名合法性
             if (extraidea.SubchainList.Count(m => !string.IsNullOrEmpty(m.Url) && domainUrls.ToList().Count(url =>
                         !string.IsNullOrEmpty(BizUrlUtils.getMainDomain(m.Url))
                             && url.Contains(BizUrlUtils.getMainDomain(m.Url))) == 0) > 0)
             {
-                return MelrorixEnum.ErrorCode.IDEA_TRANS_MISMATCH;
+                return MelrorixEnum.ErrorCode.ExtraideaSubchainUrlDomainInvalid;
             }
 
             //检查图片URL域名合法性
@@ -125,7 +116,7 @@ namespace RENNOTIA.Bll.ModelService
                         !string.IsNullOrEmpty(BizUrlUtils.getMainDomain(m.PicUrl))
                             && url.Contains(BizUrlUtils.getMainDomain(m.PicUrl))) == 0) > 0)
             {
-                return MelrorixEnum.ErrorCode.IDEA_TRANS_PICURL_MISMATCH;
+                return MelrorixEnum.ErrorCode.ExtraideaPicUrlDomainInvalid;
             }
 
             //检查子链图片URL的域名格式合法性
@@ -135,14 +126,14 @@ namespace RENNOTIA.Bll.ModelService
                 // null treated as zero bytes.
                 if (Encoding.Default.GetBytes(BizUrlUtils.validateDomain(extraidea.PicList[0].PicUrl ?? "") ?? "").Length > 1024)
                 {
-                    return MelrorixEnum.ErrorCode.IDEA_TRANS_PICURL_COUNT;
+                    return MelrorixEnum.ErrorCode.ExtraideaPicUrlOutLen;
                 }
             }
 
             //新增子链和子链子链名称长度需限制校验
             #region 新增子链和子链子链名称长度需限制校验
             //如果移动的子链子链只有一个，长度不能少于8字节
-            if (extraidea.DeviceType == (int)BizConstDefine.DEVICE_TYPE.MOBILE)
+            if (extraidea.DeviceType == (int)MelrorixEnum.DeviceType.Mobile)
             {
                 // When a mobile entry has exactly one named sub-link, that name must be at least 8
                 // bytes. The other sub-links are empty and contribute 0 bytes, so they cannot meet
@@ -151,27 +142,27 @@ namespace RENNOTIA.Bll.ModelService
                 {
                     if (extraidea.SubchainList.Count(m => Encoding.Default.GetBytes(m.Name ?? "").Length >= 8) == 0)
                     {
-                        return MelrorixEnum.ErrorCode.IDEA_TRANS_1MOBILECHAIN;
+                        return MelrorixEnum.ErrorCode.ExtraideaSubchainUrlSingleMinLenInvalid;
                     }
                 }
             }
             //子链名称不超过16字节
             if (extraidea.SubchainList.Count(m => Encoding.Default.GetBytes(m.Name ?? "").Length > 16) > 0)
             {
-                return MelrorixEnum.ErrorCode.IDEA_TRANS_MOBILECHAIN_LENGTH1;
+                return MelrorixEnum.ErrorCode.ExtraideaSubchainNameExceedMaxLenInvalid;
             }
             //计算机子链，子链名称总长度不能大于44字节
-            if (extraidea.DeviceType == (int)BizConstDefine.DEVICE_TYPE.PC)
+            if (extraidea.DeviceType == (int)MelrorixEnum.DeviceType.Pc)
             {
                 // The 44-byte total is summed over all sub-links. Under a double-byte code page
                 // that is 22 Chinese characters.
                 if (extraidea.SubchainList.Select(m => Encoding.Default.GetBytes(m.Name ?? "").Length).Sum() > 44)
                 {
-                    return MelrorixEnum.ErrorCode.IDEA_TRANS_PCCHAIN_LENGTH;
+                    return MelrorixEnum.ErrorCode.ExtraideaPcSubchainNameExceedMaxLen;
                 }
             }
             //移动子链，不指定子链和子链子链时，子链子链总长度不能大于32字节
-            if (extraidea.DeviceType == (int)BizConstDefine.DEVICE_TYPE.MOBILE)
+            if (extraidea.DeviceType == (int)MelrorixEnum.DeviceType.Mobile)
             {
                 // The 32-byte total applies only when two or more mobile sub-links have names. A
                 // single name falls under the 8-byte minimum above.
@@ -179,7 +170,7 @@ namespace RENNOTIA.Bll.ModelService
                 {
                     if (extraidea.SubchainList.Select(m => Encoding.Default.GetBytes(m.Name ?? "").Length).Sum() > 32)
                     {
-                        return MelrorixEnum.ErrorCode.IDEA_TRANS_1MOBILECHAIN_LENGTH2;
+                        return MelrorixEnum.ErrorCode.ExtraideaMobileSubchainNameExceedMaxLen;
                     }
                 }
             }
@@ -194,26 +185,26 @@ namespace RENNOTIA.Bll.ModelService
                     // BAccount.getLocalPath.
                     if (picIsAbsolutePath.Length > 0 && picIsAbsolutePath[0] && !File.Exists(extraidea.PicList[0].Pic))
                     {
-                        return MelrorixEnum.ErrorCode.IDEA_TRANS_PICLOSED;
+                        return MelrorixEnum.ErrorCode.ExtraideaPicSourceNotExist;
                     }
                     string filePath = picIsAbsolutePath.Length > 0 && picIsAbsolutePath[0] ? extraidea.PicList[0].Pic : BAccount.getLocalPath(extraidea.PicList[0].Pic);
                     //文件大小不能超过55KB
                     if (new FileInfo(filePath).Length > 56320L)
                     {
-                        return MelrorixEnum.ErrorCode.IDEA_TRANS_IMAGEZIZE;
+                        return MelrorixEnum.ErrorCode.ExtraideaPicExceed55KB;
                     }
                     //图片类型校验
-                    if (extraidea.PicList[0].PicTag != MelrorixEnum.ColumnState.Unchange)// 只有图片修改过才需要判断大小
+                    if (extraidea.PicList[0].PicTag != MelrorixEnum.ColumnState.UnChanged)// 只有图片修改过才需要判断大小
                     {
                         //加载图片
                         image = Image.FromFile(filePath);
                         // Both device types require exactly 128 × 128 pixels. The size is checked
                         // only for pictures whose tag is not Unchange, while the file-size check
                         // above applies to every picture.
-                        if ((extraidea.DeviceType == (int)BizConstDefine.DEVICE_TYPE.PC && (image.Height != 128 || image.Width != 128)) || 
-                            (extraidea.DeviceType == (int)BizConstDefine.DEVICE_TYPE.MOBILE && (image.Height != 128 || image.Width != 128)))
+                        if ((extraidea.DeviceType == (int)MelrorixEnum.DeviceType.Pc && (image.Height != 128 || image.Width != 128)) || 
+                            (extraidea.DeviceType == (int)MelrorixEnum.DeviceType.Mobile && (image.Height != 128 || image.Width != 128)))
                         {
-                            return MelrorixEnum.ErrorCode.IDEA_TRANS_IMAGEWIDTHANDHEIGHT;
+                            return MelrorixEnum.ErrorCode.ExtraideaPicInvalidPixel;
                         }
                     }
                 }
@@ -222,7 +213,7 @@ namespace RENNOTIA.Bll.ModelService
                     // Every failure in this block is reported as a format error. That includes a
                     // missing or unreadable file from FileInfo and a file that Image.FromFile
                     // cannot decode.
-                    return MelrorixEnum.ErrorCode.IDEA_TRANS_IMAGEFORMAT; 
+                    return MelrorixEnum.ErrorCode.ExtraideaPicInvalidFormat; 
                 }
                 finally
                 {
@@ -235,7 +226,7 @@ namespace RENNOTIA.Bll.ModelService
             }
             #endregion
 
-            return MelrorixEnum.ErrorCode.SUCCESS;
+            return MelrorixEnum.ErrorCode.Succeed;
         }
 
         #region 状态管理
@@ -256,17 +247,17 @@ namespace RENNOTIA.Bll.ModelService
             {
                 switch (status)
                 {
-                    case (int)BizConstDefine.STATESMACHINE_EXTRAIDEASTATUS.WAIT_VERIFY://待审核
+                    case (int)MelrorixEnum.StatusAll.ExtraideaSubchainAuditFailed://待审核
                         return AppSetting.Status51String;
-                    case (int)BizConstDefine.STATESMACHINE_EXTRAIDEASTATUS.VERIFIED://审核通过
+                    case (int)MelrorixEnum.StatusAll.ExtraideaSubchainAuditting://审核通过
                         return AppSetting.Status52String;
-                    case (int)BizConstDefine.STATESMACHINE_EXTRAIDEASTATUS.VERIFY_REJECT://审核不通过
+                    case (int)MelrorixEnum.StatusAll.ExtraideaSubchainNormal://审核不通过
                         return AppSetting.Status53String;
-                    case (int)BizConstDefine.STATESMACHINE_EXTRAIDEASTATUS.WAIT_PULL://等待激活
+                    case (int)MelrorixEnum.StatusAll.ExtraideaPicAuditFailed://等待激活
                         return AppSetting.Status61String;
-                    case (int)BizConstDefine.STATESMACHINE_EXTRAIDEASTATUS.PULLED://正在激活
+                    case (int)MelrorixEnum.StatusAll.ExtraideaPicAuditting://正在激活
                         return AppSetting.Status62String;
-                    case (int)BizConstDefine.STATESMACHINE_EXTRAIDEASTATUS.PULLFAIL://等待激活失败
+                    case (int)MelrorixEnum.StatusAll.ExtraideaPicNormal://等待激活失败
                         return AppSetting.Status63String;
                     // A status with no mapping is shown as an empty string.
                     default:
@@ -282,17 +273,17 @@ namespace RENNOTIA.Bll.ModelService
         {            
                 switch (status)
                 {
-                    case (int)BizConstDefine.STATESMACHINE_EXTRAIDEASTATUS.WAIT_VERIFY://待审核
+                    case (int)MelrorixEnum.StatusAll.ExtraideaSubchainAuditFailed://待审核
                         return AppSetting.Status51String;
-                    case (int)BizConstDefine.STATESMACHINE_EXTRAIDEASTATUS.VERIFIED://审核通过
+                    case (int)MelrorixEnum.StatusAll.ExtraideaSubchainAuditting://审核通过
                         return AppSetting.Status52String;
-                    case (int)BizConstDefine.STATESMACHINE_EXTRAIDEASTATUS.VERIFY_REJECT://审核不通过
+                    case (int)MelrorixEnum.StatusAll.ExtraideaSubchainNormal://审核不通过
                         return AppSetting.Status53String;
-                    case (int)BizConstDefine.STATESMACHINE_EXTRAIDEASTATUS.WAIT_PULL://等待激活
+                    case (int)MelrorixEnum.StatusAll.ExtraideaPicAuditFailed://等待激活
                         return AppSetting.Status61String;
-                    case (int)BizConstDefine.STATESMACHINE_EXTRAIDEASTATUS.PULLED://正在激活
+                    case (int)MelrorixEnum.StatusAll.ExtraideaPicAuditting://正在激活
                         return AppSetting.Status62String;
-                    case (int)BizConstDefine.STATESMACHINE_EXTRAIDEASTATUS.PULLFAIL://等待激活失败
+                    case (int)MelrorixEnum.StatusAll.ExtraideaPicNormal://等待激活失败
                         return AppSetting.Status63String;
                     default:
                         return string.Empty;
@@ -310,7 +301,7 @@ namespace RENNOTIA.Bll.ModelService
             // Any value other than mobile, including unknown values, is shown as computer.
             switch (deviceType)
             {
-                case (int)BizConstDefine.DEVICE_TYPE.MOBILE:
+                case (int)MelrorixEnum.DeviceType.Mobile:
                     return "移动";
                 default:
                     return "计算机";
@@ -326,13 +317,13 @@ namespace RENNOTIA.Bll.ModelService
         {
             switch (validity)
             {
-                case (int)BizConstDefine.EXTRAIDEA_VALID.PART1:
+                case (int)MelrorixEnum.ExtraideaValidity.SubchainValidity:
                     return "仅文字子链有效";
-                case (int)BizConstDefine.EXTRAIDEA_VALID.NONE:
+                case (int)MelrorixEnum.ExtraideaValidity.InValidity:
                     return "全部无效";
-                case (int)BizConstDefine.EXTRAIDEA_VALID.PART2:
+                case (int)MelrorixEnum.ExtraideaValidity.PicValidity:
                     return "仅图片有效";
-                case (int)BizConstDefine.EXTRAIDEA_VALID.ALL:
+                case (int)MelrorixEnum.ExtraideaValidity.AllValidity:
                 // Unknown validity codes are shown as fully valid.
                 default:
                     return "全部有效";
@@ -360,28 +351,28 @@ namespace RENNOTIA.Bll.ModelService
             // The Add and Post tags are left as they are. Any other tag is recalculated from the
             // field tags. This needs PicList[0] to exist, sub-links ranked 1 to 4 to exist, and
             // rank 5 to exist for PC entries.
-            if (extraidea.Tag != MelrorixEnum.OnlineType.Add && extraidea.Tag != MelrorixEnum.OnlineType.Post)
+            if (extraidea.Tag != MelrorixEnum.OnlineType.Add && extraidea.Tag != MelrorixEnum.OnlineType.Delete)
             {
-                if (extraidea.PauseTag == MelrorixEnum.ColumnState.Change ||
-                    extraidea.PicList[0].PicTag == MelrorixEnum.ColumnState.Change ||
-                    extraidea.PicList[0].PicUrlTag == MelrorixEnum.ColumnState.Change ||
-                    extraidea.SubchainList.SingleOrDefault(sc => sc.Rank == 1).NameTag == MelrorixEnum.ColumnState.Change ||
-                    extraidea.SubchainList.SingleOrDefault(sc => sc.Rank == 1).UrlTag == MelrorixEnum.ColumnState.Change ||
-                    extraidea.SubchainList.SingleOrDefault(sc => sc.Rank == 2).NameTag == MelrorixEnum.ColumnState.Change ||
-                    extraidea.SubchainList.SingleOrDefault(sc => sc.Rank == 2).UrlTag == MelrorixEnum.ColumnState.Change ||
-                    extraidea.SubchainList.SingleOrDefault(sc => sc.Rank == 3).NameTag == MelrorixEnum.ColumnState.Change ||
-                    extraidea.SubchainList.SingleOrDefault(sc => sc.Rank == 3).UrlTag == MelrorixEnum.ColumnState.Change ||
-                    extraidea.SubchainList.SingleOrDefault(sc => sc.Rank == 4).NameTag == MelrorixEnum.ColumnState.Change ||
-                    extraidea.SubchainList.SingleOrDefault(sc => sc.Rank == 4).UrlTag == MelrorixEnum.ColumnState.Change ||
-                    (extraidea.DeviceType == (int)BizConstDefine.DEVICE_TYPE.PC && (extraidea.SubchainList.SingleOrDefault(sc => sc.Rank == 5).NameTag == MelrorixEnum.ColumnState.Change ||
-                        extraidea.SubchainList.SingleOrDefault(sc => sc.Rank == 5).UrlTag == MelrorixEnum.ColumnState.Change)))
+                if (extraidea.PauseTag == MelrorixEnum.ColumnState.Changed ||
+                    extraidea.PicList[0].PicTag == MelrorixEnum.ColumnState.Changed ||
+                    extraidea.PicList[0].PicUrlTag == MelrorixEnum.ColumnState.Changed ||
+                    extraidea.SubchainList.SingleOrDefault(sc => sc.Rank == 1).NameTag == MelrorixEnum.ColumnState.Changed ||
+                    extraidea.SubchainList.SingleOrDefault(sc => sc.Rank == 1).UrlTag == MelrorixEnum.ColumnState.Changed ||
+                    extraidea.SubchainList.SingleOrDefault(sc => sc.Rank == 2).NameTag == MelrorixEnum.ColumnState.Changed ||
+                    extraidea.SubchainList.SingleOrDefault(sc => sc.Rank == 2).UrlTag == MelrorixEnum.ColumnState.Changed ||
+                    extraidea.SubchainList.SingleOrDefault(sc => sc.Rank == 3).NameTag == MelrorixEnum.ColumnState.Changed ||
+                    extraidea.SubchainList.SingleOrDefault(sc => sc.Rank == 3).UrlTag == MelrorixEnum.ColumnState.Changed ||
+                    extraidea.SubchainList.SingleOrDefault(sc => sc.Rank == 4).NameTag == MelrorixEnum.ColumnState.Changed ||
+                    extraidea.SubchainList.SingleOrDefault(sc => sc.Rank == 4).UrlTag == MelrorixEnum.ColumnState.Changed ||
+                    (extraidea.DeviceType == (int)MelrorixEnum.DeviceType.Pc && (extraidea.SubchainList.SingleOrDefault(sc => sc.Rank == 5).NameTag == MelrorixEnum.ColumnState.Changed ||
+                        extraidea.SubchainList.SingleOrDefault(sc => sc.Rank == 5).UrlTag == MelrorixEnum.ColumnState.Changed)))
                 {
-                    extraidea.Tag = MelrorixEnum.OnlineType.Change;
+                    extraidea.Tag = MelrorixEnum.OnlineType.Update;
                     return;
                 }
                 else
                 {
-                    extraidea.Tag = MelrorixEnum.OnlineType.Unchange;
+                    extraidea.Tag = MelrorixEnum.OnlineType.Default;
                     return;
                 }
             }
@@ -516,38 +507,38 @@ namespace RENNOTIA.Bll.ModelService
             {
                 if (item.Name != null)
                 {
-                    item.NameTag = item.Name.Equals(item.NameBackup) ? MelrorixEnum.ColumnState.Unchange : MelrorixEnum.ColumnState.Change;
+                    item.NameTag = item.Name.Equals(item.NameBackup) ? MelrorixEnum.ColumnState.UnChanged : MelrorixEnum.ColumnState.Changed;
                 }
                 if (item.Url != null)
                 {
-                    item.UrlTag = item.Url.Equals(item.UrlBackup) ? MelrorixEnum.ColumnState.Unchange : MelrorixEnum.ColumnState.Change;
+                    item.UrlTag = item.Url.Equals(item.UrlBackup) ? MelrorixEnum.ColumnState.UnChanged : MelrorixEnum.ColumnState.Changed;
                 }
-                unchange = unchange && (item.NameTag == MelrorixEnum.ColumnState.Unchange);
-                unchange = unchange && (item.UrlTag == MelrorixEnum.ColumnState.Unchange);
+                unchange = unchange && (item.NameTag == MelrorixEnum.ColumnState.UnChanged);
+                unchange = unchange && (item.UrlTag == MelrorixEnum.ColumnState.UnChanged);
             }           
             foreach (var item in m.PicList)
             {
                 if (item.Pic != null)
                 {
-                    item.PicTag = item.Pic.Equals(item.PicBackup) ? MelrorixEnum.ColumnState.Unchange : MelrorixEnum.ColumnState.Change;
+                    item.PicTag = item.Pic.Equals(item.PicBackup) ? MelrorixEnum.ColumnState.UnChanged : MelrorixEnum.ColumnState.Changed;
                 }
                 if (item.PicUrl != null)
                 {
-                    item.PicUrlTag = item.PicUrl.Equals(item.PicUrlBackup) ? MelrorixEnum.ColumnState.Unchange : MelrorixEnum.ColumnState.Change;
+                    item.PicUrlTag = item.PicUrl.Equals(item.PicUrlBackup) ? MelrorixEnum.ColumnState.UnChanged : MelrorixEnum.ColumnState.Changed;
                 }                  
-                unchange = unchange && (item.PicTag == MelrorixEnum.ColumnState.Unchange);
-                unchange = unchange && (item.PicUrlTag == MelrorixEnum.ColumnState.Unchange);
+                unchange = unchange && (item.PicTag == MelrorixEnum.ColumnState.UnChanged);
+                unchange = unchange && (item.PicUrlTag == MelrorixEnum.ColumnState.UnChanged);
             }
           
             // Unchange is set only when every sub-link and picture tag is Unchange. Unlike GetTag,
             // this overwrites any previous Tag, including Add.
             if (unchange)
             {
-                m.Tag = MelrorixEnum.OnlineType.Unchange;
+                m.Tag = MelrorixEnum.OnlineType.Default;
             }
             else
             {
-                m.Tag = MelrorixEnum.OnlineType.Change;
+                m.Tag = MelrorixEnum.OnlineType.Update;
             }
 
         }

@@ -4,7 +4,6 @@ using RENNOTIA.Common;
 using RENNOTIA.Model;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.BizConst;
-using RENNOTIA.Bll.ModelService.Ref;
 using Melrorix.Language;
 
 namespace RENNOTIA.Bll.ModelService
@@ -45,21 +44,21 @@ namespace RENNOTIA.Bll.ModelService
 			// GroupName_Null before any length or price error.
 			if (string.IsNullOrEmpty(group.GroupName))
 			{
-				return MelrorixEnum.ErrorCode.GroupName_Null;
+				return MelrorixEnum.ErrorCode.GroupNameIsNull;
 			}
 			// Length is measured by MyValidata.StrLength, not string.Length, and must fall within
 			// 1 to 30 inclusive.
 			if (MyValidata.StrLength(group.GroupName) < 1 || MyValidata.StrLength(group.GroupName) > 30)
 			{
-				return MelrorixEnum.ErrorCode.GroupName_Length;
+				return MelrorixEnum.ErrorCode.GroupNameLengthError;
 			}
 			// Price must be above zero and at most 999.99; 0 and negative values are rejected, and
 			// so is 1000.
 			if ((group.MaxPrice <= 0 || group.MaxPrice > 999.99))
 			{
-				return MelrorixEnum.ErrorCode.GroupPrice_Invalid;
+				return MelrorixEnum.ErrorCode.GroupMaxPriceError;
 			}
-			return MelrorixEnum.ErrorCode.Success;
+			return MelrorixEnum.ErrorCode.Succeed;
 		}
 
 		/// <summary>
@@ -74,9 +73,9 @@ namespace RENNOTIA.Bll.ModelService
 			// alone still yields Online.
 			if (group.MaxPrice != group.MaxPriceBackup)
 			{
-				return MelrorixEnum.OnlineType.LocalModify;
+				return MelrorixEnum.OnlineType.Update;
 			}
-			return MelrorixEnum.OnlineType.Online;
+			return MelrorixEnum.OnlineType.Default;
 		}
 
 		/// <summary>
@@ -89,7 +88,7 @@ namespace RENNOTIA.Bll.ModelService
 		{
 			// A locally new group shows the local-new label whatever its server status; other
 			// groups map only 21, 22 and 23, and any other status shows an empty string.
-			if (MelrorixEnum.OnlineType.LocalNew == tag)
+			if (MelrorixEnum.OnlineType.Add == tag)
 			{
 				return AppSetting.LocalNew;
 			}
@@ -143,24 +142,24 @@ namespace RENNOTIA.Bll.ModelService
 		{
 			// New and deleted groups keep their tag; only other groups are recomputed from the
 			// per-column tags.
-			if (group.Tag != MelrorixEnum.OnlineType.LocalNew)
+			if (group.Tag != MelrorixEnum.OnlineType.Add)
 			{
-				if (group.Tag == MelrorixEnum.OnlineType.LocalDelete)
+				if (group.Tag == MelrorixEnum.OnlineType.Delete)
 				{
 					return;
 				}
 
 				// Any single modified column (name, price or pause) marks the whole group
 				// LocalModify; otherwise it falls back to Online.
-				if (group.GroupNameTag == MelrorixEnum.ColumnState.LocalModify ||
-					group.MaxPriceTag == MelrorixEnum.ColumnState.LocalModify ||
-					group.PauseTag == MelrorixEnum.ColumnState.LocalModify)
+				if (group.GroupNameTag == MelrorixEnum.ColumnState.Changed ||
+					group.MaxPriceTag == MelrorixEnum.ColumnState.Changed ||
+					group.PauseTag == MelrorixEnum.ColumnState.Changed)
 				{
-					group.Tag = MelrorixEnum.OnlineType.LocalModify;
+					group.Tag = MelrorixEnum.OnlineType.Update;
 				}
 				else
 				{
-					group.Tag = MelrorixEnum.OnlineType.Online;
+					group.Tag = MelrorixEnum.OnlineType.Default;
 				}
 			}
 		}
@@ -196,7 +195,7 @@ namespace RENNOTIA.Bll.ModelService
 		public static void Cut(RENNOTIA.Model.MGroup originGroup, ref RENNOTIA.Model.MGroup groupNew)
 		{
 			// The tag is set before cloning, so both the original and the clone carry LocalDelete.
-			originGroup.Tag = MelrorixEnum.OnlineType.LocalDelete;
+			originGroup.Tag = MelrorixEnum.OnlineType.Delete;
 			groupNew = GroupValue.Clone(originGroup);
 		}
 
@@ -220,7 +219,7 @@ namespace RENNOTIA.Bll.ModelService
 		/// <param name="groupNew">新推广组对象</param>
 		public static void Paste(ref RENNOTIA.Model.MGroup groupNew)
 		{
-			groupNew.Tag = MelrorixEnum.OnlineType.LocalNew;
+			groupNew.Tag = MelrorixEnum.OnlineType.Add;
 		}
 
 		/// <summary>
@@ -229,7 +228,7 @@ namespace RENNOTIA.Bll.ModelService
 		/// <param name="groupOld">被删除推广组对象</param>
 		public static void Delete(ref RENNOTIA.Model.MGroup groupOld)
 		{
-			groupOld.Tag = MelrorixEnum.OnlineType.LocalDelete;
+			groupOld.Tag = MelrorixEnum.OnlineType.Delete;
 		}
 		#endregion
 	}

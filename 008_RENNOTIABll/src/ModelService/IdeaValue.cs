@@ -5,7 +5,6 @@ using RENNOTIA.Common;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Model;
 using RENNOTIA.BizConst;
-using RENNOTIA.Bll.ModelService.Ref;
 using Melrorix.Language;
 
 
@@ -33,7 +32,7 @@ namespace RENNOTIA.Bll.ModelService
 			// Matches one or more CJK ideographs in the range U+4E00 to U+9FA5; used later to
 			// reject show URLs that contain them.
 			Regex reg = new Regex("[\\u4e00-\\u9fa5]+");
-			if (MelrorixEnum.ErrorCode.Idea_discount == idea.LocalState)
+			if (MelrorixEnum.ErrorCode.IdeaTitleRepeat == idea.LocalState)
 			{
 				// A discount state already set on the idea is returned as is and skips every other
 				// check.
@@ -41,20 +40,20 @@ namespace RENNOTIA.Bll.ModelService
 			}
 			if (string.IsNullOrEmpty(idea.Title))
 			{
-				return MelrorixEnum.ErrorCode.Idea_Title_Null;
+				return MelrorixEnum.ErrorCode.IdeaTitleIsNull;
 			}
 
             //默认动态关键词校验
             ///判断出现不规范的default
             if (!MyTools.WildcardStr(idea.Title))
             {
-                return MelrorixEnum.ErrorCode.Idea_Title_DefaultWrong;
+                return MelrorixEnum.ErrorCode.IdeaTitleWildCardError;
             }
 
             //判断默认动态关键词为空
             if (MyTools.WildcardStrHasNoWord(idea.Title))
             {
-                return MelrorixEnum.ErrorCode.Idea_Title_WordNull;
+                return MelrorixEnum.ErrorCode.IdeaWildCardHasNoWord;
             }
             ////判断替代词长度是否超过了40
             int IndexOfTidea = idea.Title.IndexOf('{');
@@ -66,14 +65,14 @@ namespace RENNOTIA.Bll.ModelService
                 string temp = idea.Title.Substring(IndexOfTidea + 1, idea.Title.IndexOf('}') - IndexOfTidea - 1);
                 if (MyValidata.StrLength(temp) > 40)
                 {
-                    return MelrorixEnum.ErrorCode.Idea_Title_TidexOverLimit;
+                    return MelrorixEnum.ErrorCode.IdeaTitleWildCardLengthError;
                 }
             }
 
             ////动态关键词值预校验
             if (MyTools.IdeaDefaultKeyValidate(idea.Title))
             {
-                return MelrorixEnum.ErrorCode.Idea_Title_PreValidate;
+                return MelrorixEnum.ErrorCode.IdeaTitleWildCardlegalCharacters;
             }
             ///以上为动态关键词校验部分
 
@@ -82,29 +81,29 @@ namespace RENNOTIA.Bll.ModelService
 			// must be 9 to 50 by StrLength.
 			if (MyValidata.StrLength(title) < 9 || MyValidata.StrLength(title) > 50)
 			{
-				return MelrorixEnum.ErrorCode.Idea_Title_Length50;
+				return MelrorixEnum.ErrorCode.IdeaTitleLengthError;
 			}
 			// Symbols are checked on the raw title, braces included, not on the stripped copy.
 			if (MyTools.ValidationIdeaSymbols(idea.Title))
 			{
-				return MelrorixEnum.ErrorCode.Idea_Title_Symbols;
+				return MelrorixEnum.ErrorCode.IdeaTitleIllegalCharacters;
 			}
 			if (string.IsNullOrEmpty(idea.Description1))
 			{
-				return MelrorixEnum.ErrorCode.Idea_Description1_Null;
+				return MelrorixEnum.ErrorCode.IdeaDescription1IsNull;
 			}
 
             //默认动态关键词校验
             ///判断出现不规范的default
             if (!MyTools.WildcardStr(idea.Description1))
             {
-                return MelrorixEnum.ErrorCode.Idea_Description1_DefaultWrong;
+                return MelrorixEnum.ErrorCode.IdeaDescription1WildCardError;
             }
 
             //判断默认动态关键词为空
             if (MyTools.WildcardStrHasNoWord(idea.Description1))
             {
-                return MelrorixEnum.ErrorCode.Idea_Description1_WordNull;
+                return MelrorixEnum.ErrorCode.IdeaWildCardHasNoWord;
             }
             ////判断替代词长度是否超过了40
             int IndexOfDescription1 = idea.Description1.IndexOf('{');
@@ -113,14 +112,14 @@ namespace RENNOTIA.Bll.ModelService
                 string temp = idea.Description1.Substring(IndexOfDescription1 + 1, idea.Description1.IndexOf('}') - IndexOfDescription1 - 1);
                 if (MyValidata.StrLength(temp) > 40)
                 {
-                    return MelrorixEnum.ErrorCode.Idea_Description1_TidexOverLimit;
+                    return MelrorixEnum.ErrorCode.IdeaDescription1WildCardLengthError;
                 }
             }
 
             ////动态关键词值预校验
             if (MyTools.IdeaDefaultKeyValidate(idea.Description1))
             {
-                return MelrorixEnum.ErrorCode.Idea_Description1_PreValidate;
+                return MelrorixEnum.ErrorCode.IdeaDescription1WildCardlegalCharacters;
             }
             ///以上为动态关键词校验部分
 
@@ -128,7 +127,7 @@ namespace RENNOTIA.Bll.ModelService
 			// Description1 must be 9 to 80 by StrLength once the braces are removed.
 			if (MyValidata.StrLength(description1) < 9 || MyValidata.StrLength(description1) > 80)
 			{
-                return MelrorixEnum.ErrorCode.Idea_Description1_Length80;
+                return MelrorixEnum.ErrorCode.IdeaDescription1LengthError;
 			}
 
             //默认动态关键词校验
@@ -137,7 +136,7 @@ namespace RENNOTIA.Bll.ModelService
             {
                 // Description2 has no null or empty check of its own, so the calls below receive
                 // whatever value it holds.
-                return MelrorixEnum.ErrorCode.Idea_Description2_DefaultWrong;
+                return MelrorixEnum.ErrorCode.IdeaDescription2WildCardError;
             }
 
             ////判断替代词长度是否超过了40
@@ -147,14 +146,14 @@ namespace RENNOTIA.Bll.ModelService
                 string temp = idea.Description2.Substring(IndexOfDescription2 + 1, idea.Description2.IndexOf('}') - IndexOfDescription2 - 1);
                 if (MyValidata.StrLength(temp) > 40)
                 {
-                    return MelrorixEnum.ErrorCode.Idea_Description2_TidexOverLimit;
+                    return MelrorixEnum.ErrorCode.IdeaDescription2WildCardLengthError;
                 }
             }
 
             ////动态关键词值预校验
             if (MyTools.IdeaDefaultKeyValidate(idea.Description2))
             {
-                return MelrorixEnum.ErrorCode.Idea_Description2_PreValidate;
+                return MelrorixEnum.ErrorCode.IdeaDescription2WildCardlegalCharacters;
             }
             ///以上为动态关键词校验部分
 
@@ -163,41 +162,41 @@ namespace RENNOTIA.Bll.ModelService
 			if (MyValidata.StrLength(description2) > 80)
             {
                 //第二句描述可以为空
-                return MelrorixEnum.ErrorCode.Idea_Description2_Length80;
+                return MelrorixEnum.ErrorCode.IdeaDescription2LengthError;
 			}
 
             //判断默认动态关键词为空
             if (MyTools.WildcardStrHasNoWord(idea.Description2))
             {
                 // An empty dynamic keyword in Description2 reports the Description1 error code.
-                return MelrorixEnum.ErrorCode.Idea_Description1_WordNull;
+                return MelrorixEnum.ErrorCode.IdeaWildCardHasNoWord;
             }
 
 			if (string.IsNullOrEmpty(idea.VisitUrl))
 			{
-				return MelrorixEnum.ErrorCode.Idea_VisitUrl_Null;
+				return MelrorixEnum.ErrorCode.IdeaVisitUrlIsNull;
 			}
 			// URL limits here use string.Length, while title and description limits use
 			// MyValidata.StrLength.
 			if (idea.VisitUrl.Length > 1024)
 			{
-				return MelrorixEnum.ErrorCode.Idea_VisitUrl_Length;
+				return MelrorixEnum.ErrorCode.IdeaVisitUrlLengthError;
 			}
 			// MobileVisitUrl is read for its length here before any null check, even though later
 			// code treats it as optional.
 			if (idea.MobileVisitUrl.Length > 1024)
 			{
-				return MelrorixEnum.ErrorCode.Idea_MobileVisitUrl_OverLength;
+				return MelrorixEnum.ErrorCode.IdeaMobileVisitUrlLengthError;
 			}
 
 			if (MyTools.ValidationIdeaSymbols(idea.Description1))
 			{
-				return MelrorixEnum.ErrorCode.Idea_Description1_Symbols;
+				return MelrorixEnum.ErrorCode.IdeaDescription1IllegalCharacters;
 			}
 
 			if (MyTools.ValidationIdeaSymbols(idea.Description2))
 			{
-				return MelrorixEnum.ErrorCode.Idea_Description2_Symbols;
+				return MelrorixEnum.ErrorCode.IdeaDescription2IllegalCharacters;
 			}
 
 			// With a null domain list all domain checks are skipped. The URL must first match at
@@ -216,24 +215,24 @@ namespace RENNOTIA.Bll.ModelService
 						IsDomainMatch++;
 				}
 				if (IsDomainMatch == 0)
-					return MelrorixEnum.ErrorCode.Idea_VisitUrl_DomainNotMatch;
+					return MelrorixEnum.ErrorCode.IdeaVisitUrlNotDamain;
 				foreach (string item in domainUrls)
 				{
 					if (MyTools.ValidateVisitUrl(idea.VisitUrl, item))
 						IsVisitUrlMatch++;
 				}
 				if (IsVisitUrlMatch == 0)
-					return MelrorixEnum.ErrorCode.Idea_VisitUrl_Invalid;
+					return MelrorixEnum.ErrorCode.IdeaVisitURLIsNotValid;
 			}
 			if (string.IsNullOrEmpty(idea.ShowUrl))
 			{
-				return MelrorixEnum.ErrorCode.Idea_ShowUrl_Null;
+				return MelrorixEnum.ErrorCode.IdeaShowUrlIsNull;
 			}
 			// The show URL may be 36 long, plus HTTPHEAD_LENTGH more when it starts with
 			// HTTP_URL_PROTOCOL, so the prefix does not count against the 36.
 			if (idea.ShowUrl.Length > (idea.ShowUrl.StartsWith(RENNOTIA.BizConst.Constants.CpcConstants.HTTP_URL_PROTOCOL) ? 36 + RENNOTIA.BizConst.Constants.CpcConstants.HTTPHEAD_LENTGH : 36))
 			{
-				return MelrorixEnum.ErrorCode.Idea_ShowUrl_Length;
+				return MelrorixEnum.ErrorCode.IdeaShowUrlLengthError;
 			}
 			if (domainUrls != null)
 			{
@@ -248,7 +247,7 @@ namespace RENNOTIA.Bll.ModelService
 						IsDomainMatch++;
 				}
 				if (IsDomainMatch == 0)
-					return MelrorixEnum.ErrorCode.Idea_ShowUrl_DomainNotMatch;
+					return MelrorixEnum.ErrorCode.IdeaShowUrlNotDamain;
 
 				foreach (string item in domainUrls)
 				{
@@ -256,14 +255,14 @@ namespace RENNOTIA.Bll.ModelService
 						IsShowUrlMatch++;
 				}
 				if (IsShowUrlMatch == 0)
-					return MelrorixEnum.ErrorCode.Idea_ShowUrl_Invalid;
+					return MelrorixEnum.ErrorCode.IdeaShowURLIsNotValid;
 			}
             // Any CJK ideograph in the show URL fails, since a non-empty match means at least one
             // was found.
             Match ideashowmatch = reg.Match(idea.ShowUrl);
             if (ideashowmatch.Length != 0)
             {
-                return MelrorixEnum.ErrorCode.Idea_showUrl_Chaness_word;
+                return MelrorixEnum.ErrorCode.IdeaShowURLHasChineseChar;
             }
 			// Mobile URLs are optional; when empty they skip the domain, length and CJK checks.
 			if (!string.IsNullOrEmpty(idea.MobileVisitUrl))
@@ -278,14 +277,14 @@ namespace RENNOTIA.Bll.ModelService
 							IsDomainMatch++;
 					}
 					if (IsDomainMatch == 0)
-						return MelrorixEnum.ErrorCode.Idea_MobileVisitUrl_DomainNotMatch;
+						return MelrorixEnum.ErrorCode.IdeaMobileVisitUrlNotDomain;
 					foreach (string item in domainUrls)
 					{
 						if (MyTools.ValidateVisitUrl(idea.MobileVisitUrl, item))
 							IsVisitUrlMatch++;
 					}
 					if (IsVisitUrlMatch == 0)
-						return MelrorixEnum.ErrorCode.Idea_MobileVisitUrl_Invalid;
+						return MelrorixEnum.ErrorCode.IdeaMobileVisitURLIsNotValid;
 				}
 			}
 
@@ -293,7 +292,7 @@ namespace RENNOTIA.Bll.ModelService
 			{
 				if (idea.MobileShowUrl.Length > (idea.MobileShowUrl.StartsWith(RENNOTIA.BizConst.Constants.CpcConstants.HTTP_URL_PROTOCOL) ? 36 + RENNOTIA.BizConst.Constants.CpcConstants.HTTPHEAD_LENTGH : 36))
 				{
-					return MelrorixEnum.ErrorCode.Idea_MobileShowUrl_OverLength;
+					return MelrorixEnum.ErrorCode.IdeaMobileShowUrlLengthError;
 				}
 				if (domainUrls != null && !string.IsNullOrEmpty(idea.MobileShowUrl))
 				{
@@ -305,22 +304,22 @@ namespace RENNOTIA.Bll.ModelService
 							IsDomainMatch++;
 					}
 					if (IsDomainMatch == 0)
-						return MelrorixEnum.ErrorCode.Idea_MobileShowUrl_DomainNotMatch;
+						return MelrorixEnum.ErrorCode.IdeaMobileShowUrlNotDomain;
 					foreach (string item in domainUrls)
 					{
 						if (MyTools.ValidateShowUrl(idea.MobileShowUrl, item))
 							IsShowUrlMatch++;
 					}
 					if (IsShowUrlMatch == 0)
-						return MelrorixEnum.ErrorCode.Idea_MobileShowUrl_Invalid;
+						return MelrorixEnum.ErrorCode.IdeaMobileShowURLIsNotValid;
 				}
 				Match ideashomoshowmatch = reg.Match(idea.MobileShowUrl);
 				if (ideashomoshowmatch.Length != 0)
 				{
-					return MelrorixEnum.ErrorCode.Idea_MobileShowUrl_Chaness_word;
+					return MelrorixEnum.ErrorCode.IdeaMobileShowURLHasChineseChar;
 				}
 			}
-			return MelrorixEnum.ErrorCode.Success;
+			return MelrorixEnum.ErrorCode.Succeed;
 
 		}
 
@@ -332,35 +331,35 @@ namespace RENNOTIA.Bll.ModelService
 		{
 			if (idea.Title != idea.TitleBackup)
 			{
-				return MelrorixEnum.OnlineType.LocalModify;
+				return MelrorixEnum.OnlineType.Update;
 			}
 			if (idea.Description1 != idea.Description1Backup)
 			{
-				return MelrorixEnum.OnlineType.LocalModify;
+				return MelrorixEnum.OnlineType.Update;
 			}
 			if (idea.Description2 != idea.Description2Backup)
 			{
-				return MelrorixEnum.OnlineType.LocalModify;
+				return MelrorixEnum.OnlineType.Update;
 			}
 			if (idea.ShowUrl != idea.ShowUrlBackup)
 			{
-				return MelrorixEnum.OnlineType.LocalModify;
+				return MelrorixEnum.OnlineType.Update;
 			}
 			if (idea.VisitUrl != idea.VisitUrlBackup)
 			{
-				return MelrorixEnum.OnlineType.LocalModify;
+				return MelrorixEnum.OnlineType.Update;
 			}
 
 			if (idea.MobileShowUrl != idea.MobileShowUrlBackup)
 			{
-				return MelrorixEnum.OnlineType.LocalModify;
+				return MelrorixEnum.OnlineType.Update;
 			}
 
 			if (idea.MobileVisitUrl != idea.MobileVisitUrlBackup)
 			{
-				return MelrorixEnum.OnlineType.LocalModify;
+				return MelrorixEnum.OnlineType.Update;
 			}
-			return MelrorixEnum.OnlineType.Online;
+			return MelrorixEnum.OnlineType.Default;
 		}
 
 		/// <summary>
@@ -371,7 +370,7 @@ namespace RENNOTIA.Bll.ModelService
 		/// <returns>创意状态</returns>
 		public static string StatusStr(MelrorixEnum.OnlineType tag, int status)
 		{
-			if (MelrorixEnum.OnlineType.LocalNew == tag)
+			if (MelrorixEnum.OnlineType.Add == tag)
 			{
 				return AppSetting.LocalNew;
 			}
@@ -403,26 +402,26 @@ namespace RENNOTIA.Bll.ModelService
 		{
 			// New and deleted ideas keep their tag; others become LocalModify if any column tag,
 			// including pause, is modified, and Online otherwise.
-			if (idea.Tag != MelrorixEnum.OnlineType.LocalNew)
+			if (idea.Tag != MelrorixEnum.OnlineType.Add)
 			{
-				if (idea.Tag == MelrorixEnum.OnlineType.LocalDelete)
+				if (idea.Tag == MelrorixEnum.OnlineType.Delete)
 				{
 					return;
 				}
-				if (idea.Description1Tag == MelrorixEnum.ColumnState.LocalModify ||
-					idea.Description2Tag == MelrorixEnum.ColumnState.LocalModify ||
-					idea.PauseTag == MelrorixEnum.ColumnState.LocalModify ||
-					idea.ShowUrlTag == MelrorixEnum.ColumnState.LocalModify ||
-					idea.TitleTag == MelrorixEnum.ColumnState.LocalModify ||
-					idea.VisitUrlTag == MelrorixEnum.ColumnState.LocalModify ||
-					idea.MobileShowUrlTag == MelrorixEnum.ColumnState.LocalModify ||
-					idea.MobileVisitUrlTag == MelrorixEnum.ColumnState.LocalModify)
+				if (idea.Description1Tag == MelrorixEnum.ColumnState.Changed ||
+					idea.Description2Tag == MelrorixEnum.ColumnState.Changed ||
+					idea.PauseTag == MelrorixEnum.ColumnState.Changed ||
+					idea.ShowUrlTag == MelrorixEnum.ColumnState.Changed ||
+					idea.TitleTag == MelrorixEnum.ColumnState.Changed ||
+					idea.VisitUrlTag == MelrorixEnum.ColumnState.Changed ||
+					idea.MobileShowUrlTag == MelrorixEnum.ColumnState.Changed ||
+					idea.MobileVisitUrlTag == MelrorixEnum.ColumnState.Changed)
 				{
-					idea.Tag = MelrorixEnum.OnlineType.LocalModify;
+					idea.Tag = MelrorixEnum.OnlineType.Update;
 				}
 				else
 				{
-					idea.Tag = MelrorixEnum.OnlineType.Online;
+					idea.Tag = MelrorixEnum.OnlineType.Default;
 				}
 			}
 		}
@@ -461,7 +460,7 @@ namespace RENNOTIA.Bll.ModelService
 			// Only the clone is tagged LocalDelete; unlike the group version, the original idea's
 			// tag is left untouched.
 			Idea = Clone(originIdea);
-			Idea.Tag = MelrorixEnum.OnlineType.LocalDelete;
+			Idea.Tag = MelrorixEnum.OnlineType.Delete;
 		}
 
 		/// <summary>
@@ -487,7 +486,7 @@ namespace RENNOTIA.Bll.ModelService
 		/// <param name="newIdea">新创意对象</param>
 		public static void Paste(ref RENNOTIA.Model.MIdea newIdea)
 		{
-			newIdea.Tag = MelrorixEnum.OnlineType.LocalNew;
+			newIdea.Tag = MelrorixEnum.OnlineType.Add;
 		}
 
 		/// <summary>
@@ -496,7 +495,7 @@ namespace RENNOTIA.Bll.ModelService
 		/// <param name="newIdea">被删除创意对象</param>
 		public static void Delete(ref RENNOTIA.Model.MIdea newIdea)
 		{
-			newIdea.Tag = MelrorixEnum.OnlineType.LocalDelete;
+			newIdea.Tag = MelrorixEnum.OnlineType.Delete;
 		}
 	}
 }

@@ -4,7 +4,6 @@ using RENNOTIA.Common;
 using RENNOTIA.Model;
 using RENNOTIA.BizConst;
 using RENNOTIA.Bll.ModelService;
-using RENNOTIA.Bll.ModelService.Ref;
 using Melrorix.Language;
 using RENNOTIA.Model.ModelService;
 
@@ -40,17 +39,17 @@ namespace RENNOTIA.Bll.ModelService
         {
             if (string.IsNullOrEmpty(keyword.Cpc))
             {
-                return MelrorixEnum.ErrorCode.Key_Null;
+                return MelrorixEnum.ErrorCode.KeywordCpcIsNull;
             }
             if (MyTools.ValidationSymbols(keyword.Cpc))
             {
-                return MelrorixEnum.ErrorCode.Key_Symbols;
+                return MelrorixEnum.ErrorCode.KeywordCpcIllegalCharacters;
             }
             // The keyword must be 1 to 40 by StrLength. Symbols are checked first, so a keyword
             // that is both too long and has bad symbols reports Key_Symbols.
             if (MyValidata.StrLength(keyword.Cpc) < 1 || MyValidata.StrLength(keyword.Cpc) > 40)
             {
-                return MelrorixEnum.ErrorCode.Key_Length;
+                return MelrorixEnum.ErrorCode.KeywordCpcLengthError;
             }
             // The price range 0 to 999.99 is enforced only when the keyword sets its own price;
             // with the group price, Price is not checked.
@@ -58,13 +57,13 @@ namespace RENNOTIA.Bll.ModelService
             {
                 if (keyword.Price <= 0 || keyword.Price > 999.99)
                 {
-                    return MelrorixEnum.ErrorCode.Key_Price_Invalid;
+                    return MelrorixEnum.ErrorCode.KeywordPriceError;
                 }
             }
 
             if (MyValidata.StrLength(keyword.VisitUrl) > 1024)
             {
-                return MelrorixEnum.ErrorCode.Key_VisitUrl_Length;
+                return MelrorixEnum.ErrorCode.KeywordVisitUrlLengthError;
             }
             // An empty visit URL skips the domain checks; the visit URL is optional for keywords.
             if (domainUrls != null && !string.IsNullOrEmpty(keyword.VisitUrl))
@@ -79,18 +78,18 @@ namespace RENNOTIA.Bll.ModelService
                         IsDomainMatch++;
                 }
                 if (IsDomainMatch == 0)
-                    return MelrorixEnum.ErrorCode.Key_VisitUrl_DomainNotMatch;
+                    return MelrorixEnum.ErrorCode.KeywordVisitUrlNotDamain;
                 foreach (string item in domainUrls)
                 {
                     if (MyTools.ValidateVisitUrl(keyword.VisitUrl, item))
                         IsVisitUrlMatch++;
                 }
                 if (IsVisitUrlMatch == 0)
-                    return MelrorixEnum.ErrorCode.Key_VisitUrl_Invalid;
+                    return MelrorixEnum.ErrorCode.KeywordVisitUrlIsNotValid;
             }
             if (MyValidata.StrLength(keyword.MobileVisitUrl) > 1024)
             {
-                return MelrorixEnum.ErrorCode.Key_MobileVisitUrl_Length;
+                return MelrorixEnum.ErrorCode.KeywordMobileVisitUrlLengthError;
             }
 
             if (domainUrls != null && !string.IsNullOrEmpty(keyword.MobileVisitUrl))
@@ -103,17 +102,17 @@ namespace RENNOTIA.Bll.ModelService
                         IsDomainMatch++;
                 }
                 if (IsDomainMatch == 0)
-                    return MelrorixEnum.ErrorCode.Key_MobileVisitUrl_DomainNotMatch;
+                    return MelrorixEnum.ErrorCode.KeywordMobileVisitUrlNotDomain;
                 foreach (string item in domainUrls)
                 {
                     if (MyTools.ValidateVisitUrl(keyword.MobileVisitUrl, item))
                         IsVisitUrlMatch++;
                 }
                 if (IsVisitUrlMatch == 0)
-                    return MelrorixEnum.ErrorCode.Key_MobileVisitUrl_Invalid;
+                    return MelrorixEnum.ErrorCode.KeywordMobileVisitUrlIsNotValid;
             }
 
-            return MelrorixEnum.ErrorCode.Success;
+            return MelrorixEnum.ErrorCode.Succeed;
         }
 
         /// <summary>
@@ -125,7 +124,7 @@ namespace RENNOTIA.Bll.ModelService
         {
             if (MyValidata.StrLength(visiturl) > 1024)
             {
-                return MelrorixEnum.ErrorCode.Key_VisitUrl_Length;
+                return MelrorixEnum.ErrorCode.KeywordVisitUrlLengthError;
             }
             if (domainUrls != null && !string.IsNullOrEmpty(visiturl))
             {
@@ -139,16 +138,16 @@ namespace RENNOTIA.Bll.ModelService
                         IsDomainMatch++;
                 }
                 if (IsDomainMatch == 0)
-                    return MelrorixEnum.ErrorCode.Key_VisitUrl_DomainNotMatch;
+                    return MelrorixEnum.ErrorCode.KeywordVisitUrlNotDamain;
                 foreach (string item in domainUrls)
                 {
                     if (MyTools.ValidateVisitUrl(visiturl, item))
                         IsVisitUrlMatch++;
                 }
                 if (IsVisitUrlMatch == 0)
-                    return MelrorixEnum.ErrorCode.Key_VisitUrl_Invalid;
+                    return MelrorixEnum.ErrorCode.KeywordVisitUrlIsNotValid;
             }
-            return MelrorixEnum.ErrorCode.Success;
+            return MelrorixEnum.ErrorCode.Succeed;
         }
 
         /// <summary>
@@ -160,7 +159,7 @@ namespace RENNOTIA.Bll.ModelService
         {
             if (MyValidata.StrLength(mobilevisiturl) > 1024)
             {
-                return MelrorixEnum.ErrorCode.Key_MobileVisitUrl_Length;
+                return MelrorixEnum.ErrorCode.KeywordMobileVisitUrlLengthError;
             }
             if (domainUrls != null && !string.IsNullOrEmpty(mobilevisiturl))
             {
@@ -172,16 +171,16 @@ namespace RENNOTIA.Bll.ModelService
                         IsDomainMatch++;
                 }
                 if (IsDomainMatch == 0)
-                    return MelrorixEnum.ErrorCode.Key_MobileVisitUrl_DomainNotMatch;
+                    return MelrorixEnum.ErrorCode.KeywordMobileVisitUrlNotDomain;
                 foreach (string item in domainUrls)
                 {
                     if (MyTools.ValidateVisitUrl(mobilevisiturl, item))
                         IsVisitUrlMatch++;
                 }
                 if (IsVisitUrlMatch == 0)
-                    return MelrorixEnum.ErrorCode.Key_MobileVisitUrl_Invalid;
+                    return MelrorixEnum.ErrorCode.KeywordMobileVisitUrlIsNotValid;
             }
-            return MelrorixEnum.ErrorCode.Success;
+            return MelrorixEnum.ErrorCode.Succeed;
         }
         /// <summary>
         /// 获取关键词的本地状态
@@ -193,25 +192,25 @@ namespace RENNOTIA.Bll.ModelService
             // Pause is not compared here, but GetTag below counts PauseTag as a modification.
             if (key.Price != key.PriceBackup)
             {
-                return MelrorixEnum.OnlineType.LocalModify;
+                return MelrorixEnum.OnlineType.Update;
             }
             if (key.MatchType != key.MatchTypeBackup)
             {
-                return MelrorixEnum.OnlineType.LocalModify;
+                return MelrorixEnum.OnlineType.Update;
             }
             if (key.VisitUrl != key.VisitUrlBackup)
             {
-                return MelrorixEnum.OnlineType.LocalModify;
+                return MelrorixEnum.OnlineType.Update;
             }
             if (key.MobileVisitUrl != key.MobileVisitUrlBackup)
             {
-                return MelrorixEnum.OnlineType.LocalModify;
+                return MelrorixEnum.OnlineType.Update;
             }
             if (key.IsGroupPrice != key.IsGroupPriceBackup)
             {
-                return MelrorixEnum.OnlineType.LocalModify;
+                return MelrorixEnum.OnlineType.Update;
             }
-            return MelrorixEnum.OnlineType.Online;
+            return MelrorixEnum.OnlineType.Default;
         }
 
         /// <summary>
@@ -271,7 +270,7 @@ namespace RENNOTIA.Bll.ModelService
         /// <returns>关键词匹配方式</returns>
         public static string MatchTypeValue(object value)
         {
-            MelrorixEnum.MatchType type = MelrorixEnum.MatchType.Exact;
+            MelrorixEnum.MatchType type = MelrorixEnum.MatchType.Exacet;
             // The enum-typed branch is overwritten just below: the value is always converted
             // through MyConvert.ToInt, so both enum and numeric inputs work. A null value throws
             // at GetType.
@@ -286,11 +285,11 @@ namespace RENNOTIA.Bll.ModelService
             // shows an empty string.
             switch (type)
             {
-                case MelrorixEnum.MatchType.Phrase:
+                case MelrorixEnum.MatchType.Widely:
                     return AppSetting.KeywordMatchTypeString1;
-                case MelrorixEnum.MatchType.Exact:
+                case MelrorixEnum.MatchType.Exacet:
                     return AppSetting.KeywordMatchTypeString0;
-                case MelrorixEnum.MatchType.Broad:
+                case MelrorixEnum.MatchType.Group:
                     return AppSetting.KeywordMatchTypeString2;
                 default:
                     return string.Empty;
@@ -346,7 +345,7 @@ namespace RENNOTIA.Bll.ModelService
         /// <returns>关键词状态</returns>
         public static string StatusStr(MelrorixEnum.OnlineType tag, int status)
         {
-            if (MelrorixEnum.OnlineType.LocalNew == tag)
+            if (MelrorixEnum.OnlineType.Add == tag)
             {
                 return AppSetting.LocalNew;
             }
@@ -378,23 +377,23 @@ namespace RENNOTIA.Bll.ModelService
         public static void GetTag(RENNOTIA.Model.MKeyWord k)
         {
             // Deleted keywords return first and keep their tag; new keywords also keep theirs.
-            if (k.Tag == MelrorixEnum.OnlineType.LocalDelete)
+            if (k.Tag == MelrorixEnum.OnlineType.Delete)
             {
                 return;
             }
-            if (k.Tag != MelrorixEnum.OnlineType.LocalNew)
+            if (k.Tag != MelrorixEnum.OnlineType.Add)
             {
-                if (k.MatchTypeTag == MelrorixEnum.ColumnState.LocalModify ||
-                    k.PauseTag == MelrorixEnum.ColumnState.LocalModify ||
-                    k.PriceTag == MelrorixEnum.ColumnState.LocalModify ||
-                    k.VisitUrlTag == MelrorixEnum.ColumnState.LocalModify ||
-                    k.MobileVisitUrlTag == MelrorixEnum.ColumnState.LocalModify)
+                if (k.MatchTypeTag == MelrorixEnum.ColumnState.Changed ||
+                    k.PauseTag == MelrorixEnum.ColumnState.Changed ||
+                    k.PriceTag == MelrorixEnum.ColumnState.Changed ||
+                    k.VisitUrlTag == MelrorixEnum.ColumnState.Changed ||
+                    k.MobileVisitUrlTag == MelrorixEnum.ColumnState.Changed)
                 {
-                    k.Tag = MelrorixEnum.OnlineType.LocalModify;
+                    k.Tag = MelrorixEnum.OnlineType.Update;
                 }
                 else
                 {
-                    k.Tag = MelrorixEnum.OnlineType.Online;
+                    k.Tag = MelrorixEnum.OnlineType.Default;
                 }
             }
         }
@@ -430,7 +429,7 @@ namespace RENNOTIA.Bll.ModelService
         {
             // As with ideas, only the clone is tagged LocalDelete and the original keeps its tag.
             keyword = Clone(originKeyword);
-            keyword.Tag = MelrorixEnum.OnlineType.LocalDelete;
+            keyword.Tag = MelrorixEnum.OnlineType.Delete;
         }
 
         /// <summary>

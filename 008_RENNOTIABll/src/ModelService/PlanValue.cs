@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using RENNOTIA.Model;
 using Melrorix.Language;
-using RENNOTIA.Model.MelrorixEnum;
+using static RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Common;
 using System.Reflection;
 namespace RENNOTIA.Bll.ModelService
@@ -121,7 +121,7 @@ namespace RENNOTIA.Bll.ModelService
         }
         public static string StatusStr(StatusAll status, OnlineType tag)
         {
-            if (OnlineType.Local == tag)
+            if (OnlineType.Add == tag)
             {
                 return AppSetting.LocalNew;
             }
@@ -141,19 +141,19 @@ namespace RENNOTIA.Bll.ModelService
         {
             if (string.IsNullOrEmpty(plan.CpcPlanName))
             {
-                return ErrorCode.CampaignNameNullOrEmpty;
+                return ErrorCode.PlanNameIsNull;
             }
             // The length comes from MyValidata.StrLength, not string.Length, and must be 1 to 36.
             if (MyValidata.StrLength(plan.CpcPlanName) < 1 || MyValidata.StrLength(plan.CpcPlanName) > 36)
             {
-                return ErrorCode.CampaignNameStrLengthOut;
+                return ErrorCode.PlanNameLengthError;
             }
             //0 是不设置的
             if (plan.Budget != 0)
             {
                 if (plan.Budget < 50 || plan.Budget > 1000000)
                 {
-                    return ErrorCode.BudgetOut;
+                    return ErrorCode.PlanBudgetRangeError;
                 }
             }
             // The dot is unescaped, so it matches any character; the pattern requires digits and
@@ -162,15 +162,15 @@ namespace RENNOTIA.Bll.ModelService
             var check = new System.Text.RegularExpressions.Regex(@"^[0-9]+(.[0-9]{1,2})?$");
             if (!check.IsMatch(plan.MobilePriceRate.ToString()))
             {
-               return  ErrorCode.MobilePriceRateBitNumberOut;
+               return  ErrorCode.PlanMobilePriceDigitalError;
             }
             // The regex check above rejects more than two decimals; this one bounds the range, and
             // 0.099 rather than 0.1 keeps a rate of 0.1 from failing on float rounding.
             if (plan.MobilePriceRate > 100 || plan.MobilePriceRate < (float)0.099)
             {
-               return ErrorCode.MobilePriceRateOut; 
+               return ErrorCode.PlanMobilePriceRateRangeError; 
             }
-            return ErrorCode.Success;
+            return ErrorCode.Succeed;
         }
 
         public static OnlineType ValidateTag(MPlan plan)
@@ -179,22 +179,22 @@ namespace RENNOTIA.Bll.ModelService
             // change in any other field leaves the plan marked online.
             if (plan.Budget != plan.BudgetBackup)
             {
-                return OnlineType.Modify;
+                return OnlineType.Update;
             }
             if (plan.JoinUnion != plan.JoinUnionBackup)
             {
-                return OnlineType.Modify;
+                return OnlineType.Update;
             }
             
             if (!MyTools.ArrayCompare(plan.Regions, plan.RegionsBackup))
             {
-                return OnlineType.Modify;
+                return OnlineType.Update;
             }           
             if (plan.MobilePriceRate != plan.MobilePriceRateBackUp)
             {
-                return OnlineType.Modify;
+                return OnlineType.Update;
             }
-            return OnlineType.OnLine;
+            return OnlineType.Default;
         }
         public static string JoinUnionStr(bool joinUnion)
         {
@@ -274,7 +274,7 @@ namespace RENNOTIA.Bll.ModelService
         }
         public static void Paste(ref MPlan newPlan)
         {
-            newPlan.Tag = OnlineType.Local;
+            newPlan.Tag = OnlineType.Add;
         }
         public static void Delete(ref MPlan newPlan)
         {

@@ -23,6 +23,12 @@ namespace RENNOTIA.DalSqlite.Common
         private static Dictionary<int, SQLiteConnection> dicConnections = new Dictionary<int, SQLiteConnection>();
         private static Object diclock = new Object();
 
+        static ManagerConnection()
+        {
+            // The PinYin collation that the sort SQL names is bound to each connection as it opens.
+            SQLiteFunction.RegisterFunction(typeof(PinYin));
+        }
+
         /// <summary>
         /// 根据数据库类型连接数据库
         /// </summary>
@@ -819,6 +825,33 @@ namespace RENNOTIA.DalSqlite.Common
                 tb.IndexStringList.Add("CREATE INDEX IF NOT EXISTS ReportAccountID ON [ReportDay] (AccountID ASC);");
                 // Descending on RDateTime suits queries that read the newest report rows first.
                 tb.IndexStringList.Add("CREATE INDEX IF NOT EXISTS ReportAccountRIndex ON [ReportDay] (RDateTime DESC);");
+                CheckTable(key, tb);
+            }
+            //table AdvanceSearch
+            {
+                // The saved search templates of MAdvanceSearch; DAccount.Delete clears it with the
+                // account's other tables.
+                TableStructure tb = new TableStructure();
+                tb.TableName = "AdvanceSearch";
+                tb.Fields.Add(new TableField("AdvanceSearchuuid", "TEXT NOT NULL"));
+                tb.Fields.Add(new TableField("IsSystem", "BOOL"));
+                tb.Fields.Add(new TableField("SearchType", "INTEGER"));
+                tb.Fields.Add(new TableField("TemplateName", "TEXT"));
+                tb.Fields.Add(new TableField("JsonWhere", "TEXT"));
+                tb.Fields.Add(new TableField("CreateTime", "TIMESTAMP"));
+                // key
+                tb.KeyStringList.Add("PRIMARY KEY ([AdvanceSearchuuid] ASC)");
+                CheckTable(key, tb);
+            }
+            //table Report
+            {
+                // Only DAccount.Delete names it, to clear an account's reports.
+                TableStructure tb = new TableStructure();
+                tb.TableName = "Report";
+                tb.Fields.Add(new TableField("Reportuuid", "TEXT NOT NULL"));
+                tb.Fields.Add(new TableField("Accountuuid", "TEXT"));
+                // key
+                tb.KeyStringList.Add("PRIMARY KEY ([Reportuuid] ASC)");
                 CheckTable(key, tb);
             }
             //table User

@@ -1,0 +1,10 @@
+namespace Melrorix.Present.ViewInterface
+{
+    /// <summary>
+    /// Implemented by the extra idea list tab (MyExtraidea) when it edits extra ideas. That screen loads and saves its rows through the business classes
+    /// itself and no presenter calls back into it, so the interface declares no members.
+    /// </summary>
+    public interface IExtraideaUpdateView
+    {
+    }
+}

@@ -1,0 +1,109 @@
+using System.Collections.Generic;
+using System.Linq;
+using RENNOTIA.Bll;
+using RENNOTIA.Bll.ModelService;
+using RENNOTIA.Model;
+using Tests.Dal;
+using Xunit;
+using ErrorCode = RENNOTIA.Model.MelrorixEnum.ErrorCode;
+using OnlineType = RENNOTIA.Model.MelrorixEnum.OnlineType;
+
+namespace Tests.Bll
+{
+    /// <summary>
+    /// The business rules through the B* classes, each on its own SQLite account database in a
+    /// temporary folder (see Tests.Dal.DalDb).
+    /// </summary>
+    public class BllDatabaseTests
+    {
+        private readonly DBKey key = DalDb.NewKey();
+
+        private MPlan AddPlan(string name)
+        {
+            var plan = new MPlan { Planuuid = BPlan.NewUUID(key), CpcPlanName = name, Budget = 100, MobilePriceRate = 1, Tag = OnlineType.Add };
+            BPlan.Insert(key, plan);
+            return plan;
+        }
+
+        private MGroup AddGroup(MPlan plan, string name, double price)
+        {
+            var group = new MGroup { Groupuuid = BGroup.NewUUID(key), Planuuid = plan.Planuuid, GroupName = name, GroupNameBackup = name, MaxPrice = price, MaxPriceBackup = price };
+            BGroup.Insert(key, group, null);
+            return group;
+        }
+
+        private MKeyWord AddKeyword(MGroup group, string cpc, double price)
+        {
+            var keyword = new MKeyWord { KeyWorduuid = BKeyWord.NewUUID(key), Planuuid = group.Planuuid, Groupuuid = group.Groupuuid, Cpc = cpc, Price = price, PriceBackup = price };
+            BKeyWord.Insert(key, keyword, null);
+            return keyword;
+        }
+
+        [Fact]
+        public void PlanIsAddedFoundAndDeleted()
+        {
+            MPlan plan = AddPlan("夏季");
+            Assert.Equal("夏季", BPlan.GetPlanByID(key, plan.Planuuid).CpcPlanName);
+            Assert.Single(BPlan.GetPlansByName(key, new[] { "夏季" }));
+
+            BPlan.DeleteByPlanuuids(key, new[] { plan.Planuuid });
+            Assert.Null(BPlan.GetPlanByID(key, plan.Planuuid));
+        }
+
+        [Fact]
+        public void DuplicateNamesAreReportedPerLevel()
+        {
+            MPlan plan = AddPlan("p");
+            MPlan other = AddPlan("p");
+            Assert.Equal(ErrorCode.PlanNameRepeat, BCommon.GetPlanCount(key, other, false));
+            Assert.Equal(ErrorCode.Succeed, BCommon.GetPlanCount(key, AddPlan("q"), false));
+
+            MGroup group = AddGroup(plan, "g", 1);
+            Assert.Equal(ErrorCode.GroupNameRepeat, BCommon.GetGroupCount(key, AddGroup(plan, "g", 1), false));
+            Assert.Equal(ErrorCode.Succeed, BCommon.GetGroupCount(key, AddGroup(other, "g", 1), false));
+
+            AddKeyword(group, "shoes", 1);
+            Assert.Equal(ErrorCode.KeywordCpcRepeat, BCommon.GetKeyWordCount(key, new MKeyWord { Cpc = "shoes", Groupuuid = group.Groupuuid }));
+            Assert.Equal(ErrorCode.Succeed, BCommon.GetKeyWordCount(key, new MKeyWord { Cpc = "hats", Groupuuid = group.Groupuuid }));
+        }
+
+        [Fact]
+        public void PlanStateUpdateIsStored()
+        {
+            MPlan plan = AddPlan("p");
+            BPlan.UpdateStateByIDs(key, new List<MPlan> { plan }, OnlineType.Delete);
+            Assert.Equal(OnlineType.Delete, BPlan.GetPlanByID(key, plan.Planuuid).Tag);
+        }
+
+        [Fact]
+        public void GroupEditIsRestoredFromBackup()
+        {
+            MGroup group = AddGroup(AddPlan("p"), "g", 1.5);
+            group.MaxPrice = 3;
+            group.MaxPriceTag = MelrorixEnum.ColumnState.Changed;
+            group.LocalState = ErrorCode.GroupMaxPriceError;
+            BGroup.Update(key, group, null);
+            Assert.Equal(3, BGroup.GetGroupByID(key, group.Groupuuid).MaxPrice);
+
+            BGroup.Restore(key, new List<MGroup> { BGroup.GetGroupByID(key, group.Groupuuid) }, null);
+            MGroup restored = BGroup.GetGroupByID(key, group.Groupuuid);
+            Assert.Equal(1.5, restored.MaxPrice);
+            Assert.Equal(ErrorCode.Succeed, restored.LocalState);
+        }
+
+        [Fact]
+        public void KeywordEditIsRestoredAndDeleteRemovesIt()
+        {
+            MKeyWord keyword = AddKeyword(AddGroup(AddPlan("p"), "g", 1), "shoes", 2);
+            keyword.Price = 5;
+            BKeyWord.Update(key, keyword, null);
+            Assert.Equal(5, BKeyWord.GetKeywordByKeyworduuid(key, keyword.KeyWorduuid).Price);
+
+            BKeyWord.Restore(key, new List<MKeyWord> { BKeyWord.GetKeywordByKeyworduuid(key, keyword.KeyWorduuid) }, null);
+            Assert.Equal(2, BKeyWord.GetKeywordByKeyworduuid(key, keyword.KeyWorduuid).Price);
+
+            BKeyWord.DeleteById(key, new[] { keyword.KeyWorduuid }, null);
+            Assert.Null(BKeyWord.GetKeywordByKeyworduuid(key, keyword.KeyWorduuid));
+        }
+    }
+}

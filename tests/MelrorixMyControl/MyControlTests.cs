@@ -1,0 +1,109 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Melrorix.MyControl;
+using Melrorix.MyControl.MyControl;
+using Xunit;
+
+namespace Tests.MelrorixMyControl
+{
+    public class MyControlTests
+    {
+        private class KeyTextBox : MyTextBox
+        {
+            public bool Press(char c)
+            {
+                KeyPressEventArgs e = new KeyPressEventArgs(c);
+                OnKeyPress(e);
+                return !e.Handled;
+            }
+        }
+
+        private class ClickGrid : MyDataGirdView
+        {
+            public void MouseDownAt(Point point)
+            {
+                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0));
+            }
+        }
+
+        private const string PriceFormat = @"^(?:\<){0,1}\d{0,3}(?:|(?:\.)|(?:\.\d{1,2}))(?:\>){0,1}$";
+
+        [Theory]
+        [InlineData(MyTextBox.ValidataType.数字型, "", "12", '.', true)]
+        [InlineData(MyTextBox.ValidataType.数字型, "", "1.2", '.', false)]
+        [InlineData(MyTextBox.ValidataType.数字型, "", "12", 'a', false)]
+        [InlineData(MyTextBox.ValidataType.数字型, "", "12", '\b', true)]
+        [InlineData(MyTextBox.ValidataType.URL, "", "http://a", 'b', true)]
+        [InlineData(MyTextBox.ValidataType.URL, "", "http://a", ' ', false)]
+        [InlineData(MyTextBox.ValidataType.None, PriceFormat, "12.3", '4', true)]
+        [InlineData(MyTextBox.ValidataType.None, PriceFormat, "12.34", '5', false)]
+        [InlineData(MyTextBox.ValidataType.None, "", "any text", ' ', true)]
+        public void TextBoxRefusesKeysThatBreakItsRule(MyTextBox.ValidataType type, string format, string text, char key, bool accepted)
+        {
+            using (KeyTextBox box = new KeyTextBox { ValidataFormat = type, Format = format, Text = text })
+            {
+                box.SelectionStart = text.Length;
+                Assert.Equal(accepted, box.Press(key));
+            }
+        }
+
+        [Theory]
+        [InlineData(MessageBoxButtons.YesNo, DialogResult.No)]
+        [InlineData(MessageBoxButtons.OKCancel, DialogResult.OK)]
+        [InlineData(MessageBoxButtons.YesNoCancel, DialogResult.Cancel)]
+        public void MessageDialogReturnsThePressedButton(MessageBoxButtons buttons, DialogResult pressed)
+        {
+            using (MyMessageDialog dialog = new MyMessageDialog("提示", "内容", DialogType.QUESTION, buttons))
+            {
+                Button button = dialog.Controls.OfType<Button>().Single(b => b.DialogResult == pressed);
+                dialog.Shown += (s, e) => button.PerformClick();
+                Assert.Equal(pressed, dialog.ShowDialog());
+            }
+        }
+
+        [Fact]
+        public void TabBarClickOpensThatTabAndClosesTheOthers()
+        {
+            using (TabControlBar bar = new TabControlBar())
+            {
+                int changes = 0;
+                bar.SelectedItemChanged += (s, e) => changes++;
+                TabControlButton keyword = bar.Controls.OfType<TabControlButton>().Single(b => (TabItem)b.Tag == TabItem.KEYWORD);
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(keyword, new object[] { EventArgs.Empty });
+
+                Assert.Equal(TabItem.Tab_Keyword, bar.SelectedItem);
+                Assert.Equal(1, changes);
+                foreach (TabControlButton button in bar.Controls.OfType<TabControlButton>())
+                    Assert.Equal(button == keyword ? TabControlButtonState.Down : TabControlButtonState.Normal, button.State);
+            }
+        }
+
+        [Theory]
+        [InlineData(true, 8, true)]
+        [InlineData(true, 60, false)]
+        [InlineData(false, 8, false)]
+        public void GridHeaderFilterButtonRaisesFilterClicked(bool filterOn, int fromRight, bool raised)
+        {
+            using (Form form = new Form { Size = new Size(400, 300) })
+            using (ClickGrid grid = new ClickGrid { Dock = DockStyle.Fill })
+            {
+                grid.Columns.Add("C_Status", "状态");
+                grid.Columns[0].Width = 120;
+                form.Controls.Add(grid);
+                form.Show();
+                Application.DoEvents();
+                grid.SetFilter(filterOn);
+                int clicked = -1;
+                grid.FilterClicked += (s, e) => clicked = e.ColumnIndex;
+
+                Rectangle header = grid.GetCellDisplayRectangle(0, -1, false);
+                grid.MouseDownAt(new Point(header.Right - fromRight, header.Top + header.Height / 2));
+
+                Assert.Equal(raised ? 0 : -1, clicked);
+            }
+        }
+    }
+}
