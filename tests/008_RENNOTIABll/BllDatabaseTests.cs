@@ -16,11 +16,11 @@ namespace Tests.Bll
     /// </summary>
     public class BllDatabaseTests
     {
-        private readonly DBKey key = DalDb.NewKey();
+        private readonly DBKey key = BllDb.NewKey();
 
         private MPlan AddPlan(string name)
         {
-            var plan = new MPlan { Planuuid = BPlan.NewUUID(key), CpcPlanName = name, Budget = 100, MobilePriceRate = 1, Tag = OnlineType.Add };
+            var plan = new MPlan { Planuuid = BPlan.NewUUID(key), Accountuuid = "a1", CpcPlanName = name, Budget = 100, MobilePriceRate = 1, Tag = OnlineType.Add };
             BPlan.Insert(key, plan);
             return plan;
         }

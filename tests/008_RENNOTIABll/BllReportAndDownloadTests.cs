@@ -17,7 +17,7 @@ namespace Tests.Bll
     /// </summary>
     public class BllReportDayTests
     {
-        private readonly DBKey key = new DBKey { Type = DBType.Melrorix, Key = new Random().Next(100000, 999999).ToString() };
+        private readonly DBKey key = BllDb.NewKey();
 
         private void AddRow(DateTime day, double cost, long clicks)
         {
@@ -31,7 +31,7 @@ namespace Tests.Bll
         [Fact]
         public void DaysOutsideTheRangeAreLeftOutOfQueriesAndSums()
         {
-            BPlan.Insert(key, new MPlan { Planuuid = BPlan.NewUUID(key), CpcPlanId = 2001, CpcPlanName = "夏季", Budget = 100, MobilePriceRate = 1 });
+            BPlan.Insert(key, new MPlan { Planuuid = BPlan.NewUUID(key), Accountuuid = "a1", CpcPlanId = 2001, CpcPlanName = "夏季", Budget = 100, MobilePriceRate = 1 });
             AddRow(new DateTime(2024, 3, 1), 10, 2);
             AddRow(new DateTime(2024, 3, 2), 20, 3);
             AddRow(new DateTime(2024, 4, 1), 99, 9);
@@ -67,7 +67,7 @@ namespace Tests.Bll
         {
             var user = new MUser { Useruuid = Guid.NewGuid().ToString("N"), Name = "demo", AccountID = 1001 };
             BUser.Insert(user, null);
-            DBKey key = DalDb.NewKey();
+            DBKey key = BllDb.NewKey();
             var down = new BAccountDown();
             var done = new ManualResetEvent(false);
             var failed = new List<string>();
