@@ -135,7 +135,7 @@ namespace RENNOTIA.Interface
                 case ColumnSearchCondition.Equal:
                     if (jelem.IsStringType)
                     {
-                        // EQUAL and NOTEQUAL use only the first value; any further values are
+                        // Equal and Unequal use only the first value; any further values are
                         // ignored.
                         sqlStrWhere += " " + jelem.JoinName + " = " + "'" + EscapeSqlString(jelem.LstJoinValue[0]) + "'";
                     }
@@ -214,7 +214,7 @@ namespace RENNOTIA.Interface
 
         /// <summary>
         /// Produces "select S from T Where W IN (select W from J where ...)". It returns empty
-        /// unless WhereName and JoinTabName are set and Condition is EQUAL or IN.
+        /// unless WhereName and JoinTabName are set and Condition is Equal or In.
         /// </summary>
         private string GetSqlWhere(JoinParameterType jpara)
         {
@@ -240,7 +240,7 @@ namespace RENNOTIA.Interface
                     {
                         case ColumnSearchCondition.In:
                         case ColumnSearchCondition.Equal:
-                            // EQUAL is also written as IN, because the subquery can return several
+                            // Equal is also written as IN, because the subquery can return several
                             // rows.
                             sqlStrWhere += " IN ";
                             break;
