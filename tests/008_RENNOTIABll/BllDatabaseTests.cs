@@ -34,7 +34,7 @@ namespace Tests.Bll
 
         private MKeyWord AddKeyword(MGroup group, string cpc, double price)
         {
-            var keyword = new MKeyWord { KeyWorduuid = BKeyWord.NewUUID(key), Planuuid = group.Planuuid, Groupuuid = group.Groupuuid, Cpc = cpc, Price = price, PriceBackup = price };
+            var keyword = new MKeyWord { KeyWorduuid = BKeyWord.NewUUID(key), Planuuid = group.Planuuid, Groupuuid = group.Groupuuid, Cpc = cpc, Price = price, PriceBackup = price, RepeatTag = KeywordValue.GetKeywordRepeatTag(group.Groupuuid, cpc) };
             BKeyWord.Insert(key, keyword, null);
             return keyword;
         }

@@ -438,6 +438,9 @@ namespace RENNOTIA.DalSqlite.Common
                 tb.Fields.Add(new TableField("Planuuid", "TEXT(32) NOT NULL"));
                 tb.Fields.Add(new TableField("CpcPlanId", "LONG"));
                 tb.Fields.Add(new TableField("GroupID", "LONG"));
+                tb.Fields.Add(new TableField("CpcGrpId", "LONG"));
+                tb.Fields.Add(new TableField("GroupType", "SMALLINT(2)"));
+                tb.Fields.Add(new TableField("Memo", "TEXT"));
                 tb.Fields.Add(new TableField("IsNew", "SMALLINT(1)"));
                 tb.Fields.Add(new TableField("LocalState", "SMALLINT(2)"));
                 tb.Fields.Add(new TableField("Tag", "SMALLINT(2)"));
