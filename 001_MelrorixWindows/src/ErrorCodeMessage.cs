@@ -1,4 +1,4 @@
-using RENNOTIA.Model.MelrorixEnum;
+using static RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.Windows
 {

@@ -6,7 +6,6 @@ using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
 using RENNOTIA.Log;
-using RENNOTIA.Log.ld;
 using RENNOTIA.Model;
 using System.Runtime.CompilerServices;
 namespace Melrorix.Windows
@@ -160,7 +159,7 @@ namespace Melrorix.Windows
                 }
                 else
                 {
-                    args.ItemName = "推广组：" + grp.GroupName + "(" + ModelService.ExtraideaValue.DeviceTypeStr(_extraideas[IndexNum].DeviceType) + ")";
+                    args.ItemName = "推广组：" + grp.GroupName + "(" + RENNOTIA.Bll.ModelService.ExtraideaValue.DeviceTypeStr(_extraideas[IndexNum].DeviceType) + ")";
                 }
             }
             else
@@ -260,7 +259,7 @@ namespace Melrorix.Windows
                 }
                 else
                 {
-                    args.ItemName = "推广组：" + grp.GroupName + "(" + ModelService.ExtraideaValue.DeviceTypeStr(_extraideas[IndexNum].DeviceType) + ")";
+                    args.ItemName = "推广组：" + grp.GroupName + "(" + RENNOTIA.Bll.ModelService.ExtraideaValue.DeviceTypeStr(_extraideas[IndexNum].DeviceType) + ")";
                 }
             }
             else

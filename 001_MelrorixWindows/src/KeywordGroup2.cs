@@ -1,4 +1,5 @@
 using System;
+using Melrorix.MyControl;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -10,7 +11,7 @@ using RENNOTIA.Bll;
 using Melrorix.Present;
 using Melrorix.Windows.MyControl.Group.Model;
 using Melrorix.Windows.MyControl.Group;
-using RENNOTIA.Model.MelrorixEnum;
+using static RENNOTIA.Model.MelrorixEnum;
 using Melrorix.Windows.MyControl.KeywordGroup;
 using Melrorix.Language;
 
@@ -483,7 +484,7 @@ namespace Melrorix.Windows
             modelKeyword.Tag = OnlineType.New;
             modelKeyword.UpdateTime = DateTime.Now;
             //计算关键词的重复标记
-            modelKeyword.RepeatTag = ModelService.KeywordValue.GetKeywordRepeatTag(modelKeyword.Groupuuid, modelKeyword.Cpc);
+            modelKeyword.RepeatTag = RENNOTIA.Bll.ModelService.KeywordValue.GetKeywordRepeatTag(modelKeyword.Groupuuid, modelKeyword.Cpc);
             BKeyWord.Insert(aDbkey, modelKeyword);           
             // The tag and group uuid are saved into form-level sets that are never cleared, so
             // later validation calls also cover groups from earlier rows.

@@ -12,8 +12,7 @@ using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.API.Melrorix;
 
 using RENNOTIA.Log;
-using Melrorix.Present;
-using RENNOTIA.Model.MelrorixEnum;
+using static RENNOTIA.Model.MelrorixEnum;
 using Melrorix.Language;
 using Melrorix.Windows.MyClass;
 using System.Runtime.CompilerServices;

@@ -8,6 +8,7 @@ using RENNOTIA.Common;
 using System.IO;
 using RENNOTIA.Bll;
 using Melrorix.Windows.MyClass;
+using ReadCSV = Melrorix.Windows.MyClass.ReadCSV;
 using Melrorix.Language;
 using System.Data.SqlClient;
 using RENNOTIA.API.Melrorix;

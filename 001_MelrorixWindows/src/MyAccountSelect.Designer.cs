@@ -391,22 +391,22 @@ namespace Melrorix.Windows
 
         }
 
-        private MyControl.MyDataGirdView Dgv_account;
-        private MyControl.MyButton Btn_Open;
+        private Melrorix.MyControl.MyDataGirdView Dgv_account;
+        private Melrorix.MyControl.MyButton Btn_Open;
         private System.Windows.Forms.DataGridViewImageColumn dataGridViewImageColumn1;
         private System.Windows.Forms.DataGridViewImageColumn dataGridViewImageColumn2;
         private System.Windows.Forms.DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn1;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn3;
-        private MyControl.MyButton button_delete;
-        private MyControl.MyButton button_AddAccount;
-        private MyControl.MyDataGridViewColumnCheckBox myDataGridViewColumnCheckBox1;
-        private MyControl.MyButton btn_Cancel;
+        private Melrorix.MyControl.MyButton button_delete;
+        private Melrorix.MyControl.MyButton button_AddAccount;
+        private Melrorix.MyControl.MyDataGridViewColumnCheckBox myDataGridViewColumnCheckBox1;
+        private Melrorix.MyControl.MyButton btn_Cancel;
         private System.Windows.Forms.Label label1;
-        private MyControl.MyBaseTextBox textBox_select_name;
+        private Melrorix.MyControl.MyBaseTextBox textBox_select_name;
         private System.Windows.Forms.Label label_line;
-        private MyControl.MyButton button_search_account;
+        private Melrorix.MyControl.MyButton button_search_account;
         private System.Windows.Forms.Panel panelContent;
         private System.Windows.Forms.DataGridViewTextBoxColumn C_AccountID;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column_ID;

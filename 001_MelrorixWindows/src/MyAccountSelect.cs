@@ -4,12 +4,11 @@ using System.Windows.Forms;
 using Melrorix.MyControl;
 using RENNOTIA.API.Melrorix.AccountService;
 using RENNOTIA.Bll;
-using SG.BizConstants;
 using RENNOTIA.Common;
 using RENNOTIA.DalSqlite.Common;
+using MyTools = RENNOTIA.Common.MyTools;
 using RENNOTIA.Log;
 using RENNOTIA.Model;
-using RENNOTIA.Model.Account;
 using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 using AppLanguage = Melrorix.Language.AppLanguage;
 using AppErrors = Melrorix.Language.AppErrors;
@@ -329,7 +328,7 @@ namespace Melrorix.Windows
                 MyApplication.C_Account.LoadingMain();
             }
             //更新搜索框数据
-            MyApplication.SetTabContent_Click(MyControl.MyControl.TabItem.Search);
+            MyApplication.SetTabContent_Click(Melrorix.MyControl.MyControl.TabItem.Search);
             MyApplication.C_Search.SetAccountInfo(BAccount.CurrentAccount);
         }
         /// <summary>

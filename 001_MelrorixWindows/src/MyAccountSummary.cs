@@ -4,14 +4,12 @@ using Melrorix.Windows.MyControl;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
-using RENNOTIA.Model.Model;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using Melrorix.Windows.Template;
 using Melrorix.Language;
 
 namespace Melrorix.Windows

@@ -6,7 +6,7 @@ using RENNOTIA.BizConst.Validator.Businessvalidator;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
-using RENNOTIA.Model.MelrorixEnum;
+using static RENNOTIA.Model.MelrorixEnum;
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;

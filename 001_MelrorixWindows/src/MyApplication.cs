@@ -6,6 +6,8 @@ using RENNOTIA.Model;
 using Melrorix.MyControl;
 using Melrorix.Windows.MyClass;
 using Melrorix.Windows.MyControl;
+using MyAccountHeader = Melrorix.Windows.MyControl.MyAccountHeader;
+using MyAccountBottom = Melrorix.Windows.MyControl.MyAccountBottom;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

@@ -379,7 +379,7 @@ namespace Melrorix.Windows
                 // Cancellation leaves planPass holding only the plans checked so far.
                 if (IsUserCancel) break;
 
-                MelrorixEnum.ErrorCode ret = ModelService.PlanValue.Validate(p);
+                MelrorixEnum.ErrorCode ret = RENNOTIA.Bll.ModelService.PlanValue.Validate(p);
 
                 string errmsg = string.Empty;
                 // && binds tighter than ||, so a deletion passes without either check, and
@@ -445,7 +445,7 @@ namespace Melrorix.Windows
                 if (IsUserCancel) break;
 
                 string errmsg = string.Empty;
-                MelrorixEnum.ErrorCode ret = ModelService.GroupValue.Validate(g);
+                MelrorixEnum.ErrorCode ret = RENNOTIA.Bll.ModelService.GroupValue.Validate(g);
                 if (g.Tag == MelrorixEnum.OnlineType.DEL || MyUploadService.GroupUploadValidate(aDbKey, g, ref errmsg) && ret == MelrorixEnum.ErrorCode.None)
                 {
                     groupPass.Add(g);
@@ -603,7 +603,7 @@ namespace Melrorix.Windows
 
                 string errmsg = string.Empty;
 
-                MelrorixEnum.ErrorCode ret = ModelService.IdeaValue.Validate(idea, PassedAccount.domains);
+                MelrorixEnum.ErrorCode ret = RENNOTIA.Bll.ModelService.IdeaValue.Validate(idea, PassedAccount.domains);
                 if (idea.Tag == MelrorixEnum.OnlineType.DEL || MyUploadService.IdeaUploadValidate(this.PassedAccount, idea, ref errmsg) && ret == MelrorixEnum.ErrorCode.None)
                 {
                     if (_dIdeasCount.ContainsKey(idea.Groupuuid))
@@ -695,7 +695,7 @@ namespace Melrorix.Windows
 
                 string errmsg = string.Empty;
 
-                MelrorixEnum.ErrorCode ret = ModelService.ExtraideaValue.Validate(extraidea, PassedAccount.domains);
+                MelrorixEnum.ErrorCode ret = RENNOTIA.Bll.ModelService.ExtraideaValue.Validate(extraidea, PassedAccount.domains);
                 // Extra ideas have no per-group limit here; every item that passes the checks is
                 // accepted.
                 if (extraidea.Tag == MelrorixEnum.OnlineType.DEL || MyUploadService.ExtraIdeaUploadValidate(this.PassedAccount, extraidea, ref errmsg) && ret == MelrorixEnum.ErrorCode.None)
@@ -732,7 +732,7 @@ namespace Melrorix.Windows
                             {
                                 this.dgv_fail.Rows[5].Cells[0].Value = string.Format(AppErrors.MyCheck_ExtraIdeaChanged_Content, count.ToString());
                                 AddMessage(string.Format("附加创意 {0}:" + errmsg, "推广组：" + grpName
-                                    + "(" + ModelService.ExtraideaValue.DeviceTypeStr(device) + ")"), ref dgv_fail);
+                                    + "(" + RENNOTIA.Bll.ModelService.ExtraideaValue.DeviceTypeStr(device) + ")"), ref dgv_fail);
                             }), null);
                 }
                 if (extraideaPass.Count % 100 == 0)

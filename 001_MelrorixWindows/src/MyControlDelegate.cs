@@ -4,7 +4,6 @@ using RENNOTIA.Common;
 using RENNOTIA.DalSqlite;
 using RENNOTIA.Model;
 using Melrorix.MyControl;
-using Melrorix.Present;
 using Melrorix.Windows.MyControl;
 using System;
 

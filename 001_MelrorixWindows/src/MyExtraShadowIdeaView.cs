@@ -51,8 +51,8 @@ namespace Melrorix.Windows
 
         private void MyExtraShadowIdeaView_Load(object sender, EventArgs e)
         {
-            tbExtraIdeaPicStatus.Text = ModelService.GetValue.StatusValue(shIdea.PicStatus);
-            tbExtraIdeaSubchainStatus.Text = ModelService.GetValue.StatusValue(shIdea.SubchainStatus);
+            tbExtraIdeaPicStatus.Text = RENNOTIA.Model.ModelService.GetValue.StatusValue(shIdea.PicStatus);
+            tbExtraIdeaSubchainStatus.Text = RENNOTIA.Model.ModelService.GetValue.StatusValue(shIdea.SubchainStatus);
             // Only the first picture is shown; PicList must hold at least one entry or the index
             // throws.
             pbExtraIdeaPic.Image = MyPicUtils.GetImage(BAccount.getLocalPath(shIdea.PicList[0].Pic));

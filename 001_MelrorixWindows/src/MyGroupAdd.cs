@@ -10,8 +10,7 @@ using RENNOTIA.Common;
 using RENNOTIA.Bll;
 using RENNOTIA.Model;
 using Melrorix.MyControl;
-using RENNOTIA.Model.MelrorixAPI;
-using RENNOTIA.Model.MelrorixEnum;
+using static RENNOTIA.Model.MelrorixEnum;
 using Melrorix.Present;
 
 namespace Melrorix.Windows

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Melrorix.Windows.MyControl;
 using Melrorix.MyControl;
 using RENNOTIA.Model;
-using RENNOTIA.Model.MelrorixEnum;
+using static RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
 using RENNOTIA.Bll.ModelService;

@@ -7,7 +7,6 @@ using RENNOTIA.Model;
 using RENNOTIA.Common;
 using System.Collections.Generic;
 using RENNOTIA.Log;
-using RENNOTIA.Bll.Melrorix;
 using Melrorix.Language;
 using RENNOTIA.BizConst.Constants;
 using System.Text;
@@ -425,7 +424,7 @@ namespace Melrorix.Windows
             // The model checks run first, and the warning label shows their message even when they
             // pass. Each domain check after that stops at the first failure and replaces both
             // LocalState and the warning.
-            aModelIdea.LocalState = ModelService.IdeaValue.Validate(aModelIdea, aAccount.domains);
+            aModelIdea.LocalState = RENNOTIA.Bll.ModelService.IdeaValue.Validate(aModelIdea, aAccount.domains);
             label_Warning.Text = ErrorCodeMessage.GetMessage(aModelIdea.LocalState);
             if (aModelIdea.LocalState != MelrorixEnum.ErrorCode.TCmsAddIdeaSuccess)
                 return false;
@@ -577,7 +576,7 @@ namespace Melrorix.Windows
             aModelIdea.Planuuid = aGrop.Planuuid;
             // RepeatTag is built from the group, title, both descriptions, show URL and visit URL.
             // The mobile URLs take no part, so ideas that differ only there count as duplicates.
-            aModelIdea.RepeatTag = ModelService.IdeaValue.GetIdeaRepeatTag(aModelIdea.Groupuuid, aModelIdea.Title, aModelIdea.Description1, aModelIdea.Description2, aModelIdea.ShowUrl, aModelIdea.VisitUrl);
+            aModelIdea.RepeatTag = RENNOTIA.Bll.ModelService.IdeaValue.GetIdeaRepeatTag(aModelIdea.Groupuuid, aModelIdea.Title, aModelIdea.Description1, aModelIdea.Description2, aModelIdea.ShowUrl, aModelIdea.VisitUrl);
 
             //查看是否存在相同的创意
             List<MIdea> existIdeaList = BIdea.GetExistRepeatTags(aDbkey, new List<string> { aModelIdea.RepeatTag.ToString() });
@@ -616,7 +615,7 @@ namespace Melrorix.Windows
             aModelIdea.VisitUrlTag = MelrorixEnum.ColumnState.TNormal;
             aModelIdea.MobileVisitUrlBackup = aModelIdea.MobileVisitUrl;
             aModelIdea.MobileVisitUrlTag = MelrorixEnum.ColumnState.TNormal;
-            aModelIdea.RepeatTag = ModelService.IdeaValue.GetIdeaRepeatTag(aModelIdea.Groupuuid, aModelIdea.Title, aModelIdea.Description1, aModelIdea.Description2, aModelIdea.ShowUrl, aModelIdea.VisitUrl);
+            aModelIdea.RepeatTag = RENNOTIA.Bll.ModelService.IdeaValue.GetIdeaRepeatTag(aModelIdea.Groupuuid, aModelIdea.Title, aModelIdea.Description1, aModelIdea.Description2, aModelIdea.ShowUrl, aModelIdea.VisitUrl);
             //调用底层方法插入
             BIdea.Insert(aDbkey, aModelIdea, null);
 

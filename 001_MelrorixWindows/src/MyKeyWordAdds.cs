@@ -5,13 +5,11 @@ using System.Diagnostics;
 
 using Melrorix.MyControl;
 using Melrorix.Language;
-using Melrorix.Present;
 using RENNOTIA.Model;
-using RENNOTIA.Model.MelrorixEnum;
+using static RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Common;
 using RENNOTIA.Log;
 using RENNOTIA.Bll;
-using RENNOTIA.API.Melrorix.v4;
 using Melrorix.Windows.MyClass;
 
 namespace Melrorix.Windows

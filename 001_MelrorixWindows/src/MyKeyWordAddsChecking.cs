@@ -11,7 +11,6 @@ using RENNOTIA.Model;
 using Melrorix.Language;
 using Melrorix.Windows.Properties;
 using Melrorix.MyControl;
-using Melrorix.Present.Business;
 using Melrorix.Windows.MyClass;
 using RENNOTIA.Bll;
 using RENNOTIA.DalSqlite;

@@ -1,4 +1,5 @@
 using System;
+using Melrorix.MyControl;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -153,10 +154,10 @@ namespace Melrorix.Windows
                         CpcId.Add(CpcTypes[i].cpcId);
 
                         // 关键字质量度
-                        QualityRaw.Add(ModelService.KeywordValue.GetKeyWordQuality(CpcTypes[i].cpcQuality));
+                        QualityRaw.Add(RENNOTIA.Bll.ModelService.KeywordValue.GetKeyWordQuality(CpcTypes[i].cpcQuality));
                         // Mobile quality comes from the optional "CpcMobileQuality" field and goes
                         // through the same conversion as the main quality.
-                        long itemMobileQuality = ModelService.KeywordValue.GetKeyWordQuality(ServiceCpc.GetDoubleOpt(CpcTypes[i], "CpcMobileQuality"));
+                        long itemMobileQuality = RENNOTIA.Bll.ModelService.KeywordValue.GetKeyWordQuality(ServiceCpc.GetDoubleOpt(CpcTypes[i], "CpcMobileQuality"));
                         QualityMobile.Add(itemMobileQuality);
 
                         //审核失败原因

@@ -15,7 +15,6 @@ using RENNOTIA.Model;
 using RENNOTIA.Model.Common;
 using Melrorix.Language;
 using Melrorix.MyControl;
-using MelrorixPresent;
 using System.Runtime.InteropServices;
 using RENNOTIA.Log;
 using System.Text.RegularExpressions;

@@ -17,7 +17,7 @@ namespace Melrorix.Windows
         private PasteType _type;
 
         #region 属性
-        public MyControl.MyControl.TabItem EditType
+        public Melrorix.MyControl.MyControl.TabItem EditType
         {
             get;set;
         }
@@ -71,7 +71,7 @@ namespace Melrorix.Windows
                 }
             }
             // Campaign settings need only a plan, so the group row is hidden and the form shrunk.
-            if (MyControl.MyControl.TabItem.CampaignSetting == EditType)
+            if (Melrorix.MyControl.MyControl.TabItem.CampaignSetting == EditType)
             {
                 this.lb_Group.Visible = false;
                 this.cmbGroup.Visible = false;

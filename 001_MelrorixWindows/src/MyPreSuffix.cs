@@ -13,7 +13,6 @@ using RENNOTIA.BizConst.Validator.Businessvalidator;
 using RENNOTIA.BizConst.Validator.Domain.Util;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.ModelService;
-using RENNOTIA.Bll.Present.VO;
 using RENNOTIA.Common;
 using RENNOTIA.Log;
 using RENNOTIA.Model;
@@ -36,7 +35,7 @@ namespace Melrorix.Windows
         public List<string> _selectedExtraideaUuidList { get; set; }
         public List<string> _selectedGroupUuidList { get; set; }
         public List<string> _selectedPlanUuidList { get; set; }
-        private MyControl.MyControl.TabItem iTabItem;
+        private Melrorix.MyControl.MyControl.TabItem iTabItem;
 
         public bool IsCopy { get; set; }
 
@@ -54,7 +53,7 @@ namespace Melrorix.Windows
         /// </summary>
         public MyPreSuffix(List<string> selectedUuidList, MelrorixEnum.AdvancedEditMaterialType materialType)
         {
-            iTabItem = MyControl.MyControl.TabItem.神符;
+            iTabItem = Melrorix.MyControl.MyControl.TabItem.神符;
             InitializeComponent();
             aDBKey = new DBKey()
                 {
@@ -65,7 +64,7 @@ namespace Melrorix.Windows
             {
                 case MelrorixEnum.AdvancedEditMaterialType.KEYWORD:
                     _selectedKwdUuidList = selectedUuidList;
-                    iTabItem = MyControl.MyControl.TabItem.关键词;
+                    iTabItem = Melrorix.MyControl.MyControl.TabItem.关键词;
                     cmbField.Items.Add(new MyItem() { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.Keyword, Text = AppLanguage.MyPreSuffix_Combox_Keyword });
                     labelKey.Text = AppLanguage.MyPreSuffix_Label_Desc;
                     cmbField.Enabled = false;
@@ -73,7 +72,7 @@ namespace Melrorix.Windows
                 case MelrorixEnum.AdvancedEditMaterialType.IDEA:
                     _selectedIdeaUuidList = selectedUuidList;
                     cmbField.Enabled = true;
-                    iTabItem = MyControl.MyControl.TabItem.创意;
+                    iTabItem = Melrorix.MyControl.MyControl.TabItem.创意;
                     cmbField.Items.Add(new MyItem() { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.IdeaTitle, Text = AppLanguage.MyTextReplace_Combox_Title });
                     cmbField.Items.Add(new MyItem() { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.IdeaDes1, Text = AppLanguage.MyTextReplace_Combox_Des1 });
                     cmbField.Items.Add(new MyItem() { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.IdeaDes2, Text = AppLanguage.MyTextReplace_Combox_Des2 });
@@ -83,7 +82,7 @@ namespace Melrorix.Windows
                 case MelrorixEnum.AdvancedEditMaterialType.EXTRAIDEA:
                     _selectedExtraideaUuidList = selectedUuidList;
                     cmbField.Enabled = true;
-                    iTabItem = MyControl.MyControl.TabItem.闪投;
+                    iTabItem = Melrorix.MyControl.MyControl.TabItem.闪投;
                     cmbField.Items.Add(new MyItem() { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.ExtraIdeaName, Text = AppLanguage.MyTextReplace_Combox_SubchainName });
                     cmbField.Items.Add(new MyItem() { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.ExtraIdeaUrl, Text = AppLanguage.MyTextReplace_Combox_SubchainUrl });
                     labelKey.Text = AppLanguage.MyPreSuffix_Label_Idea;
@@ -91,14 +90,14 @@ namespace Melrorix.Windows
                 case MelrorixEnum.AdvancedEditMaterialType.GROUP:
                     _selectedGroupUuidList = selectedUuidList;
                     cmbField.Enabled = false;
-                    iTabItem = MyControl.MyControl.TabItem.组别;
+                    iTabItem = Melrorix.MyControl.MyControl.TabItem.组别;
                     cmbField.Items.Add(new MyItem() { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.GroupName, Text = AppLanguage.MyTextReplace_Combox_GroupName });
                     labelKey.Text = AppLanguage.MyPreSuffix_Label_Group;
                     break;
                 case MelrorixEnum.AdvancedEditMaterialType.PLAN:
                     _selectedPlanUuidList = selectedUuidList;
                     cmbField.Enabled = false;
-                    iTabItem = MyControl.MyControl.TabItem.计划;
+                    iTabItem = Melrorix.MyControl.MyControl.TabItem.计划;
                     cmbField.Items.Add(new MyItem() { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.PlanName, Text = AppLanguage.MyTextReplace_Combox_PlanName });
                     labelKey.Text = AppLanguage.MyPreSuffix_Label_Plan;
                     break;
@@ -117,11 +116,11 @@ namespace Melrorix.Windows
         {
             switch (iTabItem)
             {
-                case MyControl.MyControl.TabItem.关键词: KeywordPreSuffix(); break;
-                case MyControl.MyControl.TabItem.创意: IdeaPreSuffix(); break;
-                case MyControl.MyControl.TabItem.闪投: ExtraideaPreSuffix(); break;
-                case MyControl.MyControl.TabItem.组别: GroupPreSuffix(); break;
-                case MyControl.MyControl.TabItem.计划: PlanPreSuffix(); break;
+                case Melrorix.MyControl.MyControl.TabItem.关键词: KeywordPreSuffix(); break;
+                case Melrorix.MyControl.MyControl.TabItem.创意: IdeaPreSuffix(); break;
+                case Melrorix.MyControl.MyControl.TabItem.闪投: ExtraideaPreSuffix(); break;
+                case Melrorix.MyControl.MyControl.TabItem.组别: GroupPreSuffix(); break;
+                case Melrorix.MyControl.MyControl.TabItem.计划: PlanPreSuffix(); break;
                 default: break;
             }
         }
@@ -182,13 +181,13 @@ namespace Melrorix.Windows
                 MKeyWord modelKeyWord = new MKeyWord();
                 // The edit is made on a copy, so the loaded entity keeps its original RepeatTag
                 // for the old-tag set below.
-                ModelService.KeywordValue.Copy(entity, ref modelKeyWord);
+                RENNOTIA.Bll.ModelService.KeywordValue.Copy(entity, ref modelKeyWord);
 
                 // ReplaceSpace is applied to the joined string, so spaces at the join point are
                 // handled as well. For example, "abc" with prefix "x " is passed as "x abc".
                 if (radioPre.Checked) modelKeyWord.Cpc = MyTools.ReplaceSpace(tbAdd.Text + modelKeyWord.Cpc);
                 else modelKeyWord.Cpc = MyTools.ReplaceSpace(modelKeyWord.Cpc + tbAdd.Text);
-                modelKeyWord.LocalState = ModelService.KeywordValue.Validate(modelKeyWord, BAccount.CurrentAccount.domains);
+                modelKeyWord.LocalState = RENNOTIA.Bll.ModelService.KeywordValue.Validate(modelKeyWord, BAccount.CurrentAccount.domains);
                 if (cbIsCopy.Checked)
                 {
                     //复制新建数据。 一定是新建数据
@@ -209,7 +208,7 @@ namespace Melrorix.Windows
                 }
                 // The repeat tag depends on the group and the new text. It is recomputed after the
                 // text change so that duplicate detection sees the edited value.
-                modelKeyWord.RepeatTag = ModelService.KeywordValue.GetKeywordRepeatTag(
+                modelKeyWord.RepeatTag = RENNOTIA.Bll.ModelService.KeywordValue.GetKeywordRepeatTag(
                     modelKeyWord.Groupuuid,
                     modelKeyWord.Cpc);
                 bRepTags.Add(modelKeyWord.RepeatTag.ToString());
@@ -316,7 +315,7 @@ namespace Melrorix.Windows
                 }
 
                 MIdea modelIdea = new MIdea();
-                ModelService.IdeaValue.Copy(entity, ref modelIdea);
+                RENNOTIA.Bll.ModelService.IdeaValue.Copy(entity, ref modelIdea);
                 if (radioPre.Checked)
                 {
                     // For ideas, the field is chosen by the item's enum value, not by its index.
@@ -363,7 +362,7 @@ namespace Melrorix.Windows
                     }
                 }
                 var validateResult = MelrorixEnum.ErrorCode.成功;
-                validateResult = ModelService.IdeaValue.Validate(modelIdea, BAccount.CurrentAccount.domains);
+                validateResult = RENNOTIA.Bll.ModelService.IdeaValue.Validate(modelIdea, BAccount.CurrentAccount.domains);
                 // LocalState takes the fresh validation result, whether or not it succeeds.
                 modelIdea.LocalState = validateResult;
                 if (validateResult != MelrorixEnum.ErrorCode.成功)
@@ -401,7 +400,7 @@ namespace Melrorix.Windows
                 // Unlike keywords, the old tag is recorded in copy mode too, so validation covers
                 // the rows that share text with the source.
                 aRepTags.Add(entity.RepeatTag.ToString());
-                modelIdea.RepeatTag = ModelService.IdeaValue.GetIdeaRepeatTag(
+                modelIdea.RepeatTag = RENNOTIA.Bll.ModelService.IdeaValue.GetIdeaRepeatTag(
                     modelIdea.Groupuuid,
                     modelIdea.Title,
                     modelIdea.Description1,
@@ -557,7 +556,7 @@ namespace Melrorix.Windows
                 }
                 // Validation runs after all sublinks are changed, so the whole extraidea is
                 // checked once.
-                entity.LocalState = ModelService.ExtraideaValue.Validate(entity, BAccount.CurrentAccount.domains);
+                entity.LocalState = RENNOTIA.Bll.ModelService.ExtraideaValue.Validate(entity, BAccount.CurrentAccount.domains);
 
                 if (cbIsCopy.Checked)
                 {
@@ -654,7 +653,7 @@ namespace Melrorix.Windows
                     continue;
                 }
                 MGroup modelGroup = new MGroup();
-                ModelService.GroupValue.Copy(entity, ref modelGroup);
+                RENNOTIA.Bll.ModelService.GroupValue.Copy(entity, ref modelGroup);
                 // Prefix or suffix for the group name. Unlike 闪投, it is not truncated here, and
                 // length is left to Validate.
                 modelGroup.GroupName = radioPre.Checked ? MyTools.ReplaceSpace(tbAdd.Text + modelGroup.GroupName) : MyTools.ReplaceSpace(modelGroup.GroupName + tbAdd.Text);
@@ -666,9 +665,9 @@ namespace Melrorix.Windows
                 }
                 var validateResult = MelrorixEnum.ErrorCode.成功;
 
-                modelGroup.LocalState = ModelService.GroupValue.Validate(modelGroup);
+                modelGroup.LocalState = RENNOTIA.Bll.ModelService.GroupValue.Validate(modelGroup);
                 aRepTags.Add(entity.RepeatTag.ToString());
-                modelGroup.RepeatTag = ModelService.GroupValue.GetGroupRepeatTag(
+                modelGroup.RepeatTag = RENNOTIA.Bll.ModelService.GroupValue.GetGroupRepeatTag(
                     modelGroup.Groupuuid,
                     modelGroup.GroupName);
                 // A name clash with any existing group overrides the Validate result with 组别名已存在.
@@ -759,7 +758,7 @@ namespace Melrorix.Windows
                     continue;
                 }
                 MPlan modelPlan = new MPlan();
-                ModelService.PlanValue.Copy(entity, ref modelPlan);
+                RENNOTIA.Bll.ModelService.PlanValue.Copy(entity, ref modelPlan);
 
                 modelPlan.CpcPlanName = radioPre.Checked ? MyTools.ReplaceSpace(tbAdd.Text + modelPlan.CpcPlanName) : MyTools.ReplaceSpace(modelPlan.CpcPlanName + tbAdd.Text);
                 if (modelPlan.CpcPlanName != modelPlan.CpcPlanNameBackup)
@@ -768,9 +767,9 @@ namespace Melrorix.Windows
                 }
                 var validateResult = MelrorixEnum.ErrorCode.成功;
 
-                modelPlan.LocalState = ModelService.PlanValue.Validate(modelPlan);
+                modelPlan.LocalState = RENNOTIA.Bll.ModelService.PlanValue.Validate(modelPlan);
                 aRepTags.Add(entity.RepeatTag.ToString());
-                modelPlan.RepeatTag = ModelService.PlanValue.GetPlanRepeatTag(
+                modelPlan.RepeatTag = RENNOTIA.Bll.ModelService.PlanValue.GetPlanRepeatTag(
                     modelPlan.CpcPlanName);
                 // A name clash with an existing plan overrides the Validate result with 计划名已存在.
                 int count = BPlan.GetSameNamePlans(aDBKey, modelPlan).Count;
@@ -869,7 +868,7 @@ namespace Melrorix.Windows
             // Because && binds tighter than ||, the field-index test applies only to the 闪投 case.
             // Keyword and idea text always goes through changeCpcKey. Any other tab and field goes
             // through changeExtraIdeaChainUrl.
-            if (iTabItem == MyControl.MyControl.TabItem.关键词 || iTabItem == MyControl.MyControl.TabItem.创意 || iTabItem == MyControl.MyControl.TabItem.闪投 && this.cmbField.SelectedIndex == 0)
+            if (iTabItem == Melrorix.MyControl.MyControl.TabItem.关键词 || iTabItem == Melrorix.MyControl.MyControl.TabItem.创意 || iTabItem == Melrorix.MyControl.MyControl.TabItem.闪投 && this.cmbField.SelectedIndex == 0)
                 tb.Text = CpcValidator.changeCpcKey(tb.Text);
             else
                 tb.Text = CpcExtraIdeaValidator.changeExtraIdeaChainUrl(tb.Text);

@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using RENNOTIA.API.Melrorix.Session;
-using RENNOTIA.API.Melrorix.Objects;
 using Melrorix.Present;
 using RENNOTIA.Model;
 using RENNOTIA.Bll;

@@ -254,7 +254,7 @@ namespace Melrorix.Windows
                 if (aSelectedKeyword.Tag != OnlineType.不在线 && aRegex.IsMatch(aSelectedKeyword.Cpc))
                 {
                     MKeyWord aModelKeyWord = new MKeyWord();
-                    ModelService.KeywordValue.Copy(aSelectedKeyword, ref aModelKeyWord);
+                    RENNOTIA.Bll.ModelService.KeywordValue.Copy(aSelectedKeyword, ref aModelKeyWord);
                     // The replacement is applied with the escaped pattern but the raw replacement
                     // text, so a "$" sequence typed into the replace box is read as a substitution
                     // token by Regex.Replace.
@@ -268,11 +268,11 @@ namespace Melrorix.Windows
                     }
                     // The repeat tag is recomputed from group and new text, so duplicates are
                     // detected against the replaced value, not the original.
-                    aModelKeyWord.RepeatTag = ModelService.KeywordValue.GetKeywordRepeatTag(aModelKeyWord.Groupuuid, aModelKeyWord.Cpc);
+                    aModelKeyWord.RepeatTag = RENNOTIA.Bll.ModelService.KeywordValue.GetKeywordRepeatTag(aModelKeyWord.Groupuuid, aModelKeyWord.Cpc);
                     bRepTags.Add(aModelKeyWord.RepeatTag.ToString());
                     groupuuids.Add(aModelKeyWord.Groupuuid);
                     aModelKeyWord.LocalState = ErrorCode.未验证;
-                    aModelKeyWord.LocalState = ModelService.KeywordValue.Validate(aModelKeyWord, BAccount.CurrentAccount.domains);
+                    aModelKeyWord.LocalState = RENNOTIA.Bll.ModelService.KeywordValue.Validate(aModelKeyWord, BAccount.CurrentAccount.domains);
                     if (cbIsCopy.Checked)
                     {
                         aModelKeyWord.Tag = OnlineType.未上线;
@@ -390,7 +390,7 @@ namespace Melrorix.Windows
                 if (sIdea.Tag == OnlineType.不在线)
                     continue;
                 MIdea aModelIdea = new MIdea();
-                ModelService.IdeaValue.Copy(sIdea, ref aModelIdea);
+                RENNOTIA.Bll.ModelService.IdeaValue.Copy(sIdea, ref aModelIdea);
                 // The cases follow the order in which the constructor adds items for ad texts: 0
                 // title, 1 description 1, 2 description 2, 3 all three.
                 switch (cmbFindType.SelectedIndex)
@@ -458,12 +458,12 @@ namespace Melrorix.Windows
                     groupuuids.Add(sIdea.Groupuuid);
                     // The idea repeat tag covers group, all three texts and both URLs, so any
                     // field change yields a new duplicate key.
-                    aModelIdea.RepeatTag = ModelService.IdeaValue.GetIdeaRepeatTag(aModelIdea.Groupuuid,
+                    aModelIdea.RepeatTag = RENNOTIA.Bll.ModelService.IdeaValue.GetIdeaRepeatTag(aModelIdea.Groupuuid,
                         aModelIdea.Title, aModelIdea.Description1, aModelIdea.Description2,
                         aModelIdea.ShowUrl, aModelIdea.VisitUrl);
                     bRepTags.Add(aModelIdea.RepeatTag.ToString());
 
-                    aModelIdea.LocalState = ModelService.IdeaValue.Validate(aModelIdea, BAccount.CurrentAccount.domains);
+                    aModelIdea.LocalState = RENNOTIA.Bll.ModelService.IdeaValue.Validate(aModelIdea, BAccount.CurrentAccount.domains);
                     if (cbIsCopy.Checked)
                     {
                         aModelIdea.Tag = OnlineType.未上线;
@@ -614,7 +614,7 @@ namespace Melrorix.Windows
                 }
                 groupuuids.Add(extraidea.Groupuuid);
                 extraidea.LocalState =
-                    ModelService.ExtraideaValue.Validate(extraidea, BAccount.CurrentAccount.domains);
+                    RENNOTIA.Bll.ModelService.ExtraideaValue.Validate(extraidea, BAccount.CurrentAccount.domains);
 
                 if (cbIsCopy.Checked)
                 {
@@ -724,7 +724,7 @@ namespace Melrorix.Windows
                 if (modelGroup.Tag == OnlineType.不在线)
                     continue;
                 MGroup aModelGroup = new MGroup();
-                ModelService.GroupValue.Copy(modelGroup, ref aModelGroup);
+                RENNOTIA.Bll.ModelService.GroupValue.Copy(modelGroup, ref aModelGroup);
                 switch (cmbFindType.SelectedIndex)
                 {
                     case 0:
@@ -741,9 +741,9 @@ namespace Melrorix.Windows
                     aRepTags.Add(modelGroup.RepeatTag.ToString());
                 }
                 {
-                    aModelGroup.RepeatTag = ModelService.GroupValue.GetGroupRepeatTag(aModelGroup.Planuuid, aModelGroup.GroupName);
+                    aModelGroup.RepeatTag = RENNOTIA.Bll.ModelService.GroupValue.GetGroupRepeatTag(aModelGroup.Planuuid, aModelGroup.GroupName);
                     bRepTags.Add(aModelGroup.RepeatTag.ToString());
-                    aModelGroup.LocalState = ModelService.GroupValue.Validate(aModelGroup);
+                    aModelGroup.LocalState = RENNOTIA.Bll.ModelService.GroupValue.Validate(aModelGroup);
                     // With a limit of 1, any other group found by GetSameNameGroups marks this one
                     // 推广组名称重复, overriding the earlier Validate result.
                     int maxSameCount = 1;
@@ -866,7 +866,7 @@ namespace Melrorix.Windows
                 if (modelPlan.Tag == OnlineType.不在线)
                     continue;
                 MPlan aModelPlan = new MPlan();
-                ModelService.PlanValue.Copy(modelPlan, ref aModelPlan);
+                RENNOTIA.Bll.ModelService.PlanValue.Copy(modelPlan, ref aModelPlan);
                 switch (cmbFindType.SelectedIndex)
                 {
                     case 0:
@@ -883,10 +883,10 @@ namespace Melrorix.Windows
                     aRepTags.Add(modelPlan.RepeatTag.ToString());
                 }
                 {
-                    aModelPlan.RepeatTag = ModelService.PlanValue.GetPlanRepeatTag(
+                    aModelPlan.RepeatTag = RENNOTIA.Bll.ModelService.PlanValue.GetPlanRepeatTag(
                         aModelPlan.CpcPlanName);
                     bRepTags.Add(aModelPlan.RepeatTag.ToString());
-                    aModelPlan.LocalState = ModelService.PlanValue.Validate(aModelPlan);
+                    aModelPlan.LocalState = RENNOTIA.Bll.ModelService.PlanValue.Validate(aModelPlan);
 
                     // As for groups, one existing plan with the same name marks this plan
                     // 推广计划名称重复.

@@ -1,4 +1,5 @@
 using System;
+using Melrorix.MyControl;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Melrorix.MyControl;
 using RENNOTIA.Model;
-using RENNOTIA.Model.MelrorixEnum;
+using static RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.Bll;

@@ -1,4 +1,5 @@
 using System;
+using Melrorix.Windows.MyClass;
 using System.Collections.Generic;
 using System.Linq;
 using RENNOTIA.API.Melrorix;

@@ -12,11 +12,10 @@ using System.Drawing.Imaging;
 using RENNOTIA.Log;
 using RENNOTIA.Bll;
 using RENNOTIA.Model;
-using RENNOTIA.Model.MelrorixEnum;
+using static RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.Servers;
 using Melrorix.MyControl;
-using SG.BizConstants;
 using RENNOTIA.Common;
 
 namespace Melrorix.Windows

@@ -12,21 +12,16 @@ using RENNOTIA.Bll;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.AccountService;
 using RENNOTIA.API.Melrorix.ReportService;
-using RENNOTIA.API.Melrorix.AdgroupService;
-using RENNOTIA.API.Melrorix.AuxiliaryService;
-using RENNOTIA.API.Melrorix.CampaignService;
-using RENNOTIA.API.Melrorix.CreativeService;
-using RENNOTIA.API.Melrorix.KeywordService;
-using RENNOTIA.API.Melrorix.TargetService;
 using Melrorix.Language;
 using Melrorix.Windows.MyClass;
+using MyException = Melrorix.Windows.MyClass.MyException;
 
 namespace Melrorix.Windows
 {
     /// <summary>
     /// 统计报告下载的界面
     /// </summary>
-    public partial class ReportBack :  MyControl.MyDialogForm
+    public partial class ReportBack :  Melrorix.MyControl.MyDialogForm
     {
         public delegate void CompleteCallBackEvent();
 

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Melrorix.MyControl;
 using Melrorix.Language;
 using RENNOTIA.Common;
-using SG.BizConstants;
 
 namespace Melrorix.Windows
 {

@@ -1,10 +1,12 @@
 using System;
+using Melrorix.MyControl;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using RENNOTIA.Bll;
 using Melrorix.Windows.MyClass;
+using Setting = Melrorix.Windows.MyClass.Setting;
 using Melrorix.Windows.MyClass.UpdateDB;
 
 namespace Melrorix.Windows

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using Melrorix.Language;
 using Melrorix.MyControl;
-using Melrorix.Present.Classes.Common;
 using System.Threading;
 using Melrorix.Windows.MyClass;
 

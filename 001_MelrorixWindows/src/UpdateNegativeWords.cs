@@ -4,7 +4,6 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using RENNOTIA.Bll;
-using SG.BizConstants;
 using RENNOTIA.Common;
 using RENNOTIA.DalSqlite;
 using RENNOTIA.Model;

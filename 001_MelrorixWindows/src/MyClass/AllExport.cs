@@ -1,9 +1,9 @@
 using Melrorix.Language;
-using Melrorix.Windows.MyControl.MyExportTreeView;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using static Melrorix.Windows.MyControl.MyExportTreeView;
 
 namespace Melrorix.Windows.MyClass
 {

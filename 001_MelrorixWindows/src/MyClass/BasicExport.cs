@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Melrorix.Windows.MyControl.MyExportTreeView;
+using static Melrorix.Windows.MyControl.MyExportTreeView;
 using RENNOTIA.Model;
 using RENNOTIA.Bll;
 using RENNOTIA.Model.ModelService;

@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Melrorix.MyControl;
-using Melrorix.Present;
 using RENNOTIA.Model;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
-using Melrorix.Language.MelrorixDesktop;
 
 
 namespace Melrorix.Windows.MyClass
@@ -41,7 +39,7 @@ namespace Melrorix.Windows.MyClass
         /// </summary>
         public DBKey DataBaseKey { set; get; }
         public OperateType OperateType { get; set; }
-        public MyControl.MyControl.TabItem EditType { get; set; }
+        public Melrorix.MyControl.MyControl.TabItem EditType { get; set; }
         public bool IsEmpty { get; set; }
         //对于剪切粘贴以及复制粘贴，不同的数据类型存储在这里。
         private object iDataValue;
@@ -113,7 +111,7 @@ namespace Melrorix.Windows.MyClass
 
             switch (this.EditType)
             {
-                case MyControl.MyControl.TabItem.Account:
+                case Melrorix.MyControl.MyControl.TabItem.Account:
                     myStateProgress = new ShowStateProgress(this.myStateMessage, () =>
                         {
                             // Copying plans into the same account they came from is skipped,
@@ -131,7 +129,7 @@ namespace Melrorix.Windows.MyClass
                     // The tree is reselected only after the progress dialog has closed.
                     MyApplication.C_Account.SelectNode();
                     break;
-                case MyControl.MyControl.TabItem.Plan:
+                case Melrorix.MyControl.MyControl.TabItem.Plan:
                     // The Plan tab pastes groups, so a target plan is needed. If none is current,
                     // the user picks one or, when the account has no plans, is offered a new one.
                     if (BPlan.CurrentPlan == null)
@@ -173,7 +171,7 @@ namespace Melrorix.Windows.MyClass
                     MyApplication.C_Account.SelectNode();
                     break;
                 // The Group tab pastes keywords, which need both a target plan and a target group.
-                case MyControl.MyControl.TabItem.Group:
+                case Melrorix.MyControl.MyControl.TabItem.Group:
                     if (BPlan.CurrentPlan == null)
                     {
                         if (lMPlan != null && lMPlan.Count > 0)
@@ -234,7 +232,7 @@ namespace Melrorix.Windows.MyClass
                     MyApplication.C_Account.SelectNode();
                     break;
                 // Ideas need a plan and a group, resolved the same way as for keywords.
-                case MyControl.MyControl.TabItem.Idea:
+                case Melrorix.MyControl.MyControl.TabItem.Idea:
                     if (BPlan.CurrentPlan == null)
                     {
                         if (lMPlan != null && lMPlan.Count > 0)
@@ -289,7 +287,7 @@ namespace Melrorix.Windows.MyClass
                     MyApplication.C_Account.SelectNode();
                     break;
                 // Extra ideas use the same plan and group resolution as ideas.
-                case MyControl.MyControl.TabItem.Extraidea:
+                case Melrorix.MyControl.MyControl.TabItem.Extraidea:
                     if (BPlan.CurrentPlan == null)
                     {
                         if (lMPlan != null && lMPlan.Count > 0)

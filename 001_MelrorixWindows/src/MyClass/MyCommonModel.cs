@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using RENNOTIA.Bll;
 using RENNOTIA.Model;
-using SG.BizConstants;
 
 using RENNOTIA.Common;
 using RENNOTIA.DalSqlite;

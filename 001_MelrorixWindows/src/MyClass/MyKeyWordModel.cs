@@ -4,7 +4,6 @@ using RENNOTIA.API.Melrorix;
 using RENNOTIA.Bll;
 using RENNOTIA.Model;
 using RENNOTIA.Common;
-using SG.BizConstants;
 
 namespace Melrorix.Windows.MyClass
 {

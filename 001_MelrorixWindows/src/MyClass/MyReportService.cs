@@ -8,7 +8,7 @@ using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.API.Melrorix.ReportService;
 using RENNOTIA.Model;
 using RENNOTIA.Bll;
-using RENNOTIA.Model.MelrorixEnum;
+using static RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Common;
 using RENNOTIA.Log;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Melrorix.MyControl;
 using RENNOTIA.Common;
-using Melrorix.Present;
 using RENNOTIA.Bll;
 using RENNOTIA.Model;
 

@@ -5,7 +5,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 
 using RENNOTIA.Model;
-using RENNOTIA.Model.MelrorixEnum;
+using static RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Common;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.ModelService;

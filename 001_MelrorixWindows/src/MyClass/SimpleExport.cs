@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Melrorix.Windows.MyControl.MyExportTreeView;
+using static Melrorix.Windows.MyControl.MyExportTreeView;
 using RENNOTIA.Model;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Melrorix.Windows.MyClass;
 using RENNOTIA.Common;
-using RENNOTIA.Common.MyTools;
 using Melrorix.Windows.Properties;
 
 namespace Melrorix.Windows.MyControl

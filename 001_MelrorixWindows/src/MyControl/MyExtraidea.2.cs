@@ -115,7 +115,7 @@ namespace Melrorix.Windows.MyControl
                     {
                         MExtraideaSubchain subchain =
                             extraidea.SubchainList.Cast<MExtraideaSubchain>().SingleOrDefault((sc) => sc.Rank == rank);
-                        subchain.Url = Businessvalidator.CpcExtraIdeaValidator.changeExtraIdeaChainUrl(subchainUrl);
+                        subchain.Url = RENNOTIA.BizConst.Validator.Businessvalidator.CpcExtraIdeaValidator.changeExtraIdeaChainUrl(subchainUrl);
                         // UrlTag records whether the URL now differs from the backup copy,
                         // compared with MyTools.UrlEqual rather than plain string equality.
                         subchain.UrlTag = MyTools.UrlEqual(subchain.Url, subchain.UrlBackup) ? ColumnState.Equals : ColumnState.NotEqual;
@@ -154,7 +154,7 @@ namespace Melrorix.Windows.MyControl
                 // skipped.
                 if (extraidea.PicList != null && extraidea.PicList.Count != 0 && extraidea.PicList[0].PicUrl != picUrl)
                 {
-                    extraidea.PicList[0].PicUrl = Businessvalidator.CpcExtraIdeaValidator.changeExtraIdeaChainUrl(picUrl);
+                    extraidea.PicList[0].PicUrl = RENNOTIA.BizConst.Validator.Businessvalidator.CpcExtraIdeaValidator.changeExtraIdeaChainUrl(picUrl);
                     extraidea.PicList[0].PicUrlTag = MyTools.UrlEqual(extraidea.PicList[0].PicUrl, extraidea.PicList[0].PicUrlBackup) ? ColumnState.Equals : ColumnState.NotEqual;
                     extraidea.LocalState = ExtraideaValue.Validate(extraidea, BAccount.CurrentAccount.domains);
                     ExtraideaValue.GetTag(extraidea);
@@ -355,7 +355,7 @@ namespace Melrorix.Windows.MyControl
             // Setting Text moves the caret, so its position is saved here and restored after the
             // conversion.
             int start = textbox.SelectionStart;
-            textbox.Text = MyConvert.ConvertCHTToCHS(Businessvalidator.CpcExtraIdeaValidator.changeExtraIdeaChainName(textbox.Text));
+            textbox.Text = MyConvert.ConvertCHTToCHS(RENNOTIA.BizConst.Validator.Businessvalidator.CpcExtraIdeaValidator.changeExtraIdeaChainName(textbox.Text));
             textbox.SelectionStart = start;
 
             // Length is counted in bytes of the system default code page, not in characters. Under
@@ -429,7 +429,7 @@ namespace Melrorix.Windows.MyControl
         /// <summary>
         /// 屏蔽掉背景擦除消息(WM_ERASEBKGND)
         /// </summary>
-        protected override void WndProc(ref Message m)
+        protected override void WndProc(ref System.Windows.Forms.Message m)
         {
             if (m.Msg == 0x0014) return;
             base.WndProc(ref m);

@@ -9,11 +9,9 @@ using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
 using RENNOTIA.Model.ModelService;
-using RENNOTIA.Model.MelrorixEnum;
+using static RENNOTIA.Model.MelrorixEnum;
 using Melrorix.MyControl;
-using Melrorix.MyControl.Filter;
 using Melrorix.Present.ViewInterface;
-using Melrorix.Properties;
 using Melrorix.Language;
 using Melrorix.Windows.MyControl.Filter;
 

@@ -1,11 +1,8 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using RENNOTIA.Model.CpcModel.Extraidea;
 using RENNOTIA.BizConst.Constants;
 using Melrorix.Present.ViewInterface;
-using SG.Util;
-using SG.Float;
 using RENNOTIA.BizConst.Validator.Businessvalidator;
 namespace Melrorix.Windows.MyControl {
     public partial class MyExtraidea : UserControl, IExtraideaListView, IExtraideaUpdateView {

@@ -8,20 +8,14 @@ using RENNOTIA.Model;
 using RENNOTIA.Model.Common;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Bll;
-using RENNOTIA.Bll.Util;
 using Melrorix.Present.ViewInterface;
 using System.Drawing;
-using Melrorix.Windows.MyDataGridView;
-using SG.DalBase;
 using Melrorix.MyControl;
 using System.Drawing.Imaging;
 using Melrorix.Windows;
-using Melrorix.Windows.Update;
 using Melrorix.Language;
 using System.Net.NetworkInformation;
 using RENNOTIA.Log;
-using Melrorix.Present;
-using Melrorix.API.MelrorixAPI;
 
 namespace Melrorix.Windows.MyControl
 {

@@ -1,11 +1,11 @@
 using System;
+using Melrorix.MyControl;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using SG.BizConstants;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Common;

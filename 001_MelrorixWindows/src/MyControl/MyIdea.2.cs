@@ -3,7 +3,6 @@ using Melrorix.Present.ViewInterface;
 using Melrorix.Windows.MyClass;
 using RENNOTIA.API;
 using RENNOTIA.API.Melrorix;
-using SG.BizConstants;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
 using RENNOTIA.Log;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using Log4NetLog.SG.Log;
 using RENNOTIA.Bll;
 using Melrorix.Language;
 using RENNOTIA.Model;
@@ -12,7 +11,6 @@ using Melrorix.MyControl;
 using Melrorix.Present;
 using Melrorix.Present.ViewInterface;
 using Melrorix.Windows.MyControl.Filter;
-using SG.BizConstants;
 using StatusAll = RENNOTIA.Model.MelrorixEnum.StatusAll;
 using ParameterType = RENNOTIA.Bll.BCommon.ParameterType;
 
@@ -63,11 +61,11 @@ namespace Melrorix.Windows.MyControl
                     case "C_Status":
                         #region 状态
                         Dictionary<string, string> Statusmaps = new Dictionary<string, string>();
-                        Statusmaps.Add(ModelService.GetValue.StatusValue(StatusAll.UnderEdit), ((int)StatusAll.UnderEdit).ToString());
-                        Statusmaps.Add(ModelService.GetValue.StatusValue(StatusAll.Deleted), ((int)StatusAll.Deleted).ToString());
-                        Statusmaps.Add(ModelService.GetValue.StatusValue(StatusAll.UnderAudit), ((int)StatusAll.UnderAudit).ToString());
-                        Statusmaps.Add(ModelService.GetValue.StatusValue(StatusAll.Approved), ((int)StatusAll.Approved).ToString());
-                        Statusmaps.Add(ModelService.GetValue.StatusValue(StatusAll.Reject), ((int)StatusAll.Reject).ToString());
+                        Statusmaps.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.UnderEdit), ((int)StatusAll.UnderEdit).ToString());
+                        Statusmaps.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Deleted), ((int)StatusAll.Deleted).ToString());
+                        Statusmaps.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.UnderAudit), ((int)StatusAll.UnderAudit).ToString());
+                        Statusmaps.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Approved), ((int)StatusAll.Approved).ToString());
+                        Statusmaps.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Reject), ((int)StatusAll.Reject).ToString());
                         // "0" marks locally added rows. It is added alongside the server statuses
                         // so it can be filtered like them.
                         Statusmaps.Add("本地新增", "0");
@@ -78,11 +76,11 @@ namespace Melrorix.Windows.MyControl
                         if (!filterDisplayValueMaps.ContainsKey(fs.ColName))
                         {
                             Dictionary<string, string> StatusdisplayMaps = new Dictionary<string, string>();
-                            StatusdisplayMaps.Add(((int)StatusAll.UnderEdit).ToString(), ModelService.GetValue.StatusValue(StatusAll.UnderEdit));
-                            StatusdisplayMaps.Add(((int)StatusAll.Deleted).ToString(), ModelService.GetValue.StatusValue(StatusAll.Deleted));
-                            StatusdisplayMaps.Add(((int)StatusAll.UnderAudit).ToString(), ModelService.GetValue.StatusValue(StatusAll.UnderAudit));
-                            StatusdisplayMaps.Add(((int)StatusAll.Approved).ToString(), ModelService.GetValue.StatusValue(StatusAll.Approved));
-                            StatusdisplayMaps.Add(((int)StatusAll.Reject).ToString(), ModelService.GetValue.StatusValue(StatusAll.Reject));
+                            StatusdisplayMaps.Add(((int)StatusAll.UnderEdit).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.UnderEdit));
+                            StatusdisplayMaps.Add(((int)StatusAll.Deleted).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Deleted));
+                            StatusdisplayMaps.Add(((int)StatusAll.UnderAudit).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.UnderAudit));
+                            StatusdisplayMaps.Add(((int)StatusAll.Approved).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Approved));
+                            StatusdisplayMaps.Add(((int)StatusAll.Reject).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Reject));
                             StatusdisplayMaps.Add("0", "本地新增");
                             filterDisplayValueMaps.Add(fs.ColName, StatusdisplayMaps);
                         }
@@ -111,14 +109,14 @@ namespace Melrorix.Windows.MyControl
                         // Selecting "(无)" sends the literal "NULL" as the value, so rows with no
                         // shadow state can be filtered.
                         maps4.Add("(无)", "NULL");
-                        maps4.Add(ModelService.GetValue.StatusValue(RENNOTIA.Model.MelrorixEnum.StatusAll.UnderAudit), ((int)StatusAll.UnderAudit).ToString());
-                        maps4.Add(ModelService.GetValue.StatusValue(RENNOTIA.Model.MelrorixEnum.StatusAll.Approved), ((int)StatusAll.Approved).ToString());
+                        maps4.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(RENNOTIA.Model.MelrorixEnum.StatusAll.UnderAudit), ((int)StatusAll.UnderAudit).ToString());
+                        maps4.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(RENNOTIA.Model.MelrorixEnum.StatusAll.Approved), ((int)StatusAll.Approved).ToString());
                         fs.FieldMappings = maps4;
                         if (!filterDisplayValueMaps.ContainsKey(fs.ColName))
                         {
                             Dictionary<string, string> displayMaps4 = new Dictionary<string, string>();
-                            displayMaps4.Add(((int)StatusAll.UnderAudit).ToString(), ModelService.GetValue.StatusValue(StatusAll.UnderAudit));
-                            displayMaps4.Add(((int)StatusAll.Approved).ToString(), ModelService.GetValue.StatusValue(StatusAll.Approved));
+                            displayMaps4.Add(((int)StatusAll.UnderAudit).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.UnderAudit));
+                            displayMaps4.Add(((int)StatusAll.Approved).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Approved));
                             displayMaps4.Add("NULL", "(无)");
                             filterDisplayValueMaps.Add(fs.ColName, displayMaps4);
                         }
@@ -128,16 +126,16 @@ namespace Melrorix.Windows.MyControl
                     case "C_GroupStatus":
                         #region 推广组状态
                         Dictionary<string, string> maps2 = new Dictionary<string, string>();
-                        maps2.Add(ModelService.GetValue.StatusValue(RENNOTIA.Model.MelrorixEnum.StatusAll.GroupDeleted), ((int)StatusAll.GroupDeleted).ToString());
-                        maps2.Add(ModelService.GetValue.StatusValue(RENNOTIA.Model.MelrorixEnum.StatusAll.GroupPause), ((int)StatusAll.GroupPause).ToString());
-                        maps2.Add(ModelService.GetValue.StatusValue(RENNOTIA.Model.MelrorixEnum.StatusAll.GroupActive), ((int)StatusAll.GroupActive).ToString());
+                        maps2.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(RENNOTIA.Model.MelrorixEnum.StatusAll.GroupDeleted), ((int)StatusAll.GroupDeleted).ToString());
+                        maps2.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(RENNOTIA.Model.MelrorixEnum.StatusAll.GroupPause), ((int)StatusAll.GroupPause).ToString());
+                        maps2.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(RENNOTIA.Model.MelrorixEnum.StatusAll.GroupActive), ((int)StatusAll.GroupActive).ToString());
                         fs.FieldMappings = maps2;
                         if (!filterDisplayValueMaps.ContainsKey(fs.ColName))
                         {
                             Dictionary<string, string> displayMaps2 = new Dictionary<string, string>();
-                            displayMaps2.Add(((int)StatusAll.GroupDeleted).ToString(), ModelService.GetValue.StatusValue(StatusAll.GroupDeleted));
-                            displayMaps2.Add(((int)StatusAll.GroupPause).ToString(), ModelService.GetValue.StatusValue(StatusAll.GroupPause));
-                            displayMaps2.Add(((int)StatusAll.GroupActive).ToString(), ModelService.GetValue.StatusValue(StatusAll.GroupActive));
+                            displayMaps2.Add(((int)StatusAll.GroupDeleted).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.GroupDeleted));
+                            displayMaps2.Add(((int)StatusAll.GroupPause).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.GroupPause));
+                            displayMaps2.Add(((int)StatusAll.GroupActive).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.GroupActive));
                             filterDisplayValueMaps.Add(fs.ColName, displayMaps2);
                         }
                         popupForm = new FilterMultiSelectPopupForm(EMAdvanceSearchType.Idea, filterName, fs);

@@ -5,10 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using RENNOTIA.Common;
 using RENNOTIA.Model.Common;
-using RENNOTIA.Model.DataAdapter;
-using RENNOTIA.Model.UIModel;
-using RENNOTIA.Bll.ModelView;
-using RENNOTIA.Model.MelrorixEnum;
+using static RENNOTIA.Model.MelrorixEnum;
 using System.Text.RegularExpressions;
 using Melrorix.Language;
 using Melrorix.MyControl;
@@ -16,10 +13,8 @@ using RENNOTIA.Model;
 using Melrorix.Present;
 using Melrorix.Present.ViewInterface;
 using RENNOTIA.Bll.ModelService;
-using Melrorix.MyControl.MyEventArgs;
 using RENNOTIA.Bll;
 using System.Drawing;
-using SG.BizConstants.DataSource;
 using RENNOTIA.BizConst.Constants;
 
 
@@ -63,15 +58,15 @@ namespace Melrorix.Windows.MyControl
                     currentRepeatTag.Add(idea.RepeatTag.ToString());
                     // The repeat tag is built from the group, title, both descriptions and the
                     // desktop show and visit URLs.
-                    idea.RepeatTag = ModelService.IdeaValue.GetIdeaRepeatTag(idea.Groupuuid, idea.Title, idea.Description1, idea.Description2, idea.ShowUrl, idea.VisitUrl);
+                    idea.RepeatTag = RENNOTIA.Bll.ModelService.IdeaValue.GetIdeaRepeatTag(idea.Groupuuid, idea.Title, idea.Description1, idea.Description2, idea.ShowUrl, idea.VisitUrl);
                     // The column only counts as modified while it differs from its backup. Setting
                     // it back to the original value clears the mark.
                     idea.ShowUrlTag = (idea.ShowUrl == idea.ShowUrlBackup) ? ColumnState.Default : ColumnState.Modified;
                     // LocalState is cleared before Validate receives the idea, so no earlier state
                     // is present while it runs.
                     idea.LocalState = ErrorCode.None;
-                    idea.LocalState = ModelService.IdeaValue.Validate(idea, BAccount.CurrentAccount.domains);
-                    ModelService.IdeaValue.GetTag(idea);//图标
+                    idea.LocalState = RENNOTIA.Bll.ModelService.IdeaValue.Validate(idea, BAccount.CurrentAccount.domains);
+                    RENNOTIA.Bll.ModelService.IdeaValue.GetTag(idea);//图标
                     if (!groupUuids.Contains(idea.Groupuuid))
                     {
                         groupUuids.Add(idea.Groupuuid);
@@ -200,11 +195,11 @@ namespace Melrorix.Windows.MyControl
                 {
                     currentRepeatTag.Add(idea.RepeatTag.ToString());
                     idea.VisitUrl = visitUrl;
-                    idea.RepeatTag = ModelService.IdeaValue.GetIdeaRepeatTag(idea.Groupuuid, idea.Title, idea.Description1, idea.Description2, idea.ShowUrl, idea.VisitUrl);
+                    idea.RepeatTag = RENNOTIA.Bll.ModelService.IdeaValue.GetIdeaRepeatTag(idea.Groupuuid, idea.Title, idea.Description1, idea.Description2, idea.ShowUrl, idea.VisitUrl);
                     idea.VisitUrlTag = (idea.VisitUrl == idea.VisitUrlBackup) ? ColumnState.Default : ColumnState.Modified;
                     idea.LocalState = ErrorCode.None;
-                    idea.LocalState = ModelService.IdeaValue.Validate(idea, BAccount.CurrentAccount.domains);
-                    ModelService.IdeaValue.GetTag(idea);//图标
+                    idea.LocalState = RENNOTIA.Bll.ModelService.IdeaValue.Validate(idea, BAccount.CurrentAccount.domains);
+                    RENNOTIA.Bll.ModelService.IdeaValue.GetTag(idea);//图标
                     if (!groupUuids.Contains(idea.Groupuuid))
                     {
                         groupUuids.Add(idea.Groupuuid);
@@ -237,11 +232,11 @@ namespace Melrorix.Windows.MyControl
                 {
                     idea.MobileShowUrl = mobileshowurl;
                     currentRepeatTag.Add(idea.RepeatTag.ToString());
-                    idea.RepeatTag = ModelService.IdeaValue.GetIdeaRepeatTag(idea.Groupuuid, idea.Title, idea.Description1, idea.Description2, idea.ShowUrl, idea.VisitUrl);
+                    idea.RepeatTag = RENNOTIA.Bll.ModelService.IdeaValue.GetIdeaRepeatTag(idea.Groupuuid, idea.Title, idea.Description1, idea.Description2, idea.ShowUrl, idea.VisitUrl);
                     idea.MobileShowUrlTag = (idea.MobileShowUrl == idea.MobileShowUrlBackup) ? ColumnState.Default : ColumnState.Modified;
                     idea.LocalState = ErrorCode.None;
-                    idea.LocalState = ModelService.IdeaValue.Validate(idea, BAccount.CurrentAccount.domains);
-                    ModelService.IdeaValue.GetTag(idea);//图标
+                    idea.LocalState = RENNOTIA.Bll.ModelService.IdeaValue.Validate(idea, BAccount.CurrentAccount.domains);
+                    RENNOTIA.Bll.ModelService.IdeaValue.GetTag(idea);//图标
                     if (!groupUuids.Contains(idea.Groupuuid))
                     {
                         groupUuids.Add(idea.Groupuuid);
@@ -273,11 +268,11 @@ namespace Melrorix.Windows.MyControl
                 {
                     currentRepeatTag.Add(idea.RepeatTag.ToString());
                     idea.MobileVisitUrl = mobileVisitUrl;
-                    idea.RepeatTag = ModelService.IdeaValue.GetIdeaRepeatTag(idea.Groupuuid, idea.Title, idea.Description1, idea.Description2, idea.ShowUrl, idea.VisitUrl);
+                    idea.RepeatTag = RENNOTIA.Bll.ModelService.IdeaValue.GetIdeaRepeatTag(idea.Groupuuid, idea.Title, idea.Description1, idea.Description2, idea.ShowUrl, idea.VisitUrl);
                     idea.MobileVisitUrlTag = (idea.MobileVisitUrl == idea.MobileVisitUrlBackup) ? ColumnState.Default : ColumnState.Modified;
                     idea.LocalState = ErrorCode.None;
-                    idea.LocalState = ModelService.IdeaValue.Validate(idea, BAccount.CurrentAccount.domains);
-                    ModelService.IdeaValue.GetTag(idea);//图标
+                    idea.LocalState = RENNOTIA.Bll.ModelService.IdeaValue.Validate(idea, BAccount.CurrentAccount.domains);
+                    RENNOTIA.Bll.ModelService.IdeaValue.GetTag(idea);//图标
                     if (!groupUuids.Contains(idea.Groupuuid))
                     {
                         groupUuids.Add(idea.Groupuuid);
@@ -304,7 +299,7 @@ namespace Melrorix.Windows.MyControl
                 {
                     idea.Pause = pause;
                     idea.PauseTag = (idea.Pause == idea.PauseBackup) ? ColumnState.Default : ColumnState.Modified;
-                    ModelService.IdeaValue.GetTag(idea);//图标
+                    RENNOTIA.Bll.ModelService.IdeaValue.GetTag(idea);//图标
                     updateList.Add(idea);
                     if (!groupUuids.Contains(idea.Groupuuid))
                     {

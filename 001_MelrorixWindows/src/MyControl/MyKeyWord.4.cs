@@ -6,7 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using RENNOTIA.Model;
-using RENNOTIA.Model.MelrorixEnum;
+using static RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Bll;
 using RENNOTIA.API.Melrorix;
 
@@ -746,15 +746,6 @@ namespace Melrorix.Windows.MyControl
                 }
             }
             #endregion
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
     }
 }

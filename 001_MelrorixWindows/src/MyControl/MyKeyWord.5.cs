@@ -8,8 +8,6 @@ using RENNOTIA.Bll;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
 using Melrorix.Present.ViewInterface;
-using SG.SGException;
-using RENNOTIA.Bll.Extend;
 
 namespace Melrorix.Windows.MyControl
 {
@@ -266,7 +264,7 @@ namespace Melrorix.Windows.MyControl
         /// Works out which menu items and buttons apply to the current selection under the lock,
         /// then applies them on the UI thread.
         /// </summary>
-        private void UpdateButtonState()
+        private void UpdateButtonState_5()
         {
             bool aDel = false;
             bool aSelectAll = false;

@@ -8,9 +8,8 @@ namespace Melrorix.Windows.MyControl
     using RENNOTIA.Bll.ModelService;
     using RENNOTIA.Common;
     using RENNOTIA.Model;
-    using RENNOTIA.Model.CustomModel;
     using RENNOTIA.Model.ModelService;
-    using RENNOTIA.Model.MelrorixEnum;
+    using static RENNOTIA.Model.MelrorixEnum;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

@@ -1,11 +1,8 @@
 using RENNOTIA.API.Melrorix;
-using RENNOTIA.API.Melrorix.Model.Plan;
 using RENNOTIA.Bll;
-using SG.BizConstants;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
 using Melrorix;
-using Melrorix.Framework;
 using Melrorix.Language;
 using Melrorix.Present.ViewInterface;
 using System;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using SG.BizConstants;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Common;

@@ -314,15 +314,15 @@ namespace Melrorix.Windows.Recommend
         #endregion
 
         private System.Windows.Forms.Panel mainpanel;
-        private MyControl.MyButton myButton_Save;
+        private Melrorix.MyControl.MyButton myButton_Save;
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.CheckBox checkBox_All;
-        private MyControl.MyDataGirdView myDataGirdView1;
+        private Melrorix.MyControl.MyDataGirdView myDataGirdView1;
         private System.Windows.Forms.Panel panel3;
-        private MyControl.MyButton myButton_edit;
-        private MyControl.MyButton myButton_delete;
+        private Melrorix.MyControl.MyButton myButton_edit;
+        private Melrorix.MyControl.MyButton myButton_delete;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel1;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Label label_planName;

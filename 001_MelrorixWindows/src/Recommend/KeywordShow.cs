@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Melrorix.MyControl;
-using Melrorix.Windows.Common;
 using RENNOTIA.Bll;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Common;
 using RENNOTIA.Common;
-using RENNOTIA.Model.Dto;
-using RENNOTIA.Model.MelrorixEnum;
+using static RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.Windows.Recommend
 {

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using RENNOTIA.Bll;
-using RENNOTIA.Bll.BCommon;
+using static RENNOTIA.Bll.BCommon;
 using RENNOTIA.Model;
 using Melrorix.MyControl;
 using Melrorix.Windows.MyControl.Filter;

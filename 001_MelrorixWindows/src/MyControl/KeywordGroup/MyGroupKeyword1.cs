@@ -5,12 +5,8 @@ using System.Data;
 using System.Windows.Forms;
 using Melrorix.MyControl;
 using Melrorix.Windows.MyControl.Group.Model;
-using Melrorix.Windows.MyControl.Group.Model.Managers;
 using Melrorix.Windows.Properties;
 using Melrorix.Language;
-using SG.BizCommon;
-using SG.BizConstants;
-using SG.Location;
 using System.Text.RegularExpressions;
 using System.Text;
 

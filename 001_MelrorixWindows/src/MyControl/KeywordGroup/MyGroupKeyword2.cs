@@ -1,4 +1,5 @@
 using System;
+using Melrorix.MyControl;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -9,7 +10,6 @@ using System.IO;
 using System.Text;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
-using Melrorix.Present;
 using System.Xml.Serialization;
 
 namespace Melrorix.Windows.MyControl.KeywordGroup

@@ -1,0 +1,49 @@
+using RENNOTIA.API.Melrorix;
+
+namespace Melrorix.Windows.MyClass
+{
+    /// <summary>
+    /// The message shown for a result code of the ad platform or of the program's own checks.
+    /// </summary>
+    public static class MyExceptionErrorCode
+    {
+        private static readonly ResHeaderError errors = new ResHeaderError();
+
+        public static string GetErrorMessage(long code)
+        {
+            return errors.GetMessage(code);
+        }
+    }
+}
+
+namespace Melrorix.Windows
+{
+
+    /// <summary>
+    /// The columns of an upload result row, by their names in the result template.
+    /// </summary>
+    public enum ETempateResult
+    {
+        objId,
+        errorCode,
+        cpcPlanId,
+        cpcPlanName,
+        cpcGrpId,
+        cpcGrpName,
+        cpcId,
+        cpc,
+        cpcStatus,
+        cpcIdeaId,
+        cpcIdeaStatus
+    }
+
+    /// <summary>
+    /// How an import ended.
+    /// </summary>
+    public enum ImportSuccessType
+    {
+        Success = 0,
+        PartFailure = 1,
+        Fail = 2
+    }
+}

@@ -1,0 +1,216 @@
+using System;
+using System.Windows.Forms;
+using Melrorix.MyControl;
+using Melrorix.MyControl.MyControl;
+using Melrorix.Windows.MyClass;
+using RENNOTIA.Bll;
+using RENNOTIA.Model;
+
+namespace Melrorix.Windows
+{
+    /// <summary>
+    /// 主窗口: registers its controls in MyApplication, switches the tabs and joins every ribbon
+    /// command to the dialog that does it.
+    /// </summary>
+    public partial class MyMainForm
+    {
+        public MyMainForm()
+        {
+            // MySearch reads C_MainForm while it is being built, and the tree's menu reads EditModel.
+            MyApplication.C_MainForm = this;
+            MyApplication.EditModel = new MyEdit();
+            InitializeComponent();
+            Ribbon = myRibbon;
+            MyApplication.C_Account = myAccount;
+            MyApplication.C_AccountHeader = myAccountHeader;
+            MyApplication.C_AccountBottom = myAccountBottom;
+            MyApplication.C_Search = mySearch;
+            MyApplication.C_AccountSwitch = mySearch.AccountButton;
+            MyApplication.C_TabBar = tabControlBar;
+            MyApplication.TabPanl = panel_tab;
+            MyApplication.C_Tab_Account = myTabAccount;
+            MyApplication.C_Plan = myPlan;
+            MyApplication.C_Group = myGroup;
+            MyApplication.C_KeyWord = myKeyWord;
+            MyApplication.C_Idea = myIdea;
+            MyApplication.C_Extraidea = myExtraidea;
+            MyApplication.SetTabContent_Click = SetTabContent;
+            myAccount.OnSelectNode += C_Account_OnSelectNode;
+            mySearch.OnSearchIndexChanged += (s, e, refresh) => MyApplication.Loading();
+
+            myRibbon.AccountManagementEvent += (s, e) => GetDownLoad(new MyAccountSelect());
+            myRibbon.ImportNewEvent += (s, e) => Import("添加");
+            myRibbon.ImportModifyEvent += (s, e) => Import("修改");
+            myRibbon.ImportOtherEvent += (s, e) => Import("其他");
+            myRibbon.ExportAccountEvent += (s, e) => OpenDialog(new MyExportAccount());
+            myRibbon.ExportSummaryEvent += (s, e) => OpenDialog(new MyAccountSummary());
+            myRibbon.ExportReportEvent += myRibbon_ExportReportEvent;
+            myRibbon.AccountDownloadEvent += (s, e) => Download(BUser.CurrentUser);
+            myRibbon.AccountUploadEvent += myRibbon_AccountUploadEvent;
+            myRibbon.SyncQualityAndStatusEvent += (s, e) => OpenDialog(new MyKeyWordUpdateQuality());
+            myRibbon.PopulizeEvent += (s, e) => OpenDialog(new Popualize());
+            myRibbon.KeywordRecommendEvent += (s, e) => OpenDialog(new MyKeyWordRecommend());
+            myRibbon.KeywordSearchEvent += (s, e) =>
+            {
+                if (OpenDialog(new SearchRepeatKeyword()) == DialogResult.OK) SetTabContent(TabItem.Keyword);
+            };
+            // The report periods, with the same bounds as MyAccountReport's time choices.
+            myRibbon.ReportYesterdayEvent += (s, e) => ShowReport(DateTime.Today.AddDays(-1), DateTime.Today.AddSeconds(-1));
+            myRibbon.ReportLatest7DaysEvent += (s, e) => ShowReport(DateTime.Today.AddDays(-7), DateTime.Today.AddSeconds(-1));
+            myRibbon.ReportLastWeekEvent += (s, e) =>
+            {
+                DateTime monday = DateTime.Today.AddDays(1 - Convert.ToInt32(DateTime.Today.DayOfWeek) - 7);
+                ShowReport(monday, monday.AddDays(6));
+            };
+            myRibbon.ReportCurrentMonthEvent += (s, e) => ShowReport(new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1), DateTime.Today.AddSeconds(-1));
+            myRibbon.ReportLastMonthEvent += (s, e) =>
+            {
+                DateTime first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+                ShowReport(first.AddMonths(-1), first.AddSeconds(-1));
+            };
+        }
+
+        private void MyMainForm_Load(object sender, EventArgs e)
+        {
+            OpenAccount();
+        }
+
+        /// <summary>
+        /// Shows BUser.CurrentUser's account: its tree, the open tab and the search bar, which also
+        /// sets the ribbon's state. SwitchAccount skips the account it shows already, so that is
+        /// reset first and a downloaded account is read again.
+        /// </summary>
+        private void OpenAccount()
+        {
+            mySearch.AccountButton.CurAccountId = 0;
+            if (BUser.CurrentUser != null && BUser.CurrentUser.AccountID != 0)
+                mySearch.SwitchAccount();
+            else
+                mySearch.SetAccountInfo(BAccount.CurrentAccount);
+        }
+
+        private void tabControlBar_SelectedItemChanged(object sender, EventArgs e)
+        {
+            SetTabContent(tabControlBar.SelectedItem);
+        }
+
+        /// <summary>
+        /// Shows the tab control of aItem and loads it. Search (the account of the search bar
+        /// changed) reloads the open tab.
+        /// </summary>
+        private void SetTabContent(TabItem aItem)
+        {
+            if (aItem == TabItem.Search || aItem == TabItem.None) aItem = MyApplication.GetTabItem;
+            if (tabControlBar.SelectedItem != aItem)
+            {
+                // The tab bar's SelectedItemChanged comes back here with aItem.
+                tabControlBar.SelectedItem = aItem;
+                return;
+            }
+            MyApplication.GetTabItem = aItem;
+            Control[] tabs = { myTabAccount, myPlan, myGroup, myKeyWord, myIdea, myExtraidea };
+            int index = (int)aItem - 1;
+            for (int i = 0; i < tabs.Length; i++)
+                tabs[i].Visible = i == index;
+            MyApplication.Loading();
+        }
+
+        private DialogResult OpenDialog(Form aForm)
+        {
+            using (aForm)
+                return aForm.ShowDialog(this);
+        }
+
+        /// <summary>
+        /// Account manager ("open" in it returns the chosen users): the last chosen account is
+        /// opened, and downloaded when it has no local data yet.
+        /// </summary>
+        public void GetDownLoad(MyAccountSelect aSelect)
+        {
+            DialogResult result = OpenDialog(aSelect);
+            // Accounts added or deleted in the manager.
+            BUser.LoadingUsers();
+            if (result != DialogResult.OK || aSelect.Users == null || aSelect.Users.Count == 0)
+                return;
+            BUser.CurrentUser = BUser.LoginUserDicsGet(aSelect.Users[aSelect.Users.Count - 1]);
+            OpenAccount();
+            if (BAccount.CurrentAccount == null)
+                Download(BUser.CurrentUser);
+        }
+
+        /// <summary>
+        /// MyDownInfo logs the user in and picks the plans; MyDownProgressbar downloads them.
+        /// </summary>
+        private void Download(MUser aUser)
+        {
+            if (aUser == null)
+            {
+                GetDownLoad(new MyAccountSelect());
+                return;
+            }
+            DownLoadInfoEventArgs args;
+            using (MyDownInfo info = new MyDownInfo(aUser))
+            {
+                if (info.ShowDialog(this) != DialogResult.OK || info.DownLoadEventArgs == null) return;
+                args = info.DownLoadEventArgs;
+            }
+            bool openOther = false;
+            using (MyDownProgressbar bar = new MyDownProgressbar(args.User, args.Ids, args.IsDeleteAccount, args.DataType, args.DtRange))
+            {
+                bar.DownType = args.Type;
+                bar.DownCompleteEvent += (s, e) => BUser.CurrentUser = BUser.LoginUserDicsGet(e.UpdateUser);
+                bar.OpenOtherAccountEvent += (s, e) => { openOther = true; bar.Close(); };
+                bar.ShowDialog(this);
+            }
+            OpenAccount();
+            if (openOther) GetDownLoad(new MyAccountSelect());
+        }
+
+        private void Import(string aOpType)
+        {
+            OpenDialog(new MyImportFrame(aOpType));
+            OpenAccount();
+        }
+
+        /// <summary>
+        /// MyCheck checks the local changes of the account; what passes is uploaded by MyUpload.
+        /// </summary>
+        private void myRibbon_AccountUploadEvent(object sender, EventArgs e)
+        {
+            MAccount account = BAccount.CurrentAccount;
+            DBKey key = new DBKey { Type = DBType.Account, Key = account.AccountID.ToString() };
+            using (MyCheck check = new MyCheck(BPlan.GetPlanByAccountuuid(key, account.Accountuuid), account))
+            {
+                bool passed = false;
+                check.OnCheckFinished += (s, a) => passed = true;
+                check.ShowDialog(this);
+                if (!passed || check.IsUserCancel) return;
+                OpenDialog(new MyUpload(check.PassedPlan, check.PassedGroup, check.PassedKey, check.PassedIdea, check.PassedExtraIdea, check.PassedAccount));
+            }
+            OpenAccount();
+        }
+
+        /// <summary>
+        /// MyAccountReport picks account, plans, period and kind (daily, summary, summary with the
+        /// materials' properties); ReportBack downloads the report and saves it.
+        /// </summary>
+        private void myRibbon_ExportReportEvent(object sender, EventArgs e)
+        {
+            using (MyAccountReport form = new MyAccountReport())
+            {
+                if (form.ShowDialog(this) != DialogResult.Yes) return;
+                ReportBack.Operate operate = !form.IsCollect ? ReportBack.Operate.ADay : form.IsMaterialProperty ? ReportBack.Operate.GroupAll : ReportBack.Operate.Group;
+                OpenDialog(new ReportBack(form.aUserReport, operate, form.StartDate, form.EndDate, form.Planuuids, null));
+            }
+        }
+
+        /// <summary>
+        /// Downloads the current account's statistics report of the period into the tabs.
+        /// </summary>
+        private void ShowReport(DateTime aBegin, DateTime aEnd)
+        {
+            OpenDialog(new ReportBack(BUser.LoginUserDicsGet(BUser.CurrentUser), ReportBack.Operate.Statistics, aBegin, aEnd, null, null));
+            MyApplication.Loading();
+        }
+    }
+}
