@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Melrorix.MyControl;
 using Melrorix.MyControl.MyControl;
 using Melrorix.Windows.MyClass;
 using RENNOTIA.Bll;
@@ -95,12 +94,12 @@ namespace Melrorix.Windows
         }
 
         /// <summary>
-        /// Shows the tab control of aItem and loads it. Search (the account of the search bar
-        /// changed) reloads the open tab.
+        /// Shows the tab control of aItem and loads it. An item without a tab (Search: the account
+        /// of the search bar changed) reloads the open tab.
         /// </summary>
         private void SetTabContent(TabItem aItem)
         {
-            if (aItem == TabItem.Search || aItem == TabItem.None) aItem = MyApplication.GetTabItem;
+            if (aItem < TabItem.Account || aItem > TabItem.Extraidea) aItem = MyApplication.GetTabItem;
             if (tabControlBar.SelectedItem != aItem)
             {
                 // The tab bar's SelectedItemChanged comes back here with aItem.
@@ -177,9 +176,8 @@ namespace Melrorix.Windows
         /// </summary>
         private void myRibbon_AccountUploadEvent(object sender, EventArgs e)
         {
-            MAccount account = BAccount.CurrentAccount;
-            DBKey key = new DBKey { Type = DBType.Account, Key = account.AccountID.ToString() };
-            using (MyCheck check = new MyCheck(BPlan.GetPlanByAccountuuid(key, account.Accountuuid), account))
+            // Each account has a database of its own: all its plans.
+            using (MyCheck check = new MyCheck(BPlan.GetListIndex(BUser.CurrentDBKey, null), BAccount.CurrentAccount))
             {
                 bool passed = false;
                 check.OnCheckFinished += (s, a) => passed = true;

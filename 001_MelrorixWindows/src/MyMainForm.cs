@@ -40,12 +40,12 @@ namespace Melrorix.Windows
         }
 
         /// <summary>
-        /// Installs the new version: starts the updater (Melrorix.Update.exe beside the program) and
+        /// Installs the new version: starts the updater (Update.exe beside the program) and
         /// closes the program so that its files can be replaced.
         /// </summary>
         public void CheckUpdate()
         {
-            string updater = Path.Combine(INSTALL_DIRECTORY, "Melrorix.Update.exe");
+            string updater = Path.Combine(INSTALL_DIRECTORY, "Update.exe");
             if (!File.Exists(updater)) return;
             // Under Mono an .exe is started through the mono runtime.
             if (Type.GetType("Mono.Runtime") != null)

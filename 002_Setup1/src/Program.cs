@@ -21,7 +21,7 @@ namespace Setup1
                 switch (step)
                 {
                     case Step.Notice:
-                        if (MessageBox.Show("欢迎安装搜狗推广管家。点击“确定”继续。", "搜狗推广管家安装", MessageBoxButtons.OKCancel) != DialogResult.OK) return;
+                        if (MessageBox.Show("欢迎安装本程序。点击“确定”继续。", "安装向导", MessageBoxButtons.OKCancel) != DialogResult.OK) return;
                         break;
                     case Step.SelectInfo:
                         if (!SelectInfo()) return;
@@ -30,7 +30,7 @@ namespace Setup1
                         Install();
                         break;
                     case Step.Complete:
-                        StepFactory.Run = MessageBox.Show("安装完成。是否立即运行搜狗推广管家？", "搜狗推广管家安装", MessageBoxButtons.YesNo) == DialogResult.Yes;
+                        StepFactory.Run = MessageBox.Show("安装完成。是否立即运行本程序？", "安装向导", MessageBoxButtons.YesNo) == DialogResult.Yes;
                         Complete();
                         return;
                 }
@@ -44,7 +44,7 @@ namespace Setup1
         {
             // Not a modal dialog: a modal loop would disable the SelectForm inside it.
             bool chosen = false;
-            Form wizard = new Form { Text = "搜狗推广管家安装", ClientSize = new Size(420, 280), FormBorderStyle = FormBorderStyle.FixedDialog, MaximizeBox = false, StartPosition = FormStartPosition.CenterScreen };
+            Form wizard = new Form { Text = "安装向导", ClientSize = new Size(420, 280), FormBorderStyle = FormBorderStyle.FixedDialog, MaximizeBox = false, StartPosition = FormStartPosition.CenterScreen };
             Button next = new Button { Text = "安装", Location = new Point(330, 248) };
             next.Click += (sender, e) => { chosen = true; wizard.Close(); };
             wizard.Controls.Add(next);

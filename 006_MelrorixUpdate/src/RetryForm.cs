@@ -15,7 +15,7 @@ namespace Melrorix.Update
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterScreen;
             MaximizeBox = MinimizeBox = false;
-            Controls.Add(new Label { Text = "搜狗推广管家正在运行，请关闭后点击“重试”。", Location = new Point(15, 20), Size = new Size(290, 30) });
+            Controls.Add(new Label { Text = "程序正在运行，请关闭后点击“重试”。", Location = new Point(15, 20), Size = new Size(290, 30) });
             Button retry = new Button { Text = "重试", DialogResult = DialogResult.OK, Location = new Point(70, 70) };
             Button cancel = new Button { Text = "取消", DialogResult = DialogResult.Cancel, Location = new Point(175, 70) };
             Controls.Add(retry);

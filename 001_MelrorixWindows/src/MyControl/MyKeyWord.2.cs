@@ -671,7 +671,7 @@ namespace Melrorix.Windows.MyControl
                 iEventCombox = false;
                 iEventTextBox = true;
             }
-            else if (e.Control.GetType() == typeof(DataGridViewMyTextAndImageEditingControl) && iEventTextBox)
+            else if (e.Control.GetType() == typeof(MyDataGridViewTextAndImageCell.DataGridViewMyTextAndImageEditingControl) && iEventTextBox)
             {
                 // The URL and price cases below work on this field, not on e.Control.
                 this.editTextBox = (MyTextBox)e.Control;

@@ -58,5 +58,42 @@ namespace Melrorix.Windows.MyControl
         private bool isShowReport;
         /// <summary>Cached price of the first selected keyword (999999: none).</summary>
         private double _keyPrice = 999999;
+        /// <summary>Shown values of the filtered columns' codes, by column name.</summary>
+        static Dictionary<string, Dictionary<string, string>> filterDisplayValueMaps = new Dictionary<string, Dictionary<string, string>>();
+        /// <summary>The header cell whose filter is open.</summary>
+        private MyDataGridViewAutoFilterColumnHeaderCell curHeaderCell;
+        /// <summary>Columns filtered by name text (lower case), by a value that needs mapping, and by number; by header text.</summary>
+        private HashSet<string> nameColumnSet = new HashSet<string>();
+        private HashSet<string> needMapColumnSet = new HashSet<string>();
+        private HashSet<string> numberColumnSet = new HashSet<string>();
+        /// <summary>Warns of a value out of range.</summary>
+        private MyMessageDialog m_Warning = new MyMessageDialog(Melrorix.Language.AppErrors.System_Title_Warning, DialogType.WARNING);
+
+        /// <summary>
+        /// 上次更新的类型和值
+        /// </summary>
+        public class UpdateValue
+        {
+            public enum EType
+            {
+                Cpc,
+                Url,
+                MobileVisitUrl,
+                Price,
+                Pause,
+                MatchType,
+                IsGroupPrice
+            }
+
+            public EType Type { get; set; }
+
+            public object Value { get; set; }
+
+            public System.Collections.Hashtable KeywordIDs { get; set; }
+        }
+
+        private delegate void DisplayHandler();
+
+        private static string btnState = "MyKeyWord.BtnStateLock";
     }
 }
