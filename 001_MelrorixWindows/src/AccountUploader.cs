@@ -36,7 +36,7 @@ namespace Melrorix.Windows
             failCount = 0;
             aDbKey = new DBKey
             {
-                Type = DBType.ACCOUNT,
+                Type = DBType.Melrorix,
                 Key = BUser.CurrentUser.AccountID.ToString()
             };
 
@@ -120,24 +120,24 @@ namespace Melrorix.Windows
                 return;
             }
             //更改修改状态
-            _account.Tag = OnlineType.SUCCESS;
+            _account.Tag = OnlineType.Default;
             _account.UpdateTime = DateTime.Now;
             failCount = 0;
             //更改更改列的database 状态和值
             if (_account.BudgetBackup != _account.Budget)
             {
                 _account.BudgetBackup = _account.Budget;
-                _account.BudgetTag = ColumnState.UPDATENOTYETUP;
+                _account.BudgetTag = ColumnState.UnChanged;
             }
             if (_account.ExcludeIpsBackup != _account.ExcludeIps)
             {
                 _account.ExcludeIpsBackup = _account.ExcludeIps;
-                _account.ExcludeIpsTag = ColumnState.UPDATENOTYETUP;
+                _account.ExcludeIpsTag = ColumnState.UnChanged;
             }
             if (_account.RegionsBackup != _account.Regions)
             {
                 _account.RegionsBackup = _account.Regions;
-                _account.RegionsTag = ColumnState.UPDATENOTYETUP;
+                _account.RegionsTag = ColumnState.UnChanged;
             }
             // The local database is written only after the API accepted the account.
             BAccount.Update(aDbKey, _account, null);

@@ -30,7 +30,7 @@ namespace Melrorix.Windows
             _extraideaService = new ServiceCpcExtraIdea();
             // The database key comes from the user logged in when this object is built, not when
             // an upload runs.
-            aDbkey = new DBKey() { Type = DBType.User, Key = BUser.CurrentUser.AccountID.ToString() };
+            aDbkey = new DBKey() { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
         }
 
         public void Add()
@@ -84,7 +84,7 @@ namespace Melrorix.Windows
             {
                 // This runs even after failures are reported. It receives both the returned array
                 // and the original models.
-                MyUploadService.SetUploadExtraIdea(aDbkey, extraidea, _extraideas, false);
+                MyUploadService.SetUploadExtraIdea(aDbkey, extraidea, _extraideas, false, null);
             }
         }
 
@@ -131,7 +131,7 @@ namespace Melrorix.Windows
             }
             lock (updatedatalock)
             {
-                MyUploadService.SetUploadExtraIdea(aDbkey, extraidea, _extraideas, false);
+                MyUploadService.SetUploadExtraIdea(aDbkey, extraidea, _extraideas, false, null);
             }
         }
 

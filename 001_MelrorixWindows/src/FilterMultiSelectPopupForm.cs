@@ -102,7 +102,7 @@ namespace Melrorix.Windows
                         result = BIdea.CurrentFilters[columnName];
                     }
                     break;
-                case EMAdvanceSearchType.ExtraIdea:
+                case EMAdvanceSearchType.Extraidea:
                     if (BExtraidea.CurrentFilters.ContainsKey(columnName))
                     {
                         result = BExtraidea.CurrentFilters[columnName];

@@ -44,7 +44,7 @@ namespace Melrorix.Windows
             _grpService = new ServiceCpcGrp();
             aDbkey = new DBKey
             {
-                Type = DBType.ACCOUNT,
+                Type = DBType.Melrorix,
                 Key = BUser.CurrentUser.AccountID.ToString()
             };
         }
@@ -212,17 +212,17 @@ namespace Melrorix.Windows
             lock (updatedatalock)
             {
                 //删除已添加的idea
-                BIdea.DeleteByGroupuuids(aDbkey, deleteGroupIds.ToArray());
+                BIdea.DeleteByGroupuuids(aDbkey, deleteGroupIds.ToArray(), null);
                 //将该单元下所有处于新建中的创意删除
-                BShadowIdea.DeleteByGroupuuids(aDbkey, deleteGroupIds.ToArray());
+                BShadowIdea.DeleteByGroupuuids(aDbkey, deleteGroupIds.ToArray(), null);
                 //额外创意
-                BExtraidea.DeleteByGroupuuids(aDbkey, deleteGroupIds.ToArray());
+                BExtraidea.DeleteByGroupuuids(aDbkey, deleteGroupIds.ToArray(), null);
                  //删除额外创意(影子表）
-                BExtraShadowIdea.DeleteByGroupuuids(aDbkey, deleteGroupIds.ToArray());
+                BExtraShadowIdea.DeleteByGroupuuids(aDbkey, deleteGroupIds.ToArray(), null);
                 //删除该单元下的关键词
-                BKeyWord.DeleteByGroupuuids(aDbkey, deleteGroupIds.ToArray());
+                BKeyWord.DeleteByGroupuuids(aDbkey, deleteGroupIds.ToArray(), null);
                 //删除该单元
-                BGroup.DeleteByGroupuuid(aDbkey, deleteGroupIds.ToArray());
+                BGroup.DeleteByGroupuuid(aDbkey, deleteGroupIds.ToArray(), null);
             }
         }
 

@@ -34,7 +34,7 @@ namespace Melrorix.Windows
             _ideaService = new ServiceCpcIdea();
             aDbkey = new DBKey
             {
-                Type = DBType.ACCOUNT,
+                Type = DBType.Melrorix,
                 Key = BUser.CurrentUser.AccountID.ToString()
             };
         }
@@ -86,7 +86,7 @@ namespace Melrorix.Windows
             // GroupUploader's lock.
             lock (updatedatalock)
             {
-                MyUploadService.SetUploadIdea(aDbkey, _Ideas, _ideas);
+                MyUploadService.SetUploadIdea(aDbkey, _Ideas, _ideas, false, null);
             }
         }
 
@@ -135,7 +135,7 @@ namespace Melrorix.Windows
 
             lock (updatedatalock)
             {
-                MyUploadService.SetUploadIdea(aDbkey, _Ideas, _ideas);
+                MyUploadService.SetUploadIdea(aDbkey, _Ideas, _ideas, false, null);
             }
         }
 
@@ -220,7 +220,7 @@ namespace Melrorix.Windows
             lock (updatedatalock)
             {
                 //删除已添加的新建
-                BIdea.DeleteById(aDbkey, deleteIdeaIds.ToArray());
+                BIdea.DeleteById(aDbkey, deleteIdeaIds.ToArray(), null);
             }
         }
 

@@ -36,7 +36,7 @@ namespace Melrorix.Windows
             _planPresenter = new PlanPresenter();
             _groupPresenter = new GroupPresenter();
             aDbkey = new DBKey();
-            aDbkey.Type = DBType.UserSqlite;
+            aDbkey.Type = DBType.Melrorix;
             // The database key starts on the current account and is moved to the chosen account
             // when the account combo changes.
             aDbkey.Key = BUser.CurrentUser.AccountID.ToString();
@@ -264,10 +264,10 @@ namespace Melrorix.Windows
                         model.Planuuid = BPlan.NewUUID(aDbkey);
                         model.CpcPlanName = planname;
                         model.JoinUnion = true;
-                        model.Tag = OnlineType.New;
+                        model.Tag = OnlineType.Add;
                         model.CreateTime = DateTime.Now;
                         model.UpdateTime = DateTime.Now;
-                        model.LocalState = ErrorCode.NONE;
+                        model.LocalState = ErrorCode.Succeed;
                         BPlan.Insert(aDbkey, model);
                     }
                     // The plan id and uuid from the matched or created plan replace the row's
@@ -295,23 +295,23 @@ namespace Melrorix.Windows
                         group.Groupuuid = BGroup.NewUUID(aDbkey);
                         group.GroupName = groupname;
                         group.MaxPrice = 0;
-                        group.Tag = OnlineType.New;
+                        group.Tag = OnlineType.Add;
 
                         // A group is still inserted when its name already exists; it is only
                         // marked Group_Name_Exist so validation can show the clash.
                         List<MGroup> ls = BGroup.GetSameNameGroups(aDbkey, group);
                         if (ls.Count>0)
                         {
-                            group.LocalState = ErrorCode.Group_Name_Exist;
+                            group.LocalState = ErrorCode.GroupNameRepeat;
                         }
                         else
                         {
-                            group.LocalState = ErrorCode.Create_Success;
+                            group.LocalState = ErrorCode.Succeed;
                         }
 
                         group.CreateTime = DateTime.Now;
                         group.UpdateTime = DateTime.Now;   
-                        BGroup.Insert(aDbkey, group);
+                        BGroup.Insert(aDbkey, group, null);
                     }
                     else
                     {
@@ -381,10 +381,10 @@ namespace Melrorix.Windows
                     model.Planuuid = BPlan.NewUUID(aDbkey);
                     model.CpcPlanName = planname;
                     model.JoinUnion = true;
-                    model.Tag = OnlineType.New;
+                    model.Tag = OnlineType.Add;
                     model.CreateTime = DateTime.Now;
                     model.UpdateTime = DateTime.Now;
-                    model.LocalState = ErrorCode.NONE;
+                    model.LocalState = ErrorCode.Succeed;
                     BPlan.Insert(aDbkey, model);
                 }
             }
@@ -416,21 +416,21 @@ namespace Melrorix.Windows
                     group.Groupuuid = BGroup.NewUUID(aDbkey);
                     group.GroupName = groupname;
                     group.MaxPrice = 0;
-                    group.Tag = OnlineType.New;
+                    group.Tag = OnlineType.Add;
 
                     List<MGroup> ls = BGroup.GetSameNameGroups(aDbkey, group);
                     if (ls.Count>0)
                     {
-                        group.LocalState = ErrorCode.Group_Name_Exist;
+                        group.LocalState = ErrorCode.GroupNameRepeat;
                     }
                     else
                     {
-                        group.LocalState = ErrorCode.Create_Success;
+                        group.LocalState = ErrorCode.Succeed;
                     }
               
                     group.CreateTime = DateTime.Now;
                     group.UpdateTime = DateTime.Now; 
-                    BGroup.Insert(aDbkey, group);
+                    BGroup.Insert(aDbkey, group, null);
                 }
                 else
                 {
@@ -473,19 +473,19 @@ namespace Melrorix.Windows
             modelKeyword.CreateTime = DateTime.Now;
             modelKeyword.GroupID = modelGroup.GroupID;
             modelKeyword.Groupuuid = modelGroup.Groupuuid;
-            modelKeyword.LocalState = ErrorCode.NONE;
-            modelKeyword.MatchType = MatchType.None;
+            modelKeyword.LocalState = ErrorCode.Succeed;
+            modelKeyword.MatchType = MatchType.Exacet;
             modelKeyword.CpcPlanId = aPlanID;
             modelKeyword.Planuuid = modelGroup.Planuuid;
             // The keyword takes its price from the group and is marked as using the group price;
             // new groups get MaxPrice 0.
             modelKeyword.Price = modelGroup.MaxPrice;
             modelKeyword.IsGroupPrice = true;
-            modelKeyword.Tag = OnlineType.New;
+            modelKeyword.Tag = OnlineType.Add;
             modelKeyword.UpdateTime = DateTime.Now;
             //计算关键词的重复标记
             modelKeyword.RepeatTag = RENNOTIA.Bll.ModelService.KeywordValue.GetKeywordRepeatTag(modelKeyword.Groupuuid, modelKeyword.Cpc);
-            BKeyWord.Insert(aDbkey, modelKeyword);           
+            BKeyWord.Insert(aDbkey, modelKeyword, null);           
             // The tag and group uuid are saved into form-level sets that are never cleared, so
             // later validation calls also cover groups from earlier rows.
             bRepTags.Add(modelKeyword.RepeatTag.ToString());

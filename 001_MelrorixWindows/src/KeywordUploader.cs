@@ -45,7 +45,7 @@ namespace Melrorix.Windows
             _keyword = keyword;
             _authHeader = new MyAuthHeader(BUser.LoginUserDicsGet(BUser.CurrentUser));
             _keywordService = new ServiceCpc();
-            aDbkey = new DBKey() { Type = DBType.Account, Key = BUser.CurrentUser.AccountID.ToString() };
+            aDbkey = new DBKey() { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
         }
 
         /// <summary>
@@ -251,7 +251,7 @@ namespace Melrorix.Windows
             });
             lock (updatedatalock)
             {
-                BKeyWord.DeleteById(aDbkey, suuids.ToArray());
+                BKeyWord.DeleteById(aDbkey, suuids.ToArray(), null);
             }
         }
 

@@ -56,10 +56,10 @@ namespace Melrorix.Windows
             this.InitializeComponent();
             // The items' order must stay in step with SelectedIndex = 0 below, which makes
             // Customer the default role.
-            this.comboBox_accounttype.Items.Add(new RENNOTIA.Model.MyItem { Value = RENNOTIA.Model.MelrorixEnum.MyRole.Customer, Text = "客户", Checked = true });
-            this.comboBox_accounttype.Items.Add(new RENNOTIA.Model.MyItem { Value = RENNOTIA.Model.MelrorixEnum.MyRole.CustomerService, Text = "客服", Checked = true });
+            this.comboBox_accounttype.Items.Add(new RENNOTIA.Model.MyItem { Value = RENNOTIA.Model.MelrorixEnum.MyRole.User, Text = "客户", Checked = true });
+            this.comboBox_accounttype.Items.Add(new RENNOTIA.Model.MyItem { Value = RENNOTIA.Model.MelrorixEnum.MyRole.AdminCS, Text = "客服", Checked = true });
             this.comboBox_accounttype.Items.Add(new RENNOTIA.Model.MyItem { Value = RENNOTIA.Model.MelrorixEnum.MyRole.Agent, Text = "代理商", Checked = true });
-            this.comboBox_accounttype.Items.Add(new RENNOTIA.Model.MyItem { Value = RENNOTIA.Model.MelrorixEnum.MyRole.AgentService, Text = "代理商客服", Checked = true });
+            this.comboBox_accounttype.Items.Add(new RENNOTIA.Model.MyItem { Value = RENNOTIA.Model.MelrorixEnum.MyRole.AgentCS, Text = "代理商客服", Checked = true });
             this.comboBox_accounttype.SelectedIndex = 0;
             // Runs after InitializeComponent so the localized texts replace the designer's fixed
             // Chinese texts.
@@ -126,7 +126,7 @@ namespace Melrorix.Windows
                 // roles, CustomerService included, sign in by AgentName and store a user list.
                 switch (role)
                 {
-                    case RENNOTIA.Model.MelrorixEnum.MyRole.Customer:
+                    case RENNOTIA.Model.MelrorixEnum.MyRole.User:
                         this.aMUser.Name = this.textBox_UserAccount.Text.Trim();
                         MyShowInfo form = new MyShowInfo(new MyShowInfo.CallBackEventHandler(this.Add_UserAccount));
                         if (form.ShowDialog(this) == DialogResult.Yes)
@@ -142,8 +142,8 @@ namespace Melrorix.Windows
                         form.Dispose();
                         break;
                     case RENNOTIA.Model.MelrorixEnum.MyRole.Agent:                      
-                    case RENNOTIA.Model.MelrorixEnum.MyRole.AgentService:
-                    case RENNOTIA.Model.MelrorixEnum.MyRole.CustomerService:
+                    case RENNOTIA.Model.MelrorixEnum.MyRole.AgentCS:
+                    case RENNOTIA.Model.MelrorixEnum.MyRole.AdminCS:
                         this.aMUser.AgentName = this.textBox_UserAccount.Text.Trim();
                         MyShowInfo form2 = new MyShowInfo(new MyShowInfo.CallBackEventHandler(this.Add_User_Account_Admin));
                         if (form2.ShowDialog(this) == DialogResult.Yes)
@@ -215,13 +215,13 @@ namespace Melrorix.Windows
                 {
                     if (account == null) return;
                     DBKey dk = new DBKey();
-                    dk.Type = DBType.Account;
+                    dk.Type = DBType.Melrorix;
                     // The stored key is the platform's AccountID as text, not the name the user
                     // typed.
                     dk.Key = account.AccountID.ToString();
                     // Company is copied from aMUser, which this dialog never sets.
                     account.Company = this.aMUser.Company;
-                    BAccount.Insert(dk, account, this.aMUser.Role, this.aMUser.AgentName, this.aMUser.Password);
+                    BAccount.Insert(dk, account, this.aMUser.Role, this.aMUser.AgentName, this.aMUser.Password, null);
                     IsClose = true;
                 }
 
@@ -260,7 +260,7 @@ namespace Melrorix.Windows
                     // An empty or missing list ends the call without writing anything.
                     if (list == null || list.Count == 0) return;
                    
-                    BUser.Insert(list);
+                    BUser.Insert(list, null);
                     IsClose = true;
                 }
 

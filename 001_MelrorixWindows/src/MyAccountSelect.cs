@@ -113,7 +113,7 @@ namespace Melrorix.Windows
         private void AddAccount(MUser user, AccountInfoType account)
         {
             var m = new MAccount();
-            m.Tag = MelrorixEnum.OnlineType.Online;
+            m.Tag = MelrorixEnum.OnlineType.Default;
             m.AccountID = account.accountid;
             m.AccountName = user.Name;
             m.Balance = account.balance;
@@ -125,7 +125,7 @@ namespace Melrorix.Windows
             m.TotalCost = account.totalCost;
             m.TotalPay = account.totalPay;
             m.Type = account.type;
-            BAccount.Insert(new DBKey { Type = DBType.Local, Key = account.accountid.ToString() }, m);
+            BAccount.Insert(new DBKey { Type = DBType.Local, Key = account.accountid.ToString() }, m, null);
         }
 
         /// <summary>
@@ -136,7 +136,7 @@ namespace Melrorix.Windows
             // The gray prompt text counts as an empty filter, so text typed to exactly match the
             // prompt also lists every account.
             string _username = this.textBox_select_name.Text.Trim() == this.prompt ? "" : this.textBox_select_name.Text.Trim();
-            this.Dgv_account.DataSource = UserService.GetList(_username);
+            this.Dgv_account.DataSource = UserService.GetList(_username, null);
             // Every row is deselected first so that only the first row starts selected. Delete
             // stays disabled while the filter leaves no rows.
             foreach (DataGridViewRow var in Dgv_account.Rows)
@@ -193,7 +193,7 @@ namespace Melrorix.Windows
                     }
 
                     var _dbkey = new DBKey { Type = DBType.Local, Key = user.AccountID.ToString() };
-                    BAccount.Insert(_dbkey, _maccount);
+                    BAccount.Insert(_dbkey, _maccount, null);
                 }
 
                 if (user != null)
@@ -207,10 +207,10 @@ namespace Melrorix.Windows
             // The whole Users list is written under the Default store with the key "User".
             UserService.Update(new DBKey()
                                    {
-                                       Type = DBType.Default,
+                                       Type = DBType.Local,
                                        Key = "User"
                                    },
-                               Users);
+                               Users, null);
             MyTools.FormClose(this);
         }
 
@@ -276,9 +276,9 @@ namespace Melrorix.Windows
                     var dbkey = new DBKey();
                     dbkey.Type = DBType.Local;
                     dbkey.Key = user.AccountID.ToString();
-                    BAccount.Delete(dbkey);
+                    BAccount.Delete(dbkey, null);
                     //删除账户下的图片本地文件夹
-                    MyPicUtils.DeleteFolder(BAccount.getLocalPath(dbkey));
+                    MyPicUtils.DeleteFolder(BAccount.getLocalPath(dbkey, string.Empty));
                     ManagerConnection.DeleteDataBase(dbkey);
                 }
 
@@ -321,7 +321,7 @@ namespace Melrorix.Windows
                 }
                 else
                 {
-                    UserService.CurrentUser = UserService.CurrentUsers.Find(user => user.Use == MelrorixEnum.UseType.Using);
+                    UserService.CurrentUser = UserService.CurrentUsers.Find(user => user.Use == MelrorixEnum.UseType.Yes);
                 }
                 //加载左侧账户列表
                 MyApplication.Loading();

@@ -134,7 +134,7 @@ namespace Melrorix.Windows
             // it. SelectedValue must not be null here.
             U_ExportTreeView.AccountId = MyTools.MyToInt64(cmb_Account.SelectedValue);
             U_ExportTreeView.Loading();
-            aDbkey = new DBKey { Type = DBType.OFFLINE, Key = cmb_Account.SelectedValue.ToString() };
+            aDbkey = new DBKey { Type = DBType.Melrorix, Key = cmb_Account.SelectedValue.ToString() };
             account = BAccount.GetAccountByAccountId(aDbkey, U_ExportTreeView.AccountId);
         }
 

@@ -37,7 +37,7 @@ namespace Melrorix.Windows
             InitializeComponent();
 
             // Every load and save in this dialog is keyed to the current user's account.
-            aDbkey = new DBKey() { Type = DBType.Account, Key = BUser.CurrentUser.AccountID.ToString() };
+            aDbkey = new DBKey() { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
             this.materialType = materialType;
 
             switch (materialType)
@@ -110,19 +110,19 @@ namespace Melrorix.Windows
                         // list feeds one IN query for group uuids and one updateUrl call.
                         splictUuids = MyTools.splitStringList(_selectedKwdUuidList, 10000);
                         sqlWhere.ColumnName = EKeyWord.KeyWorduuid.ToString();
-                        sqlWhere.Search = SearchSign.In;
+                        sqlWhere.Search = SearchSign.Contain;
                         break;
                     case AdvancedEditMaterialType.Idea:
                         totalccount = _selectedIdeaUuidList.Count;
                         splictUuids = MyTools.splitStringList(_selectedIdeaUuidList, 10000);
                         sqlWhere.ColumnName = EIdea.Ideauuid.ToString();
-                        sqlWhere.Search = SearchSign.In;
+                        sqlWhere.Search = SearchSign.Contain;
                         break;
                     case AdvancedEditMaterialType.Extraidea:
                         totalccount = _selectedExtraideaUuidList.Count;
                         splictUuids = MyTools.splitStringList(_selectedExtraideaUuidList, 10000);
                         sqlWhere.ColumnName = EExtraidea.Extraideauuid.ToString();
-                        sqlWhere.Search = SearchSign.In;
+                        sqlWhere.Search = SearchSign.Contain;
                         break;
                     default:
                         break;
@@ -938,8 +938,8 @@ namespace Melrorix.Windows
                     // A column is Modify only while it differs from its backup, so editing a URL
                     // back to its original value restores Normal. Items tagged Add skip this
                     // because they are new.
-                    keyword.VisitUrlTag = keyword.VisitUrlBackup == keyword.VisitUrl ? ColumnState.Normal : ColumnState.Modify;
-                    keyword.MobileVisitUrlTag = keyword.MobileVisitUrlBackup == keyword.MobileVisitUrl ? ColumnState.Normal : ColumnState.Modify;
+                    keyword.VisitUrlTag = keyword.VisitUrlBackup == keyword.VisitUrl ? ColumnState.UnChanged : ColumnState.Changed;
+                    keyword.MobileVisitUrlTag = keyword.MobileVisitUrlBackup == keyword.MobileVisitUrl ? ColumnState.UnChanged : ColumnState.Changed;
                 }
 
                 RENNOTIA.Bll.ModelService.KeywordValue.GetTag(keyword);
@@ -982,10 +982,10 @@ namespace Melrorix.Windows
             {
                 if (OnlineType.Add != idea.Tag)
                 {
-                    idea.VisitUrlTag = idea.VisitUrl == idea.VisitUrlBackup ? ColumnState.Normal : ColumnState.Modify;
-                    idea.ShowUrlTag = idea.ShowUrl == idea.ShowUrlBackup ? ColumnState.Normal : ColumnState.Modify;
-                    idea.MobileVisitUrlTag = idea.MobileVisitUrl == idea.MobileVisitUrlBackup ? ColumnState.Normal : ColumnState.Modify;
-                    idea.MobileShowUrlTag = idea.MobileShowUrl == idea.MobileShowUrlBackup ? ColumnState.Normal : ColumnState.Modify;
+                    idea.VisitUrlTag = idea.VisitUrl == idea.VisitUrlBackup ? ColumnState.UnChanged : ColumnState.Changed;
+                    idea.ShowUrlTag = idea.ShowUrl == idea.ShowUrlBackup ? ColumnState.UnChanged : ColumnState.Changed;
+                    idea.MobileVisitUrlTag = idea.MobileVisitUrl == idea.MobileVisitUrlBackup ? ColumnState.UnChanged : ColumnState.Changed;
+                    idea.MobileShowUrlTag = idea.MobileShowUrl == idea.MobileShowUrlBackup ? ColumnState.UnChanged : ColumnState.Changed;
                 }
 
                 if (!groupUuids.Contains(idea.Groupuuid))
@@ -1040,9 +1040,9 @@ namespace Melrorix.Windows
                     for (int index = 0; index < 5; index++)
                     {
                         // All five slots are compared with their backups, named or not.
-                        extraidea.SubchainList[index].UrlTag = extraidea.SubchainList[index].Url == extraidea.SubchainList[index].UrlBackup ? ColumnState.Normal : ColumnState.Modify;
+                        extraidea.SubchainList[index].UrlTag = extraidea.SubchainList[index].Url == extraidea.SubchainList[index].UrlBackup ? ColumnState.UnChanged : ColumnState.Changed;
                     }
-                    extraidea.PicList[0].PicUrlTag = extraidea.PicList[0].PicUrl == extraidea.PicList[0].PicUrlBackup ? ColumnState.Normal : ColumnState.Modify;
+                    extraidea.PicList[0].PicUrlTag = extraidea.PicList[0].PicUrl == extraidea.PicList[0].PicUrlBackup ? ColumnState.UnChanged : ColumnState.Changed;
                 }
 
                 RENNOTIA.Bll.ModelService.ExtraideaValue.GetTag(extraidea);

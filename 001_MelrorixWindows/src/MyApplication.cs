@@ -28,8 +28,24 @@ namespace Melrorix.Windows
         /// <summary>
         /// True when some window currently has the clipboard open, so a copy or paste attempt now
         /// would be likely to fail.
+        /// Where user32 is missing (Mono) no other window can hold the clipboard's lock, so it
+        /// is reported free.
         /// </summary>
-        public static bool IsClipboardUsing() => GetOpenClipboardWindow() != IntPtr.Zero;
+        public static bool IsClipboardUsing()
+        {
+            try
+            {
+                return GetOpenClipboardWindow() != IntPtr.Zero;
+            }
+            catch (DllNotFoundException)
+            {
+                return false;
+            }
+            catch (EntryPointNotFoundException)
+            {
+                return false;
+            }
+        }
 
         private static MUser _user;
         private static MAdvanceSearch iMySearchModel;

@@ -41,7 +41,27 @@ namespace Melrorix.Windows
         private DBKey aDbKey;
 
         [DllImport("user32.dll ", EntryPoint = "LockWindowUpdate")]
-        private static extern bool LockWindowUpdate(IntPtr handle);
+        private static extern bool LockWindowUpdateNative(IntPtr handle);
+
+        /// <summary>
+        /// Stops redrawing of a window while a tab is switched; a redraw optimisation only, so
+        /// where user32 is missing (Mono) it does nothing.
+        /// </summary>
+        private static bool LockWindowUpdate(IntPtr handle)
+        {
+            try
+            {
+                return LockWindowUpdateNative(handle);
+            }
+            catch (DllNotFoundException)
+            {
+                return false;
+            }
+            catch (EntryPointNotFoundException)
+            {
+                return false;
+            }
+        }
 
         /// <summary>
         /// Read at the start of each item in every validation loop; when true the loops stop early
@@ -229,7 +249,7 @@ namespace Melrorix.Windows
         {
             // Only an updated account counts as one change; otherwise row 0 keeps its initial "0"
             // text.
-            if (PassedAccount.Tag == MelrorixEnum.OnlineType.UPD)
+            if (PassedAccount.Tag == MelrorixEnum.OnlineType.Update)
             {
                 dgv_pass.Rows[0].Cells[0].Value = "账户更改:" + 1;
             }
@@ -277,7 +297,7 @@ namespace Melrorix.Windows
 
             //多语言支持。
             LanguageUpdate();
-            aDbKey = new DBKey { Type = DBType.SqliteForAccount, Key = BAccount.CurrentAccount.AccountID.ToString() };
+            aDbKey = new DBKey { Type = DBType.Melrorix, Key = BAccount.CurrentAccount.AccountID.ToString() };
             // Opens on the failed list, matching tabControlButton2 starting in the Down state.
             this.tabControl_CheckResult.SelectedTab = tabPage_Failed;
 
@@ -366,7 +386,7 @@ namespace Melrorix.Windows
             // checked.
             List<MPlan> planList = this._plans.FindAll(model =>
             {
-                if (model.Tag == MelrorixEnum.OnlineType.ONLINE)
+                if (model.Tag == MelrorixEnum.OnlineType.Default)
                 {
                     return false;
                 }
@@ -385,7 +405,7 @@ namespace Melrorix.Windows
                 // && binds tighter than ||, so a deletion passes without either check, and
                 // PlanUploadValidate is not called for it. Otherwise both the upload check and the
                 // model check must succeed.
-                if (p.Tag == MelrorixEnum.OnlineType.DEL || MyUploadService.PlanUploadValidate(aDbKey, p, ref errmsg) && ret == MelrorixEnum.ErrorCode.None)
+                if (p.Tag == MelrorixEnum.OnlineType.Delete || MyUploadService.PlanUploadValidate(aDbKey, p, ref errmsg) && ret == MelrorixEnum.ErrorCode.Succeed)
                 {
                     planPass.Add(p);
                 }
@@ -400,7 +420,7 @@ namespace Melrorix.Windows
                     count++;
                     // Only failed new plans are recorded, and every later loader receives this
                     // list; a failed update or delete is reported but not recorded.
-                    if (MelrorixEnum.OnlineType.ADD == p.Tag)
+                    if (MelrorixEnum.OnlineType.Add == p.Tag)
                     {
                         failedPlan.Add(p.Planuuid);
                     }
@@ -446,7 +466,7 @@ namespace Melrorix.Windows
 
                 string errmsg = string.Empty;
                 MelrorixEnum.ErrorCode ret = RENNOTIA.Bll.ModelService.GroupValue.Validate(g);
-                if (g.Tag == MelrorixEnum.OnlineType.DEL || MyUploadService.GroupUploadValidate(aDbKey, g, ref errmsg) && ret == MelrorixEnum.ErrorCode.None)
+                if (g.Tag == MelrorixEnum.OnlineType.Delete || MyUploadService.GroupUploadValidate(aDbKey, g, ref errmsg) && ret == MelrorixEnum.ErrorCode.Succeed)
                 {
                     groupPass.Add(g);
                 }
@@ -457,7 +477,7 @@ namespace Melrorix.Windows
                         errmsg = ErrorCodeMessage.GetMessage(ret);
                     }
                     count++;
-                    if (MelrorixEnum.OnlineType.ADD == g.Tag)
+                    if (MelrorixEnum.OnlineType.Add == g.Tag)
                     {
                         // As with plans, only failed new groups are recorded for the later
                         // loaders.
@@ -508,7 +528,7 @@ namespace Melrorix.Windows
                 // Find returns the first plan with the keyword's Planuuid, or null when none
                 // matches; the result goes to KeyUploadValidate as is.
                 MPlan plan = planSelected.Find(p => p.Planuuid.Equals(k.Planuuid));
-                if (k.Tag == RENNOTIA.Model.MelrorixEnum.OnlineType.DEL || MyUploadService.KeyUploadValidate(this.PassedAccount, plan, k, ref errmsg) && ret == RENNOTIA.Model.MelrorixEnum.ErrorCode.None)
+                if (k.Tag == RENNOTIA.Model.MelrorixEnum.OnlineType.Delete || MyUploadService.KeyUploadValidate(this.PassedAccount, plan, k, ref errmsg) && ret == RENNOTIA.Model.MelrorixEnum.ErrorCode.Succeed)
                 {
                     if (_dKeywordCount.ContainsKey(k.Groupuuid))
                     {
@@ -604,7 +624,7 @@ namespace Melrorix.Windows
                 string errmsg = string.Empty;
 
                 MelrorixEnum.ErrorCode ret = RENNOTIA.Bll.ModelService.IdeaValue.Validate(idea, PassedAccount.domains);
-                if (idea.Tag == MelrorixEnum.OnlineType.DEL || MyUploadService.IdeaUploadValidate(this.PassedAccount, idea, ref errmsg) && ret == MelrorixEnum.ErrorCode.None)
+                if (idea.Tag == MelrorixEnum.OnlineType.Delete || MyUploadService.IdeaUploadValidate(this.PassedAccount, idea, ref errmsg) && ret == MelrorixEnum.ErrorCode.Succeed)
                 {
                     if (_dIdeasCount.ContainsKey(idea.Groupuuid))
                     {
@@ -698,7 +718,7 @@ namespace Melrorix.Windows
                 MelrorixEnum.ErrorCode ret = RENNOTIA.Bll.ModelService.ExtraideaValue.Validate(extraidea, PassedAccount.domains);
                 // Extra ideas have no per-group limit here; every item that passes the checks is
                 // accepted.
-                if (extraidea.Tag == MelrorixEnum.OnlineType.DEL || MyUploadService.ExtraIdeaUploadValidate(this.PassedAccount, extraidea, ref errmsg) && ret == MelrorixEnum.ErrorCode.None)
+                if (extraidea.Tag == MelrorixEnum.OnlineType.Delete || MyUploadService.ExtraIdeaUploadValidate(this.PassedAccount, extraidea, ref errmsg) && ret == MelrorixEnum.ErrorCode.Succeed)
                 {
                     extraideaPass.Add(extraidea);
                 }

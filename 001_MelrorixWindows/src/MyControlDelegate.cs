@@ -12,7 +12,7 @@ using System.Windows.Forms.DataVisualization.Charting;
 
 namespace Melrorix.Windows
 {
-    public class MyControlDelegate
+    public static class MyControlDelegate
     {
 
         private delegate void DisplayHandlerControl(object sender);
@@ -282,7 +282,7 @@ namespace Melrorix.Windows
         /// Runs the callback on the UI thread of the given control and waits for it to finish; a
         /// null callback or non-control sender does nothing.
         /// </summary>
-        public static void MyDelegateEvent(object sender, DisplayHandler EventCallBack)
+        public static void MyDelegateEvent(this object sender, DisplayHandler EventCallBack)
         {
             if (EventCallBack == null) return;
             Control aDisplay = sender as Control;
@@ -298,7 +298,7 @@ namespace Melrorix.Windows
         /// Same as MyDelegateEvent but does not wait when marshalling, so the callback may run
         /// after this method returns.
         /// </summary>
-        public static void MyDelegateBeginEvent(object sender, DisplayHandler EventCallBack)
+        public static void MyDelegateBeginEvent(this object sender, DisplayHandler EventCallBack)
         {
             if (EventCallBack == null) return;
             Control aDisplay = sender as Control;

@@ -42,7 +42,7 @@ namespace Melrorix.Windows
             get;set;
         }
 
-        private MelrorixEnum.SelectType iSelectType = MelrorixEnum.SelectType.ALL;
+        private MelrorixEnum.SelectType iSelectType = MelrorixEnum.SelectType.All;
         public MelrorixEnum.SelectType SelectType
         {
             get { return iSelectType; }
@@ -67,7 +67,7 @@ namespace Melrorix.Windows
 
         private void LanguageUpdate()
         {
-            if (this.DownType == MelrorixEnum.DataDown.DownLoad)
+            if (this.DownType == MelrorixEnum.DataDown.All)
             {
                 HeaderText = AppLanguage.Account_Download;
                 this.Lbl_DownPlan.Text = AppLanguage.MyDownInfo_Label_DownPlan;
@@ -122,7 +122,7 @@ namespace Melrorix.Windows
                         checkBox_select.Enabled = false;
                         DGV_plans.ForeColor = System.Drawing.Color.Gray;                   //将计划列表颜色置为灰色
 
-                        this.SelectType = MelrorixEnum.SelectType.ALL;                        //选择的计划类型
+                        this.SelectType = MelrorixEnum.SelectType.All;                        //选择的计划类型
                         break;
                     case "DOWN":
                         //本地已下载的计划
@@ -133,7 +133,7 @@ namespace Melrorix.Windows
                         checkBox_select.Checked = false;
                         checkBox_select.Enabled = true;
                         DGV_plans.ForeColor = System.Drawing.Color.Black;
-                        this.SelectType = MelrorixEnum.SelectType.DOWN;
+                        this.SelectType = MelrorixEnum.SelectType.Online;
                         break;
                     case "UPDATE":
                         myShowInfo = new MyShowInfo(Select_Plans_UpdateNew);
@@ -142,7 +142,7 @@ namespace Melrorix.Windows
                         checkBox_select.Checked = false;
                         checkBox_select.Enabled = true;
                         DGV_plans.ForeColor = System.Drawing.Color.Black;
-                        this.SelectType = MelrorixEnum.SelectType.UPDATE;
+                        this.SelectType = MelrorixEnum.SelectType.Update;
                         break;
                     default:
                         break;
@@ -185,7 +185,7 @@ namespace Melrorix.Windows
             List<MPlan> data = new List<MPlan>();
 
             MyLog.APIMelrorix.Print.Info("下载方法:开始获取计划列表");
-            MyResHeader result = apiPlan.GetAllPlan(new MyAuthHeader(RENNOTIA.Bll.BUser.LoginUserDicsGet(CurrentUser)), ref data);
+            MyResHeader result = apiPlan.GetAllPlan(new MyAuthHeader(RENNOTIA.Bll.BUser.LoginUserDicsGet(CurrentUser)), out data);
             MyLog.APIMelrorix.Print.Info("下载方法:完成获取计划列表");
             // On failure the generic invalid-login text is shown, unless the response carries a
             // failure code with its own message. The list stays empty.
@@ -218,7 +218,7 @@ namespace Melrorix.Windows
             List<MPlan> data = new List<MPlan>();
 
             MyLog.APIMelrorix.Print.Info("选择已经下载的更新:开始获取计划列表");
-            MyResHeader result = apiPlan.GetAllPlan(new MyAuthHeader(CurrentUser), ref data);
+            MyResHeader result = apiPlan.GetAllPlan(new MyAuthHeader(CurrentUser), out data);
             MyLog.APIMelrorix.Print.Info("选择已经下载的更新:完成获取计划列表");
             if (result.IsFail)
             {
@@ -252,7 +252,7 @@ namespace Melrorix.Windows
             List<MPlan> data = new List<MPlan>();
 
             MyLog.APIMelrorix.Print.Info("选择最新更新:开始获取计划列表");
-            MyResHeader result = apiPlan.GetAllPlan(new MyAuthHeader(CurrentUser), ref data);
+            MyResHeader result = apiPlan.GetAllPlan(new MyAuthHeader(CurrentUser), out data);
             MyLog.APIMelrorix.Print.Info("选择最新更新:完成获取计划列表");
             if (result.IsFail)
             {
@@ -432,13 +432,13 @@ namespace Melrorix.Windows
             // PlanIsNull. This must run before the auto-download check below.
             switch (SelectType)
             {
-                case MelrorixEnum.SelectType.ALL:
+                case MelrorixEnum.SelectType.All:
                     RB_plans_all.Checked = true;
                     break;
-                case MelrorixEnum.SelectType.UPDATE:
+                case MelrorixEnum.SelectType.Update:
                     RB_plans_update.Checked = true;
                     break;
-                case MelrorixEnum.SelectType.DOWN:
+                case MelrorixEnum.SelectType.Online:
                     RB_plans_down.Checked = true;
                     break;
                 default:

@@ -341,7 +341,7 @@ namespace Melrorix.Windows
             a.AsyncDownCallback += down_AsyncDownCallback;
             a.BeginDownLoadFile(
                 new MyAuthHeader(this.aModelUser),
-                new DBKey() { Type = DBType.ACCTOUNUUID, Key = aModelUser.AccountID + "" },
+                new DBKey() { Type = DBType.Melrorix, Key = aModelUser.AccountID + "" },
                 this.PlanIds.ToArray(),
                 _isDownAll, aModelUser.Useruuid, aModelUser.Company,
                 dataDownLoadType);//用户
@@ -411,7 +411,7 @@ namespace Melrorix.Windows
             switch (aResult.ProgressType)
             {
                 case EnumProgressType.下载成功90911:                    
-                    if (aResult.State == EnumState.Error)
+                    if (aResult.State == EnumState.Failed)
                     {
                         FailOver();
                         return;
@@ -428,7 +428,7 @@ namespace Melrorix.Windows
                         case EnumState.Start:
                             Account_Insert_Callback("请求下载");
                             break;
-                        case EnumState.Error:
+                        case EnumState.Failed:
                             Account_Insert_Callback("请求下载失败");
                             FailOver();
                             break;
@@ -444,14 +444,14 @@ namespace Melrorix.Windows
                         case EnumState.Start:
                             Account_Insert_Callback("文件生成中");
                             break;
-                        case EnumState.Error:
+                        case EnumState.Failed:
                             Account_Insert_Callback("文件生成失败");
                             FailOver();
                             break;
                         case EnumState.Success:
                             Account_Insert_Callback("文件生成成功");
                             break;
-                        case EnumState.Loading:
+                        case EnumState.Updating:
                             Account_Insert_Callback("文件生成中");
                             getFileStatusTimes = getFileStatusTimes + 3;
                             break;
@@ -466,7 +466,7 @@ namespace Melrorix.Windows
                         case EnumState.Success:
                             Account_Insert_Callback("获取文件成功");
                             break;
-                        case EnumState.Error:
+                        case EnumState.Failed:
                             Account_Insert_Callback("获取文件失败");
                             FailOver();
                             break;
@@ -480,7 +480,7 @@ namespace Melrorix.Windows
                         case EnumState.Start:
                             Account_Insert_Callback("下载文件");
                             break;
-                        case EnumState.Error:
+                        case EnumState.Failed:
                             Account_Insert_Callback("下载文件失败");
                             FailOver();
                             break;
@@ -490,7 +490,7 @@ namespace Melrorix.Windows
                             file_size = (long)aResult.Data;
                             Account_Insert_Callback("下载成功 " + MyTools.GetFileSizeStr(file_size));
                             break;
-                        case EnumState.Loading:
+                        case EnumState.Updating:
                             file_size = (long)aResult.Data;
                             Account_Insert_Callback("下载中 " + MyTools.GetFileSizeStr(file_size));
                             break;
@@ -499,11 +499,11 @@ namespace Melrorix.Windows
                 case EnumProgressType.另存为整账户数据压缩包1001114930:
                     switch (aResult.State)
                     {
-                        case EnumState.Loading:
+                        case EnumState.Updating:
                         case EnumState.Start:
                             Account_Insert_Callback("解压中");
                             break;
-                        case EnumState.Error:
+                        case EnumState.Failed:
                             Account_Insert_Callback("解压失败");
                             FailOver();
                             break;
@@ -516,11 +516,11 @@ namespace Melrorix.Windows
                 case EnumProgressType.导入账户数据1001114940:
                     switch (aResult.State)
                     {
-                        case EnumState.Loading:
+                        case EnumState.Updating:
                         case EnumState.Start:
                             Account_Insert_Callback("获取解压文件");
                             break;
-                        case EnumState.Error:
+                        case EnumState.Failed:
                             Account_Insert_Callback("获取解压文件失败");
                             FailOver();
                             break;
@@ -533,12 +533,12 @@ namespace Melrorix.Windows
                 case EnumProgressType.解析账号950:
                     switch (aResult.State)
                     {
-                        case EnumState.Loading:
+                        case EnumState.Updating:
                         case EnumState.Start:
                         case EnumState.Success:
                             Account_Insert_Callback("解析账号数据");
                             break;
-                        case EnumState.Error:
+                        case EnumState.Failed:
                             Account_Insert_Callback("解析账号数据异常");
                             FailOver();
                             break;
@@ -548,13 +548,13 @@ namespace Melrorix.Windows
                 case EnumProgressType.解析推广计划960:
                     switch (aResult.State)
                     {
-                        case EnumState.Loading:
+                        case EnumState.Updating:
                         case EnumState.Start:
                         case EnumState.Success:
                             Account_Insert_Callback("解析推广计划数据");
 
                             break;
-                        case EnumState.Error:
+                        case EnumState.Failed:
                             Account_Insert_Callback("解析推广计划数据失败");
                             FailOver();
 
@@ -565,12 +565,12 @@ namespace Melrorix.Windows
                 case EnumProgressType.解析推广组970:
                     switch (aResult.State)
                     {
-                        case EnumState.Loading:
+                        case EnumState.Updating:
                         case EnumState.Start:
                         case EnumState.Success:
                             Account_Insert_Callback("解析推广组数据");
                             break;
-                        case EnumState.Error:
+                        case EnumState.Failed:
                             Account_Insert_Callback("解析推广组数据失败");
                             FailOver();
                             break;
@@ -580,12 +580,12 @@ namespace Melrorix.Windows
                 case EnumProgressType.解析创意981:
                     switch (aResult.State)
                     {
-                        case EnumState.Loading:
+                        case EnumState.Updating:
                         case EnumState.Start:
                         case EnumState.Success:
                             Account_Insert_Callback("解析创意数据");
                             break;
-                        case EnumState.Error:
+                        case EnumState.Failed:
                             Account_Insert_Callback("解析创意数据失败");
                             FailOver();
                             break;
@@ -596,12 +596,12 @@ namespace Melrorix.Windows
 
                     switch (aResult.State)
                     {
-                        case EnumState.Loading:
+                        case EnumState.Updating:
                         case EnumState.Start:
                         case EnumState.Success:
                             Account_Insert_Callback("解析附加创意数据");
                             break;
-                        case EnumState.Error:
+                        case EnumState.Failed:
                             Account_Insert_Callback("解析附加创意数据失败");
                             FailOver();
                             break;
@@ -611,12 +611,12 @@ namespace Melrorix.Windows
                 case EnumProgressType.解析关键词991:
                     switch (aResult.State)
                     {
-                        case EnumState.Loading:
+                        case EnumState.Updating:
                         case EnumState.Success:
                         case EnumState.Start:
                             Account_Insert_Callback("解析关键词数据");
                             break;
-                        case EnumState.Error:
+                        case EnumState.Failed:
                             Account_Insert_Callback("解析关键词数据失败");
                             FailOver();
                             break;
@@ -629,7 +629,7 @@ namespace Melrorix.Windows
                         case EnumState.Start:
                             Account_Insert_Callback("删除历史数据");
                             break;
-                        case EnumState.Error:
+                        case EnumState.Failed:
                             Account_Insert_Callback("删除历史数据失败");
                             FailOver();
                             break;
@@ -645,10 +645,10 @@ namespace Melrorix.Windows
                         case EnumState.Start:
                             MyControlDelegate.Control_Text(label_state, "保存计划");
                             break;
-                        case EnumState.Error:
+                        case EnumState.Failed:
                             FailOver();
                             break;
-                        case EnumState.Loading:
+                        case EnumState.Updating:
                             // For save stages the Loading payload carries the current and total
                             // counts; only the current count reaches the label.
                             MyAsyncCallbackModel model_plan = (MyAsyncCallbackModel)aResult.Data;
@@ -663,10 +663,10 @@ namespace Melrorix.Windows
                         case EnumState.Start:
                             MyControlDelegate.Control_Text(label_state, "保存推广组");
                             break;
-                        case EnumState.Error:
+                        case EnumState.Failed:
                             FailOver();
                             break;
-                        case EnumState.Loading:
+                        case EnumState.Updating:
                             MyAsyncCallbackModel model_group = (MyAsyncCallbackModel)aResult.Data;
                             Group_Insert_Callback(model_group.CurrentNumber, model_group.Totality);
                             break;
@@ -679,10 +679,10 @@ namespace Melrorix.Windows
                         case EnumState.Start:
                             MyControlDelegate.Control_Text(label_state, "保存创意");
                             break;
-                        case EnumState.Error:
+                        case EnumState.Failed:
                             FailOver();
                             break;
-                        case EnumState.Loading:
+                        case EnumState.Updating:
                             MyAsyncCallbackModel model_idea = (MyAsyncCallbackModel)aResult.Data;
                             Idea_Insert_Callback(model_idea.CurrentNumber, model_idea.Totality);
                             break;
@@ -696,10 +696,10 @@ namespace Melrorix.Windows
                             MyControlDelegate.Control_Text(label_state, "保存附加创意");
 
                             break;
-                        case EnumState.Error:
+                        case EnumState.Failed:
                             FailOver();
                             break;
-                        case EnumState.Loading:
+                        case EnumState.Updating:
                             MyAsyncCallbackModel model_extraidea = (MyAsyncCallbackModel)aResult.Data;
                             ExtraIdea_Insert_Callback(model_extraidea.CurrentNumber, model_extraidea.Totality);
                             break;
@@ -714,10 +714,10 @@ namespace Melrorix.Windows
                             MyControlDelegate.Control_Text(label_state, "保存关键词");
 
                             break;
-                        case EnumState.Error:
+                        case EnumState.Failed:
                             FailOver();
                             break;
-                        case EnumState.Loading:
+                        case EnumState.Updating:
                             MyAsyncCallbackModel model_Keyword = (MyAsyncCallbackModel)aResult.Data;
                             Keyword_Insert_Callback(model_Keyword.CurrentNumber, model_Keyword.Totality);
                             break;
@@ -735,7 +735,7 @@ namespace Melrorix.Windows
                         case EnumState.Success:
                             DownOver();
                             break;
-                        case EnumState.Error:
+                        case EnumState.Failed:
                             FailOver();
                             break;
                         default:
@@ -829,10 +829,10 @@ namespace Melrorix.Windows
             #region 更新内存user对象使用参数
             // The Use flag is set both on the cached user and on a fresh copy looked up by
             // Useruuid, and only that copy is written back through BUser.Update.
-            aModelUser.Use = MelrorixEnum.UseType.使用中;
+            aModelUser.Use = MelrorixEnum.UseType.Yes;
             MUser update_user = BUser.GetModelByUseruuid(aModelUser.Useruuid);
-            update_user.Use = MelrorixEnum.UseType.使用中;
-            BUser.Update(update_user);
+            update_user.Use = MelrorixEnum.UseType.Yes;
+            BUser.Update(update_user, null);
             #endregion
             // The success message and DownCompleteEvent run on the UI thread, and Invoke blocks
             // the worker until the user closes the message.

@@ -142,7 +142,7 @@ namespace Melrorix.Windows
                     this.expFilePath = saveFileDialog1.FileName;
                     // Any path not ending in ".xls", ".xlsx" included, counts as Excel 2007. For
                     // CSV and text exports the value is set but only the Excel path reads it.
-                    excelVersion = expFilePath.EndsWith(".xls") ? MyExcelVersion.Excel2003 : MyExcelVersion.Excel2007;
+                    excelVersion = expFilePath.EndsWith(".xls") ? MyExcelVersion.Excel03 : MyExcelVersion.Excel07;
                     var showInfo = new MyShowInfo(Dowork);
 
                     // The checks run in sequence and the last checked option wins. Basic export is
@@ -166,7 +166,7 @@ namespace Melrorix.Windows
                         }
                         // The template name carries the extension for the chosen Excel version, so
                         // a 2003 and a 2007 export use different temporary files.
-                        this.expTempFilePath = dirTempOnline + "\\" + "ExportTemplate" + (excelVersion.Equals(MyExcelVersion.Excel2003) ? ".xls" : ".xlsx");
+                        this.expTempFilePath = dirTempOnline + "\\" + "ExportTemplate" + (excelVersion.Equals(MyExcelVersion.Excel03) ? ".xls" : ".xlsx");
                         showInfo = new MyShowInfo(DowrkImp);
                     }
 
@@ -315,7 +315,7 @@ namespace Melrorix.Windows
             // The caps are counted down across all plans, not reset per plan. For example, 40000
             // keywords in the first plan leave 25534 for every later plan together. For other
             // formats the cap is long.MaxValue and never runs out.
-            if (excelVersion.Equals(MyExcelVersion.Excel2003))
+            if (excelVersion.Equals(MyExcelVersion.Excel03))
             {
                 keyMaxRows = ideaMaxRows = pcextraMaxRows = mobileextraMaxRows = 65534L;
             }
@@ -335,7 +335,7 @@ namespace Melrorix.Windows
                 // dictionary stands in, so later plans cost no database query for that sheet.
                 var dicKeys = keyMaxRows == 0 ? new Dictionary<string, List<MKeyWord>>() : BKeyWord.GetKeywordsByPlanUuid(this.aDbkey, plan.Planuuid, model.Groupuuids[plan.Planuuid].ToArray());
                 var dicIdeas = ideaMaxRows == 0 ? new Dictionary<string, List<MIdea>>() : BIdea.GetIdeasByPlanUuid(this.aDbkey, plan.Planuuid, model.Groupuuids[plan.Planuuid].ToArray());
-                var pcextraideas = pcextraMaxRows == 0 ? new Dictionary<string, List<MExtraidea>>() : BExtraidea.GetExtraideasByPlanUuid(this.aDbkey, plan.Planuuid, model.Groupuuids[plan.Planuuid].ToArray(), MelrorixEnum.DeviceType.PC);
+                var pcextraideas = pcextraMaxRows == 0 ? new Dictionary<string, List<MExtraidea>>() : BExtraidea.GetExtraideasByPlanUuid(this.aDbkey, plan.Planuuid, model.Groupuuids[plan.Planuuid].ToArray(), MelrorixEnum.DeviceType.Pc);
                 var mobiileextraideas = mobileextraMaxRows == 0 ? new Dictionary<string, List<MExtraidea>>() : BExtraidea.GetExtraideasByPlanUuid(this.aDbkey, plan.Planuuid, model.Groupuuids[plan.Planuuid].ToArray(), MelrorixEnum.DeviceType.Mobile);
 
                 foreach (var group in groups)
@@ -586,7 +586,7 @@ namespace Melrorix.Windows
 
             // Starts on the signed-in user's account; SelectLoading replaces the key whenever a
             // valid account is picked.
-            this.aDbkey = new DBKey() { Type = DBType.CurrentUser, Key = BUser.CurrentUser.AccountID.ToString() };
+            this.aDbkey = new DBKey() { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
             //初始化帐户
             this._accPresenter.ShowAccount(BUser.CurrentUsers).ShowDropdownlist(myComboBox_account);
             // The handler is attached only after the list is filled, so filling the list does not

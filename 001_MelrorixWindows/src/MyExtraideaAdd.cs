@@ -43,8 +43,8 @@ namespace Melrorix.Windows
 
             // Every data call in this dialog uses this key, which is built from the current user's
             // account ID.
-            aDbkey = new DBKey { Type = DBType.UID, Key = BUser.CurrentUser.AccountID.ToString() };
-            combox_Plan.ValueMember = EPlan.planuuid.ToString();
+            aDbkey = new DBKey { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
+            combox_Plan.ValueMember = EPlan.Planuuid.ToString();
             combox_Plan.DisplayMember = EPlan.CpcPlanName.ToString();
             aAccount = BAccount.GetAccountByAccountId(aDbkey, BUser.CurrentUser.AccountID);
             List<MPlan> planlist = BPlan.GetPlanByAccountuuid(aDbkey, aAccount.Accountuuid);
@@ -437,7 +437,7 @@ namespace Melrorix.Windows
             // Add together with the account's domains, and its result is stored as the item's
             // local state.
             this.extraidea.LocalState = ExtraideaValue.Validate(extraidea, aAccount.domains);
-            if (this.extraidea.LocalState == ErrorCode.NONE)
+            if (this.extraidea.LocalState == ErrorCode.Succeed)
                 return true;
 
             label_Warning.Text = ErrorCodeMessage.GetMessage(this.extraidea.LocalState);
@@ -467,10 +467,10 @@ namespace Melrorix.Windows
 
                     Name = textBox_Subchain1.Text.Trim(),
                     NameBackup = textBox_Subchain1.Text.Trim(),
-                    NameTag = ColumnState.NONE,
+                    NameTag = ColumnState.UnChanged,
                     Url = MyTools.AddHttpHeader(textBox_Subchain1Url.Text.Trim()),
                     UrlBackup = MyTools.AddHttpHeader(textBox_Subchain1Url.Text.Trim()),
-                    UrlTag = ColumnState.NONE,
+                    UrlTag = ColumnState.UnChanged,
                     Extraideauuid =extraidea.Extraideauuid,
                     Rank = 1
                 },
@@ -478,20 +478,20 @@ namespace Melrorix.Windows
 
                     Name = textBox_Subchain2.Text.Trim(),
                     NameBackup = textBox_Subchain2.Text.Trim(),
-                    NameTag = ColumnState.NONE,
+                    NameTag = ColumnState.UnChanged,
                     Url = MyTools.AddHttpHeader(textBox_Subchain2Url.Text.Trim()),
                     UrlBackup = MyTools.AddHttpHeader(textBox_Subchain2Url.Text.Trim()),
-                    UrlTag = ColumnState.NONE,
+                    UrlTag = ColumnState.UnChanged,
                     Extraideauuid =extraidea.Extraideauuid,
                     Rank = 2
                 },
                 new MExtraideaSubchain{
                     Name = textBox_Subchain3.Text.Trim(),
                     NameBackup = textBox_Subchain3.Text.Trim(),
-                    NameTag = ColumnState.NONE,
+                    NameTag = ColumnState.UnChanged,
                     Url = MyTools.AddHttpHeader(textBox_Subchain3Url.Text.Trim()),
                     UrlBackup =MyTools.AddHttpHeader(textBox_Subchain3Url.Text.Trim()),
-                    UrlTag = ColumnState.NONE,
+                    UrlTag = ColumnState.UnChanged,
                     Extraideauuid =extraidea.Extraideauuid,
                     Rank = 3
                 },
@@ -499,10 +499,10 @@ namespace Melrorix.Windows
 
                     Name =textBox_Subchain4.Text.Trim(),
                     NameBackup = textBox_Subchain4.Text.Trim(),
-                    NameTag = ColumnState.NONE,
+                    NameTag = ColumnState.UnChanged,
                     Url =MyTools.AddHttpHeader(textBox_Subchain4Url.Text.Trim()),
                     UrlBackup = MyTools.AddHttpHeader(textBox_Subchain4Url.Text.Trim()),
-                    UrlTag = ColumnState.NONE,
+                    UrlTag = ColumnState.UnChanged,
                     Extraideauuid = extraidea.Extraideauuid,
                     Rank = 4
                 },
@@ -510,10 +510,10 @@ namespace Melrorix.Windows
 
                     Name = textBox_Subchain5.Text.Trim(),
                     NameBackup = textBox_Subchain5.Text.Trim(),
-                    NameTag = ColumnState.NONE,
+                    NameTag = ColumnState.UnChanged,
                     Url = MyTools.AddHttpHeader(textBox_Subchain5Url.Text.Trim()) ,
                     UrlBackup = MyTools.AddHttpHeader(textBox_Subchain5Url.Text.Trim()) ,
-                    UrlTag = ColumnState.NONE,
+                    UrlTag = ColumnState.UnChanged,
                     Extraideauuid =extraidea.Extraideauuid,
                     Rank = 5
                 }};
@@ -526,13 +526,13 @@ namespace Melrorix.Windows
             this.extraidea.CpcPlanId = group.CpcPlanId;
             this.extraidea.Planuuid = group.Planuuid;
             this.extraidea.Pause = this.extraidea.PauseBackup = false;
-            this.extraidea.PauseTag = ColumnState.NONE;
+            this.extraidea.PauseTag = ColumnState.UnChanged;
             // Device type is stored as 1 for PC and 2 for mobile. The picture copy below uses the
             // same value to choose mobile handling.
             this.extraidea.DeviceType = radioButton_Pc.Checked ? 1 : 2;
             this.extraidea.PicList = new List<MExtraideaPic> { new MExtraideaPic() 
             {
-                Extraideauuid = extraidea.Extraideauuid,PicTag = ColumnState.NONE,PicUrl = MyTools.AddHttpHeader(textBox_PicUrl.Text.Trim()),PicUrlBackup = MyTools.AddHttpHeader(textBox_PicUrl.Text.Trim()),PicUrlTag =ColumnState.NONE
+                Extraideauuid = extraidea.Extraideauuid,PicTag = ColumnState.UnChanged,PicUrl = MyTools.AddHttpHeader(textBox_PicUrl.Text.Trim()),PicUrlBackup = MyTools.AddHttpHeader(textBox_PicUrl.Text.Trim()),PicUrlTag =ColumnState.UnChanged
             }
             };
 
@@ -548,7 +548,7 @@ namespace Melrorix.Windows
             }
 
 
-            this.extraidea.Tag = OnlineType.TBD;
+            this.extraidea.Tag = OnlineType.Add;
             this.extraidea.CreateTime = this.extraidea.UpdateTime = DateTime.Now;
 
             if (!ValidateExtraidea())
@@ -558,7 +558,7 @@ namespace Melrorix.Windows
             // later steps see the stored version.
             this.extraidea = MyModelConvert.ConvertExtraidea(this.extraidea);
             this.extraidea = BExtraidea.Insert(aDbkey, this.extraidea, null);
-            BExtraidea.DataValidation(aDbkey, new String[] { this.extraidea.Groupuuid }, radioButton_Pc.Checked ? DeviceType.PC : DeviceType.Mobile);
+            BExtraidea.DataValidation(aDbkey, new String[] { this.extraidea.Groupuuid }, radioButton_Pc.Checked ? DeviceType.Pc : DeviceType.Mobile);
             if (BExtraidea.extraIdeaIndexList != null)
             {
                 // The index list is shared, so it is locked while the new UUID is put at the

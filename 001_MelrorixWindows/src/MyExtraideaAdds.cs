@@ -63,7 +63,7 @@ namespace Melrorix.Windows
 
         private void MyExtraideaAdds_Load(object sender, EventArgs e)
         {
-            aDbkey = new DBKey { Type = DBType.BccApi, Key = BAccount.CurrentAccount.AccountID.ToString() };
+            aDbkey = new DBKey { Type = DBType.Melrorix, Key = BAccount.CurrentAccount.AccountID.ToString() };
             if (this.grpSelectionTreeView != null)
             {
                 this.grpSelectionTreeView.AccountId = BAccount.CurrentAccount.AccountID;

@@ -10,6 +10,7 @@ using RENNOTIA.Common;
 using Melrorix.Windows.MyClass;
 using Melrorix.Windows.MyControl;
 using RENNOTIA.Model;
+using OnlineType = RENNOTIA.Model.MelrorixEnum.OnlineType;
 using RENNOTIA.Log;
 using RENNOTIA.BizConst.Validator.Businessvalidator;
 using System.Linq;
@@ -53,7 +54,7 @@ namespace Melrorix.Windows
             progressBar.Value = 0;
             label_checking_message.Text = string.Format(iCheckingMessage, 0, progressBar.Maximum);
             // All lookups in this form use the current account's database.
-            this.aDbkey = new DBKey { Type = DBType.Account, Key = BAccount.CurrentAccount.AccountID.ToString() };
+            this.aDbkey = new DBKey { Type = DBType.Melrorix, Key = BAccount.CurrentAccount.AccountID.ToString() };
         }
 
         #region  events

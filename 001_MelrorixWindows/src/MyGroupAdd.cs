@@ -93,7 +93,7 @@ namespace Melrorix.Windows
             if (BUser.CurrentUser == null) return;
             aDbkey = new DBKey
             {
-                Type = DBType.MySqlServer,
+                Type = DBType.Melrorix,
                 Key = BUser.CurrentUser.AccountID.ToString()
             };
 
@@ -171,30 +171,30 @@ namespace Melrorix.Windows
 
             // The new group starts as local-only. Each backup is set to the value being saved and
             // tagged Nomal, so no column starts out as changed.
-            MyModelGroup.Status = StatusAll.BudgetOfflineOrAuditFailed;
-            MyModelGroup.LocalState = ErrorCode.Nothing;
-            MyModelGroup.Tag = OnlineType.New;
+            MyModelGroup.Status = StatusAll.None;
+            MyModelGroup.LocalState = ErrorCode.Succeed;
+            MyModelGroup.Tag = OnlineType.Add;
             MyModelGroup.CreateTime = DateTime.Now;
             MyModelGroup.UpdateTime = DateTime.Now;
             MyModelGroup.ExactNegativeWordsBackup = MyModelGroup.ExactNegativeWords;
-            MyModelGroup.ExactNegativeWordsTag = ColumnState.Nomal;
+            MyModelGroup.ExactNegativeWordsTag = ColumnState.UnChanged;
 
             MyModelGroup.GroupNameBackup = MyModelGroup.GroupName;
-            MyModelGroup.GroupNameTag = ColumnState.Nomal;
+            MyModelGroup.GroupNameTag = ColumnState.UnChanged;
 
             MyModelGroup.MaxPriceBackup = MyModelGroup.MaxPrice;
-            MyModelGroup.MaxPriceTag = ColumnState.Nomal;
+            MyModelGroup.MaxPriceTag = ColumnState.UnChanged;
 
             MyModelGroup.NegativeWordsBackup = MyModelGroup.NegativeWords;
-            MyModelGroup.NegativeWordsTag = ColumnState.Nomal;
+            MyModelGroup.NegativeWordsTag = ColumnState.UnChanged;
 
             MyModelGroup.PauseBackup = MyModelGroup.Pause;
-            MyModelGroup.PauseTag = ColumnState.Nomal;
+            MyModelGroup.PauseTag = ColumnState.UnChanged;
 
             MyModelGroup.RepeatTag = RENNOTIA.Bll.ModelService.GroupValue.GetGroupRepeatTag(MyModelGroup.Planuuid, MyModelGroup.GroupName);
 
             ErrorCode errorCode = RENNOTIA.Bll.ModelService.GroupValue.Validate(MyModelGroup);
-            if (errorCode != ErrorCode.Nothing)
+            if (errorCode != ErrorCode.Succeed)
             {
                 label_Warning.Text = ErrorCodeMessage.GetMessage(errorCode);
                 return false;
@@ -212,17 +212,17 @@ namespace Melrorix.Windows
             // still New.
             if (fenzuList.Count > 0)
             {
-                MyModelGroup.LocalState = ErrorCode.cpcgrpnameexist;
+                MyModelGroup.LocalState = ErrorCode.GroupNameRepeat;
                 var model = BGroup.GetGroupsByName(aDbkey, new string[] { MyModelGroup.GroupName }, MyModelGroup.Planuuid)[0];
-                if (OnlineType.New == model.Tag)
+                if (OnlineType.Add == model.Tag)
                 {
-                    model.LocalState = ErrorCode.cpcgrpnameexist;
-                    BGroup.Update(aDbkey, model);
+                    model.LocalState = ErrorCode.GroupNameRepeat;
+                    BGroup.Update(aDbkey, model, null);
                 }
             }
 
             BGroup.CurrentGroup = MyModelGroup;
-            BGroup.Insert(aDbkey, MyModelGroup);
+            BGroup.Insert(aDbkey, MyModelGroup, null);
             if (BGroup.groupIndexList != null)
             {
                 // The list is locked on itself, so other code that changes groupIndexList must
@@ -323,7 +323,7 @@ namespace Melrorix.Windows
         {
             #region 判断长度
             ErrorCode errorCode = RENNOTIA.Bll.ModelService.GroupValue.Validate(MyModelGroup);
-            if (errorCode != ErrorCode.Nothing)
+            if (errorCode != ErrorCode.Succeed)
             {
                 label_Warning.Text = ErrorCodeMessage.GetMessage(errorCode);
             }

@@ -51,7 +51,7 @@ namespace Melrorix.Windows
             myGroupAdds2.Succeed_OnCilck = new MyGroupAdds2.EventSucceedOnCilck(Succeed_OnCilck);
             Btn_Sueecccd.Visible = false;
             // The database key is fixed to the account that is current when the dialog is built.
-            aDbkey = new DBKey() { Type = DBType.Accounts, Key = BAccount.CurrentAccount.AccountID.ToString() };
+            aDbkey = new DBKey() { Type = DBType.Melrorix, Key = BAccount.CurrentAccount.AccountID.ToString() };
         }
 
         void myGroupAdds1_TextChanged(object sender, EventArgs e)
@@ -174,7 +174,7 @@ namespace Melrorix.Windows
             foreach (string aMPlanName in modelall.PlanNames)
             {
                 tMplan = new MPlan();
-                tGetPlans = BPlan.GetPlansByName(aDbkey, aMPlanName);
+                tGetPlans = BPlan.GetPlansByName(aDbkey, new[] { aMPlanName });
                 if (tGetPlans != null && tGetPlans.Count > 0)
                 {
                     tMplan = tGetPlans[0];
@@ -190,18 +190,18 @@ namespace Melrorix.Windows
                     tMplan.JoinUnion = true;
                     tMplan.UntionPrice = 0;
                     tMplan.Tag = OnlineType.Add;
-                    tMplan.Status = StatusAll.PlanNew;
+                    tMplan.Status = StatusAll.None;
                     tMplan.CreateTime = DateTime.Now;
                     tMplan.UpdateTime = DateTime.Now;
                     // A duplicate name does not stop the insert. The plan is still written, with
                     // LocalState set to PlanDup.
                     if (BPlan.GetSameNamePlans(aDbkey, tMplan).Count > 0)
                     {
-                        tMplan.LocalState = ErrorCode.PlanDup;
+                        tMplan.LocalState = ErrorCode.PlanNameRepeat;
                     }
                     else
                     {
-                        tMplan.LocalState = ErrorCode.None;
+                        tMplan.LocalState = ErrorCode.Succeed;
                     }
                     if (tMplan.Regions == null&&aaccount!=null) { tMplan.Regions = aaccount.Regions; }
                     if (tMplan.Schedule == null) { tMplan.Schedule = new List<MPlan.MSchedule>(); }
@@ -222,7 +222,7 @@ namespace Melrorix.Windows
                 // and the group is saved with them.
                 if (string.IsNullOrEmpty(aModel.Planuuid))
                 {
-                    tGetPlans = BPlan.GetPlansByName(aDbkey, aModel.PlanName);
+                    tGetPlans = BPlan.GetPlansByName(aDbkey, new[] { aModel.PlanName });
                     if (tGetPlans != null && tGetPlans.Count > 0)
                     {
                         aModel.Planuuid = tGetPlans[0].Planuuid;
@@ -239,8 +239,8 @@ namespace Melrorix.Windows
                 aMGroup.MaxPrice = aModel.Price;
                 aMGroup.Pause = aModel.Pause;
                 aMGroup.CpcPlanId = aModel.PlanId;
-                aMGroup.Status = StatusAll.GroupNew;
-                aMGroup.LocalState = ErrorCode.None;
+                aMGroup.Status = StatusAll.None;
+                aMGroup.LocalState = ErrorCode.Succeed;
                 aMGroup.Tag = OnlineType.Add;
                 aMGroup.CreateTime = DateTime.Now;
                 aMGroup.UpdateTime = DateTime.Now;
@@ -256,7 +256,7 @@ namespace Melrorix.Windows
             {
                 if (string.IsNullOrEmpty(aModel.Planuuid))
                 {
-                    tGetPlans = BPlan.GetPlansByName(aDbkey, aModel.PlanName);
+                    tGetPlans = BPlan.GetPlansByName(aDbkey, new[] { aModel.PlanName });
                     if (tGetPlans != null && tGetPlans.Count > 0)
                     {
                         aModel.Planuuid = tGetPlans[0].Planuuid;
@@ -273,19 +273,19 @@ namespace Melrorix.Windows
                 // backup clears the flag. The comparison is exact, with no tolerance.
                 if (aMGroup.MaxPriceBackup.Equals(aMGroup.MaxPrice))
                 {
-                    aMGroup.MaxPriceTag = ColumnState.None;
+                    aMGroup.MaxPriceTag = ColumnState.UnChanged;
                 }
                 else
                 {
-                    aMGroup.MaxPriceTag = ColumnState.Modifed;
+                    aMGroup.MaxPriceTag = ColumnState.Changed;
                 }
                 if (aMGroup.PauseBackup.Equals(aMGroup.Pause))
                 {
-                    aMGroup.PauseTag = ColumnState.None;
+                    aMGroup.PauseTag = ColumnState.UnChanged;
                 }
                 else
                 {
-                    aMGroup.PauseTag = ColumnState.Modifed;
+                    aMGroup.PauseTag = ColumnState.Changed;
                 }
                 // A stored group that still carries Tag Add keeps it, so it is still sent as an
                 // add rather than as an update.
@@ -297,7 +297,7 @@ namespace Melrorix.Windows
                 // Only a failing validation touches LocalState. On None, the group keeps whatever
                 // LocalState it already had.
                 ErrorCode aErrorCode = GroupValue.Validate(aMGroup);
-                if (aErrorCode != ErrorCode.None)
+                if (aErrorCode != ErrorCode.Succeed)
                 {
                     aMGroup.LocalState = aErrorCode;
                 }
@@ -312,8 +312,8 @@ namespace Melrorix.Windows
 
             // Groups are written in two batches after both loops. Plans inserted above are already
             // stored even if building a group throws first.
-            BGroup.Insert(aDbkey, tAddGroup);
-            BGroup.Update(aDbkey, tUpdateGroup);
+            BGroup.Insert(aDbkey, tAddGroup, null);
+            BGroup.Update(aDbkey, tUpdateGroup, null);
 
             //修改主窗口数据
             //界面数据增加到主控页面的注意事项：

@@ -41,7 +41,7 @@ namespace Melrorix.Windows
         private void MyGroupAddsChecking_Load(object sender, EventArgs e)
         {
             // DoWork reads aDbkey, so it is built before the worker starts.
-            aDbkey = new DBKey { Type = DBType.Account, Key = BUser.CurrentUser.AccountID.ToString() };
+            aDbkey = new DBKey { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
             // RunWorkerAsync throws if the worker is already running.
             if (!this.backgroundWorker.IsBusy)
                 this.backgroundWorker.RunWorkerAsync();

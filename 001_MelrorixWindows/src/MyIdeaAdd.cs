@@ -154,7 +154,7 @@ namespace Melrorix.Windows
 
             // aDbkey must be set before DataSource is assigned. Binding the list raises
             // SelectedIndexChanged, and the plan handler loads the groups with this key.
-            aDbkey = new DBKey { Type = DBType.ACCOUNT, Key = BUser.CurrentUser.AccountID.ToString() };
+            aDbkey = new DBKey { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
             combox_Plan.ValueMember = EPlan.Planuuid.ToString();
             combox_Plan.DisplayMember = EPlan.CpcPlanName.ToString();
             aAccount = BAccount.GetAccountByAccountId(aDbkey, BUser.CurrentUser.AccountID);
@@ -327,7 +327,7 @@ namespace Melrorix.Windows
             // desktop URLs always get a scheme.
             aModelIdea.MobileVisitUrl = string.IsNullOrEmpty(textBox_MobileVisitUrl.Text) ? string.Empty : (textBox_MobileVisitUrl.Text.StartsWith(CpcConstants.HTTP_URL_PROTOCOL) || textBox_MobileVisitUrl.Text.StartsWith(CpcConstants.HTTPS_URL_PROTOCOL) ? MyTools.ReplaceSpace(this.textBox_MobileVisitUrl.Text.Trim()) : CpcConstants.HTTP_URL_PROTOCOL + MyTools.ReplaceSpace(this.textBox_MobileVisitUrl.Text.Trim()));
             aModelIdea.MobileShowUrl = string.IsNullOrEmpty(textBox_MobileShowUrl.Text) ? string.Empty : (textBox_MobileShowUrl.Text.StartsWith(CpcConstants.HTTP_URL_PROTOCOL) || textBox_MobileShowUrl.Text.StartsWith(CpcConstants.HTTPS_URL_PROTOCOL) ? MyTools.ReplaceSpace(this.textBox_MobileShowUrl.Text.Trim()) : CpcConstants.HTTP_URL_PROTOCOL + MyTools.ReplaceSpace(this.textBox_MobileShowUrl.Text.Trim()));
-            aModelIdea.Tag = MelrorixEnum.OnlineType.TSgAdd;
+            aModelIdea.Tag = MelrorixEnum.OnlineType.Add;
             aModelIdea.CreateTime = DateTime.Now;
             aModelIdea.UpdateTime = DateTime.Now;
         }
@@ -426,35 +426,35 @@ namespace Melrorix.Windows
             // LocalState and the warning.
             aModelIdea.LocalState = RENNOTIA.Bll.ModelService.IdeaValue.Validate(aModelIdea, aAccount.domains);
             label_Warning.Text = ErrorCodeMessage.GetMessage(aModelIdea.LocalState);
-            if (aModelIdea.LocalState != MelrorixEnum.ErrorCode.TCmsAddIdeaSuccess)
+            if (aModelIdea.LocalState != MelrorixEnum.ErrorCode.Succeed)
                 return false;
 
-            if (aAccount != null && !MyClass.Common.ValidateDomain(aAccount.domains, aModelIdea.VisitUrl, false))
+            if (aAccount != null && !MyTools.ValidateDomain(aAccount.domains, aModelIdea.VisitUrl, false))
             {
-                aModelIdea.LocalState = MelrorixEnum.ErrorCode.TIdeaCommonVisitUrlError;
+                aModelIdea.LocalState = MelrorixEnum.ErrorCode.IdeaVisitUrlNotDamain;
                 label_Warning.Text = (ErrorCodeMessage.GetMessage(aModelIdea.LocalState));
                 return false;
             }
 
-            if (aAccount != null && !MyClass.Common.ValidateDomain(aAccount.domains, aModelIdea.ShowUrl, true))
+            if (aAccount != null && !MyTools.ValidateDomain(aAccount.domains, aModelIdea.ShowUrl, true))
             {
-                aModelIdea.LocalState = MelrorixEnum.ErrorCode.TIdeaCommonShowUrlError;
+                aModelIdea.LocalState = MelrorixEnum.ErrorCode.IdeaShowUrlNotDamain;
 
                 label_Warning.Text = (ErrorCodeMessage.GetMessage(aModelIdea.LocalState));
                 return false;
             }
 
             // The mobile URLs are optional, so their domain checks run only when a value is set.
-            if (aAccount != null && !String.IsNullOrEmpty(aModelIdea.MobileVisitUrl) && !MyClass.Common.ValidateDomain(aAccount.domains, aModelIdea.MobileVisitUrl, false))
+            if (aAccount != null && !String.IsNullOrEmpty(aModelIdea.MobileVisitUrl) && !MyTools.ValidateDomain(aAccount.domains, aModelIdea.MobileVisitUrl, false))
             {
-                aModelIdea.LocalState = MelrorixEnum.ErrorCode.TIdeaMobileVisitUrlError;
+                aModelIdea.LocalState = MelrorixEnum.ErrorCode.IdeaMobileVisitUrlNotDomain;
                 label_Warning.Text = (ErrorCodeMessage.GetMessage(aModelIdea.LocalState));
                 return false;
             }
 
-            if (aAccount != null && !string.IsNullOrEmpty(aModelIdea.MobileShowUrl) && !MyClass.Common.ValidateDomain(aAccount.domains, aModelIdea.MobileShowUrl, true))
+            if (aAccount != null && !string.IsNullOrEmpty(aModelIdea.MobileShowUrl) && !MyTools.ValidateDomain(aAccount.domains, aModelIdea.MobileShowUrl, true))
             {
-                aModelIdea.LocalState = MelrorixEnum.ErrorCode.TIdeaMobileShowUrlError;
+                aModelIdea.LocalState = MelrorixEnum.ErrorCode.IdeaMobileShowUrlNotDomain;
                 label_Warning.Text = (ErrorCodeMessage.GetMessage(aModelIdea.LocalState));
                 return false;
             }
@@ -562,7 +562,7 @@ namespace Melrorix.Windows
                 combox_Plan.Focus();
                 return false;
             }
-            aModelIdea.LocalState = MelrorixEnum.ErrorCode.TCmsAddIdeaSuccess;
+            aModelIdea.LocalState = MelrorixEnum.ErrorCode.Succeed;
             if (!ValidateIdea())
                 return false;
 
@@ -586,9 +586,9 @@ namespace Melrorix.Windows
                 List<MIdea> ideaList = new List<MIdea>();
                 // A duplicate blocks the insert. Only matching ideas tagged TSgAdd are marked
                 // TCmsAddIdeaRepeatError and written back; other matches are left as they are.
-                foreach (MIdea idItem in existIdeaList.FindAll(idea => idea.Tag.Equals(MelrorixEnum.OnlineType.TSgAdd)))
+                foreach (MIdea idItem in existIdeaList.FindAll(idea => idea.Tag.Equals(MelrorixEnum.OnlineType.Add)))
                 {
-                    idItem.LocalState = RENNOTIA.Model.MelrorixEnum.ErrorCode.TCmsAddIdeaRepeatError;
+                    idItem.LocalState = RENNOTIA.Model.MelrorixEnum.ErrorCode.IdeaTitleRepeat;
                     ideaList.Add(idItem);
                 }
 
@@ -600,21 +600,21 @@ namespace Melrorix.Windows
 
             //赋值基准属性
             aModelIdea.Description1Backup = aModelIdea.Description1;
-            aModelIdea.Description1Tag = MelrorixEnum.ColumnState.TNormal;
+            aModelIdea.Description1Tag = MelrorixEnum.ColumnState.UnChanged;
             aModelIdea.Description2Backup = aModelIdea.Description2;
-            aModelIdea.Description2Tag = MelrorixEnum.ColumnState.TNormal;
+            aModelIdea.Description2Tag = MelrorixEnum.ColumnState.UnChanged;
             aModelIdea.PauseBackup = aModelIdea.Pause;
-            aModelIdea.PauseTag = MelrorixEnum.ColumnState.TNormal;
+            aModelIdea.PauseTag = MelrorixEnum.ColumnState.UnChanged;
             aModelIdea.ShowUrlBackup = aModelIdea.ShowUrl;
-            aModelIdea.ShowUrlTag = MelrorixEnum.ColumnState.TNormal;
+            aModelIdea.ShowUrlTag = MelrorixEnum.ColumnState.UnChanged;
             aModelIdea.MobileShowUrlBackup = aModelIdea.MobileShowUrl;
-            aModelIdea.MobileShowUrlTag = MelrorixEnum.ColumnState.TNormal;
+            aModelIdea.MobileShowUrlTag = MelrorixEnum.ColumnState.UnChanged;
             aModelIdea.TitleBackup = aModelIdea.Title;
-            aModelIdea.TitleTag = MelrorixEnum.ColumnState.TNormal;
+            aModelIdea.TitleTag = MelrorixEnum.ColumnState.UnChanged;
             aModelIdea.VisitUrlBackup = aModelIdea.VisitUrl;
-            aModelIdea.VisitUrlTag = MelrorixEnum.ColumnState.TNormal;
+            aModelIdea.VisitUrlTag = MelrorixEnum.ColumnState.UnChanged;
             aModelIdea.MobileVisitUrlBackup = aModelIdea.MobileVisitUrl;
-            aModelIdea.MobileVisitUrlTag = MelrorixEnum.ColumnState.TNormal;
+            aModelIdea.MobileVisitUrlTag = MelrorixEnum.ColumnState.UnChanged;
             aModelIdea.RepeatTag = RENNOTIA.Bll.ModelService.IdeaValue.GetIdeaRepeatTag(aModelIdea.Groupuuid, aModelIdea.Title, aModelIdea.Description1, aModelIdea.Description2, aModelIdea.ShowUrl, aModelIdea.VisitUrl);
             //调用底层方法插入
             BIdea.Insert(aDbkey, aModelIdea, null);
@@ -709,7 +709,7 @@ namespace Melrorix.Windows
             // With no account loaded, every URL is accepted.
             if (aAccount == null)
                 return true;
-            return MyClass.Common.ValidateDomain(aAccount.domains, url, true);
+            return MyTools.ValidateDomain(aAccount.domains, url, true);
         }
 
         /// <summary>

@@ -49,7 +49,7 @@ namespace Melrorix.Windows
       this.LanguageUpdate();
       this.aDbkey = new DBKey
       {
-        Type = RENNOTIA.Model.DBType.Account,
+        Type = RENNOTIA.Model.DBType.Melrorix,
         Key = RENNOTIA.Bll.BAccount.CurrentAccount.AccountID.ToString()
       };
     }
@@ -413,7 +413,7 @@ namespace Melrorix.Windows
           model.Pause = false;
         model.UpdateTime = DateTime.Now;
         model.Tag = RENNOTIA.Model.MelrorixEnum.OnlineType.Add;
-        model.LocalState = RENNOTIA.Model.MelrorixEnum.ErrorCode.Ok;
+        model.LocalState = RENNOTIA.Model.MelrorixEnum.ErrorCode.Succeed;
 
         model.CreateTime = DateTime.Now;
         if (m.Pause == CommonMethod.GetPauseValue(true))
@@ -485,15 +485,15 @@ namespace Melrorix.Windows
         tModel.MobileVisitUrl = m.MobileVisitUrl;
         // Each *Tag compares the new value with its backup, so only fields that really changed are
         // marked for upload.
-        tModel.MobileVisitUrlTag = tModel.MobileVisitUrl == tModel.MobileVisitUrlBackup ? RENNOTIA.Model.MelrorixEnum.ColumnState.NoChanged : RENNOTIA.Model.MelrorixEnum.ColumnState.Changed;
+        tModel.MobileVisitUrlTag = tModel.MobileVisitUrl == tModel.MobileVisitUrlBackup ? RENNOTIA.Model.MelrorixEnum.ColumnState.UnChanged : RENNOTIA.Model.MelrorixEnum.ColumnState.Changed;
         tModel.MobileShowUrl = m.MobileShowUrl;
-        tModel.MobileShowUrlTag = tModel.MobileShowUrl == tModel.MobileShowUrlBackup ? RENNOTIA.Model.MelrorixEnum.ColumnState.NoChanged : RENNOTIA.Model.MelrorixEnum.ColumnState.Changed;
+        tModel.MobileShowUrlTag = tModel.MobileShowUrl == tModel.MobileShowUrlBackup ? RENNOTIA.Model.MelrorixEnum.ColumnState.UnChanged : RENNOTIA.Model.MelrorixEnum.ColumnState.Changed;
         tModel.RepeatTag = RENNOTIA.Bll.ModelService.IdeaValue.GetIdeaRepeatTag(tModel.Groupuuid, tModel.Title, tModel.Description1, tModel.Description2, tModel.ShowUrl, tModel.VisitUrl);
         if (m.Pause == CommonMethod.GetPauseValue(true))
           tModel.Pause = true;
         else
           tModel.Pause = false;
-        tModel.PauseTag = tModel.Pause == tModel.PauseBackup ? RENNOTIA.Model.MelrorixEnum.ColumnState.NoChanged : RENNOTIA.Model.MelrorixEnum.ColumnState.Changed;
+        tModel.PauseTag = tModel.Pause == tModel.PauseBackup ? RENNOTIA.Model.MelrorixEnum.ColumnState.UnChanged : RENNOTIA.Model.MelrorixEnum.ColumnState.Changed;
         tModel.UpdateTime = DateTime.Now;
         // An idea still pending Add keeps that tag. Marking it Update would send an update for an
         // idea that does not exist online.
@@ -501,7 +501,7 @@ namespace Melrorix.Windows
           tModel.Tag = RENNOTIA.Model.MelrorixEnum.OnlineType.Update;
         // Only ideas that pass validation against the account's domains are saved. The others are
         // left unchanged in the store.
-        if (RENNOTIA.Bll.ModelService.IdeaValue.Validate(tModel, RENNOTIA.Bll.BAccount.CurrentAccount.domains) == RENNOTIA.Model.MelrorixEnum.ErrorCode.Ok)
+        if (RENNOTIA.Bll.ModelService.IdeaValue.Validate(tModel, RENNOTIA.Bll.BAccount.CurrentAccount.domains) == RENNOTIA.Model.MelrorixEnum.ErrorCode.Succeed)
         {
           RENNOTIA.Bll.BIdea.bindingDataKey.Remove(tModel.Ideauuid);
           updateIdeaList.Add(tModel);
@@ -562,9 +562,9 @@ namespace Melrorix.Windows
         group.GroupName = t.GroupName;
         group.MaxPrice = 0;
         group.Pause = false;
-        group.Status = RENNOTIA.Model.MelrorixEnum.StatusAll.Plan_InProgress;
+        group.Status = RENNOTIA.Model.MelrorixEnum.StatusAll.None;
         // New groups are stored with a name-exists local state instead of Ok.
-        group.LocalState = RENNOTIA.Model.MelrorixEnum.ErrorCode.MsgItem_GroupName_NameExists;
+        group.LocalState = RENNOTIA.Model.MelrorixEnum.ErrorCode.GroupNameRepeat;
         group.Tag = RENNOTIA.Model.MelrorixEnum.OnlineType.Add;
         group.CreateTime = DateTime.Now;
         group.UpdateTime = DateTime.Now;
@@ -609,7 +609,7 @@ namespace Melrorix.Windows
         plan.JoinUnion = true;
         plan.UntionPrice = 0;
         plan.Tag = RENNOTIA.Model.MelrorixEnum.OnlineType.Add;
-        plan.Status = RENNOTIA.Model.MelrorixEnum.StatusAll.Plan_NoBudget;
+        plan.Status = RENNOTIA.Model.MelrorixEnum.StatusAll.None;
         plan.CreateTime = DateTime.Now;
         plan.UpdateTime = DateTime.Now;
         plan.MobilePriceRate = 1;
@@ -617,9 +617,9 @@ namespace Melrorix.Windows
         // Plans whose name already exists are still inserted, but flagged PlanName_HasExists so
         // they are held back from upload.
         if (planDic.ContainsKey(plan.CpcPlanName))
-          plan.LocalState = RENNOTIA.Model.MelrorixEnum.ErrorCode.PlanName_HasExists;
+          plan.LocalState = RENNOTIA.Model.MelrorixEnum.ErrorCode.PlanNameRepeat;
         else
-          plan.LocalState = RENNOTIA.Model.MelrorixEnum.ErrorCode.Ok;
+          plan.LocalState = RENNOTIA.Model.MelrorixEnum.ErrorCode.Succeed;
 
         //继承账户地区限制
         if (plan.Regions == null && mAccount != null)

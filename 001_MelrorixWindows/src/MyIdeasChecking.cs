@@ -163,7 +163,7 @@ namespace Melrorix.Windows
             }
 
             // 数据库连接参数
-            aDbkey = new DBKey { Type = DBType.KEYWORDID, Key = aAccount.AccountID.ToString() };
+            aDbkey = new DBKey { Type = DBType.Melrorix, Key = aAccount.AccountID.ToString() };
 
             // The lookups in DoWork need aDbkey, which is built from the current account's ID just
             // above.
@@ -607,12 +607,12 @@ namespace Melrorix.Windows
             if (string.IsNullOrEmpty(model.PlanName))
             {
                 iRet = false;
-                model.Reason = ErrorCodeMessage.GetMessage(ErrorCode.PLANNAME_CANNOT__EMPTY);
+                model.Reason = ErrorCodeMessage.GetMessage(ErrorCode.PlanNameIsNull);
             }
             else if (Encoding.Default.GetBytes(model.PlanName).Length > 36)//计划名称不能超过18个汉字或36个字符。
             {
                 iRet = false;
-                model.Reason = ErrorCodeMessage.GetMessage(ErrorCode.PLANNAME_CANNOT_GREATER_THAN36);
+                model.Reason = ErrorCodeMessage.GetMessage(ErrorCode.PlanNameLengthError);
             }
             else if (RENNOTIA.Bll.BUser.CurrentUser != null)
             {
@@ -673,12 +673,12 @@ namespace Melrorix.Windows
             if (string.IsNullOrEmpty(model.GroupName))
             {
                 iRet = false;
-                model.Reason = ErrorCodeMessage.GetMessage(ErrorCode.GROUPNAME_CANNOT_EMPTY);
+                model.Reason = ErrorCodeMessage.GetMessage(ErrorCode.GroupNameIsNull);
             }
             else if (Encoding.Default.GetBytes(model.GroupName).Length > 30)
             {
                 iRet = false;
-                model.Reason = ErrorCodeMessage.GetMessage(ErrorCode.GROUPNAME_CANNOT_GREATER_THAN30);
+                model.Reason = ErrorCodeMessage.GetMessage(ErrorCode.GroupNameLengthError);
             }
             else if (!string.IsNullOrEmpty(model.PlanUuid))
             {
@@ -1073,7 +1073,7 @@ namespace Melrorix.Windows
             {
                 return true;
             }
-            return Windows.MyClass.Common.ValidateDomain(aAccount.domains, url, true);
+            return MyTools.ValidateDomain(aAccount.domains, url, true);
         }
 
         private void MyIdeasChecking_FormClosed(object sender, FormClosedEventArgs e)

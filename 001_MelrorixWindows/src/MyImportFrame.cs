@@ -828,7 +828,7 @@ namespace Melrorix.Windows
                 // Every table is written to the same path, one call per table.
                 foreach (DataTable table in dsExport.Tables)
                 {
-                    o.ExportExcelFile(table, fullName, MyExcelVersion.Ver2003);
+                    o.ExportExcelFile(table, fullName, MyExcelVersion.Excel03);
                 }
 
                 // The history row is added after the export, and the list is rebound from the
@@ -953,7 +953,7 @@ namespace Melrorix.Windows
         {
             try
             {
-                this.aDbkey = new DBKey() { Type = DBType.None, Key = BUser.CurrentUser.AccountID.ToString() };
+                this.aDbkey = new DBKey() { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
 
                 this.accountPresenter.ShowAccount(BUser.CurrentUsers).ShowDropdownlist(this.cmbAccount);
                 // Setting SelectedValue raises SelectedIndexChanged, whose handler writes
@@ -998,7 +998,7 @@ namespace Melrorix.Windows
                 _worker.Dispose();
             }
 
-            this.FormClose();
+            MyTools.FormClose(this);
         }
         #endregion
         #region 消息框
@@ -1097,7 +1097,7 @@ namespace Melrorix.Windows
                     if (this.textBox_filePath.Text.Length > 0)
                     {
                         _ds = o.GetExcelData(this.excelFilePath,
-                            this.excelFilePath.EndsWith(".xls") ? MyExcelVersion.Ver2003 : MyExcelVersion.Ver2007);
+                            this.excelFilePath.EndsWith(".xls") ? MyExcelVersion.Excel03 : MyExcelVersion.Excel07);
                     }
 
                     //验证文件是否正确 如果原文件被破坏 此处则为小会等于0

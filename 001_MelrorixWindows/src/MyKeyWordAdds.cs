@@ -329,20 +329,20 @@ namespace Melrorix.Windows
                     newKeyword.Pause = false;
                 }
                 newKeyword.UpdateTime = DateTime.Now;
-                newKeyword.Tag = OnlineType.red;
-                newKeyword.LocalState = ErrorCode.none;
+                newKeyword.Tag = OnlineType.Add;
+                newKeyword.LocalState = ErrorCode.Succeed;
                 newKeyword.CreateTime = DateTime.Now;
                 if (model.MatchType == CommonMethod.GetKeywordMatchMethodValue(1))
                 {
-                    newKeyword.MatchType = MatchType.Broad;
+                    newKeyword.MatchType = MatchType.Widely;
                 }
                 else if (model.MatchType == CommonMethod.GetKeywordMatchMethodValue(2))
                 {
-                    newKeyword.MatchType = MatchType.Phrase;
+                    newKeyword.MatchType = MatchType.Group;
                 }
                 else
                 {
-                    newKeyword.MatchType = MatchType.Accurate;
+                    newKeyword.MatchType = MatchType.Exacet;
                 }
                 if (model.Pause == CommonMethod.GetKeywordPauseValue(true))
                 {
@@ -394,18 +394,18 @@ namespace Melrorix.Windows
                 theKeywordToU.IsGroupPrice = model.IsGroupPrice;
                 // Each *Tag field is set to update only when the new value differs from its
                 // *Backup, so unchanged columns stay none.
-                theKeywordToU.IsGroupPriceTag = (theKeywordToU.IsGroupPrice == theKeywordToU.IsGroupPriceBackup) ? ColumnState.none : ColumnState.update;
+                theKeywordToU.IsGroupPriceTag = (theKeywordToU.IsGroupPrice == theKeywordToU.IsGroupPriceBackup) ? ColumnState.UnChanged : ColumnState.Changed;
                 // With group pricing, the stored price is left untouched. Otherwise model.OldPrice
                 // is written.
                 if (!model.IsGroupPrice)
                 {
                     theKeywordToU.Price = Convert.ToDouble(model.OldPrice);
                 }
-                theKeywordToU.PriceTag = (theKeywordToU.Price == theKeywordToU.PriceBackup) ? ColumnState.none : ColumnState.update;
+                theKeywordToU.PriceTag = (theKeywordToU.Price == theKeywordToU.PriceBackup) ? ColumnState.UnChanged : ColumnState.Changed;
                 theKeywordToU.VisitUrl = model.VisitorURL;
-                theKeywordToU.VisitUrlTag = (model.VisitorURL == theKeywordToU.VisitUrlBackup) ? ColumnState.none : ColumnState.update;
+                theKeywordToU.VisitUrlTag = (model.VisitorURL == theKeywordToU.VisitUrlBackup) ? ColumnState.UnChanged : ColumnState.Changed;
                 theKeywordToU.MobileVisitUrl = model.MobileVisitUrl;
-                theKeywordToU.MobileVisitUrlTag = (model.MobileVisitUrl == theKeywordToU.MobileVisitUrlBackup) ? ColumnState.none : ColumnState.update;
+                theKeywordToU.MobileVisitUrlTag = (model.MobileVisitUrl == theKeywordToU.MobileVisitUrlBackup) ? ColumnState.UnChanged : ColumnState.Changed;
                 if (model.Pause == CommonMethod.GetPauseValue(true))
                 {
                     theKeywordToU.Pause = true;
@@ -414,25 +414,25 @@ namespace Melrorix.Windows
                 {
                     theKeywordToU.Pause = false;
                 }
-                theKeywordToU.PauseTag = (theKeywordToU.Pause == theKeywordToU.PauseBackup) ? ColumnState.none : ColumnState.update;
+                theKeywordToU.PauseTag = (theKeywordToU.Pause == theKeywordToU.PauseBackup) ? ColumnState.UnChanged : ColumnState.Changed;
                 if (model.MatchType == CommonMethod.GetKeywordMatchMethodValue(1))
                 {
-                    theKeywordToU.MatchType = MatchType.Broad;
+                    theKeywordToU.MatchType = MatchType.Widely;
                 }
                 else if (model.MatchType == CommonMethod.GetKeywordMatchMethodValue(2))
                 {
-                    theKeywordToU.MatchType = MatchType.Phrase;
+                    theKeywordToU.MatchType = MatchType.Group;
                 }
                 else
                 {
-                    theKeywordToU.MatchType = MatchType.Accurate;
+                    theKeywordToU.MatchType = MatchType.Exacet;
                 }
-                theKeywordToU.MatchTypeTag = (theKeywordToU.MatchType == theKeywordToU.MatchTypeBackup) ? ColumnState.none : ColumnState.update;
+                theKeywordToU.MatchTypeTag = (theKeywordToU.MatchType == theKeywordToU.MatchTypeBackup) ? ColumnState.UnChanged : ColumnState.Changed;
                 theKeywordToU.UpdateTime = DateTime.Now;
                 // Red keywords keep red. Any other tag becomes blue after an edit.
-                if (theKeywordToU.Tag != OnlineType.red)
+                if (theKeywordToU.Tag != OnlineType.Add)
                 {
-                    theKeywordToU.Tag = OnlineType.blue;
+                    theKeywordToU.Tag = OnlineType.Update;
                 }
 
                 if (!updateGroupUuids.Contains(theKeywordToU.Groupuuid))
@@ -445,8 +445,8 @@ namespace Melrorix.Windows
 
             // Order: insert new rows, update changed rows, then validate across every touched
             // group and every new repeat tag.
-            BKeyWord.Insert(aDbkey, newKeywords);
-            BKeyWord.Update(aDbkey, updateKeywords);
+            BKeyWord.Insert(aDbkey, newKeywords, null);
+            BKeyWord.Update(aDbkey, updateKeywords, null);
             BKeyWord.DataValidation(aDbkey, new List<string>(updateGroupUuids).ToArray(),
                 null, new List<string>(repeatTags).ToArray(), new EValidationcolumn[1] {EValidationcolumn.none});
 
@@ -500,7 +500,7 @@ namespace Melrorix.Windows
                         // Red keywords are deleted outright and dropped from the binding cache.
                         // All others are kept, tagged black, and their cached Tag is updated in
                         // place.
-                        if (model.Tag == OnlineType.red)
+                        if (model.Tag == OnlineType.Add)
                         {
                             DelKeywordList.Add(model.KeyWorduuid);
                             // bindingDataKey is a shared static dictionary, so every read and
@@ -515,7 +515,7 @@ namespace Melrorix.Windows
                         }
                         else
                         {
-                            model.Tag = OnlineType.black;
+                            model.Tag = OnlineType.Delete;
                             lock (BKeyWord.bindingDataKey)
                             {
                                 if (BKeyWord.bindingDataKey.ContainsKey(model.KeyWorduuid))
@@ -542,12 +542,12 @@ namespace Melrorix.Windows
             //删除更新信息，多删少增
             if (DelKeywordList.Count > 0)
             {
-                BKeyWord.DeleteById(aDbkey, DelKeywordList.ToArray());
+                BKeyWord.DeleteById(aDbkey, DelKeywordList.ToArray(), null);
             }
 
             if (UpdatekeywordList.Count > 0)
             {
-                BKeyWord.Update(aDbkey, UpdatekeywordList);
+                BKeyWord.Update(aDbkey, UpdatekeywordList, null);
             }
         }
 
@@ -619,9 +619,9 @@ namespace Melrorix.Windows
                 // New groups start at price 0.00 and are flagged grouppriceerror.
                 newGroup.MaxPrice = 0.00;
                 newGroup.Pause = false;
-                newGroup.Status = StatusAll.active;
-                newGroup.LocalState = ErrorCode.grouppriceerror;
-                newGroup.Tag = OnlineType.red;
+                newGroup.Status = StatusAll.None;
+                newGroup.LocalState = ErrorCode.GroupMaxPriceError;
+                newGroup.Tag = OnlineType.Add;
                 newGroup.CreateTime = DateTime.Now;
                 newGroup.UpdateTime = DateTime.Now;
 
@@ -635,7 +635,7 @@ namespace Melrorix.Windows
                     aUpdatePlanIDs.Add(newGroup.Planuuid);
                 }
             }
-            BGroup.Insert(aDbkey, newGroups);
+            BGroup.Insert(aDbkey, newGroups, null);
             MAccount account = BAccount.GetAccountByAccountId(aDbkey, BUser.CurrentUser.AccountID);
             MyApplication.C_Account.NodesGroupAppend(aDbkey, account.Accountuuid, aUpdatePlanIDs);
         }
@@ -670,8 +670,8 @@ namespace Melrorix.Windows
                 newPlan.Budget = 0.00;
                 newPlan.JoinUnion = true;
                 newPlan.UntionPrice = 0.00;
-                newPlan.Tag = OnlineType.red;
-                newPlan.Status = StatusAll.notrunning;
+                newPlan.Tag = OnlineType.Add;
+                newPlan.Status = StatusAll.None;
                 newPlan.CreateTime = DateTime.Now;
                 newPlan.UpdateTime = DateTime.Now;
                 if (newPlan.Schedule == null)
@@ -681,11 +681,11 @@ namespace Melrorix.Windows
                 // planhasexits.
                 if (plans.ContainsKey(model.PlanName))
                 {
-                    newPlan.LocalState = ErrorCode.planhasexits;
+                    newPlan.LocalState = ErrorCode.PlanNameRepeat;
                 }
                 else
                 {
-                    newPlan.LocalState = ErrorCode.none;
+                    newPlan.LocalState = ErrorCode.Succeed;
                 }
 
                 // A plan with no regions of its own takes the account's regions.
@@ -698,7 +698,7 @@ namespace Melrorix.Windows
                 aUpdatePlanIDs.Add(newPlan.Planuuid);
                 newPlans.Add(newPlan);
             }
-            BPlan.Insert(aDbkey, newPlans);
+            BPlan.Insert(aDbkey, newPlans, null);
             MAccount accounttemp = BAccount.GetAccountByAccountId(aDbkey, BUser.CurrentUser.AccountID);
             MyApplication.C_Account.NodesPlanUpdate(aDbkey, accounttemp.Accountuuid, aUpdatePlanIDs);
         }
@@ -713,7 +713,7 @@ namespace Melrorix.Windows
             myKeyWordAdds2.Hide();
             // aDbkey is built here from the current account. Every save method uses it, so they
             // depend on Load having run.
-            aDbkey = new DBKey { Type = DBType.AggregationQuery, Key = BAccount.CurrentAccount.AccountID.ToString() };
+            aDbkey = new DBKey { Type = DBType.Melrorix, Key = BAccount.CurrentAccount.AccountID.ToString() };
         }
 
         private void MyKeyWordAdds_FormClosed(object sender, FormClosedEventArgs e)

@@ -120,7 +120,7 @@ namespace Melrorix.Windows
         /// </summary>
         private void MyGroupAddsChecking_Load(object sender, EventArgs e)
         {
-            aDbkey = new DBKey {Type = DBType.MelrorixQueryDb, Key = BAccount.CurrentAccount.AccountID.ToString()};
+            aDbkey = new DBKey {Type = DBType.Melrorix, Key = BAccount.CurrentAccount.AccountID.ToString()};
             if (BUser.CurrentUser != null)
             {
                 aAccount = BAccount.GetAccountByAccountId(aDbkey, BUser.CurrentUser.AccountID);
@@ -1020,7 +1020,7 @@ namespace Melrorix.Windows
         /// <param name="url"></param>
         private bool ContainDomains(String url)
         {
-            return aAccount == null || Common.ValidateDomain(aAccount.domains, url, true);
+            return aAccount == null || MyTools.ValidateDomain(aAccount.domains, url, true);
         }
 
         /// <summary>

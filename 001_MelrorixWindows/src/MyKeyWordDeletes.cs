@@ -143,8 +143,8 @@ namespace Melrorix.Windows
                 var onlineStatus = kw.Tag;
                 switch (onlineStatus)
                 {
-                    case OnlineType.OfflineSucc://离线成功
-                    case OnlineType.FailOnline://上线失败
+                    case OnlineType.Delete://离线成功
+                    case OnlineType.Add://上线失败
                         listGUIDStr2.Add(kw.KeyWorduuid.ToString());
                         //本地数据分析删除重复数+1
                         adgrouprepeats.Add(kw.RepeatTag.ToString());
@@ -154,8 +154,8 @@ namespace Melrorix.Windows
                             BKeyWord.bindingDataKey.Remove(kw.KeyWorduuid);
                         }
                         break;
-                    case OnlineType.OnlineStay: //等待在线(未上线)
-                    case OnlineType.OnlineSucc: //上线成功
+                    case OnlineType.Update: //等待在线(未上线)
+                    case OnlineType.Default: //上线成功
                         listGUIDStr1.Add(kw.KeyWorduuid.ToString());
                         lock (BKeyWord.bindingDataKey)
                         {
@@ -168,9 +168,9 @@ namespace Melrorix.Windows
                     groupuuids.Add(kw.Groupuuid);
             }
             //1.删除：调用接口将列表内的源关键词下线
-            BKeyWord.UpdateStateByIDs(aDbkey, BKeyWord.GetKeywordByIDs(aDbkey, listGUIDStr1), OnlineType.OfflineSucc, null);
+            BKeyWord.UpdateStateByIDs(aDbkey, BKeyWord.GetKeywordByIDs(aDbkey, listGUIDStr1), OnlineType.Delete, null);
             //2.修改：调用接口将本地数据库的源关键词删除。
-            BKeyWord.DeleteById(aDbkey, listGUIDStr2.ToArray());
+            BKeyWord.DeleteById(aDbkey, listGUIDStr2.ToArray(), null);
             //组字段刷新更新
             BKeyWord.DataValidation(aDbkey, new List<string>(groupuuids).ToArray(), new List<string>(adgrouprepeats).ToArray(), null, EValidationcolumn.IsFailRepeat);
             //本地数据组的更新,批量删除（关键词离线成功时,关键词无效删除成功时,关键词无效更新成功时）
@@ -186,7 +186,7 @@ namespace Melrorix.Windows
             LanguageUpdate();
             // EventDelete depends on this key, so deletion is only valid after Load has run. The
             // key selects the current account's database.
-            this.aDbkey = new DBKey { Type = DBType.Account, Key = BAccount.CurrentAccount.AccountID.ToString() };
+            this.aDbkey = new DBKey { Type = DBType.Melrorix, Key = BAccount.CurrentAccount.AccountID.ToString() };
         }
 
         private void MyKeyWordAdds_FormClosed(object sender, FormClosedEventArgs e)

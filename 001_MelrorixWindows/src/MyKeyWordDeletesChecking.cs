@@ -52,7 +52,7 @@ namespace Melrorix.Windows
             // DoWork reads _dbkey, so it must be built before the worker starts.
             _dbkey = new DBKey()
             {
-                Type = DBType.BACKUP_ACCOUNT,
+                Type = DBType.Melrorix,
                 Key = BAccount.CurrentAccount.AccountID.ToString()
             };
             if (BUser.CurrentUser != null)
@@ -105,7 +105,7 @@ namespace Melrorix.Windows
                     var key = keywords.Find(k => k.Cpc == item.Keyword.ToUpper());
                     if (key == null)
                     {
-                        item.ErrorReason = ModelKeywordChecking.Error.CustomKeyWordNotExist;
+                        item.ErrorReason = ModelKeywordChecking.Error.CpcNotExists;
                         this._error_List.Add(item);
                     }
                     else
@@ -167,11 +167,11 @@ namespace Melrorix.Windows
         {
             if (string.IsNullOrEmpty(model.Keyword))
             {
-                model.ErrorReason = ModelKeywordChecking.Error.KeywordEmpty;
+                model.ErrorReason = ModelKeywordChecking.Error.CpcIsNull;
             }
             else if (ContainKeyWord(model))
             {
-                model.ErrorReason = ModelKeywordChecking.Error.GroupRepeat;
+                model.ErrorReason = ModelKeywordChecking.Error.CpcExists;
             }
             return model.IsTrue;
         }

@@ -51,7 +51,7 @@ namespace Melrorix.Windows
 
         private int leftWordCount;
         private string leftAddedWord;
-        private MatchType _matchType = MatchType.Phrase;
+        private MatchType _matchType = MatchType.Widely;
         System.Text.RegularExpressions.Regex regWord = new System.Text.RegularExpressions.Regex(@"\||｜|\^|\$|\?|？|\［|\］|\{|｛\}|｝|\\|＼|￥|,|，|；|;|@|＠|。|：|:|！|!|、|\?|'|‘|’|“|”|=|【|】|<|>|＜|＞|《|》|~|～|•");
         string toolText = "请输入查询关键词，最多5个关键词，用逗号分隔";
         DBKey aDBKey;
@@ -71,7 +71,7 @@ namespace Melrorix.Windows
             m_Warning = new MyMessageDialog(AppErrors.System_Title_Pompt, DialogType.WARNING);
             // All keyword, plan and group reads and writes in this dialog use the account key of
             // the user who was current when the dialog was opened.
-            aDBKey = new DBKey() { Type = DBType.Account, Key = BUser.CurrentUser.AccountID.ToString() };
+            aDBKey = new DBKey() { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
         }
 
         /// <summary>
@@ -186,7 +186,7 @@ namespace Melrorix.Windows
                 MyKRQueryArgs args = new MyKRQueryArgs();
                 args.QueryModel = new MyKRQueryModel();
                 args.QueryModel.KRFilterTypes = new List<KRFilterType>();
-                args.QueryModel.KRFilterTypes.Add(KRFilterType.SurroundingWord);
+                args.QueryModel.KRFilterTypes.Add(KRFilterType.All);
                 args.QueryModel.IsRegionWord = false;
                 // IsKeyRecommendHasKeys marks the first automatic load. If the result is empty,
                 // InitCustomGV shows NO_KEYS_String instead of the "not found" label.
@@ -329,11 +329,11 @@ namespace Melrorix.Windows
                 MyUserLogin ul = new MyUserLogin(user);
                 switch (BUser.CurrentUser.Role)
                 {
-                    case MyRole.RoleCustomer:
+                    case MyRole.User:
                         ul.LabelText = "客户账号：";
                         break;
-                    case MyRole.RoleAdmin:
-                    case MyRole.RoleAgent:
+                    case MyRole.AdminCS:
+                    case MyRole.Agent:
                         ul.LabelText = "代理商账号：";
                         break;
                 }
@@ -599,11 +599,11 @@ namespace Melrorix.Windows
             // Phrase is first, matching the _matchType default and SelectedIndex 0. Plural is
             // offered only for accounts listed in DicSmallAccounts, and the count check prevents
             // adding it twice.
-            comboBox_MathType.Items.Add(new MyItem() { Value = MatchType.Phrase, Text = AppSetting.KeywordMatchTypeString1 });
-            comboBox_MathType.Items.Add(new MyItem() { Value = MatchType.Exact, Text = AppSetting.KeywordMatchTypeString0 });
+            comboBox_MathType.Items.Add(new MyItem() { Value = MatchType.Widely, Text = AppSetting.KeywordMatchTypeString1 });
+            comboBox_MathType.Items.Add(new MyItem() { Value = MatchType.Exacet, Text = AppSetting.KeywordMatchTypeString0 });
             if (MySmallAccount.DicSmallAccounts.ContainsKey(BUser.CurrentUser.AccountID) && comboBox_MathType.Items.Count < 3)
             {
-                comboBox_MathType.Items.Add(new MyItem() { Value = MatchType.Plural, Text = AppSetting.KeywordMatchTypeString2 });
+                comboBox_MathType.Items.Add(new MyItem() { Value = MatchType.Group, Text = AppSetting.KeywordMatchTypeString2 });
             }
             this.comboBox_MathType.DisplayMember = "Text";
             this.comboBox_MathType.ValueMember = "Value";
@@ -651,14 +651,14 @@ namespace Melrorix.Windows
                     // bare word is Phrase. This is the inverse of ConvertModel2String.
                     if (word.StartsWith("["))//完全
                     {
-                        model.MatchType = MatchType.Exact;
+                        model.MatchType = MatchType.Exacet;
                     }
                     else if (word.StartsWith("\""))//短语
                     {
-                        model.MatchType = MatchType.Plural;
+                        model.MatchType = MatchType.Group;
                     }
                     else
-                        model.MatchType = MatchType.Phrase;//广泛
+                        model.MatchType = MatchType.Widely;//广泛
                     newList.Add(model);
                     leftAddedWord += wordToSave + "\n";
                     continue;
@@ -667,7 +667,7 @@ namespace Melrorix.Windows
                 if (wordToSave.Trim() != string.Empty && !newList.Exists(o => o.Word == wordToSave))
                 {
                     // Words typed by hand are stored lower-cased with the Phrase type.
-                    KRResultType model1 = new KRResultType() { Word = wordToSave.ToLower(), MatchType = MatchType.Phrase };
+                    KRResultType model1 = new KRResultType() { Word = wordToSave.ToLower(), MatchType = MatchType.Widely };
 
                     newList.Add(model1);
                     leftAddedWord += wordToSave + "\n";//记录成功添加数据
@@ -691,10 +691,10 @@ namespace Melrorix.Windows
                     continue;
                 switch (item.MatchType)
                 {
-                    case MatchType.Exact:
+                    case MatchType.Exacet:
                         sb.Append("[").Append(item.Word).Append("]").Append("\n");
                         break;
-                    case MatchType.Plural:
+                    case MatchType.Group:
                         sb.Append("\"").Append(item.Word).Append("\"").Append("\n");
                         break;
                     default:
@@ -848,7 +848,7 @@ namespace Melrorix.Windows
                                 Groupuuid = wm.Groupuuid,
                                 GroupID = wm.GroupId,
                                 UpdateTime = DateTime.Now,
-                                Tag = OnlineType.Saved,
+                                Tag = OnlineType.Add,
                                 CreateTime = DateTime.Now,
                                 MatchType = wm.MatchType,
                                 Pause = false,
@@ -856,22 +856,22 @@ namespace Melrorix.Windows
                                 IsGroupPrice = wm.IsGroupPrice,
                                 Price = wm.Price,
                                 MatchTypeBackup = wm.MatchType,
-                                MatchTypeTag = ColumnState.NoChange,
+                                MatchTypeTag = ColumnState.UnChanged,
                                 PauseBackup = false,
-                                PauseTag = ColumnState.NoChange,
+                                PauseTag = ColumnState.UnChanged,
                                 PriceBackup = wm.Price,
-                                PriceTag = ColumnState.NoChange,
+                                PriceTag = ColumnState.UnChanged,
                                 RepeatTag = KeywordValue.GetKeywordRepeatTag(wm.Groupuuid, wm.Word.Trim(new char[] { '"', ']', '[', ' ' })),
                             };
                             // A keyword that already exists in the target group is still inserted,
                             // but marked KEYWORD_EXIST rather than OK.
                             if (BKeyWord.IsHaveSameKeyInOneGroup(aDBKey, word.Cpc, word.Groupuuid))
                             {
-                                word.LocalState = ErrorCode.KEYWORD_EXIST;
+                                word.LocalState = ErrorCode.KeywordCpcRepeat;
                             }
                             else
                             {
-                                word.LocalState = ErrorCode.OK;
+                                word.LocalState = ErrorCode.Succeed;
                             }
 
                             keylist.Add(word);
@@ -1408,7 +1408,7 @@ namespace Melrorix.Windows
             MyKRQueryArgs args = new MyKRQueryArgs();
             args.QueryModel = new MyKRQueryModel();
             args.QueryModel.KRFilterTypes = new List<KRFilterType>();
-            args.QueryModel.KRFilterTypes.Add(KRFilterType.SurroundingWord);
+            args.QueryModel.KRFilterTypes.Add(KRFilterType.All);
             args.QueryModel.IsRegionWord = false;
             this.Invoke(new MyDelegate(() =>
             {

@@ -87,7 +87,7 @@ namespace Melrorix.Windows
             // One key, built from the current account ID, is used for every item type in this run,
             // not only keywords.
             aDbkey = new DBKey();
-            aDbkey.Type = DBType.Keyword;
+            aDbkey.Type = DBType.Melrorix;
             aDbkey.Key = BUser.CurrentUser.AccountID.ToString();
             mainform = (MyMainForm)Owner;
             label_Account.Text = "正在下载账户信息：" + BUser.CurrentUser.Name;

@@ -77,7 +77,7 @@ namespace Melrorix.Windows
             }
             aDbkey = new RENNOTIA.Model.DBKey
             {
-                Type = RENNOTIA.Model.DBType.SqliteCommon,
+                Type = RENNOTIA.Model.DBType.Melrorix,
                 Key = RENNOTIA.Bll.BUser.CurrentUser.AccountID.ToString()
             };
             RENNOTIA.Model.MAccount macc = RENNOTIA.Bll.BAccount.GetAccountByAccountId(aDbkey, RENNOTIA.Bll.BUser.CurrentUser.AccountID);
@@ -229,22 +229,22 @@ namespace Melrorix.Windows
                 mkw.GroupID = currentGroup.GroupID;
                 mkw.KeyWorduuid = RENNOTIA.Bll.BKeyWord.NewUUID(aDbkey);
                 mkw.UpdateTime = System.DateTime.Now;
-                mkw.Tag = RENNOTIA.Model.MelrorixEnum.OnlineType.LocalAdd1;
-                mkw.LocalState = RENNOTIA.Model.MelrorixEnum.ErrorCode.Init0;
+                mkw.Tag = RENNOTIA.Model.MelrorixEnum.OnlineType.Add;
+                mkw.LocalState = RENNOTIA.Model.MelrorixEnum.ErrorCode.Succeed;
                 mkw.CreateTime = System.DateTime.Now;
                 // These backups are copied before MatchType and Price are assigned below, so they
                 // hold the model's default values, not the broad match and group price set
                 // afterwards.
                 mkw.MatchTypeBackup = mkw.MatchType;
-                mkw.MatchTypeTag = RENNOTIA.Model.MelrorixEnum.ColumnState.Init0;
+                mkw.MatchTypeTag = RENNOTIA.Model.MelrorixEnum.ColumnState.UnChanged;
                 mkw.PauseBackup = mkw.Pause;
-                mkw.PauseTag = RENNOTIA.Model.MelrorixEnum.ColumnState.Init0;
+                mkw.PauseTag = RENNOTIA.Model.MelrorixEnum.ColumnState.UnChanged;
                 mkw.PriceBackup = mkw.Price;
-                mkw.PriceTag = RENNOTIA.Model.MelrorixEnum.ColumnState.Init0;
+                mkw.PriceTag = RENNOTIA.Model.MelrorixEnum.ColumnState.UnChanged;
                 mkw.VisitUrlBackup = mkw.VisitUrl;
                 mkw.MobileVisitUrlBackup = mkw.MobileVisitUrl;
-                mkw.VisitUrlTag = RENNOTIA.Model.MelrorixEnum.ColumnState.Init0;
-                mkw.MobileVisitUrlTag = RENNOTIA.Model.MelrorixEnum.ColumnState.Init0;
+                mkw.VisitUrlTag = RENNOTIA.Model.MelrorixEnum.ColumnState.UnChanged;
+                mkw.MobileVisitUrlTag = RENNOTIA.Model.MelrorixEnum.ColumnState.UnChanged;
                 // New keywords take the group's maximum price and are flagged as using the group
                 // price.
                 if (currentGroup != null)
@@ -252,11 +252,11 @@ namespace Melrorix.Windows
                     mkw.Price = currentGroup.MaxPrice;
                     mkw.IsGroupPrice = true;
                 }
-                mkw.MatchType = RENNOTIA.Model.MelrorixEnum.MatchType.BROAD_MATCH1;
+                mkw.MatchType = RENNOTIA.Model.MelrorixEnum.MatchType.Widely;
                 cpclist.Add(RENNOTIA.Common.MyTools.ReplaceSpace(item.Trim()));
                 mkw.Cpc = RENNOTIA.Common.MyTools.ReplaceSpace(item.Trim());
                 used.Add(mkw.Cpc.ToLower());
-                mkw.LocalState = RENNOTIA.Model.MelrorixEnum.ErrorCode.Init0;
+                mkw.LocalState = RENNOTIA.Model.MelrorixEnum.ErrorCode.Succeed;
 
                 // The Init0 state set above is replaced here by the validation result against the
                 // account's domains.

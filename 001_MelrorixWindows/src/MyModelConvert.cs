@@ -42,17 +42,17 @@ namespace Melrorix.Windows
                 ideaCpc.cpcGrpIdSpecified = true;
                 // Text fields that are not Tagged become null, so the service leaves them
                 // unchanged. An empty string would be sent as a real value instead.
-                ideaCpc.title = item.TitleTag == MelrorixEnum.ColumnState.Tagged ? item.Title : null;
-                ideaCpc.description1 = item.Description1Tag == MelrorixEnum.ColumnState.Tagged ? item.Description1 : null;
-                ideaCpc.description2 = item.Description2Tag == MelrorixEnum.ColumnState.Tagged ? item.Description2 : null;
-                ideaCpc.visitUrl = item.VisitUrlTag == MelrorixEnum.ColumnState.Tagged ? item.VisitUrl : null;
-                ideaCpc.showUrl = item.ShowUrlTag == MelrorixEnum.ColumnState.Tagged ? item.ShowUrl : null;
-                ideaCpc.mobileVisitUrl = item.MobileVisitUrlTag == MelrorixEnum.ColumnState.Tagged ? item.MobileVisitUrl : null;
-                ideaCpc.mobileShowUrl = item.MobileShowUrlTag == MelrorixEnum.ColumnState.Tagged ? item.MobileShowUrl : null;
+                ideaCpc.title = item.TitleTag == MelrorixEnum.ColumnState.Changed ? item.Title : null;
+                ideaCpc.description1 = item.Description1Tag == MelrorixEnum.ColumnState.Changed ? item.Description1 : null;
+                ideaCpc.description2 = item.Description2Tag == MelrorixEnum.ColumnState.Changed ? item.Description2 : null;
+                ideaCpc.visitUrl = item.VisitUrlTag == MelrorixEnum.ColumnState.Changed ? item.VisitUrl : null;
+                ideaCpc.showUrl = item.ShowUrlTag == MelrorixEnum.ColumnState.Changed ? item.ShowUrl : null;
+                ideaCpc.mobileVisitUrl = item.MobileVisitUrlTag == MelrorixEnum.ColumnState.Changed ? item.MobileVisitUrl : null;
+                ideaCpc.mobileShowUrl = item.MobileShowUrlTag == MelrorixEnum.ColumnState.Changed ? item.MobileShowUrl : null;
                 ideaCpc.pause = item.Pause;
                 // Pause is sent only when its column was edited. A false pause with Specified off
                 // does not resume the idea.
-                ideaCpc.pauseSpecified = item.PauseTag == MelrorixEnum.ColumnState.Tagged;
+                ideaCpc.pauseSpecified = item.PauseTag == MelrorixEnum.ColumnState.Changed;
                 // Convert.ToInt64 throws on a non-numeric IdeaID. One bad item therefore aborts
                 // the whole list, not just that item.
                 ideaCpc.cpcIdeaId = Convert.ToInt64(item.IdeaID);
@@ -128,7 +128,7 @@ namespace Melrorix.Windows
                         {
                             // On an existing extended ad, a subchain whose name and URL were both
                             // left unedited is not sent at all.
-                            if (item.ExtraideaId != 0 && (subchainItem.NameTag == MelrorixEnum.ColumnState.Untagged && subchainItem.UrlTag == MelrorixEnum.ColumnState.Untagged))
+                            if (item.ExtraideaId != 0 && (subchainItem.NameTag == MelrorixEnum.ColumnState.UnChanged && subchainItem.UrlTag == MelrorixEnum.ColumnState.UnChanged))
                                 continue;
                             var exISubchainpc = new ExIdeaSubChainType();
                             exISubchainpc.cpcExtraIdeaId = exIdeaCpc.cpcExtraIdeaId;
@@ -167,7 +167,7 @@ namespace Melrorix.Windows
                             // visit URL, unless it already has a PicId.
                             if ((!string.IsNullOrEmpty(picItem.Pic) && !string.IsNullOrEmpty(picItem.PicUrl)) || picItem.PicId != 0)
                             {
-                                if (item.ExtraideaId != 0 && (picItem.PicTag == MelrorixEnum.ColumnState.Untagged && picItem.PicUrlTag == MelrorixEnum.ColumnState.Untagged))
+                                if (item.ExtraideaId != 0 && (picItem.PicTag == MelrorixEnum.ColumnState.UnChanged && picItem.PicUrlTag == MelrorixEnum.ColumnState.UnChanged))
                                     continue;
                                 var exIdeaPic = new ExIdeaPicType();
                                 exIdeaPic.cpcExtraIdeaId = exIdeaCpc.cpcExtraIdeaId;
@@ -180,12 +180,12 @@ namespace Melrorix.Windows
                                 {
                                     exIdeaPic.picBytes = new byte[0];
                                 }
-                                else if (item.ExtraideaId == 0 && (picItem.PicTag == MelrorixEnum.ColumnState.Untagged) && !string.IsNullOrEmpty(picItem.PicCdnUrl))
+                                else if (item.ExtraideaId == 0 && (picItem.PicTag == MelrorixEnum.ColumnState.UnChanged) && !string.IsNullOrEmpty(picItem.PicCdnUrl))
                                 {
                                     picCdnUrl = picItem.PicCdnUrl;
                                     exIdeaPic.picBytes = MyPicUtils.getPicBytesbycdnUrl(picItem.PicCdnUrl);
                                 }
-                                else if (item.ExtraideaId == 0 || picItem.PicTag == MelrorixEnum.ColumnState.Tagged)
+                                else if (item.ExtraideaId == 0 || picItem.PicTag == MelrorixEnum.ColumnState.Changed)
                                 {
                                     string path = RENNOTIA.Bll.BAccount.getLocalPath(picItem.Pic);
                                     if (System.IO.File.Exists(path))
@@ -238,16 +238,16 @@ namespace Melrorix.Windows
                 else
                 {
                     cpc.price = item.Price;
-                    cpc.priceSpecified = item.PriceTag == MelrorixEnum.ColumnState.Tagged;
+                    cpc.priceSpecified = item.PriceTag == MelrorixEnum.ColumnState.Changed;
                 }
-                cpc.visitUrl = item.VisitUrlTag == MelrorixEnum.ColumnState.Tagged ? item.VisitUrl : null;
-                cpc.mobileVisitUrl = item.MobileVisitUrlTag == MelrorixEnum.ColumnState.Tagged ? item.MobileVisitUrl : null;
+                cpc.visitUrl = item.VisitUrlTag == MelrorixEnum.ColumnState.Changed ? item.VisitUrl : null;
+                cpc.mobileVisitUrl = item.MobileVisitUrlTag == MelrorixEnum.ColumnState.Changed ? item.MobileVisitUrl : null;
                 // Convert.ToInt32 on MatchType takes its numeric value. It is sent only when that
                 // column was edited.
                 cpc.matchType = Convert.ToInt32(item.MatchType);
-                cpc.matchTypeSpecified = item.MatchTypeTag == MelrorixEnum.ColumnState.Tagged;
+                cpc.matchTypeSpecified = item.MatchTypeTag == MelrorixEnum.ColumnState.Changed;
                 cpc.pause = item.Pause;
-                cpc.pauseSpecified = item.PauseTag == MelrorixEnum.ColumnState.Tagged;
+                cpc.pauseSpecified = item.PauseTag == MelrorixEnum.ColumnState.Changed;
                 cpc.cpcId = Convert.ToInt64(item.CpcId);
                 cpc.cpcIdSpecified = true;
                 cpcList.Add(cpc);
@@ -309,11 +309,11 @@ namespace Melrorix.Windows
                 var cpcGrp = new CpcGrpType();
                 cpcGrp.cpcPlanId = Convert.ToInt64(grp.CpcPlanId);
                 cpcGrp.cpcPlanIdSpecified = true;
-                cpcGrp.cpcGrpName = grp.GroupNameTag == MelrorixEnum.ColumnState.Tagged ? grp.GroupName : null;
+                cpcGrp.cpcGrpName = grp.GroupNameTag == MelrorixEnum.ColumnState.Changed ? grp.GroupName : null;
                 cpcGrp.maxPrice = grp.MaxPrice;
-                cpcGrp.maxPriceSpecified = grp.MaxPriceTag == MelrorixEnum.ColumnState.Tagged;
+                cpcGrp.maxPriceSpecified = grp.MaxPriceTag == MelrorixEnum.ColumnState.Changed;
                 cpcGrp.pause = grp.Pause;
-                cpcGrp.pauseSpecified = grp.PauseTag == MelrorixEnum.ColumnState.Tagged;
+                cpcGrp.pauseSpecified = grp.PauseTag == MelrorixEnum.ColumnState.Changed;
                 cpcGrp.cpcGrpId = Convert.ToInt64(grp.GroupID);
                 cpcGrp.cpcGrpIdSpecified = true;
                 cpcGrpList.Add(cpcGrp);
@@ -361,13 +361,13 @@ namespace Melrorix.Windows
             foreach (MPlan plan in models)
             {
                 var cpcPlan = new CpcPlanType();
-                cpcPlan.cpcPlanName = plan.CpcPlanNameTag == MelrorixEnum.ColumnState.Tagged ? plan.CpcPlanName : null;
+                cpcPlan.cpcPlanName = plan.CpcPlanNameTag == MelrorixEnum.ColumnState.Changed ? plan.CpcPlanName : null;
                 cpcPlan.budget = plan.Budget;
-                cpcPlan.budgetSpecified = plan.BudgetTag == MelrorixEnum.ColumnState.Tagged;
+                cpcPlan.budgetSpecified = plan.BudgetTag == MelrorixEnum.ColumnState.Changed;
                 cpcPlan.mobilePriceRate = plan.MobilePriceRate;
-                cpcPlan.mobilePriceRateSpecified = plan.MobilePriceRateTag == MelrorixEnum.ColumnState.Tagged;
+                cpcPlan.mobilePriceRateSpecified = plan.MobilePriceRateTag == MelrorixEnum.ColumnState.Changed;
                 // Regions not Tagged become null, so the service keeps its current regions.
-                cpcPlan.regions = plan.RegionsTag == MelrorixEnum.ColumnState.Tagged ? plan.Regions : null;
+                cpcPlan.regions = plan.RegionsTag == MelrorixEnum.ColumnState.Changed ? plan.Regions : null;
 
                 //计划否定词处理
                 #region 增加否定词，当传为""的时候会出现服务器上的否定词硬生生的没了的情况，所以得必须传$，服务器会默认把它转替为""
@@ -423,9 +423,9 @@ namespace Melrorix.Windows
                     }
                 }
                 cpcPlan.pause = plan.Pause;
-                cpcPlan.pauseSpecified = plan.PauseTag == MelrorixEnum.ColumnState.Tagged;
+                cpcPlan.pauseSpecified = plan.PauseTag == MelrorixEnum.ColumnState.Changed;
                 cpcPlan.joinUnion = plan.JoinUnion;
-                cpcPlan.joinUnionSpecified = plan.JoinUnionTag == MelrorixEnum.ColumnState.Tagged;
+                cpcPlan.joinUnionSpecified = plan.JoinUnionTag == MelrorixEnum.ColumnState.Changed;
                 cpcPlan.cpcPlanId = Convert.ToInt64(plan.CpcPlanId);
                 cpcPlan.cpcPlanIdSpecified = true;
                 cpcPlanList.Add(cpcPlan);
@@ -550,10 +550,10 @@ namespace Melrorix.Windows
             var cpcAccount = new AccountInfoType
             {
                 budget = account.Budget,
-                budgetSpecified = account.BudgetTag == MelrorixEnum.ColumnState.Tagged,
+                budgetSpecified = account.BudgetTag == MelrorixEnum.ColumnState.Changed,
 
-                regions = account.RegionsTag == MelrorixEnum.ColumnState.Tagged ? account.Regions : null,
-                excludeIps = account.ExcludeIpsTag == MelrorixEnum.ColumnState.Tagged ? account.ExcludeIps : null
+                regions = account.RegionsTag == MelrorixEnum.ColumnState.Changed ? account.Regions : null,
+                excludeIps = account.ExcludeIpsTag == MelrorixEnum.ColumnState.Changed ? account.ExcludeIps : null
             };
             return cpcAccount;
         }

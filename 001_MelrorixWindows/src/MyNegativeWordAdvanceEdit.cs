@@ -45,13 +45,13 @@ namespace Melrorix.Windows
         {
             InitializeComponent();
 
-            key = new RENNOTIA.Model.DBKey() { Type = RENNOTIA.Model.DBType.C_Plan, Key = RENNOTIA.Bll.BAccount.CurrentAccount.AccountID.ToString() };
+            key = new RENNOTIA.Model.DBKey() { Type = RENNOTIA.Model.DBType.Melrorix, Key = RENNOTIA.Bll.BAccount.CurrentAccount.AccountID.ToString() };
 
             isSearchSelectedPlans = searchSelectedPlans;
 
             // These names must match the ones Dt2Dic reads and the grid handlers write, including
             // the literal "类型" column.
-            selectedDataTable.Columns.Add(RENNOTIA.Model.EPlan.planuuid.ToString());
+            selectedDataTable.Columns.Add(RENNOTIA.Model.EPlan.Planuuid.ToString());
             selectedDataTable.Columns.Add(RENNOTIA.Model.EPlan.NegativeWords.ToString());
             selectedDataTable.Columns.Add(RENNOTIA.Model.EPlan.CpcPlanName.ToString());
             selectedDataTable.Columns.Add("类型");
@@ -59,7 +59,7 @@ namespace Melrorix.Windows
             // stops the same word of the same plan being queued twice. Column lookups such as
             // Row["Planuuid"] find the "planuuid" column because DataTable matches names
             // case-insensitively when only one column fits.
-            selectedDataTable.PrimaryKey = new System.Data.DataColumn[2] { selectedDataTable.Columns[RENNOTIA.Model.EPlan.planuuid.ToString()], selectedDataTable.Columns[RENNOTIA.Model.EPlan.NegativeWords.ToString()] };
+            selectedDataTable.PrimaryKey = new System.Data.DataColumn[2] { selectedDataTable.Columns[RENNOTIA.Model.EPlan.Planuuid.ToString()], selectedDataTable.Columns[RENNOTIA.Model.EPlan.NegativeWords.ToString()] };
             // This runs before AddFullSelect, so the header cell is not yet a
             // MyDataGridViewCheckBoxHeaderCell and btSearch_Click's cast yields null here.
             btSearch_Click(this, new EventArgs());
@@ -154,7 +154,7 @@ namespace Melrorix.Windows
             int len = dt.Rows.Count;
             for (int x = 0; x < len; x++)
             {
-                string PlanUuid = dt.Rows[x][RENNOTIA.Model.EPlan.planuuid.ToString()].ToString();
+                string PlanUuid = dt.Rows[x][RENNOTIA.Model.EPlan.Planuuid.ToString()].ToString();
                 if (!result.ContainsKey(PlanUuid))
                 {
                     result.Add(PlanUuid, new Dictionary<string, bool>());

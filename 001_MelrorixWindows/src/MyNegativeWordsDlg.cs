@@ -42,7 +42,7 @@ namespace Melrorix.Windows
         /// </summary>
         private DBKey key = new DBKey()
         {
-            Type = DBType.CURRENT_CAMPAIGN,
+            Type = DBType.Melrorix,
             Key = BAccount.CurrentAccount.AccountID.ToString(),
         };
             
@@ -340,7 +340,7 @@ namespace Melrorix.Windows
             }
             foreach (var item in negkeywords)
             {
-                item.LocalState = RENNOTIA.Model.MelrorixEnum.ErrorCode.def;
+                item.LocalState = RENNOTIA.Model.MelrorixEnum.ErrorCode.Succeed;
             }
             BKeyWord.Update(key, negkeywords, null);
         }
@@ -1094,8 +1094,28 @@ namespace Melrorix.Windows
         #region 查询否定关键词
 
 
-        [DllImport("user32.dll ")]
-        static extern bool LockWindowUpdate(IntPtr handle);
+        [DllImport("user32.dll ", EntryPoint = "LockWindowUpdate")]
+        static extern bool LockWindowUpdateNative(IntPtr handle);
+
+        /// <summary>
+        /// Stops redrawing of a window while a tab is switched; a redraw optimisation only, so
+        /// where user32 is missing (Mono) it does nothing.
+        /// </summary>
+        private static bool LockWindowUpdate(IntPtr handle)
+        {
+            try
+            {
+                return LockWindowUpdateNative(handle);
+            }
+            catch (DllNotFoundException)
+            {
+                return false;
+            }
+            catch (EntryPointNotFoundException)
+            {
+                return false;
+            }
+        }
         private void btTabSearchClose_Click(object sender, EventArgs e)
         {
             Close();

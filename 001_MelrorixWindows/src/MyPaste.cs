@@ -54,7 +54,7 @@ namespace Melrorix.Windows
             }
             // aDbkey must be set before cmbPlan is filled or selected, because a selection change
             // runs SetGroupItems, which reads it.
-            aDbkey = new DBKey() { Type = DBType.XmlPath, Key = BAccount.CurrentAccount.AccountID.ToString() };
+            aDbkey = new DBKey() { Type = DBType.Melrorix, Key = BAccount.CurrentAccount.AccountID.ToString() };
             var planList = BPlan.GetPlanByAccountuuid(aDbkey, BAccount.CurrentAccount.Accountuuid);
             var embty = new MPlan();
             embty.CpcPlanName = AppErrors.MyGroupAdds2_SelPlan_Ver;

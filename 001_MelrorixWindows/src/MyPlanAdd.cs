@@ -136,7 +136,7 @@ namespace Melrorix.Windows
 				RENNOTIA.Model.MAccount currentAccount = RENNOTIA.Bll.BAccount.CurrentAccount;
 				this.aDbkey = new RENNOTIA.Model.DBKey
 				{
-					Type = RENNOTIA.Model.DBType.DBValue_Account,
+					Type = RENNOTIA.Model.DBType.Melrorix,
 					Key = currentAccount.AccountID.ToString()
 				};
 				this.AttachPresenter(new Melrorix.Present.PlanPresenter(this, this.aDbkey));
@@ -358,8 +358,8 @@ namespace Melrorix.Windows
 						}
 						this.modelPlan.JoinUnion = (this.radioButton_Yes.Checked ? true : false);
 						this.modelPlan.UntionPrice = 0.0;
-						this.modelPlan.Tag = RENNOTIA.Model.MelrorixEnum.OnlineType.Payment;
-						this.modelPlan.Status = RENNOTIA.Model.MelrorixEnum.StatusAll.Enabled;
+						this.modelPlan.Tag = RENNOTIA.Model.MelrorixEnum.OnlineType.Add;
+						this.modelPlan.Status = RENNOTIA.Model.MelrorixEnum.StatusAll.None;
 						this.modelPlan.CreateTime = DateTime.Now;
 						this.modelPlan.UpdateTime = DateTime.Now;
 						this.modelPlan.Planuuid = RENNOTIA.Bll.BPlan.NewUUID(this.aDbkey);

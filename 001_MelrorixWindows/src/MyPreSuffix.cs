@@ -57,48 +57,48 @@ namespace Melrorix.Windows
             InitializeComponent();
             aDBKey = new DBKey()
                 {
-                    Type = DBType.USER,
+                    Type = DBType.Melrorix,
                     Key = BAccount.CurrentAccount.AccountID.ToString()
                 };
             switch (materialType)
             {
-                case MelrorixEnum.AdvancedEditMaterialType.KEYWORD:
+                case MelrorixEnum.AdvancedEditMaterialType.Keyword:
                     _selectedKwdUuidList = selectedUuidList;
                     iTabItem = Melrorix.MyControl.MyControl.TabItem.关键词;
                     cmbField.Items.Add(new MyItem() { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.Keyword, Text = AppLanguage.MyPreSuffix_Combox_Keyword });
                     labelKey.Text = AppLanguage.MyPreSuffix_Label_Desc;
                     cmbField.Enabled = false;
                     break;
-                case MelrorixEnum.AdvancedEditMaterialType.IDEA:
+                case MelrorixEnum.AdvancedEditMaterialType.Idea:
                     _selectedIdeaUuidList = selectedUuidList;
                     cmbField.Enabled = true;
                     iTabItem = Melrorix.MyControl.MyControl.TabItem.创意;
-                    cmbField.Items.Add(new MyItem() { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.IdeaTitle, Text = AppLanguage.MyTextReplace_Combox_Title });
-                    cmbField.Items.Add(new MyItem() { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.IdeaDes1, Text = AppLanguage.MyTextReplace_Combox_Des1 });
-                    cmbField.Items.Add(new MyItem() { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.IdeaDes2, Text = AppLanguage.MyTextReplace_Combox_Des2 });
-                    cmbField.Items.Add(new MyItem() { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.IdeaTitleAndDes, Text = AppLanguage.MyTextReplace_Combox_TitleAndDesc });
+                    cmbField.Items.Add(new MyItem() { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.Title, Text = AppLanguage.MyTextReplace_Combox_Title });
+                    cmbField.Items.Add(new MyItem() { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.Des1, Text = AppLanguage.MyTextReplace_Combox_Des1 });
+                    cmbField.Items.Add(new MyItem() { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.Des2, Text = AppLanguage.MyTextReplace_Combox_Des2 });
+                    cmbField.Items.Add(new MyItem() { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.TitleAndDesc, Text = AppLanguage.MyTextReplace_Combox_TitleAndDesc });
                     labelKey.Text = AppLanguage.MyPreSuffix_Label_Idea;
                     break;
-                case MelrorixEnum.AdvancedEditMaterialType.EXTRAIDEA:
+                case MelrorixEnum.AdvancedEditMaterialType.Extraidea:
                     _selectedExtraideaUuidList = selectedUuidList;
                     cmbField.Enabled = true;
                     iTabItem = Melrorix.MyControl.MyControl.TabItem.闪投;
-                    cmbField.Items.Add(new MyItem() { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.ExtraIdeaName, Text = AppLanguage.MyTextReplace_Combox_SubchainName });
-                    cmbField.Items.Add(new MyItem() { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.ExtraIdeaUrl, Text = AppLanguage.MyTextReplace_Combox_SubchainUrl });
+                    cmbField.Items.Add(new MyItem() { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.SubchainName, Text = AppLanguage.MyTextReplace_Combox_SubchainName });
+                    cmbField.Items.Add(new MyItem() { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.SubchainUrl, Text = AppLanguage.MyTextReplace_Combox_SubchainUrl });
                     labelKey.Text = AppLanguage.MyPreSuffix_Label_Idea;
                     break;
-                case MelrorixEnum.AdvancedEditMaterialType.GROUP:
+                case MelrorixEnum.AdvancedEditMaterialType.Group:
                     _selectedGroupUuidList = selectedUuidList;
                     cmbField.Enabled = false;
                     iTabItem = Melrorix.MyControl.MyControl.TabItem.组别;
-                    cmbField.Items.Add(new MyItem() { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.GroupName, Text = AppLanguage.MyTextReplace_Combox_GroupName });
+                    cmbField.Items.Add(new MyItem() { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.Group, Text = AppLanguage.MyTextReplace_Combox_GroupName });
                     labelKey.Text = AppLanguage.MyPreSuffix_Label_Group;
                     break;
-                case MelrorixEnum.AdvancedEditMaterialType.PLAN:
+                case MelrorixEnum.AdvancedEditMaterialType.Plan:
                     _selectedPlanUuidList = selectedUuidList;
                     cmbField.Enabled = false;
                     iTabItem = Melrorix.MyControl.MyControl.TabItem.计划;
-                    cmbField.Items.Add(new MyItem() { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.PlanName, Text = AppLanguage.MyTextReplace_Combox_PlanName });
+                    cmbField.Items.Add(new MyItem() { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.Plan, Text = AppLanguage.MyTextReplace_Combox_PlanName });
                     labelKey.Text = AppLanguage.MyPreSuffix_Label_Plan;
                     break;
                 default: break;
@@ -168,13 +168,13 @@ namespace Melrorix.Windows
             foreach (MKeyWord entity in Keywords)
             {
                 // Rows tagged 正式数据 are always skipped, in both copy and edit mode.
-                if (entity.Tag == MelrorixEnum.OnlineType.正式数据)
+                if (entity.Tag == MelrorixEnum.OnlineType.CutDelete)
                 {
                     continue;
                 }
                 // Rows already marked for deletion can still serve as a copy source, but they are
                 // never edited in place.
-                if (!cbIsCopy.Checked && entity.Tag == MelrorixEnum.OnlineType.删除数据)
+                if (!cbIsCopy.Checked && entity.Tag == MelrorixEnum.OnlineType.Delete)
                 {
                     continue;
                 }
@@ -191,7 +191,7 @@ namespace Melrorix.Windows
                 if (cbIsCopy.Checked)
                 {
                     //复制新建数据。 一定是新建数据
-                    modelKeyWord.Tag = MelrorixEnum.OnlineType.新建数据;
+                    modelKeyWord.Tag = MelrorixEnum.OnlineType.Add;
                 }
                 else
                 {
@@ -200,9 +200,9 @@ namespace Melrorix.Windows
                     modelKeyWord.CpcId = entity.CpcId;
                     // A keyword that was created locally stays 新建数据 so it is still inserted on
                     // upload. Otherwise it becomes 修改数据 only when the presenter's check passes.
-                    if (modelKeyWord.Tag != MelrorixEnum.OnlineType.新建数据 && _keywordPresenter.GetKeywordValidate(modelKeyWord))
+                    if (modelKeyWord.Tag != MelrorixEnum.OnlineType.Add && _keywordPresenter.GetKeywordValidate(modelKeyWord))
                     {
-                        modelKeyWord.Tag = MelrorixEnum.OnlineType.修改数据;
+                        modelKeyWord.Tag = MelrorixEnum.OnlineType.Update;
                     }
                     aRepTags.Add(entity.RepeatTag.ToString());
                 }
@@ -231,7 +231,7 @@ namespace Melrorix.Windows
                 {
                     if (cbIsCopy.Checked)
                     {
-                        BKeyWord.Insert(aDBKey, aModelKeyWords);
+                        BKeyWord.Insert(aDBKey, aModelKeyWords, null);
                     }
                     else
                     {
@@ -247,12 +247,12 @@ namespace Melrorix.Windows
                                 BKeyWord.bindingDataKey.Remove(model.KeyWorduuid);
                             }
                         }
-                        BKeyWord.Update(aDBKey, aModelKeyWords);
+                        BKeyWord.Update(aDBKey, aModelKeyWords, null);
                     }
                     // Validation has to run after the insert or update, because it re-checks the
                     // local state of every row in the touched groups against both the old and the
                     // new repeat tags.
-                    BKeyWord.DataValidation(aDBKey, new List<string>(groupuuids).ToArray(), new List<string>(aRepTags).ToArray(), new List<string>(bRepTags).ToArray(), new EValidationcolumn[] { EValidationcolumn.LOCALSTATE });
+                    BKeyWord.DataValidation(aDBKey, new List<string>(groupuuids).ToArray(), new List<string>(aRepTags).ToArray(), new List<string>(bRepTags).ToArray(), new EValidationcolumn[] { EValidationcolumn.localstate });
                     // The old and new tags are merged after validation, so the cache purge below
                     // clears rows that shared either the old text or the new text.
                     aRepTags.UnionWith(bRepTags);
@@ -309,7 +309,7 @@ namespace Melrorix.Windows
             var bRepTags = new HashSet<string>();
             foreach (MIdea entity in IdeasToUpdate)
             {
-                if (entity.Tag == MelrorixEnum.OnlineType.正式数据)
+                if (entity.Tag == MelrorixEnum.OnlineType.CutDelete)
                 {
                     continue;
                 }
@@ -323,18 +323,18 @@ namespace Melrorix.Windows
                     var currentItem = (MelrorixEnum.ComBoxValue4AdvancedEditor)item.Value;
                     switch (currentItem)
                     {
-                        case MelrorixEnum.ComBoxValue4AdvancedEditor.IdeaTitle:
+                        case MelrorixEnum.ComBoxValue4AdvancedEditor.Title:
                             modelIdea.Title = MyTools.ReplaceSpace(tbAdd.Text + modelIdea.Title);
                             break;
-                        case MelrorixEnum.ComBoxValue4AdvancedEditor.IdeaDes1:
+                        case MelrorixEnum.ComBoxValue4AdvancedEditor.Des1:
                             modelIdea.Description1 = MyTools.ReplaceSpace(tbAdd.Text + modelIdea.Description1);
                             break;
-                        case MelrorixEnum.ComBoxValue4AdvancedEditor.IdeaDes2:
+                        case MelrorixEnum.ComBoxValue4AdvancedEditor.Des2:
                             modelIdea.Description2 = MyTools.ReplaceSpace(tbAdd.Text + modelIdea.Description2);
                             break;
                         // This option applies the same text to the title and to both description
                         // lines.
-                        case MelrorixEnum.ComBoxValue4AdvancedEditor.IdeaTitleAndDes:
+                        case MelrorixEnum.ComBoxValue4AdvancedEditor.TitleAndDesc:
                             modelIdea.Title = MyTools.ReplaceSpace(tbAdd.Text + modelIdea.Title);
                             modelIdea.Description1 = MyTools.ReplaceSpace(tbAdd.Text + modelIdea.Description1);
                             modelIdea.Description2 = MyTools.ReplaceSpace(tbAdd.Text + modelIdea.Description2);
@@ -345,27 +345,27 @@ namespace Melrorix.Windows
                 {
                     switch ((MelrorixEnum.ComBoxValue4AdvancedEditor)item.Value)
                     {
-                        case MelrorixEnum.ComBoxValue4AdvancedEditor.IdeaTitle:
+                        case MelrorixEnum.ComBoxValue4AdvancedEditor.Title:
                             modelIdea.Title = MyTools.ReplaceSpace(modelIdea.Title + tbAdd.Text);
                             break;
-                        case MelrorixEnum.ComBoxValue4AdvancedEditor.IdeaDes1:
+                        case MelrorixEnum.ComBoxValue4AdvancedEditor.Des1:
                             modelIdea.Description1 = MyTools.ReplaceSpace(modelIdea.Description1 + tbAdd.Text);
                             break;
-                        case MelrorixEnum.ComBoxValue4AdvancedEditor.IdeaDes2:
+                        case MelrorixEnum.ComBoxValue4AdvancedEditor.Des2:
                             modelIdea.Description2 = MyTools.ReplaceSpace(modelIdea.Description2 + tbAdd.Text);
                             break;
-                        case MelrorixEnum.ComBoxValue4AdvancedEditor.IdeaTitleAndDes:
+                        case MelrorixEnum.ComBoxValue4AdvancedEditor.TitleAndDesc:
                             modelIdea.Title = MyTools.ReplaceSpace(modelIdea.Title + tbAdd.Text);
                             modelIdea.Description1 = MyTools.ReplaceSpace(modelIdea.Description1 + tbAdd.Text);
                             modelIdea.Description2 = MyTools.ReplaceSpace(modelIdea.Description2 + tbAdd.Text);
                             break;
                     }
                 }
-                var validateResult = MelrorixEnum.ErrorCode.成功;
+                var validateResult = MelrorixEnum.ErrorCode.Succeed;
                 validateResult = RENNOTIA.Bll.ModelService.IdeaValue.Validate(modelIdea, BAccount.CurrentAccount.domains);
                 // LocalState takes the fresh validation result, whether or not it succeeds.
                 modelIdea.LocalState = validateResult;
-                if (validateResult != MelrorixEnum.ErrorCode.成功)
+                if (validateResult != MelrorixEnum.ErrorCode.Succeed)
                 {
                     modelIdea.LocalState = validateResult;
                 }
@@ -377,11 +377,11 @@ namespace Melrorix.Windows
                     // of the assignment above.
                     switch (entity.LocalState)
                     {
-                        case MelrorixEnum.ErrorCode.创意已存同标题或描述:
-                        case MelrorixEnum.ErrorCode.创意描述相同:
+                        case MelrorixEnum.ErrorCode.IdeaTitleRepeat:
+                        case MelrorixEnum.ErrorCode.IdeaTitleRepeat:
                         case MelrorixEnum.ErrorCode.外部预审驳回:
                         case MelrorixEnum.ErrorCode.内部预审驳回:
-                        case MelrorixEnum.ErrorCode.创意重复:
+                        case MelrorixEnum.ErrorCode.IdeaTitleRepeat:
                             modelIdea.LocalState = validateResult;
                             break;
                         default:
@@ -389,13 +389,13 @@ namespace Melrorix.Windows
                     }
                 }
                 if (cbIsCopy.Checked)
-                    modelIdea.Tag = MelrorixEnum.OnlineType.新建数据;
+                    modelIdea.Tag = MelrorixEnum.OnlineType.Add;
                 else
                 {
                     modelIdea.Ideauuid = entity.Ideauuid;
                     modelIdea.IdeaID = entity.IdeaID;
-                    if (modelIdea.Tag != MelrorixEnum.OnlineType.新建数据)
-                        modelIdea.Tag = MelrorixEnum.OnlineType.修改数据;
+                    if (modelIdea.Tag != MelrorixEnum.OnlineType.Add)
+                        modelIdea.Tag = MelrorixEnum.OnlineType.Update;
                 }
                 // Unlike keywords, the old tag is recorded in copy mode too, so validation covers
                 // the rows that share text with the source.
@@ -424,7 +424,7 @@ namespace Melrorix.Windows
                 {
                     if (cbIsCopy.Checked)
                     {
-                        BIdea.Insert(aDBKey, aModelIdeas);
+                        BIdea.Insert(aDBKey, aModelIdeas, null);
                     }
                     else
                     {
@@ -435,7 +435,7 @@ namespace Melrorix.Windows
                         // after. So the old-tag argument already contains the new tags.
                         aRepTags.UnionWith(bRepTags);
                     }
-                    BIdea.DataValidation(aDBKey, new List<string>(grpUuids).ToArray(), new List<string>(aRepTags).ToArray(), new List<string>(bRepTags).ToArray(), new EValidationcolumn[] { EValidationcolumn.LOCALSTATE });
+                    BIdea.DataValidation(aDBKey, new List<string>(grpUuids).ToArray(), new List<string>(aRepTags).ToArray(), new List<string>(bRepTags).ToArray(), new EValidationcolumn[] { EValidationcolumn.localstate });
                     // Cached idea rows are purged only after an in-place edit. Copies are new rows
                     // with no cache entries.
                     if (!cbIsCopy.Checked)
@@ -479,7 +479,7 @@ namespace Melrorix.Windows
             // new uuids are assigned below so the inserted rows do not collide with the sources.
             foreach (var entity in selectedExtraideas)
             {
-                if (entity.Tag == MelrorixEnum.OnlineType.正式数据)
+                if (entity.Tag == MelrorixEnum.OnlineType.CutDelete)
                 {
                     continue;
                 }
@@ -500,7 +500,7 @@ namespace Melrorix.Windows
                                     // its backup, so the upload step sends only real changes.
                                     if (sc.Name != sc.NameBackup)
                                     {
-                                        sc.NameTag = MelrorixEnum.ColumnState.NEW;
+                                        sc.NameTag = MelrorixEnum.ColumnState.Changed;
                                     }
                                 }
                             );
@@ -514,7 +514,7 @@ namespace Melrorix.Windows
                                     sc.Url = !string.IsNullOrEmpty(sc.Name) ? RENNOTIA.BizConst.Validator.Domain.Util.StringUtils.Substring(this.tbAdd.Text + sc.Url, 2014) : sc.Url;
                                     if (sc.Url != sc.UrlBackup)
                                     {
-                                        sc.UrlTag = MelrorixEnum.ColumnState.NEW;
+                                        sc.UrlTag = MelrorixEnum.ColumnState.Changed;
                                     }
                                 }
                             );
@@ -534,7 +534,7 @@ namespace Melrorix.Windows
                                     sc.Name = !string.IsNullOrEmpty(sc.Name) ? RENNOTIA.BizConst.Validator.Domain.Util.StringUtils.Substring(sc.Name + this.tbAdd.Text, 50) : "";
                                     if (sc.Name != sc.NameBackup)
                                     {
-                                        sc.NameTag = MelrorixEnum.ColumnState.NEW;
+                                        sc.NameTag = MelrorixEnum.ColumnState.Changed;
                                     }
                                 }
                             );
@@ -546,7 +546,7 @@ namespace Melrorix.Windows
                                     sc.Url = !string.IsNullOrEmpty(sc.Name) ? RENNOTIA.BizConst.Validator.Domain.Util.StringUtils.Substring(sc.Url + this.tbAdd.Text, 2014) : sc.Url;
                                     if (sc.Url != sc.UrlBackup)
                                     {
-                                        sc.UrlTag = MelrorixEnum.ColumnState.NEW;
+                                        sc.UrlTag = MelrorixEnum.ColumnState.Changed;
                                     }
                                 }
                             );
@@ -563,19 +563,19 @@ namespace Melrorix.Windows
                     // Copies reset the server id and the review statuses and get fresh uuids for
                     // the extraidea, every sublink and the first picture. The first picture is
                     // indexed directly, so PicList must not be empty.
-                    entity.Tag = MelrorixEnum.OnlineType.新建数据;
+                    entity.Tag = MelrorixEnum.OnlineType.Add;
                     entity.ExtraideaId = 0;
-                    entity.SubchainStatus = MelrorixEnum.StatusAll.DEFAULT;
-                    entity.PicStatus = MelrorixEnum.StatusAll.DEFAULT;
+                    entity.SubchainStatus = MelrorixEnum.StatusAll.None;
+                    entity.PicStatus = MelrorixEnum.StatusAll.None;
                     entity.Extraideauuid = BExtraidea.NewUUID(aDBKey);
                     entity.SubchainList.ToList().ForEach(sc => sc.Subchainuuid = MyTools.NewGuid());
                     entity.PicList[0].Picuuid = MyTools.NewGuid();
                 }
                 else
                 {
-                    if (entity.Tag != MelrorixEnum.OnlineType.新建数据)
+                    if (entity.Tag != MelrorixEnum.OnlineType.Add)
                     {
-                        entity.Tag = MelrorixEnum.OnlineType.修改数据;
+                        entity.Tag = MelrorixEnum.OnlineType.Update;
                     }
                 }
                 extraideas.Add(entity);
@@ -594,16 +594,16 @@ namespace Melrorix.Windows
                 {
                     if (cbIsCopy.Checked)
                     {
-                        BExtraidea.Insert(aDBKey, extraideas);
+                        BExtraidea.Insert(aDBKey, extraideas, null);
                         // After an insert, both device types are revalidated for the affected
                         // groups.
                         BExtraidea.DataValidation(aDBKey, new List<string>(grpUuids).ToArray(),
-                            MelrorixEnum.DeviceType.MOBILE, MelrorixEnum.DeviceType
+                            MelrorixEnum.DeviceType.Mobile, MelrorixEnum.DeviceType
                             .COMPUTER);
                     }
                     else
                     {
-                        BExtraidea.Update(aDBKey, extraideas);
+                        BExtraidea.Update(aDBKey, extraideas, null);
                         // After an edit, cache entries are dropped by the selected uuids directly,
                         // because extraideas have no repeat-tag lookup here.
                         foreach (string uuid in this._selectedExtraideaUuidList)
@@ -648,7 +648,7 @@ namespace Melrorix.Windows
             var bRepTags = new HashSet<string>();
             foreach (MGroup entity in GroupsToUpdate)
             {
-                if (entity.Tag == MelrorixEnum.OnlineType.正式数据)
+                if (entity.Tag == MelrorixEnum.OnlineType.CutDelete)
                 {
                     continue;
                 }
@@ -661,9 +661,9 @@ namespace Melrorix.Windows
                 // The name column is flagged only when it changed from the backup.
                 if (modelGroup.GroupName != modelGroup.GroupNameBackup)
                 {
-                    modelGroup.GroupNameTag = MelrorixEnum.ColumnState.NEW;
+                    modelGroup.GroupNameTag = MelrorixEnum.ColumnState.Changed;
                 }
-                var validateResult = MelrorixEnum.ErrorCode.成功;
+                var validateResult = MelrorixEnum.ErrorCode.Succeed;
 
                 modelGroup.LocalState = RENNOTIA.Bll.ModelService.GroupValue.Validate(modelGroup);
                 aRepTags.Add(entity.RepeatTag.ToString());
@@ -674,18 +674,18 @@ namespace Melrorix.Windows
                 int count = BGroup.GetSameNameGroups(aDBKey, modelGroup).Count;
                 if (count > 0)
                 {
-                    modelGroup.LocalState = MelrorixEnum.ErrorCode.组别名已存在;
+                    modelGroup.LocalState = MelrorixEnum.ErrorCode.GroupNameRepeat;
                 }
                 // Copies keep the copied uuid here, while plans get a new uuid. Whatever Insert
                 // does with the copied uuid decides whether this creates a separate row.
                 if (cbIsCopy.Checked)
-                    modelGroup.Tag = MelrorixEnum.OnlineType.新建数据;
+                    modelGroup.Tag = MelrorixEnum.OnlineType.Add;
                 else
                 {
                     modelGroup.Groupuuid = entity.Groupuuid;
                     modelGroup.GroupID = entity.GroupID;
-                    if (modelGroup.Tag != MelrorixEnum.OnlineType.新建数据)
-                        modelGroup.Tag = MelrorixEnum.OnlineType.修改数据;
+                    if (modelGroup.Tag != MelrorixEnum.OnlineType.Add)
+                        modelGroup.Tag = MelrorixEnum.OnlineType.Update;
                 }
                 bRepTags.Add(modelGroup.RepeatTag.ToString());
                 aModelGroups.Add(modelGroup);
@@ -704,12 +704,12 @@ namespace Melrorix.Windows
                  {
                      if (cbIsCopy.Checked)
                      {
-                         BGroup.Insert(aDBKey, aModelGroups);
+                         BGroup.Insert(aDBKey, aModelGroups, null);
                      }
                      else
                      {
                          aRepTags.UnionWith(bRepTags);
-                         BGroup.Update(aDBKey, aModelGroups);
+                         BGroup.Update(aDBKey, aModelGroups, null);
                      }
                      if (!cbIsCopy.Checked)
                      {
@@ -753,7 +753,7 @@ namespace Melrorix.Windows
             var bRepTags = new HashSet<string>();
             foreach (MPlan entity in PlansToUpdate)
             {
-                if (entity.Tag == MelrorixEnum.OnlineType.正式数据)
+                if (entity.Tag == MelrorixEnum.OnlineType.CutDelete)
                 {
                     continue;
                 }
@@ -763,9 +763,9 @@ namespace Melrorix.Windows
                 modelPlan.CpcPlanName = radioPre.Checked ? MyTools.ReplaceSpace(tbAdd.Text + modelPlan.CpcPlanName) : MyTools.ReplaceSpace(modelPlan.CpcPlanName + tbAdd.Text);
                 if (modelPlan.CpcPlanName != modelPlan.CpcPlanNameBackup)
                 {
-                    modelPlan.CpcPlanNameTag = MelrorixEnum.ColumnState.NEW;
+                    modelPlan.CpcPlanNameTag = MelrorixEnum.ColumnState.Changed;
                 }
-                var validateResult = MelrorixEnum.ErrorCode.成功;
+                var validateResult = MelrorixEnum.ErrorCode.Succeed;
 
                 modelPlan.LocalState = RENNOTIA.Bll.ModelService.PlanValue.Validate(modelPlan);
                 aRepTags.Add(entity.RepeatTag.ToString());
@@ -775,11 +775,11 @@ namespace Melrorix.Windows
                 int count = BPlan.GetSameNamePlans(aDBKey, modelPlan).Count;
                 if (count > 0)
                 {
-                    modelPlan.LocalState = MelrorixEnum.ErrorCode.计划名已存在;
+                    modelPlan.LocalState = MelrorixEnum.ErrorCode.PlanNameRepeat;
                 }
                 if (cbIsCopy.Checked)
                 {
-                    modelPlan.Tag = MelrorixEnum.OnlineType.新建数据;
+                    modelPlan.Tag = MelrorixEnum.OnlineType.Add;
                     // Each copied plan gets a fresh uuid, collected in addUuuids so that only the
                     // new nodes are appended to the tree.
                     modelPlan.Planuuid = BPlan.NewUUID(aDBKey);
@@ -789,9 +789,9 @@ namespace Melrorix.Windows
                 {
                     modelPlan.Planuuid = entity.Planuuid;
                     modelPlan.CpcPlanId = entity.CpcPlanId;
-                    if (modelPlan.Tag != MelrorixEnum.OnlineType.新建数据)
+                    if (modelPlan.Tag != MelrorixEnum.OnlineType.Add)
                     {
-                        modelPlan.Tag = MelrorixEnum.OnlineType.修改数据;
+                        modelPlan.Tag = MelrorixEnum.OnlineType.Update;
                     }
                     // Edited plan uuids are collected so that only those nodes are refreshed in
                     // the tree.
@@ -814,12 +814,12 @@ namespace Melrorix.Windows
                 {
                     if (cbIsCopy.Checked)
                     {
-                        BPlan.Insert(aDBKey, aModelPlans);
+                        BPlan.Insert(aDBKey, aModelPlans, null);
                     }
                     else
                     {
                         aRepTags.UnionWith(bRepTags);
-                        BPlan.Update(aDBKey, aModelPlans);
+                        BPlan.Update(aDBKey, aModelPlans, null);
                     }
                     if (!cbIsCopy.Checked)
                     {

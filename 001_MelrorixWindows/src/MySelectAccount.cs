@@ -82,7 +82,7 @@ namespace Melrorix.Windows
 
             aDbkey = new DBKey()
             {
-                Type = DBType.Account,
+                Type = DBType.Melrorix,
                 Key = BAccount.CurrentAccount.AccountID.ToString()//在这个方法中不能获取currentaccount，因为可能存在当前账户切换的情况
             };
         }

@@ -42,7 +42,7 @@ namespace Melrorix.Windows
         {
             aDbkey = new DBKey()
             {
-                Type = DBType.Account,
+                Type = DBType.Melrorix,
                 Key = _account.AccountID.ToString()
             };
             _plans = BPlan.GetPlanByAccountuuid(aDbkey, _account.Accountuuid);

@@ -48,7 +48,7 @@ namespace Melrorix.Windows
         public MyTextReplace(List<string> selectedUuidList, MelrorixEnum.AdvancedEditMaterialType materialType)
         {
             InitializeComponent();
-            aDBKey = new DBKey { Type = DBType.Account, Key = BUser.CurrentUser.AccountID.ToString() };
+            aDBKey = new DBKey { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
             ActiveControl = tbFind;
             switch (materialType)
             {
@@ -63,9 +63,9 @@ namespace Melrorix.Windows
                     cmbFindType.Enabled = true;
                     iTabItem = TabItem.Idea;
                     cmbFindType.Items.Add(new MyItem { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.Title, Text = AppLanguage.MyTextReplace_Combox_Title });
-                    cmbFindType.Items.Add(new MyItem { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.Description1, Text = AppLanguage.MyTextReplace_Combox_Des1 });
-                    cmbFindType.Items.Add(new MyItem { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.Description2, Text = AppLanguage.MyTextReplace_Combox_Des2 });
-                    cmbFindType.Items.Add(new MyItem { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.TitleAndDescription, Text = AppLanguage.MyTextReplace_Combox_TitleAndDesc });
+                    cmbFindType.Items.Add(new MyItem { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.Des1, Text = AppLanguage.MyTextReplace_Combox_Des1 });
+                    cmbFindType.Items.Add(new MyItem { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.Des2, Text = AppLanguage.MyTextReplace_Combox_Des2 });
+                    cmbFindType.Items.Add(new MyItem { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.TitleAndDesc, Text = AppLanguage.MyTextReplace_Combox_TitleAndDesc });
                     break;
                 case MelrorixEnum.AdvancedEditMaterialType.Extraidea:
                     _selectedExtraideaUuidList = selectedUuidList;
@@ -78,13 +78,13 @@ namespace Melrorix.Windows
                     _selectedGroupUuidList = selectedUuidList;
                     cmbFindType.Enabled = false;
                     iTabItem = TabItem.Group;
-                    cmbFindType.Items.Add(new MyItem { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.GroupName, Text = AppLanguage.MyTextReplace_Combox_GroupName });
+                    cmbFindType.Items.Add(new MyItem { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.Group, Text = AppLanguage.MyTextReplace_Combox_GroupName });
                     break;
                 case MelrorixEnum.AdvancedEditMaterialType.Plan:
                     _selectedPlanUuidList = selectedUuidList;
                     cmbFindType.Enabled = false;
                     iTabItem = TabItem.Plan;
-                    cmbFindType.Items.Add(new MyItem { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.PlanName, Text = AppLanguage.MyTextReplace_Combox_PlanName });
+                    cmbFindType.Items.Add(new MyItem { Value = MelrorixEnum.ComBoxValue4AdvancedEditor.Plan, Text = AppLanguage.MyTextReplace_Combox_PlanName });
                     break;
             }
             cmbFindType.SelectedIndex = 0;
@@ -249,9 +249,9 @@ namespace Melrorix.Windows
 
                 // Without copy, only keywords still marked 未上线 are edited in place; with copy, any
                 // matching keyword except 不在线 is duplicated as a new 未上线 row.
-                if (!cbIsCopy.Checked && aSelectedKeyword.Tag != OnlineType.未上线)
+                if (!cbIsCopy.Checked && aSelectedKeyword.Tag != OnlineType.Add)
                     continue;
-                if (aSelectedKeyword.Tag != OnlineType.不在线 && aRegex.IsMatch(aSelectedKeyword.Cpc))
+                if (aSelectedKeyword.Tag != OnlineType.Delete && aRegex.IsMatch(aSelectedKeyword.Cpc))
                 {
                     MKeyWord aModelKeyWord = new MKeyWord();
                     RENNOTIA.Bll.ModelService.KeywordValue.Copy(aSelectedKeyword, ref aModelKeyWord);
@@ -271,19 +271,19 @@ namespace Melrorix.Windows
                     aModelKeyWord.RepeatTag = RENNOTIA.Bll.ModelService.KeywordValue.GetKeywordRepeatTag(aModelKeyWord.Groupuuid, aModelKeyWord.Cpc);
                     bRepTags.Add(aModelKeyWord.RepeatTag.ToString());
                     groupuuids.Add(aModelKeyWord.Groupuuid);
-                    aModelKeyWord.LocalState = ErrorCode.未验证;
+                    aModelKeyWord.LocalState = ErrorCode.Succeed;
                     aModelKeyWord.LocalState = RENNOTIA.Bll.ModelService.KeywordValue.Validate(aModelKeyWord, BAccount.CurrentAccount.domains);
                     if (cbIsCopy.Checked)
                     {
-                        aModelKeyWord.Tag = OnlineType.未上线;
+                        aModelKeyWord.Tag = OnlineType.Add;
                     }
                     else
                     {
                         aModelKeyWord.KeyWorduuid = aSelectedKeyword.KeyWorduuid;
                         aModelKeyWord.CpcId = aSelectedKeyword.CpcId;
-                        if (aModelKeyWord.Tag != OnlineType.未上线 && _keywordPresenter.GetKeywordValidate(aModelKeyWord))
+                        if (aModelKeyWord.Tag != OnlineType.Add && _keywordPresenter.GetKeywordValidate(aModelKeyWord))
                         {
-                            aModelKeyWord.Tag = OnlineType.已修改;
+                            aModelKeyWord.Tag = OnlineType.Update;
                         }
                     }
 
@@ -304,11 +304,11 @@ namespace Melrorix.Windows
                 {
                     if (cbIsCopy.Checked)
                     {
-                        BKeyWord.Insert(aDBKey, aModelKeyWords);
+                        BKeyWord.Insert(aDBKey, aModelKeyWords, null);
                     }
                     else
                     {
-                        BKeyWord.Update(aDBKey, aModelKeyWords);
+                        BKeyWord.Update(aDBKey, aModelKeyWords, null);
                     }
 
                     // DataValidation receives both the old and the new repeat tags, so rows that
@@ -387,7 +387,7 @@ namespace Melrorix.Windows
                     m_Warning.ShowDialog();
                     return;
                 }
-                if (sIdea.Tag == OnlineType.不在线)
+                if (sIdea.Tag == OnlineType.Delete)
                     continue;
                 MIdea aModelIdea = new MIdea();
                 RENNOTIA.Bll.ModelService.IdeaValue.Copy(sIdea, ref aModelIdea);
@@ -403,7 +403,7 @@ namespace Melrorix.Windows
                         // A field is flagged as changed only when it differs from its backup, so
                         // replacing text with an identical string leaves the tag untouched.
                         if (aModelIdea.TitleBackup != aModelIdea.Title)
-                            aModelIdea.TitleTag = MelrorixEnum.ColumnState.已修改;
+                            aModelIdea.TitleTag = MelrorixEnum.ColumnState.Changed;
                         break;
                     case 1:
                         if (!aRegex.IsMatch(aModelIdea.Description1))
@@ -411,7 +411,7 @@ namespace Melrorix.Windows
                         aModelIdea.Description1 = Regex.Replace(aModelIdea.Description1, aRegexStr,
                             tbReplace.Text, aOption);
                         if (aModelIdea.Description1Backup != aModelIdea.Description1)
-                            aModelIdea.Description1Tag = MelrorixEnum.ColumnState.已修改;
+                            aModelIdea.Description1Tag = MelrorixEnum.ColumnState.Changed;
                         break;
                     case 2:
                         if (!aRegex.IsMatch(aModelIdea.Description2))
@@ -421,7 +421,7 @@ namespace Melrorix.Windows
                             tbReplace.Text,
                             aOption);
                         if (aModelIdea.Description2Backup != aModelIdea.Description2)
-                            aModelIdea.Description2Tag = MelrorixEnum.ColumnState.已修改;
+                            aModelIdea.Description2Tag = MelrorixEnum.ColumnState.Changed;
                         break;
                     case 3:
                         // Any one field matching admits the ad text; all three fields are then run
@@ -435,19 +435,19 @@ namespace Melrorix.Windows
                             tbReplace.Text,
                             aOption);
                         if (aModelIdea.TitleBackup != aModelIdea.Title)
-                            aModelIdea.TitleTag = MelrorixEnum.ColumnState.已修改;
+                            aModelIdea.TitleTag = MelrorixEnum.ColumnState.Changed;
                         aModelIdea.Description1 = Regex.Replace(
                             aModelIdea.Description1,
                             aRegexStr, tbReplace.Text,
                             aOption);
                         if (aModelIdea.Description1Backup != aModelIdea.Description1)
-                            aModelIdea.Description1Tag = MelrorixEnum.ColumnState.已修改;
+                            aModelIdea.Description1Tag = MelrorixEnum.ColumnState.Changed;
                         aModelIdea.Description2 = Regex.Replace(
                             aModelIdea.Description2,
                             aRegexStr, tbReplace.Text,
                             aOption);
                         if (aModelIdea.Description2Backup != aModelIdea.Description2)
-                            aModelIdea.Description2Tag = MelrorixEnum.ColumnState.已修改;
+                            aModelIdea.Description2Tag = MelrorixEnum.ColumnState.Changed;
                         break;
                 }
                 if (!cbIsCopy.Checked)
@@ -466,15 +466,15 @@ namespace Melrorix.Windows
                     aModelIdea.LocalState = RENNOTIA.Bll.ModelService.IdeaValue.Validate(aModelIdea, BAccount.CurrentAccount.domains);
                     if (cbIsCopy.Checked)
                     {
-                        aModelIdea.Tag = OnlineType.未上线;
+                        aModelIdea.Tag = OnlineType.Add;
                     }
                     else
                     {
                         aModelIdea.Ideauuid = sIdea.Ideauuid;
                         aModelIdea.IdeaID = sIdea.IdeaID;
-                        if (aModelIdea.Tag != OnlineType.未上线)
+                        if (aModelIdea.Tag != OnlineType.Add)
                         {
-                            aModelIdea.Tag = OnlineType.已修改;
+                            aModelIdea.Tag = OnlineType.Update;
                         }
                     }
                     aModelIdeas.Add(aModelIdea);
@@ -500,7 +500,7 @@ namespace Melrorix.Windows
                     {
                         if (cbIsCopy.Checked)
                         {
-                            BIdea.Insert(aDBKey, aModelIdeas);
+                            BIdea.Insert(aDBKey, aModelIdeas, null);
                         }
                         else
                         {
@@ -567,7 +567,7 @@ namespace Melrorix.Windows
             HashSet<string> groupuuids = new HashSet<string>();
             foreach (var extraidea in selectedExtraideas)
             {
-                if (extraidea.Tag == OnlineType.不在线)
+                if (extraidea.Tag == OnlineType.Delete)
                     continue;
                 // The empty check applies only when the replace box is truly empty, not
                 // whitespace; for URLs it only counts sublinks that also have a name.
@@ -595,7 +595,7 @@ namespace Melrorix.Windows
                                 aRegexStr, tbReplace.Text, cbIsCaseSensitive.Checked ? RegexOptions.None : RegexOptions.IgnoreCase),
                                 50);
                             if (sc.NameBackup != sc.Name)
-                                sc.NameTag = MelrorixEnum.ColumnState.已修改;
+                                sc.NameTag = MelrorixEnum.ColumnState.Changed;
                         });
                         break;
                     case 1:
@@ -608,7 +608,7 @@ namespace Melrorix.Windows
                                     aRegexStr, tbReplace.Text, cbIsCaseSensitive.Checked ? RegexOptions.None : RegexOptions.IgnoreCase),
                                     2014);
                                 if (sc.UrlBackup != sc.Url)
-                                    sc.UrlTag = MelrorixEnum.ColumnState.已修改;
+                                    sc.UrlTag = MelrorixEnum.ColumnState.Changed;
                             });
                         break;
                 }
@@ -618,12 +618,12 @@ namespace Melrorix.Windows
 
                 if (cbIsCopy.Checked)
                 {
-                    extraidea.Tag = OnlineType.未上线;
+                    extraidea.Tag = OnlineType.Add;
                     // A copied sublink set must not keep the server id or the old uuids, or the
                     // insert would collide with the source; its review state is reset to 待审核.
                     extraidea.ExtraideaId = 0;
-                    extraidea.SubchainStatus = MelrorixEnum.StatusAll.待审核;
-                    extraidea.PicStatus = MelrorixEnum.StatusAll.待审核;
+                    extraidea.SubchainStatus = MelrorixEnum.StatusAll.None;
+                    extraidea.PicStatus = MelrorixEnum.StatusAll.None;
                     extraidea.Extraideauuid = BExtraidea.NewUUID(aDBKey);
                     extraidea.SubchainList.ToList().ForEach(
                         sc => sc.Subchainuuid = MyTools.NewGuid());
@@ -633,9 +633,9 @@ namespace Melrorix.Windows
                 }
                 else
                 {
-                        if (extraidea.Tag != OnlineType.未上线)
+                        if (extraidea.Tag != OnlineType.Add)
                         {
-                            extraidea.Tag = OnlineType.已修改;
+                            extraidea.Tag = OnlineType.Update;
                         }
                 }
                 updateExtraideas.Add(extraidea);
@@ -661,13 +661,13 @@ namespace Melrorix.Windows
                     {
                         if (cbIsCopy.Checked)
                         {
-                            BExtraidea.Insert(aDBKey, updateExtraideas);
+                            BExtraidea.Insert(aDBKey, updateExtraideas, null);
                             BExtraidea.DataValidation(aDBKey, groupuuids.ToList().ToArray(),
-                                    new DeviceType[] { DeviceType.PC, DeviceType.MOBILE} );
+                                    new DeviceType[] { DeviceType.Pc, DeviceType.Mobile} );
                         }
                         else
                         {
-                            BExtraidea.Update(aDBKey, updateExtraideas);
+                            BExtraidea.Update(aDBKey, updateExtraideas, null);
                             // In-place edits purge the cache only for the selected uuids, since
                             // sublink sets carry no repeat tags here.
                             foreach (string item_basic in _selectedExtraideaUuidList)
@@ -721,7 +721,7 @@ namespace Melrorix.Windows
                     m_Warning.ShowDialog();
                     return;
                 }
-                if (modelGroup.Tag == OnlineType.不在线)
+                if (modelGroup.Tag == OnlineType.Delete)
                     continue;
                 MGroup aModelGroup = new MGroup();
                 RENNOTIA.Bll.ModelService.GroupValue.Copy(modelGroup, ref aModelGroup);
@@ -733,7 +733,7 @@ namespace Melrorix.Windows
                         aModelGroup.GroupName = Regex.Replace(aModelGroup.GroupName, aRegexStr,
                             tbReplace.Text, aOption);
                         if (aModelGroup.GroupNameBackup != aModelGroup.GroupName)
-                            aModelGroup.GroupNameTag = MelrorixEnum.ColumnState.已修改;
+                            aModelGroup.GroupNameTag = MelrorixEnum.ColumnState.Changed;
                         break;
                 }
                 if (!cbIsCopy.Checked)
@@ -752,19 +752,19 @@ namespace Melrorix.Windows
                     int sameNameCount = modelGroups_tem.Count;
                     if (sameNameCount >= maxSameCount)
                     {
-                        aModelGroup.LocalState = MelrorixEnum.ErrorCode.推广组名称重复;
+                        aModelGroup.LocalState = MelrorixEnum.ErrorCode.GroupNameRepeat;
                     }
                     if (cbIsCopy.Checked)
                     {
-                        aModelGroup.Tag = OnlineType.未上线;
+                        aModelGroup.Tag = OnlineType.Add;
                     }
                     else
                     {
                         aModelGroup.Groupuuid = modelGroup.Groupuuid;
                         aModelGroup.GroupID = modelGroup.GroupID;
-                        if (aModelGroup.Tag != OnlineType.未上线)
+                        if (aModelGroup.Tag != OnlineType.Add)
                         {
-                            aModelGroup.Tag = OnlineType.已修改;
+                            aModelGroup.Tag = OnlineType.Update;
                         }
                     }
                     // Only groups actually changed are collected, and each uuid once, for the
@@ -796,12 +796,12 @@ namespace Melrorix.Windows
                     {
                         if (cbIsCopy.Checked)
                         {
-                            BGroup.Insert(aDBKey, aModelGroups);
+                            BGroup.Insert(aDBKey, aModelGroups, null);
                         }
                         else
                         {
                             aRepTags.UnionWith(bRepTags);
-                            BGroup.Update(aDBKey, aModelGroups);
+                            BGroup.Update(aDBKey, aModelGroups, null);
                         }
                         if (!cbIsCopy.Checked)
                         {
@@ -863,7 +863,7 @@ namespace Melrorix.Windows
                     m_Warning.ShowDialog();
                     return;
                 }
-                if (modelPlan.Tag == OnlineType.不在线)
+                if (modelPlan.Tag == OnlineType.Delete)
                     continue;
                 MPlan aModelPlan = new MPlan();
                 RENNOTIA.Bll.ModelService.PlanValue.Copy(modelPlan, ref aModelPlan);
@@ -875,7 +875,7 @@ namespace Melrorix.Windows
                         aModelPlan.CpcPlanName = Regex.Replace(aModelPlan.CpcPlanName, aRegexStr,
                             tbReplace.Text, aOption);
                         if (aModelPlan.CpcPlanNameBackup != aModelPlan.CpcPlanName)
-                            aModelPlan.CpcPlanNameTag = MelrorixEnum.ColumnState.已修改;
+                            aModelPlan.CpcPlanNameTag = MelrorixEnum.ColumnState.Changed;
                         break;
                 }
                 if (!cbIsCopy.Checked)
@@ -898,20 +898,20 @@ namespace Melrorix.Windows
 
                     if (sameNameCount >= maxSameCount)
                     {
-                        aModelPlan.LocalState = MelrorixEnum.ErrorCode.推广计划名称重复;
+                        aModelPlan.LocalState = MelrorixEnum.ErrorCode.PlanNameRepeat;
                     }
 
                     if (cbIsCopy.Checked)
                     {
-                        aModelPlan.Tag = OnlineType.未上线;
+                        aModelPlan.Tag = OnlineType.Add;
                     }
                     else
                     {
                         aModelPlan.Planuuid = modelPlan.Planuuid;
                         aModelPlan.CpcPlanId = modelPlan.CpcPlanId;
-                        if (aModelPlan.Tag != OnlineType.未上线)
+                        if (aModelPlan.Tag != OnlineType.Add)
                         {
-                            aModelPlan.Tag = OnlineType.已修改;
+                            aModelPlan.Tag = OnlineType.Update;
                         }
                         // Only in-place edits record uuids; copied plans are new, so the whole
                         // plan tree is rebuilt instead.
@@ -943,12 +943,12 @@ namespace Melrorix.Windows
                     {
                         if (cbIsCopy.Checked)
                         {
-                            BPlan.Insert(aDBKey, aModelPlans);
+                            BPlan.Insert(aDBKey, aModelPlans, null);
                         }
                         else
                         {
                             aRepTags.UnionWith(bRepTags);
-                            BPlan.Update(aDBKey, aModelPlans);
+                            BPlan.Update(aDBKey, aModelPlans, null);
                         }
                         if (!cbIsCopy.Checked)
                         {

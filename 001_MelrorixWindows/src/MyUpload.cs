@@ -554,7 +554,7 @@ namespace Melrorix.Windows
             _uploadPresenter = new UploadPresenter();
             // This account key is passed to every MyUploadService call that writes returned ids to
             // the local database.
-            aDbkey = new DBKey { Type = DBType.Account, Key = _account.AccountID.ToString() };
+            aDbkey = new DBKey { Type = DBType.Melrorix, Key = _account.AccountID.ToString() };
             IsUserCancel = false;
             backWorker = new BackgroundWorker
             {
@@ -826,7 +826,7 @@ namespace Melrorix.Windows
         //删除推广组
         private void DeleteGroup()
         {
-            List<MGroup> grList = _groups.FindAll(model => model.Tag == OnlineType.Del);
+            List<MGroup> grList = _groups.FindAll(model => model.Tag == OnlineType.Delete);
             // Group deletes go out in batches of 100; group adds and updates use batchSize.
             UploadGroupBatches(grList, 100, doGroupDelete, "删除推广组：{0}个,{1}毫秒");
         }
@@ -834,14 +834,14 @@ namespace Melrorix.Windows
         //上传推广组
         private void UpdateGroup()
         {
-            List<MGroup> grList = _groups.FindAll(model => model.Tag == OnlineType.Change);
+            List<MGroup> grList = _groups.FindAll(model => model.Tag == OnlineType.Update);
             UploadGroupBatches(grList, batchSize, doGroupUpdate, "上传更新推广组：{0}个,{1}毫秒");
         }
 
         //上传添加推广组
         private void AddGroup()
         {
-            List<MGroup> grList = _groups.FindAll(model => model.Tag == OnlineType.New);
+            List<MGroup> grList = _groups.FindAll(model => model.Tag == OnlineType.Add);
             UploadGroupBatches(grList, batchSize, doGroupAdd, "上传添加推广组：{0}个,{1}毫秒");
         }
 
@@ -910,7 +910,7 @@ namespace Melrorix.Windows
         {
             // Only an account tagged Change is sent. Sending it clears isFirst for everything
             // after.
-            if ((OnlineType)_account.Tag == OnlineType.Change)
+            if ((OnlineType)_account.Tag == OnlineType.Update)
             {
                 watcher.Reset();
                 watcher.Start();
@@ -926,7 +926,7 @@ namespace Melrorix.Windows
         //删除计划
         private void DeletePlan()
         {
-            List<MPlan> deList = _plans.FindAll(model => model.Tag == OnlineType.Del);
+            List<MPlan> deList = _plans.FindAll(model => model.Tag == OnlineType.Delete);
             watcher.Reset();
             watcher.Start();
             foreach (MPlan plan in deList)
@@ -955,7 +955,7 @@ namespace Melrorix.Windows
         //上传计划
         private void UpdatePlan()
         {
-            List<MPlan> upList = _plans.FindAll(model => model.Tag == OnlineType.Change);
+            List<MPlan> upList = _plans.FindAll(model => model.Tag == OnlineType.Update);
             watcher.Reset();
             watcher.Start();
             foreach (MPlan plan in upList)
@@ -979,7 +979,7 @@ namespace Melrorix.Windows
         //上传添加计划
         private void AddPlan()
         {
-            List<MPlan> addList = _plans.FindAll(model => model.Tag == OnlineType.New);
+            List<MPlan> addList = _plans.FindAll(model => model.Tag == OnlineType.Add);
             watcher.Reset();
             watcher.Start();
             foreach (MPlan plan in addList)
@@ -1006,7 +1006,7 @@ namespace Melrorix.Windows
         private void DeleteIdea()
         {
             // Same batching and waiting as UploadGroupBatches, with batchSize items per batch.
-            List<MIdea> idList = _ideas.FindAll(model => model.Tag == OnlineType.Del);
+            List<MIdea> idList = _ideas.FindAll(model => model.Tag == OnlineType.Delete);
             if (idList.Count < 1)
             {
                 return;
@@ -1046,7 +1046,7 @@ namespace Melrorix.Windows
         //删除附加创意
         private void DeleteExtraIdea()
         {
-            List<MExtraidea> exList = _exideas.FindAll(model => model.Tag == OnlineType.Del);
+            List<MExtraidea> exList = _exideas.FindAll(model => model.Tag == OnlineType.Delete);
             if (exList.Count < 1)
             {
                 return;
@@ -1086,7 +1086,7 @@ namespace Melrorix.Windows
         //删除关键词
         private void DeleteKeyword()
         {
-            List<MKeyWord> keyList = _keys.FindAll(k => k.Tag == OnlineType.Del);
+            List<MKeyWord> keyList = _keys.FindAll(k => k.Tag == OnlineType.Delete);
             if (keyList.Count < 1)
             {
                 return;
@@ -1125,7 +1125,7 @@ namespace Melrorix.Windows
         //上传创意
         private void UpdateIdea()
         {
-            List<MIdea> idList = _ideas.FindAll(model => model.Tag == OnlineType.Change);
+            List<MIdea> idList = _ideas.FindAll(model => model.Tag == OnlineType.Update);
             if (idList.Count < 1)
             {
                 return;
@@ -1165,7 +1165,7 @@ namespace Melrorix.Windows
         //上传附加创意
         private void UpdateExtraIdea()
         {
-            List<MExtraidea> exList = _exideas.FindAll(model => model.Tag == OnlineType.Change);
+            List<MExtraidea> exList = _exideas.FindAll(model => model.Tag == OnlineType.Update);
             if (exList.Count < 1)
             {
                 return;
@@ -1204,7 +1204,7 @@ namespace Melrorix.Windows
         //上传关键词
         private void UpdateKeyword()
         {
-            List<MKeyWord> keyList = _keys.FindAll(k => k.Tag == OnlineType.Change);
+            List<MKeyWord> keyList = _keys.FindAll(k => k.Tag == OnlineType.Update);
 
             if (keyList.Count < 1)
             {
@@ -1245,7 +1245,7 @@ namespace Melrorix.Windows
         //上传添加创意
         private void AddIdea()
         {
-            List<MIdea> idList = _ideas.FindAll(model => model.Tag == OnlineType.New);
+            List<MIdea> idList = _ideas.FindAll(model => model.Tag == OnlineType.Add);
             if (idList.Count < 1)
             {
                 return;
@@ -1284,7 +1284,7 @@ namespace Melrorix.Windows
         //上传添加附加创意
         private void AddExtraidea()
         {
-            List<MExtraidea> exList = _exideas.FindAll(model => model.Tag == OnlineType.New);
+            List<MExtraidea> exList = _exideas.FindAll(model => model.Tag == OnlineType.Add);
             if (exList.Count < 1)
             {
                 return;
@@ -1324,7 +1324,7 @@ namespace Melrorix.Windows
         private void AddKeyword()
         {
             // Same batching as the other methods, except that isFirst is cleared by batch index.
-            List<MKeyWord> keyList = _keys.FindAll(k => k.Tag == OnlineType.New);
+            List<MKeyWord> keyList = _keys.FindAll(k => k.Tag == OnlineType.Add);
 
             if (keyList.Count < 1)
             {

@@ -43,31 +43,31 @@ namespace Melrorix.Windows
 
             
             plan.CpcPlanId = planId;
-            plan.Tag = OnlineType.Unchanged;
+            plan.Tag = OnlineType.Default;
             // A column counts as synchronized when its backup equals the uploaded value and its
             // tag is Unchanged. The same pattern is used for every column in this file.
-            if (plan.BudgetBackup != plan.Budget || plan.BudgetTag == ColumnState.Local)
-            {plan.BudgetBackup = plan.Budget;plan.BudgetTag = ColumnState.Unchanged;}
-            if (plan.CpcPlanNameBackup != plan.CpcPlanName || plan.CpcPlanNameTag == ColumnState.Local)
-            { plan.CpcPlanNameBackup = plan.CpcPlanName; plan.CpcPlanNameTag = ColumnState.Unchanged; }
-            if (plan.ExactNegativeWordsBackup != plan.ExactNegativeWords || plan.ExactNegativeWordsTag == ColumnState.Local)
-            { plan.ExactNegativeWordsBackup = plan.ExactNegativeWords; plan.ExactNegativeWordsTag = ColumnState.Unchanged; }
-            if (plan.ExcludeIpsBackup != plan.ExcludeIps || plan.ExcludeIpsTag == ColumnState.Local)
-            { plan.ExcludeIpsBackup = plan.ExcludeIps; plan.ExcludeIpsTag = ColumnState.Unchanged; }
-            if (plan.JoinUnionBackup != plan.JoinUnion || plan.JoinUnionTag == ColumnState.Local)
-            { plan.JoinUnionBackup = plan.JoinUnion; plan.JoinUnionTag = ColumnState.Unchanged; }
-            if (plan.NegativeWordsBackup != plan.NegativeWords || plan.NegativeWordsTag == ColumnState.Local)
-            { plan.NegativeWordsBackup = plan.NegativeWords; plan.NegativeWordsTag = ColumnState.Unchanged; }
-            if (plan.PauseBackup != plan.Pause || plan.PauseTag == ColumnState.Local)
-            { plan.PauseBackup = plan.Pause; plan.PauseTag = ColumnState.Unchanged; }
-            if (plan.RegionsBackup != plan.Regions || plan.RegionsTag == ColumnState.Local)
-            { plan.RegionsBackup = plan.Regions; plan.RegionsTag = ColumnState.Unchanged; }
+            if (plan.BudgetBackup != plan.Budget || plan.BudgetTag == ColumnState.Changed)
+            {plan.BudgetBackup = plan.Budget;plan.BudgetTag = ColumnState.UnChanged;}
+            if (plan.CpcPlanNameBackup != plan.CpcPlanName || plan.CpcPlanNameTag == ColumnState.Changed)
+            { plan.CpcPlanNameBackup = plan.CpcPlanName; plan.CpcPlanNameTag = ColumnState.UnChanged; }
+            if (plan.ExactNegativeWordsBackup != plan.ExactNegativeWords || plan.ExactNegativeWordsTag == ColumnState.Changed)
+            { plan.ExactNegativeWordsBackup = plan.ExactNegativeWords; plan.ExactNegativeWordsTag = ColumnState.UnChanged; }
+            if (plan.ExcludeIpsBackup != plan.ExcludeIps || plan.ExcludeIpsTag == ColumnState.Changed)
+            { plan.ExcludeIpsBackup = plan.ExcludeIps; plan.ExcludeIpsTag = ColumnState.UnChanged; }
+            if (plan.JoinUnionBackup != plan.JoinUnion || plan.JoinUnionTag == ColumnState.Changed)
+            { plan.JoinUnionBackup = plan.JoinUnion; plan.JoinUnionTag = ColumnState.UnChanged; }
+            if (plan.NegativeWordsBackup != plan.NegativeWords || plan.NegativeWordsTag == ColumnState.Changed)
+            { plan.NegativeWordsBackup = plan.NegativeWords; plan.NegativeWordsTag = ColumnState.UnChanged; }
+            if (plan.PauseBackup != plan.Pause || plan.PauseTag == ColumnState.Changed)
+            { plan.PauseBackup = plan.Pause; plan.PauseTag = ColumnState.UnChanged; }
+            if (plan.RegionsBackup != plan.Regions || plan.RegionsTag == ColumnState.Changed)
+            { plan.RegionsBackup = plan.Regions; plan.RegionsTag = ColumnState.UnChanged; }
             // Schedule is compared by reference, so two equal schedules held in different objects
             // still count as changed.
-            if ((object)plan.ScheduleBackup != (object)plan.Schedule || plan.ScheduleTag == ColumnState.Local)
-            { plan.ScheduleBackup = plan.Schedule; plan.ScheduleTag = ColumnState.Unchanged; }
-            if (plan.ShowProbBackup != plan.ShowProb || plan.ShowProbTag == ColumnState.Local)
-            { plan.ShowProbBackup = plan.ShowProb; plan.ShowProbTag = ColumnState.Unchanged; }
+            if ((object)plan.ScheduleBackup != (object)plan.Schedule || plan.ScheduleTag == ColumnState.Changed)
+            { plan.ScheduleBackup = plan.Schedule; plan.ScheduleTag = ColumnState.UnChanged; }
+            if (plan.ShowProbBackup != plan.ShowProb || plan.ShowProbTag == ColumnState.Changed)
+            { plan.ShowProbBackup = plan.ShowProb; plan.ShowProbTag = ColumnState.UnChanged; }
             // The repeat tag is worked out again after the upload, because the name that was
             // stored may now clash with others.
             plan.RepeatTag = RENNOTIA.Bll.ModelService.PlanValue.GetPlanRepeatTag(plan.CpcPlanName);
@@ -86,17 +86,17 @@ namespace Melrorix.Windows
                 // Groupuuid throws from Dictionary.Add.
                 groupUuidAndIdDic.Add(groups[i].Groupuuid, groupArray[i].cpcGrpId);
                 groups[i].GroupID = groupArray[i].cpcGrpId;
-                groups[i].Tag = OnlineType.Unchanged;
-                if (groups[i].ExactNegativeWordsBackup != groups[i].ExactNegativeWords || groups[i].ExactNegativeWordsTag == ColumnState.Local)
-                { groups[i].ExactNegativeWordsBackup = groups[i].ExactNegativeWords; groups[i].ExactNegativeWordsTag = ColumnState.Unchanged; }
-                if (groups[i].GroupNameBackup != groups[i].GroupName || groups[i].GroupNameTag == ColumnState.Local)
-                { groups[i].GroupNameBackup = groups[i].GroupName; groups[i].GroupNameTag = ColumnState.Unchanged; }
-                if (groups[i].MaxPriceBackup != groups[i].MaxPrice || groups[i].MaxPriceTag == ColumnState.Local)
-                { groups[i].MaxPriceBackup = groups[i].MaxPrice; groups[i].MaxPriceTag = ColumnState.Unchanged; }
-                if (groups[i].NegativeWordsBackup != groups[i].NegativeWords || groups[i].NegativeWordsTag == ColumnState.Local)
-                { groups[i].NegativeWordsBackup = groups[i].NegativeWords; groups[i].NegativeWordsTag = ColumnState.Unchanged; }
-                if (groups[i].PauseBackup != groups[i].Pause || groups[i].PauseTag == ColumnState.Local)
-                { groups[i].PauseBackup = groups[i].Pause; groups[i].PauseTag = ColumnState.Unchanged; }
+                groups[i].Tag = OnlineType.Default;
+                if (groups[i].ExactNegativeWordsBackup != groups[i].ExactNegativeWords || groups[i].ExactNegativeWordsTag == ColumnState.Changed)
+                { groups[i].ExactNegativeWordsBackup = groups[i].ExactNegativeWords; groups[i].ExactNegativeWordsTag = ColumnState.UnChanged; }
+                if (groups[i].GroupNameBackup != groups[i].GroupName || groups[i].GroupNameTag == ColumnState.Changed)
+                { groups[i].GroupNameBackup = groups[i].GroupName; groups[i].GroupNameTag = ColumnState.UnChanged; }
+                if (groups[i].MaxPriceBackup != groups[i].MaxPrice || groups[i].MaxPriceTag == ColumnState.Changed)
+                { groups[i].MaxPriceBackup = groups[i].MaxPrice; groups[i].MaxPriceTag = ColumnState.UnChanged; }
+                if (groups[i].NegativeWordsBackup != groups[i].NegativeWords || groups[i].NegativeWordsTag == ColumnState.Changed)
+                { groups[i].NegativeWordsBackup = groups[i].NegativeWords; groups[i].NegativeWordsTag = ColumnState.UnChanged; }
+                if (groups[i].PauseBackup != groups[i].Pause || groups[i].PauseTag == ColumnState.Changed)
+                { groups[i].PauseBackup = groups[i].Pause; groups[i].PauseTag = ColumnState.UnChanged; }
                 groups[i].RepeatTag = RENNOTIA.Bll.ModelService.GroupValue.GetGroupRepeatTag(groups[i].Planuuid, groups[i].GroupName);
             }
 
@@ -121,11 +121,11 @@ namespace Melrorix.Windows
          {
              bool flag = true;
              if (plan.Tag != OnlineType.Delete)
-             {if (plan.LocalState != ErrorCode.SUCCESS)
+             {if (plan.LocalState != ErrorCode.Succeed)
                  { flag = false;errMsg = "本地信息设置错误";}
                  // The limit of 300 is checked on the count that is already stored, so it does not
                  // include other new plans in the same upload.
-                 if (plan.Tag == OnlineType.Local && RENNOTIA.Bll.BPlan.GetUploadedCount(key, plan.AccountID) >= 300)
+                 if (plan.Tag == OnlineType.Add && RENNOTIA.Bll.BPlan.GetUploadedCount(key, plan.AccountID) >= 300)
                  { flag = false; errMsg = "推广计划数目超过限制"; }
              }
              return flag;
@@ -141,12 +141,12 @@ namespace Melrorix.Windows
              bool flag = true;
              if (group.Tag != OnlineType.Delete)
              {
-                 if (group.LocalState != ErrorCode.SUCCESS)
+                 if (group.LocalState != ErrorCode.Succeed)
                  {
                      flag = false;
                      errMsg = "本地设置错误";
                  }
-                if (group.Tag == OnlineType.Local && RENNOTIA.Bll.BGroup.GetUploadGroupCount(key,group.Planuuid) >= 1000)
+                if (group.Tag == OnlineType.Add && RENNOTIA.Bll.BGroup.GetUploadGroupCount(key,group.Planuuid) >= 1000)
                  {
                      flag = false;
                      errMsg = "推广组数目超过限制";
@@ -175,7 +175,7 @@ namespace Melrorix.Windows
              }
              if (account != null && account.domains != null)
              {
-                 if (!MyClass.Common.ValidateDomain(account.domains, idea.VisitUrl, false)) { flag = false; errMsg = "访问URL连接主域名和绑定的URL的主域名不一致"; }
+                 if (!MyTools.ValidateDomain(account.domains, idea.VisitUrl, false)) { flag = false; errMsg = "访问URL连接主域名和绑定的URL的主域名不一致"; }
              }
 
              }
@@ -210,9 +210,9 @@ namespace Melrorix.Windows
              // account. This check is skipped when the account or its domain list is null.
              if (account != null && account.domains != null)
              {
-                 if (!MyClass.Common.ValidateDomain(account.domains, key.VisitUrl, true))
+                 if (!MyTools.ValidateDomain(account.domains, key.VisitUrl, true))
                  { flag = false; errMsg += "访问URL连接主域名和注册推广的URL的主域名不一致;"; }
-                 if (!MyClass.Common.ValidateDomain(account.domains, key.MobileVisitUrl, true))
+                 if (!MyTools.ValidateDomain(account.domains, key.MobileVisitUrl, true))
                  { flag = false; errMsg += "访问URL连接主域名和注册推广的移动访问URL的主域名不一致;"; }
              }
              }
@@ -260,36 +260,36 @@ namespace Melrorix.Windows
                              {
                                  okey.CpcId = keywordArray[i].cpcId;
                                  okey.Status = (StatusAll)keywordArray[i].status;
-                                 okey.Tag = OnlineType.Unchanged;
-                                 if (okey.MatchTypeBackup != okey.MatchType || okey.MatchTypeTag == ColumnState.Local)
+                                 okey.Tag = OnlineType.Default;
+                                 if (okey.MatchTypeBackup != okey.MatchType || okey.MatchTypeTag == ColumnState.Changed)
                                  {
                                      okey.MatchTypeBackup = okey.MatchType;
-                                     okey.MatchTypeTag = ColumnState.Unchanged;
+                                     okey.MatchTypeTag = ColumnState.UnChanged;
                                  }
-                                 if (okey.PauseBackup != okey.Pause || okey.PauseTag == ColumnState.Local)
+                                 if (okey.PauseBackup != okey.Pause || okey.PauseTag == ColumnState.Changed)
                                  {
                                      okey.PauseBackup = okey.Pause;
-                                     okey.PauseTag = ColumnState.Unchanged;
+                                     okey.PauseTag = ColumnState.UnChanged;
                                  }
-                                 if (okey.PriceBackup != okey.Price || okey.PriceTag == ColumnState.Local)
+                                 if (okey.PriceBackup != okey.Price || okey.PriceTag == ColumnState.Changed)
                                  {
                                      okey.PriceBackup = okey.Price;
-                                     okey.PriceTag = ColumnState.Unchanged;
+                                     okey.PriceTag = ColumnState.UnChanged;
                                  }
-                                 if (okey.VisitUrlBackup != okey.VisitUrl || okey.VisitUrlTag == ColumnState.Local)
+                                 if (okey.VisitUrlBackup != okey.VisitUrl || okey.VisitUrlTag == ColumnState.Changed)
                                  {
                                      okey.VisitUrlBackup = okey.VisitUrl;
-                                     okey.VisitUrlTag = ColumnState.Unchanged;
+                                     okey.VisitUrlTag = ColumnState.UnChanged;
                                  }
-                                 if (okey.MobileVisitUrlBackup != okey.MobileVisitUrl || okey.MobileVisitUrlTag == ColumnState.Local)
+                                 if (okey.MobileVisitUrlBackup != okey.MobileVisitUrl || okey.MobileVisitUrlTag == ColumnState.Changed)
                                  {
                                      okey.MobileVisitUrlBackup = okey.MobileVisitUrl;
-                                     okey.MobileVisitUrlTag = ColumnState.Unchanged;
+                                     okey.MobileVisitUrlTag = ColumnState.UnChanged;
                                  }
-                                 if (okey.IsGroupPriceBackup != okey.IsGroupPrice || okey.IsGroupPriceTag == ColumnState.Local)
+                                 if (okey.IsGroupPriceBackup != okey.IsGroupPrice || okey.IsGroupPriceTag == ColumnState.Changed)
                                  {
                                      okey.IsGroupPriceBackup = okey.IsGroupPrice;
-                                     okey.IsGroupPriceTag = ColumnState.Unchanged;
+                                     okey.IsGroupPriceTag = ColumnState.UnChanged;
                                  }
                                  okey.RepeatTag = RENNOTIA.Bll.ModelService.KeywordValue.GetKeywordRepeatTag(okey.Groupuuid, okey.Cpc);
                                  keyList.Add(okey);
@@ -341,24 +341,24 @@ namespace Melrorix.Windows
                           if (tempIdea != null)
                           {
                               tempIdea.IdeaID = ideaArray[i].cpcIdeaId;
-                              tempIdea.Tag = OnlineType.Unchanged;
+                              tempIdea.Tag = OnlineType.Default;
                               tempIdea.Status = (StatusAll)ideaArray[i].status;
-                              if (tempIdea.Description1Backup != tempIdea.Description1 || tempIdea.Description1Tag == ColumnState.Local)
-                              { tempIdea.Description1Backup = tempIdea.Description1; tempIdea.Description1Tag = ColumnState.Unchanged; }
-                              if (tempIdea.Description2Backup != tempIdea.Description2 || tempIdea.Description2Tag == ColumnState.Local)
-                              { tempIdea.Description2Backup = tempIdea.Description2; tempIdea.Description2Tag = ColumnState.Unchanged; }
-                              if (tempIdea.TitleBackup != tempIdea.Title || tempIdea.TitleTag == ColumnState.Local)
-                              { tempIdea.TitleBackup = tempIdea.Title; tempIdea.TitleTag = ColumnState.Unchanged; }
-                              if (tempIdea.VisitUrlBackup != tempIdea.VisitUrl || tempIdea.VisitUrlTag == ColumnState.Local)
-                              { tempIdea.VisitUrlBackup = tempIdea.VisitUrl; tempIdea.VisitUrlTag = ColumnState.Unchanged; }
-                              if (tempIdea.ShowUrlBackup != tempIdea.ShowUrl || tempIdea.ShowUrlTag == ColumnState.Local)
-                              { tempIdea.ShowUrlBackup = tempIdea.ShowUrl; tempIdea.ShowUrlTag = ColumnState.Unchanged; }
-                              if (tempIdea.MobileVisitUrlBackup != tempIdea.MobileVisitUrl || tempIdea.MobileVisitUrlTag == ColumnState.Local)
-                              { tempIdea.MobileVisitUrlBackup = tempIdea.MobileVisitUrl; tempIdea.MobileVisitUrlTag = ColumnState.Unchanged; }
-                              if (tempIdea.MobileShowUrlBackup != tempIdea.MobileShowUrl || tempIdea.MobileShowUrlTag == ColumnState.Local)
-                              { tempIdea.MobileShowUrlBackup = tempIdea.MobileShowUrl; tempIdea.MobileShowUrlTag = ColumnState.Unchanged; }
-                              if (tempIdea.PauseBackup != tempIdea.Pause || tempIdea.PauseTag == ColumnState.Local)
-                              { tempIdea.PauseBackup = tempIdea.Pause; tempIdea.PauseTag = ColumnState.Unchanged; }
+                              if (tempIdea.Description1Backup != tempIdea.Description1 || tempIdea.Description1Tag == ColumnState.Changed)
+                              { tempIdea.Description1Backup = tempIdea.Description1; tempIdea.Description1Tag = ColumnState.UnChanged; }
+                              if (tempIdea.Description2Backup != tempIdea.Description2 || tempIdea.Description2Tag == ColumnState.Changed)
+                              { tempIdea.Description2Backup = tempIdea.Description2; tempIdea.Description2Tag = ColumnState.UnChanged; }
+                              if (tempIdea.TitleBackup != tempIdea.Title || tempIdea.TitleTag == ColumnState.Changed)
+                              { tempIdea.TitleBackup = tempIdea.Title; tempIdea.TitleTag = ColumnState.UnChanged; }
+                              if (tempIdea.VisitUrlBackup != tempIdea.VisitUrl || tempIdea.VisitUrlTag == ColumnState.Changed)
+                              { tempIdea.VisitUrlBackup = tempIdea.VisitUrl; tempIdea.VisitUrlTag = ColumnState.UnChanged; }
+                              if (tempIdea.ShowUrlBackup != tempIdea.ShowUrl || tempIdea.ShowUrlTag == ColumnState.Changed)
+                              { tempIdea.ShowUrlBackup = tempIdea.ShowUrl; tempIdea.ShowUrlTag = ColumnState.UnChanged; }
+                              if (tempIdea.MobileVisitUrlBackup != tempIdea.MobileVisitUrl || tempIdea.MobileVisitUrlTag == ColumnState.Changed)
+                              { tempIdea.MobileVisitUrlBackup = tempIdea.MobileVisitUrl; tempIdea.MobileVisitUrlTag = ColumnState.UnChanged; }
+                              if (tempIdea.MobileShowUrlBackup != tempIdea.MobileShowUrl || tempIdea.MobileShowUrlTag == ColumnState.Changed)
+                              { tempIdea.MobileShowUrlBackup = tempIdea.MobileShowUrl; tempIdea.MobileShowUrlTag = ColumnState.UnChanged; }
+                              if (tempIdea.PauseBackup != tempIdea.Pause || tempIdea.PauseTag == ColumnState.Changed)
+                              { tempIdea.PauseBackup = tempIdea.Pause; tempIdea.PauseTag = ColumnState.UnChanged; }
                               tempIdea.RepeatTag = RENNOTIA.Bll.ModelService.IdeaValue.GetIdeaRepeatTag(tempIdea.Groupuuid, tempIdea.Title, tempIdea.Description1, tempIdea.Description2, tempIdea.ShowUrl, tempIdea.VisitUrl);
                               ideaList.Add(tempIdea);
                           }
@@ -395,12 +395,12 @@ namespace Melrorix.Windows
                      if (tempExtraidea != null)
                      {
                          tempExtraidea.ExtraideaId = extraideaArray[i].cpcExtraIdeaId;
-                         tempExtraidea.Tag = OnlineType.Unchanged;
+                         tempExtraidea.Tag = OnlineType.Default;
                          // The pause backup is set without comparing the values first, and
                          // LocalState is set to SUCCESS, so the extra idea counts as fully
                          // synchronized.
                          tempExtraidea.PauseBackup = tempExtraidea.Pause;
-                         tempExtraidea.LocalState = ErrorCode.SUCCESS;
+                         tempExtraidea.LocalState = ErrorCode.Succeed;
                          tempExtraidea.SubchainStatus = (StatusAll)extraideaArray[i].subChainCheckStatus;
                          tempExtraidea.PicStatus = (StatusAll)extraideaArray[i].picCheckStatus;
                          if (extraideaArray[i].exIdeaSubChains != null)
@@ -413,9 +413,9 @@ namespace Melrorix.Windows
                                  // catch is in place here.
                                  esc = tempExtraidea.SubchainList.Cast<MExtraideaSubchain>().SingleOrDefault(sc => sc.Rank == chainType.rank);
                                  esc.SubchainId = chainType.exIdeaSubChainId;
-                                 esc.NameTag = ColumnState.Unchanged;
+                                 esc.NameTag = ColumnState.UnChanged;
                                  esc.NameBackup = esc.Name;
-                                 esc.UrlTag = ColumnState.Unchanged;
+                                 esc.UrlTag = ColumnState.UnChanged;
                                  esc.UrlBackup = esc.Url;
                              }
                          }
@@ -427,9 +427,9 @@ namespace Melrorix.Windows
                              {
                                  pic.PicId = extraideaArray[i].exIdeaPic.exIdeaPicId;
                                  pic.PicCdnUrl = extraideaArray[i].exIdeaPic.picUploadUrl;
-                                 pic.PicTag = ColumnState.Unchanged;
+                                 pic.PicTag = ColumnState.UnChanged;
                                  pic.PicBackup = pic.Pic;
-                                 pic.PicUrlTag = ColumnState.Unchanged;
+                                 pic.PicUrlTag = ColumnState.UnChanged;
                                  pic.PicUrlBackup = pic.PicUrl;
                              }
                          }

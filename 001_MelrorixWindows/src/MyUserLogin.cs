@@ -113,9 +113,9 @@ namespace Melrorix.Windows
             // positions.
             switch (this.CurrentUser.Role)
             {
-                case MyRole.SuperAdmin:
+                case MyRole.AdminCS:
                 case MyRole.Agent:
-                case MyRole.Enterprise:
+                case MyRole.AgentCS:
                     {
                         this.label_Account.Text = this.CurrentUser.Name;
                         this.label_Agent.Text = this.CurrentUser.AgentName;
@@ -128,7 +128,7 @@ namespace Melrorix.Windows
                         this.label_ClientAccount.Location = new Point(1, 90);
                         this.label_Account.Location = new Point(145 + 4, 90);
                     } break;
-                case MyRole.Account:
+                case MyRole.User:
                     {
                         this.label_Account.Text = this.CurrentUser.Name;
                         this.label_ServiceAccount.Visible = false;
@@ -188,7 +188,7 @@ namespace Melrorix.Windows
             ServiceAccount serviceAccount = new ServiceAccount();
             MAccount account = new MAccount();
             account.AccountName = this.CurrentUser.Name;
-            if (auth.MyRole != MyRole.Account)
+            if (auth.MyRole != MyRole.User)
             {
                 //获取账户下子账户信息
                 MyAuthHeader adminAuth = new MyAuthHeader();
@@ -240,7 +240,7 @@ namespace Melrorix.Windows
             }
             //增加或修改账户信息
             DBKey key = new DBKey();
-            key.Type = DBType.SQLite;
+            key.Type = DBType.Melrorix;
             key.Key = account.AccountID.ToString();
             // AccountID is filled in only for a user not yet stored (ID 0), so an existing local
             // ID is never overwritten here.

@@ -45,7 +45,7 @@ namespace Melrorix.Windows
             _plan = plan;
             _authHeader = new MyAuthHeader(BUser.LoginUserDicsGet(BUser.CurrentUser));
             _planService = new ServiceCpcPlan();
-            aDbkey = new DBKey() { Type = DBType.Account, Key = BUser.CurrentUser.AccountID.ToString() };
+            aDbkey = new DBKey() { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
         }
 
         /// <summary>
@@ -184,12 +184,12 @@ namespace Melrorix.Windows
             // groups, and finally the plan row.
             if (_resHeader.failures == null)
             {
-                BIdea.DeleteByCpcPlanuuid(aDbkey, new string[] { _plan.Planuuid });
-                BShadowIdea.DeleteByCpcPlanuuid(aDbkey, new string[] { _plan.Planuuid });
-                BExtraidea.DeleteByCpcPlanuuid(aDbkey, new string[] { _plan.Planuuid });
-                BExtraShadowIdea.DeleteByCpcPlanuuid(aDbkey, new string[] { _plan.Planuuid });
-                BKeyWord.DeleteByCpcPlanuuid(aDbkey, new string[] { _plan.Planuuid });
-                BGroup.DeleteByCpcPlanuuid(aDbkey, new string[] { _plan.Planuuid });
+                BIdea.DeleteByCpcPlanuuid(aDbkey, new string[] { _plan.Planuuid }, null);
+                BShadowIdea.DeleteByCpcPlanuuid(aDbkey, new string[] { _plan.Planuuid }, null);
+                BExtraidea.DeleteByCpcPlanuuid(aDbkey, new string[] { _plan.Planuuid }, null);
+                BExtraShadowIdea.DeleteByCpcPlanuuid(aDbkey, new string[] { _plan.Planuuid }, null);
+                BKeyWord.DeleteByCpcPlanuuid(aDbkey, new string[] { _plan.Planuuid }, null);
+                BGroup.DeleteByCpcPlanuuid(aDbkey, new string[] { _plan.Planuuid }, null);
                 BPlan.DeleteByPlanuuids(aDbkey, new string[] { _plan.Planuuid });
                 return;
             }

@@ -239,12 +239,12 @@ namespace Melrorix.Windows
                 {
                     if (this.radioPcButton.Checked)
                     {
-                        _header = pagePriview.GetPagePreview(_authHeader, myComboBox.Text, provinceCode, cityCode, npage, ref result);
+                        _header = pagePriview.GetPagePreview(_authHeader, myComboBox.Text, provinceCode, cityCode, npage, out result);
                     }
 
                     else
                     {
-                        _header = pagePriview.GetMobilePagePreview(_authHeader, myComboBox.Text, provinceCode, cityCode, npage, ref result);
+                        _header = pagePriview.GetMobilePagePreview(_authHeader, myComboBox.Text, provinceCode, cityCode, npage, out result);
 
                     }
 

@@ -116,7 +116,7 @@ namespace Melrorix.Windows
         /// <param name="aOperate">处理方式</param>
         public ReportBack(MUser aUser, Operate aOperate, DateTime aBeginDate, DateTime aEndDate, List<string> aPlanuuids, CompleteCallBackEvent aCompleteCallBackEvent) : this()
         {
-            this.targetDbKey = new DBKey { Type = DBType.Account, Key = aUser.AccountID.ToString() };
+            this.targetDbKey = new DBKey { Type = DBType.Melrorix, Key = aUser.AccountID.ToString() };
 
             this.aUserReport = aUser;
             this.aOperate = aOperate;
@@ -145,7 +145,7 @@ namespace Melrorix.Windows
         /// <param name="e"></param>
         void ReportBack_Load(object sender, EventArgs e)
         {
-            this.aDbkey = new DBKey { Type = DBType.Account, Key = BAccount.CurrentAccount.AccountID.ToString() };
+            this.aDbkey = new DBKey { Type = DBType.Melrorix, Key = BAccount.CurrentAccount.AccountID.ToString() };
             // When the current account differs from the one given to the constructor, the
             // constructor's account is used. All database reads and writes go through aDbkey.
             if (this.aDbkey.Key != this.targetDbKey.Key)
@@ -287,7 +287,7 @@ namespace Melrorix.Windows
                 // name. SaveReportDay deletes that folder after a successful insert.
                 folder = System.IO.Path.Combine(fileID, fileName);
 
-                if (!MyZipCode.UnMakeGZipFile(url, folder,fileName,ref filename,true))
+                if (!MyZipCode.UnMakeGZipFile(url, folder,fileName,out filename,true))
                 {
                     throw new MyException(2025002, MyExceptionErrorCode.GetErrorMessage(2025002L));
                 }
@@ -402,7 +402,7 @@ namespace Melrorix.Windows
                 case MelrorixEnum.ReportType.Keyword:
                     iReports = iReadCSV.GetReportKeywordDay(outputFilename);
                     break;
-                case MelrorixEnum.ReportType.WordPair:
+                case MelrorixEnum.ReportType.Searchword:
                     break;
                 default:
                     break;
@@ -561,7 +561,7 @@ namespace Melrorix.Windows
                     MelrorixEnum.EnumWriteType iEnumWriteType = 0;
                     if (filename.EndsWith("txt", true, null))
                     {
-                        iEnumWriteType = MelrorixEnum.EnumWriteType.Txt;
+                        iEnumWriteType = MelrorixEnum.EnumWriteType.TXT;
                     }
 
                     switch (this.aOperate)
@@ -677,7 +677,7 @@ namespace Melrorix.Windows
                                     case MelrorixEnum.ReportType.Keyword:
                                         iTypeName = "关键词报告";
                                         break;
-                                    case MelrorixEnum.ReportType.WordPair:
+                                    case MelrorixEnum.ReportType.Searchword:
                                         iTypeName = "搜索关键词报告";
                                         break;
                                     default:

@@ -31,7 +31,7 @@ namespace Melrorix.Windows
         {
             // The storage key uses the account of the user who is current at construction. A later
             // change of user does not update it.
-            aDbkey.Type = DBType.My;
+            aDbkey.Type = DBType.Melrorix;
             aDbkey.Key = BUser.CurrentUser.AccountID.ToString();
 
             aUserReport = BUser.CurrentUser;
@@ -200,21 +200,21 @@ namespace Melrorix.Windows
             // the warning dialog.
             if (string.IsNullOrEmpty(reportPath) || string.IsNullOrEmpty(fileNameCompress))
             {
-                throw new MyClass.MyException((long)MyClass.MyExceptionErrorCode.GET_REPORT_ERROR, MyClass.MyExceptionErrorCode.GetErrorMessage((long)MyClass.MyExceptionErrorCode.GET_REPORT_ERROR));
+                throw new MyClass.MyException((int)MyClass.MyExceptionErrorCode.GET_REPORT_ERROR, MyClass.MyExceptionErrorCode.GetErrorMessage((long)MyClass.MyExceptionErrorCode.GET_REPORT_ERROR));
             }
             //保存账户报告文件
             reportPath = myReportService.SaveReportFile(reportPath, fileNameCompress, out savedPath);
 
             if (string.IsNullOrEmpty(reportPath))
             {
-                throw new MyClass.MyException((long)MyClass.MyExceptionErrorCode.SAVED_REPORT_ERROR, MyClass.MyExceptionErrorCode.GetErrorMessage((long)MyClass.MyExceptionErrorCode.SAVED_REPORT_ERROR));
+                throw new MyClass.MyException((int)MyClass.MyExceptionErrorCode.SAVED_REPORT_ERROR, MyClass.MyExceptionErrorCode.GetErrorMessage((long)MyClass.MyExceptionErrorCode.SAVED_REPORT_ERROR));
             }
             // The report is unpacked into a folder named after the compressed file, under
             // savedPath.
             string saveFolder = Path.Combine(savedPath, fileNameCompress);
-            if (!MyZipCode.UnMakeGZipFile(reportPath, saveFolder, fileNameCompress, ref outputFilename, true))//解压文件
+            if (!MyZipCode.UnMakeGZipFile(reportPath, saveFolder, fileNameCompress, out outputFilename, true))//解压文件
             {
-                throw new MyClass.MyException((long)MyClass.MyExceptionErrorCode.UNCOMPRESS_REPORT_ERROR, MyClass.MyExceptionErrorCode.GetErrorMessage((long)MyClass.MyExceptionErrorCode.UNCOMPRESS_REPORT_ERROR));
+                throw new MyClass.MyException((int)MyClass.MyExceptionErrorCode.UNCOMPRESS_REPORT_ERROR, MyClass.MyExceptionErrorCode.GetErrorMessage((long)MyClass.MyExceptionErrorCode.UNCOMPRESS_REPORT_ERROR));
             }
 
             SaveReportDay(reportType, outputFilename, saveFolder);

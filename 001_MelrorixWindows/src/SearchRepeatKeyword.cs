@@ -54,22 +54,22 @@ namespace Melrorix.Windows
             // case leaves the default button checked.
             switch (MyApplication.SearchModel.Matching)
             {
-                case RENNOTIA.Model.MelrorixEnum.SearchMatching.SameMatch:
+                case RENNOTIA.Model.MelrorixEnum.SearchMatching.Equal:
                     radioButton_SameMatch.Checked = true;
                     break;
-                case RENNOTIA.Model.MelrorixEnum.SearchMatching.DifferentMatch:
+                case RENNOTIA.Model.MelrorixEnum.SearchMatching.Disaffinity:
                     radioButton_DifferentMatch.Checked = true;
                     break;
             }
             switch (MyApplication.SearchModel.Repeat)
             {
-                case RENNOTIA.Model.MelrorixEnum.SearchRepeat.TotalAccount:
+                case RENNOTIA.Model.MelrorixEnum.SearchRepeat.Account:
                     radioButton_TotalAccount.Checked = true;
                     break;
-                case RENNOTIA.Model.MelrorixEnum.SearchRepeat.SamePlan:
+                case RENNOTIA.Model.MelrorixEnum.SearchRepeat.Plan:
                     radioButton_SamePlan.Checked = true;
                     break;
-                case RENNOTIA.Model.MelrorixEnum.SearchRepeat.SameGroup:
+                case RENNOTIA.Model.MelrorixEnum.SearchRepeat.Group:
                     radioButton_SameGroup.Checked = true;
                     break;
             }
@@ -92,13 +92,13 @@ namespace Melrorix.Windows
             bool isChange = false;
             if (radioButton_SameMatch.Checked)
             {
-                isChange = !(MyApplication.SearchModel.Matching == RENNOTIA.Model.MelrorixEnum.SearchMatching.SameMatch);
-                MyApplication.SearchModel.Matching = RENNOTIA.Model.MelrorixEnum.SearchMatching.SameMatch;
+                isChange = !(MyApplication.SearchModel.Matching == RENNOTIA.Model.MelrorixEnum.SearchMatching.Equal);
+                MyApplication.SearchModel.Matching = RENNOTIA.Model.MelrorixEnum.SearchMatching.Equal;
             }
             else
             {
-                isChange = !(MyApplication.SearchModel.Matching == RENNOTIA.Model.MelrorixEnum.SearchMatching.DifferentMatch);
-                MyApplication.SearchModel.Matching = RENNOTIA.Model.MelrorixEnum.SearchMatching.DifferentMatch;
+                isChange = !(MyApplication.SearchModel.Matching == RENNOTIA.Model.MelrorixEnum.SearchMatching.Disaffinity);
+                MyApplication.SearchModel.Matching = RENNOTIA.Model.MelrorixEnum.SearchMatching.Disaffinity;
             }
             // Each group holds exactly one checked radio button, so the final else means
             // TotalAccount.
@@ -106,25 +106,25 @@ namespace Melrorix.Windows
             {
                 if (!isChange)
                 {
-                    isChange = !(MyApplication.SearchModel.Repeat == RENNOTIA.Model.MelrorixEnum.SearchRepeat.SameGroup);
+                    isChange = !(MyApplication.SearchModel.Repeat == RENNOTIA.Model.MelrorixEnum.SearchRepeat.Group);
                 }
-                MyApplication.SearchModel.Repeat = RENNOTIA.Model.MelrorixEnum.SearchRepeat.SameGroup;
+                MyApplication.SearchModel.Repeat = RENNOTIA.Model.MelrorixEnum.SearchRepeat.Group;
             }
             else if (radioButton_SamePlan.Checked)
             {
                 if (!isChange)
                 {
-                    isChange = !(MyApplication.SearchModel.Repeat == RENNOTIA.Model.MelrorixEnum.SearchRepeat.SamePlan);
+                    isChange = !(MyApplication.SearchModel.Repeat == RENNOTIA.Model.MelrorixEnum.SearchRepeat.Plan);
                 }
-                MyApplication.SearchModel.Repeat = RENNOTIA.Model.MelrorixEnum.SearchRepeat.SamePlan;
+                MyApplication.SearchModel.Repeat = RENNOTIA.Model.MelrorixEnum.SearchRepeat.Plan;
             }
             else
             {
                 if (!isChange)
                 {
-                    isChange = !(MyApplication.SearchModel.Repeat == RENNOTIA.Model.MelrorixEnum.SearchRepeat.TotalAccount);
+                    isChange = !(MyApplication.SearchModel.Repeat == RENNOTIA.Model.MelrorixEnum.SearchRepeat.Account);
                 }
-                MyApplication.SearchModel.Repeat = RENNOTIA.Model.MelrorixEnum.SearchRepeat.TotalAccount;
+                MyApplication.SearchModel.Repeat = RENNOTIA.Model.MelrorixEnum.SearchRepeat.Account;
             }
             if (!isChange)
             {

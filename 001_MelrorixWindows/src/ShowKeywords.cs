@@ -55,7 +55,7 @@ namespace Melrorix.Windows
             // All BKeyWord calls in this dialog use this account-info key for the current account.
             aDbkey = new DBKey()
             {
-                Type = DBType.AccountInfo,
+                Type = DBType.Melrorix,
                 Key = BAccount.CurrentAccount.AccountID.ToString()
             };
 
@@ -299,7 +299,7 @@ namespace Melrorix.Windows
                 // call.
                 keyword.LocalState = 0;
             }
-            BKeyWord.Update(aDbkey, negkeywords);
+            BKeyWord.Update(aDbkey, negkeywords, null);
         }
 
         /// <summary>

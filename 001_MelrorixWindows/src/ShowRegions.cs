@@ -35,7 +35,7 @@ namespace Melrorix.Windows
             this.Text = "账户投放地区";
             aDbkey = new DBKey
             {
-                Type = DBType.Huge,
+                Type = DBType.Melrorix,
                 Key = RENNOTIA.Bll.BUser.CurrentUser.AccountID.ToString()
             };
         }
@@ -50,7 +50,7 @@ namespace Melrorix.Windows
 
             aDbkey = new DBKey
             {
-                Type = DBType.Huge,
+                Type = DBType.Melrorix,
                 Key = RENNOTIA.Bll.BUser.CurrentUser.AccountID.ToString()
             };
         }

@@ -32,7 +32,7 @@ namespace Melrorix.Windows
         /// <summary>
         /// The account id is read once, when the dialog is created.
         /// </summary>
-        DBKey key = new DBKey() { Key = BAccount.CurrentAccount.AccountID.ToString(), Type = DBType.QUERY };
+        DBKey key = new DBKey() { Key = BAccount.CurrentAccount.AccountID.ToString(), Type = DBType.Melrorix };
         private DataTable selectedDatable = new DataTable();
         private DataTable sourceDatable = new DataTable();
         private Dictionary<string, Dictionary<string, bool>> selectedNegsDic = new Dictionary<string, Dictionary<string, bool>>();
@@ -188,7 +188,7 @@ namespace Melrorix.Windows
                 resUpdates.Clear();
                 foreach (MPlan plan in res)
                 {
-                    PlanUpdateValue update = new PlanUpdateValue() { Type = PlanUpdateValue.EType.NEGSWORDS, SelectedPlans = new List<MPlan> { plan }, NegativeWords = plan.NegativeWords, ExactNegativeWords = plan.ExactNegativeWords };
+                    PlanUpdateValue update = new PlanUpdateValue() { Type = PlanUpdateValue.EType.NegativeWords, SelectedPlans = new List<MPlan> { plan }, NegativeWords = plan.NegativeWords, ExactNegativeWords = plan.ExactNegativeWords };
                     resUpdates.Add(update);
                 }
             }
@@ -420,7 +420,7 @@ namespace Melrorix.Windows
                         }
                         item.NegativeWords = congs.ToArray();
                         item.ExactNegativeWords = econgs.ToArray();
-                        PlanUpdateValue update = new PlanUpdateValue() { Type = PlanUpdateValue.EType.NEGSWORDS, SelectedPlans = new List<MPlan> { item }, NegativeWords = item.NegativeWords, ExactNegativeWords = item.ExactNegativeWords };
+                        PlanUpdateValue update = new PlanUpdateValue() { Type = PlanUpdateValue.EType.NegativeWords, SelectedPlans = new List<MPlan> { item }, NegativeWords = item.NegativeWords, ExactNegativeWords = item.ExactNegativeWords };
                         resUpdates.Add(update);
                     }
                 }

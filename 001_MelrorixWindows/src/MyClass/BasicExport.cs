@@ -118,7 +118,7 @@ namespace Melrorix.Windows.MyClass
             this._m = m;
             this.aDbkey = new DBKey
             {
-                Type = DBType.MySqlite,
+                Type = DBType.Melrorix,
                 Key = _m.AccountID.ToString()
             };
             this._account = BAccount.GetAccountByAccountId(aDbkey, _m.AccountID);
@@ -133,10 +133,10 @@ namespace Melrorix.Windows.MyClass
             // every plan, group and child row.
             switch (_account.Tag)
             {
-                case MelrorixEnum.OnlineType.keep:
+                case MelrorixEnum.OnlineType.Default:
                     accstatus = NormalAcc;
                     break;
-                case MelrorixEnum.OnlineType.update:
+                case MelrorixEnum.OnlineType.Update:
                     accstatus = UpdateAcc;
                     break;
             }
@@ -219,7 +219,7 @@ namespace Melrorix.Windows.MyClass
         {
             // The account row uses LocalState for its status, not the Tag mapping used by the rows
             // below it.
-            string temp = this._account.LocalState == MelrorixEnum.ErrorCode.NoError ? "正常" : "异常";
+            string temp = this._account.LocalState == MelrorixEnum.ErrorCode.Succeed ? "正常" : "异常";
             return this._account.AccountName + "\t" + temp + "\t" + AccountValue.BudgetValue(this._account.Budget);
         }
         private string GetPlan(MPlan plan, string accstatus)
@@ -282,7 +282,7 @@ namespace Melrorix.Windows.MyClass
                 MExtraideaPic pic = extraidea.PicList[0];
                 // Online (keep) pictures export their CDN address; otherwise the local file path
                 // is written.
-                if (extraidea.Tag == MelrorixEnum.OnlineType.keep)
+                if (extraidea.Tag == MelrorixEnum.OnlineType.Default)
                 {
                     extraIdea += "\t" + pic.PicCdnUrl;
                 }
@@ -305,7 +305,7 @@ namespace Melrorix.Windows.MyClass
                     extraIdea += "\t" + subchain.Name + "\t" + subchain.Url;
                 }
                 MExtraideaPic pic = extraidea.PicList[0];
-                if (extraidea.Tag == MelrorixEnum.OnlineType.keep)
+                if (extraidea.Tag == MelrorixEnum.OnlineType.Default)
                 {
                     extraIdea += "\t" + pic.PicCdnUrl;
                 }

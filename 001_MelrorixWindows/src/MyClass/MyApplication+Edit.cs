@@ -32,7 +32,7 @@ namespace Melrorix.Windows.MyClass
         {
             this.IsEmpty = true;
             long id = (BUser.CurrentUser == null) ? 0 : BUser.CurrentUser.AccountID;
-            aDbkey = new DBKey { Type = DBType.Sqlite, Key = id.ToString() };
+            aDbkey = new DBKey { Type = DBType.Melrorix, Key = id.ToString() };
         }
         /// <summary>
         /// 数据库
@@ -56,7 +56,7 @@ namespace Melrorix.Windows.MyClass
 
             // Records the source account, which is the current account at cut or copy time. Paste
             // later compares it with the account current at paste time.
-            DataBaseKey = new DBKey() { Type = DBType.Sqlite, Key = BUser.CurrentUser.AccountID.ToString() };
+            DataBaseKey = new DBKey() { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
             IsEmpty = false;
             this.iDataValue = aValue;
         }
@@ -354,18 +354,18 @@ namespace Melrorix.Windows.MyClass
             // Finds the source account by parsing the stored key back to an account id.
             string sourceAccountuuid = BAccount.GetAccountByAccountId(this.DataBaseKey, MyTools.MyToInt64(this.DataBaseKey.Key)).Accountuuid;
             // This local hides the field and is keyed on the current account, the paste target.
-            DBKey aDbkey = new DBKey { Type = DBType.Sqlite, Key = BUser.CurrentUser.AccountID.ToString() };
+            DBKey aDbkey = new DBKey { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
             switch (this.OperateType)
             {
                 case OperateType.Cut:
                     List<MPlan> lMPlanCut = this.GetDataValue<List<MPlan>>();
                     List<MPlan> lNewMPlan = new List<MPlan>();
-                    dic = BCommon.PlanCut(this.DataBaseKey, new DBKey { Type = DBType.Sqlite, Key = BUser.CurrentUser.AccountID.ToString() }, lMPlanCut, lNewMPlan);
+                    dic = BCommon.PlanCut(this.DataBaseKey, new DBKey { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() }, lMPlanCut, lNewMPlan);
                     // A cut reports moved plans under RootCommonPaste. Their nodes are removed
                     // from the source account's tree before both trees are refreshed.
-                    if (dic.ContainsKey(MelrorixEnum.CommonPaste.RootCommonPaste))
+                    if (dic.ContainsKey(MelrorixEnum.CommonPaste.SourcePlanIDsDelete))
                     {
-                        MyApplication.C_Account.NodesPlanRemove(this.DataBaseKey, sourceAccountuuid, dic[MelrorixEnum.CommonPaste.RootCommonPaste].GetStringList);
+                        MyApplication.C_Account.NodesPlanRemove(this.DataBaseKey, sourceAccountuuid, dic[MelrorixEnum.CommonPaste.SourcePlanIDsDelete].GetStringList);
                     }
                     MyApplication.C_Account.NodesPlanUpdateAll(this.DataBaseKey, sourceAccountuuid);
                     MyApplication.C_Account.NodesPlanUpdateAll(aDbkey, BUser.CurrentUser.Useruuid);
@@ -374,7 +374,7 @@ namespace Melrorix.Windows.MyClass
                 // A copy leaves the source untouched, so only the target side is refreshed.
                 case OperateType.Copy:
                     List<MPlan> lMPlanCopy = this.GetDataValue<List<MPlan>>();
-                    dic = BCommon.PlanCopy(this.DataBaseKey, new DBKey { Type = DBType.Sqlite, Key = BUser.CurrentUser.AccountID.ToString() }, lMPlanCopy, BUser.CurrentUser.AccountID);
+                    dic = BCommon.PlanCopy(this.DataBaseKey, new DBKey { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() }, lMPlanCopy, BUser.CurrentUser.AccountID);
                     MyApplication.C_Account.NodesPlanUpdateAll(aDbkey, BUser.CurrentUser.Useruuid);
                     break;
             }
@@ -405,16 +405,16 @@ namespace Melrorix.Windows.MyClass
                     {
                         lPlanuuid.Add(gp.Planuuid);
                     }
-                    dic = BCommon.GroupCut(this.DataBaseKey, new DBKey { Type = DBType.Sqlite, Key = BUser.CurrentUser.AccountID.ToString() }, lGroupCut, lNewGroup, BPlan.CurrentPlan.CpcPlanId, BPlan.CurrentPlan.Planuuid);
+                    dic = BCommon.GroupCut(this.DataBaseKey, new DBKey { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() }, lGroupCut, lNewGroup, BPlan.CurrentPlan.CpcPlanId, BPlan.CurrentPlan.Planuuid);
                     // Groups reported under SameNameCommonPaste are removed from their source
                     // plans' nodes. Those under DiffPlanCommonPaste are updated instead.
-                    if (dic.ContainsKey(MelrorixEnum.CommonPaste.SameNameCommonPaste))
+                    if (dic.ContainsKey(MelrorixEnum.CommonPaste.SourceGroupIDsDelete))
                     {
-                        MyApplication.C_Account.NodesGroupRemove(this.aDbkey, sourceAccountuuid, new List<string>(lPlanuuid), dic[MelrorixEnum.CommonPaste.SameNameCommonPaste].GetStringList);
+                        MyApplication.C_Account.NodesGroupRemove(this.aDbkey, sourceAccountuuid, new List<string>(lPlanuuid), dic[MelrorixEnum.CommonPaste.SourceGroupIDsDelete].GetStringList);
                     }
-                    if (dic.ContainsKey(MelrorixEnum.CommonPaste.DiffPlanCommonPaste))
+                    if (dic.ContainsKey(MelrorixEnum.CommonPaste.SourceGroupIDsUpdate))
                     {
-                        MyApplication.C_Account.NodesGroupUpdate(this.aDbkey, sourceAccountuuid, dic[MelrorixEnum.CommonPaste.DiffPlanCommonPaste].GetStringList);
+                        MyApplication.C_Account.NodesGroupUpdate(this.aDbkey, sourceAccountuuid, dic[MelrorixEnum.CommonPaste.SourceGroupIDsUpdate].GetStringList);
                     }
                     // The target plan node is always appended to, whether or not anything was
                     // reported.
@@ -425,7 +425,7 @@ namespace Melrorix.Windows.MyClass
                     List<MGroup> lGroupCopy = this.GetDataValue<List<MGroup>>();
                     // Replaces the caller's list with the ids GroupCopy returns, which is why the
                     // list is passed by ref.
-                    aIds = BCommon.GroupCopy(this.DataBaseKey, new DBKey() { Type = DBType.Sqlite, Key = BUser.CurrentUser.AccountID.ToString() }, lGroupCopy, BPlan.CurrentPlan.CpcPlanId, BPlan.CurrentPlan.Planuuid);
+                    aIds = BCommon.GroupCopy(this.DataBaseKey, new DBKey() { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() }, lGroupCopy, BPlan.CurrentPlan.CpcPlanId, BPlan.CurrentPlan.Planuuid);
                     MyApplication.C_Account.NodesGroupAppend(this.aDbkey, sourceAccountuuid, new List<string>() { TargetPlanuuidPath });
                     break;
             }
@@ -460,10 +460,10 @@ namespace Melrorix.Windows.MyClass
             switch (this.OperateType)
             {
                 case OperateType.Cut:
-                    flag = BCommon.ExtraideaCut(this.DataBaseKey, new DBKey { Type = DBType.Sqlite, Key = BUser.CurrentUser.AccountID.ToString() }, lExtraidea, aPlanID, aPlanuuid, aGroupID, aGroupuuid);
+                    flag = BCommon.ExtraideaCut(this.DataBaseKey, new DBKey { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() }, lExtraidea, aPlanID, aPlanuuid, aGroupID, aGroupuuid);
                     break;
                 case OperateType.Copy:
-                    flag = BCommon.ExtraideaCopy(this.DataBaseKey, new DBKey { Type = DBType.Sqlite, Key = BUser.CurrentUser.AccountID.ToString() }, lExtraidea, aPlanID, aPlanuuid, aGroupID, aGroupuuid);
+                    flag = BCommon.ExtraideaCopy(this.DataBaseKey, new DBKey { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() }, lExtraidea, aPlanID, aPlanuuid, aGroupID, aGroupuuid);
                     break;
             }
             // Only a successful paste refreshes the tree. This step reads the current group and
@@ -501,10 +501,10 @@ namespace Melrorix.Windows.MyClass
             switch (this.OperateType)
             {
                 case OperateType.Cut:
-                    flag = BCommon.IdeaCut(this.DataBaseKey, new DBKey { Type = DBType.Sqlite, Key = BUser.CurrentUser.AccountID.ToString() }, lIdea, aPlanID, aPlanuuid, aGroupID, aGroupuuid);
+                    flag = BCommon.IdeaCut(this.DataBaseKey, new DBKey { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() }, lIdea, aPlanID, aPlanuuid, aGroupID, aGroupuuid);
                     break;
                 case OperateType.Copy:
-                    flag = BCommon.IdeaCopy(this.DataBaseKey, new DBKey { Type = DBType.Sqlite, Key = BUser.CurrentUser.AccountID.ToString() }, lIdea, aPlanID, aPlanuuid, aGroupID, aGroupuuid);
+                    flag = BCommon.IdeaCopy(this.DataBaseKey, new DBKey { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() }, lIdea, aPlanID, aPlanuuid, aGroupID, aGroupuuid);
                     break;
             }
             // Refresh depends on success and needs both the current group and the current plan, as
@@ -542,11 +542,11 @@ namespace Melrorix.Windows.MyClass
             switch (this.OperateType)
             {
                 case OperateType.Cut:
-                    flag = BCommon.KeyWordCut(this.DataBaseKey, new DBKey { Type = DBType.Sqlite, Key = BUser.CurrentUser.AccountID.ToString() }, lKeyWord, aPlanID, aPlanuuid, aGroupID, aGroupuuid);
+                    flag = BCommon.KeyWordCut(this.DataBaseKey, new DBKey { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() }, lKeyWord, aPlanID, aPlanuuid, aGroupID, aGroupuuid);
 
                     break;
                 case OperateType.Copy:
-                    flag = BCommon.KeyWordCopy(this.DataBaseKey, new DBKey { Type = DBType.Sqlite, Key = BUser.CurrentUser.AccountID.ToString() }, lKeyWord, aPlanID, aPlanuuid, aGroupID, aGroupuuid);
+                    flag = BCommon.KeyWordCopy(this.DataBaseKey, new DBKey { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() }, lKeyWord, aPlanID, aPlanuuid, aGroupID, aGroupuuid);
 
                     break;
             }

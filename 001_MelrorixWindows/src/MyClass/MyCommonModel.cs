@@ -24,7 +24,7 @@ namespace Melrorix.Windows.MyClass
         {
             // The key is rebuilt from the current user's account on every call, so lookups always
             // hit that account's local data.
-            aDbkey = new DBKey() { Type = DBType.Account, Key = BUser.CurrentUser.AccountID.ToString() };
+            aDbkey = new DBKey() { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
             MPlan tempPlan = new MPlan();
             MGroup tempGroup = new MGroup();
 

@@ -9,6 +9,13 @@ namespace Melrorix.Windows.MyClass
     {
         private static readonly ResHeaderError errors = new ResHeaderError();
 
+        /// <summary>No report file came back for the request (the platform's report error).</summary>
+        public const long GET_REPORT_ERROR = 1025000;
+        /// <summary>The report file could not be downloaded and saved.</summary>
+        public const long SAVED_REPORT_ERROR = 2025001;
+        /// <summary>The downloaded report could not be unpacked.</summary>
+        public const long UNCOMPRESS_REPORT_ERROR = 2025002;
+
         public static string GetErrorMessage(long code)
         {
             return errors.GetMessage(code);

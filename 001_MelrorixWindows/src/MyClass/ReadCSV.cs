@@ -32,7 +32,7 @@ namespace Melrorix.Windows.MyClass
         {
             // This key identifies the account in storage. It is used both for the report UUIDs and
             // for the plan lookups in GetPlanReport.
-            this.aDbkey = new DBKey { Type = DBType.DBType_Account, Key = accid.ToString() };
+            this.aDbkey = new DBKey { Type = DBType.Melrorix, Key = accid.ToString() };
         }
 
         #region 账户
@@ -132,8 +132,8 @@ namespace Melrorix.Windows.MyClass
                         aAccount.UpdateTime = DateTime.Now;
                         // Imported rows are marked as created and successful, so later code sees
                         // them as new local records.
-                        aAccount.Tag = OnlineType.OnlineType_Create;
-                        aAccount.LocalState = ErrorCode.ErrorCode_Sucess;
+                        aAccount.Tag = OnlineType.Add;
+                        aAccount.LocalState = ErrorCode.Succeed;
                         if (aValue != null)
                         {
                             // Each field is guarded by the row length only. A short row leaves the
@@ -321,8 +321,8 @@ namespace Melrorix.Windows.MyClass
                         aPlan.AccountID = AccountID;
                         aPlan.CreateTime = DateTime.Now;
                         aPlan.UpdateTime = DateTime.Now;
-                        aPlan.Tag = OnlineType.OnlineType_Create;
-                        aPlan.LocalState = ErrorCode.ErrorCode_Sucess;
+                        aPlan.Tag = OnlineType.Add;
+                        aPlan.LocalState = ErrorCode.Succeed;
                         if (aValue != null)
                         {
                             int aLeg = aValue.Length;
@@ -562,8 +562,8 @@ namespace Melrorix.Windows.MyClass
                         // 数据最初时间存储
                         aGroup.CreateTime = DateTime.Now;
                         aGroup.UpdateTime = DateTime.Now;
-                        aGroup.Tag = OnlineType.OnlineType_Create;
-                        aGroup.LocalState = ErrorCode.ErrorCode_Sucess;
+                        aGroup.Tag = OnlineType.Add;
+                        aGroup.LocalState = ErrorCode.Succeed;
                         if (aValue != null)
                         {
                             int aLeg = aValue.Length;
@@ -726,8 +726,8 @@ namespace Melrorix.Windows.MyClass
                         // 数据最初时间存储
                         aKeyWord.CreateTime = DateTime.Now;
                         aKeyWord.UpdateTime = DateTime.Now;
-                        aKeyWord.Tag = OnlineType.OnlineType_Create;
-                        aKeyWord.LocalState = ErrorCode.ErrorCode_Sucess;
+                        aKeyWord.Tag = OnlineType.Add;
+                        aKeyWord.LocalState = ErrorCode.Succeed;
                         if (aValue != null)
                         {
                             int aLeg = aValue.Length;
@@ -905,8 +905,8 @@ namespace Melrorix.Windows.MyClass
                         // 数据最初时间存储
                         aIdaa.CreateTime = DateTime.Now;
                         aIdaa.UpdateTime = DateTime.Now;
-                        aIdaa.Tag = OnlineType.OnlineType_Create;
-                        aIdaa.LocalState = ErrorCode.ErrorCode_Sucess;
+                        aIdaa.Tag = OnlineType.Add;
+                        aIdaa.LocalState = ErrorCode.Succeed;
                         if (aValue != null)
                         {
                             int aLeg = aValue.Length;
@@ -1094,7 +1094,7 @@ namespace Melrorix.Windows.MyClass
                         string[] aValue = getReadLine(aLine);
                         // Tags every record from this file as an account-level row. The same row
                         // type is used for all rows in the file.
-                        aReportDay.RType = Convert.ToInt64(ItemType.ItemType_Account);
+                        aReportDay.RType = Convert.ToInt64(ItemType.Account);
 
                         if (aValue != null)
                         {
@@ -1295,7 +1295,7 @@ namespace Melrorix.Windows.MyClass
                         string[] aValue = getReadLine(aLine);
                         // Marks the rows as plan-level. The enum is converted through the object
                         // overload to a long.
-                        aReportDay.RType = MyTools.MyToInt64((object)ItemType.ItemType_CpcPlan);
+                        aReportDay.RType = MyTools.MyToInt64((object)ItemType.Plan);
                         if (aValue != null)
                         {
                             int aLeg = aValue.Length;
@@ -1508,7 +1508,7 @@ namespace Melrorix.Windows.MyClass
                         MReportDay aReportDay = new MReportDay();
                         string[] aValue = getReadLine(aLine);
                         // Marks the rows as group-level.
-                        aReportDay.RType = MyTools.MyToInt64((object)ItemType.ItemType_CpcGroup);
+                        aReportDay.RType = MyTools.MyToInt64((object)ItemType.Group);
                         if (aValue != null)
                         {
                             int aLeg = aValue.Length;
@@ -1736,7 +1736,7 @@ namespace Melrorix.Windows.MyClass
                         MReportDay aReportDay = new MReportDay();
                         string[] aValue = getReadLine(aLine);
                         // Marks the rows as keyword-level. The keyword report has no "有消耗词量" slot.
-                        aReportDay.RType = MyTools.MyToInt64((object)ItemType.ItemType_CpcKeyword);
+                        aReportDay.RType = MyTools.MyToInt64((object)ItemType.KeyWord);
                         if (aValue != null)
                         {
                             int aLeg = aValue.Length;
@@ -1997,7 +1997,7 @@ namespace Melrorix.Windows.MyClass
                         MReportDay aReportDay = new MReportDay();
                         string[] aValue = getReadLine(aLine);
                         // Marks the rows as idea-level.
-                        aReportDay.RType = MyTools.MyToInt64((object)ItemType.ItemType_CpcIdea);
+                        aReportDay.RType = MyTools.MyToInt64((object)ItemType.Idea);
 
                         if (aValue != null)
                         {

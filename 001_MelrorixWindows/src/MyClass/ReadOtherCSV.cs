@@ -45,7 +45,7 @@ namespace Melrorix.Windows.MyClass
             : base(accid, accname)
         {
             // Store key for this account. Every lookup and insert in this class goes through it.
-            aDbkey = new DBKey { Type = DBType.Account, Key = accid.ToString() };
+            aDbkey = new DBKey { Type = DBType.Melrorix, Key = accid.ToString() };
             if (MelrorixEnum.MySmallAccount.isSmallAccount(BAccount.CurrentAccount.AccountID, "deny_key_size_sample"))
             {
                 NEGATIVEWORDS_COUNT = 200;
@@ -508,14 +508,14 @@ namespace Melrorix.Windows.MyClass
                                         CpcPlanName = modelPlan.PlanName,
                                         CreateTime = DateTime.Now,
                                         JoinUnion = modelPlan.JoinUnion == "否" ? false : true,
-                                        LocalState = MelrorixEnum.ErrorCode.OK,
+                                        LocalState = MelrorixEnum.ErrorCode.Succeed,
                                         OfflineTime = modelPlan.BudgetOfflineTime,
                                         Pause = modelPlan.Pause,
                                         Schedule = modelPlan.Schedule,
                                         IsAccountRegions = Convert.ToInt16(modelPlan.IsAccountRegions),
                                         ShowProb = 0,
                                         Status = (MelrorixEnum.StatusAll)modelPlan.Status,
-                                        Tag = MelrorixEnum.OnlineType.同步Online,
+                                        Tag = MelrorixEnum.OnlineType.Add,
                                         UpdateTime = DateTime.Now,
                                         CpcPlanId = 0,
                                         UntionPrice = 0d,
@@ -586,14 +586,14 @@ namespace Melrorix.Windows.MyClass
                                             GroupID = 0,
                                             Groupuuid = BGroup.NewUUID(aDbkey),
                                             Planuuid = plan.Planuuid,
-                                            LocalState = MelrorixEnum.ErrorCode.OK,
+                                            LocalState = MelrorixEnum.ErrorCode.Succeed,
                                             MaxPrice = Convert.ToDouble(modelGroup.GroupPrice),
                                             Pause = modelGroup.Pause,
                                             CpcPlanId = plan.CpcPlanId,
-                                            Status = MelrorixEnum.StatusAll.Normal_待提交,
-                                            Tag = MelrorixEnum.OnlineType.同步Online,
+                                            Status = MelrorixEnum.StatusAll.None,
+                                            Tag = MelrorixEnum.OnlineType.Add,
                                             UpdateTime = DateTime.Now
-                                        });
+                                        }, null);
                                     }
                                     if (!lstResult.Contains(modelGroup.ImportResult))
                                     {
@@ -678,8 +678,8 @@ namespace Melrorix.Windows.MyClass
                                             CreateTime = DateTime.Now,
                                             GroupID = group.GroupID,
                                             IsShow = 1,
-                                            LocalState = MelrorixEnum.ErrorCode.OK,
-                                            MatchType = modelKeyword.MatchType.Equals("广泛") || modelKeyword.MatchType.Equals("广泛匹配") ? MelrorixEnum.MatchType.Extend : MelrorixEnum.MatchType.Exact,
+                                            LocalState = MelrorixEnum.ErrorCode.Succeed,
+                                            MatchType = modelKeyword.MatchType.Equals("广泛") || modelKeyword.MatchType.Equals("广泛匹配") ? MelrorixEnum.MatchType.Widely : MelrorixEnum.MatchType.Exacet,
                                             Pause = modelKeyword.Pause,
                                             CpcPlanId = plan.CpcPlanId,
                                             Price =
@@ -687,11 +687,11 @@ namespace Melrorix.Windows.MyClass
                                                     modelKeyword.KeywordPrice == null
                                                         ? group.MaxPrice
                                                         : Convert.ToDouble(modelKeyword.KeywordPrice)),
-                                            Tag = MelrorixEnum.OnlineType.同步Online,
+                                            Tag = MelrorixEnum.OnlineType.Add,
                                             UpdateTime = DateTime.Now,
                                             VisitUrl = modelKeyword.NavigateUrl,
                                             MobileVisitUrl = modelKeyword.MobileNavigateUrl
-                                        });
+                                        }, null);
                                     }
                                     if (!lstResult.Contains(modelKeyword.ImportResult))
                                     {
@@ -765,17 +765,17 @@ namespace Melrorix.Windows.MyClass
                                             Groupuuid = group.Groupuuid,
                                             Ideauuid = BIdea.NewUUID(aDbkey),
                                             IdeaID = 0,
-                                            LocalState = MelrorixEnum.ErrorCode.OK,
+                                            LocalState = MelrorixEnum.ErrorCode.Succeed,
                                             Pause = modelIdea.Pause,
                                             CpcPlanId = plan.CpcPlanId,
                                             ShowUrl = modelIdea.DisplayUrl,
                                             MobileShowUrl = modelIdea.MobileDisplayUrl,
-                                            Tag = MelrorixEnum.OnlineType.同步Online,
+                                            Tag = MelrorixEnum.OnlineType.Add,
                                             Title = modelIdea.IdeaTitle,
                                             UpdateTime = DateTime.Now,
                                             VisitUrl = modelIdea.NavigateUrl,
                                             MobileVisitUrl = modelIdea.MobileNavigateUrl
-                                        });
+                                        }, null);
                                     }
                                     if (!lstResult.Contains(modelIdea.ImportResult))
                                     {

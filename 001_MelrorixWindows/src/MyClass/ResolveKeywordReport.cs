@@ -18,7 +18,7 @@ namespace Melrorix.Windows.MyClass
         public ResolveKeywordReport(long accountID, string accountName)
             : base(accountID, accountName)
         {
-            aDbkey = new DBKey() { Type = DBType.DBBase, Key = accountID.ToString() };
+            aDbkey = new DBKey() { Type = DBType.Melrorix, Key = accountID.ToString() };
         }
 
         /// <summary>

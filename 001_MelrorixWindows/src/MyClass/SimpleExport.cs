@@ -34,7 +34,7 @@ namespace Melrorix.Windows.MyClass
             this._m = m;
             this.aDbkey = new DBKey
             {
-                Type = DBType.MySqlite,
+                Type = DBType.Melrorix,
                 Key = _m.AccountID.ToString()
             };
             this._account = BAccount.GetAccountByAccountId(aDbkey, _m.AccountID);

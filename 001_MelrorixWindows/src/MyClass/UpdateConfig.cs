@@ -159,7 +159,7 @@ namespace Melrorix.Windows.MyClass
                     client.Proxy = null;
                     client.OpenRead(_urlLoadingSmallAccount);
                     json = client.DownloadString(_urlLoadingSmallAccount);
-                    key.Type = DBType.UserData;
+                    key.Type = DBType.Melrorix;
                     SqlWhere where = new SqlWhere();
                     where.ColumnName = "AccountID";
                     where.Search = SearchSign.Equal;
@@ -203,7 +203,7 @@ namespace Melrorix.Windows.MyClass
         {
             string[] AccountIDs = LocalParaFactory.GetUsers();
             DBKey key = new DBKey();
-            key.Type = DBType.UserData;
+            key.Type = DBType.Melrorix;
             SqlWhere where = new SqlWhere();
             where.ColumnName = "AccountID";
             where.Search = SearchSign.Equal;

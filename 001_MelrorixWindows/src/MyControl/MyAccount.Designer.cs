@@ -100,9 +100,9 @@ namespace Melrorix.Windows.MyControl
             this.treeView_plan.BackColor = System.Drawing.Color.FromArgb(244, 247, 252);
             this.treeView_plan.BackGround = true;
             this.treeView_plan.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.treeView_plan.CheckedImage = ((System.Drawing.Image)(resources.GetObject("treeView_plan.CheckedImage")));
-            this.treeView_plan.CheckImage = ((System.Drawing.Image)(resources.GetObject("treeView_plan.CheckImage")));
-            this.treeView_plan.CheckingImage = ((System.Drawing.Image)(resources.GetObject("treeView_plan.CheckingImage")));
+            this.treeView_plan.CheckedImage = global::Melrorix.Windows.Properties.Resources.mytrue;
+            this.treeView_plan.CheckImage = global::Melrorix.Windows.Properties.Resources.gridview_none;
+            this.treeView_plan.CheckingImage = global::Melrorix.Windows.Properties.Resources.gridview_none;
             this.treeView_plan.Dock = System.Windows.Forms.DockStyle.Fill;
             this.treeView_plan.DrawMode = System.Windows.Forms.TreeViewDrawMode.OwnerDrawText;
             this.treeView_plan.Font = new System.Drawing.Font("SimSun", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
@@ -110,9 +110,9 @@ namespace Melrorix.Windows.MyControl
             this.treeView_plan.IsCollapse = true;
             this.treeView_plan.ItemHeight = 24;
             this.treeView_plan.Location = new System.Drawing.Point(0, 0);
-            this.treeView_plan.MinusImage = ((System.Drawing.Image)(resources.GetObject("treeView_plan.MinusImage")));
+            this.treeView_plan.MinusImage = global::Melrorix.Windows.Properties.Resources.fuhao_jian;
             this.treeView_plan.Name = "treeView_plan";
-            this.treeView_plan.PlusImage = ((System.Drawing.Image)(resources.GetObject("treeView_plan.PlusImage")));
+            this.treeView_plan.PlusImage = global::Melrorix.Windows.Properties.Resources.fuhao_jia;
             this.treeView_plan.SelectedImageKey = "AccountSelect";
             this.treeView_plan.ShowNodeToolTips = true;
             this.treeView_plan.Size = new System.Drawing.Size(284, 421);

@@ -159,7 +159,7 @@ namespace Melrorix.Windows.MyControl
                 BUser.CurrentUser = BUser.GetModelUse();
                 if (BUser.CurrentUser != null && BUser.CurrentUser.AccountID != 0)
                 {
-                    BAccount.CurrentAccount = BAccount.GetModelSimple(new DBKey() { Type = DBType.Account, Key = BUser.CurrentUser.AccountID.ToString() }, BUser.CurrentUser.AccountID);
+                    BAccount.CurrentAccount = BAccount.GetModelSimple(new DBKey() { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() }, BUser.CurrentUser.AccountID);
                 }
             }
         }
@@ -826,7 +826,7 @@ namespace Melrorix.Windows.MyControl
                    }
                    if (BAccount.CurrentAccount == null)
                    {
-                       DBKey dataBaseKey = new DBKey { Type = DBType.Account, Key = BUser.CurrentUser.AccountID.ToString() };
+                       DBKey dataBaseKey = new DBKey { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
                        BAccount.CurrentAccount = BAccount.GetModelSimple(dataBaseKey, BUser.CurrentUser.AccountID);
                    }
                    // This serialises the add-and-clear with other code that locks the same static
@@ -847,7 +847,7 @@ namespace Melrorix.Windows.MyControl
                        }
                    }
 
-                   DBKey plankey = new DBKey { Type = DBType.Account, Key = BUser.CurrentUser.AccountID.ToString() };
+                   DBKey plankey = new DBKey { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
                    //获取所有的账户物料组织架构树的有效状况
                    Dictionary<string, int> plansTag = BOther.GetAllOnlineTypePlan(plankey);
                    //获取所有的账户物料组织架构树的本地状态
@@ -1443,7 +1443,7 @@ namespace Melrorix.Windows.MyControl
             // For WaitAdd, the aggregated error code from errors takes precedence. For example,
             // errors[p.Planuuid] = 2 gives LocalType (ErrorCode)2, and a missing entry keeps
             // p.LocalState.
-            if (p.LocalState == ErrorCode.WaitAdd)
+            if (p.LocalState == ErrorCode.Succeed)
             {
                 int state = 0;
                 if (errors.TryGetValue(p.Planuuid, out state))
@@ -1462,7 +1462,7 @@ namespace Melrorix.Windows.MyControl
 
             // For WaitingGet, the online state from tags takes precedence, and a missing entry
             // keeps p.Tag.
-            if (p.Tag == OnlineType.WaitingGet)
+            if (p.Tag == OnlineType.Default)
             {
                 int state = 0;
                 if (tags.TryGetValue(p.Planuuid, out state))
@@ -1492,7 +1492,7 @@ namespace Melrorix.Windows.MyControl
             aMyTreeNode.NodeFont = aFont;
             aMyTreeNode.MyText = g.GroupName;
             aMyTreeNode.Count = count;
-            if (g.LocalState == ErrorCode.WaitAdd)
+            if (g.LocalState == ErrorCode.Succeed)
             {
                 int state = 0;
                 if (errors.TryGetValue(g.Groupuuid, out state))
@@ -1515,14 +1515,14 @@ namespace Melrorix.Windows.MyControl
             // leave OnlineType as it was.
             switch (g.Tag)
             {
-                case OnlineType.WaitingGet:
+                case OnlineType.Default:
                     int state = 0;
                     tags.TryGetValue(g.Groupuuid, out state);
                     aMyTreeNode.OnlineType = (OnlineType)state;
                     break;
-                case OnlineType.NonExistent:
-                case OnlineType.Effective:
-                case OnlineType.Offline:
+                case OnlineType.Add:
+                case OnlineType.Update:
+                case OnlineType.Delete:
                     aMyTreeNode.OnlineType = g.Tag;
                     break;
                 default:

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Melrorix.Windows.MyClass;
 using RENNOTIA.Common;
+using static RENNOTIA.Common.MyTools;
 using Melrorix.Windows.Properties;
 
 namespace Melrorix.Windows.MyControl

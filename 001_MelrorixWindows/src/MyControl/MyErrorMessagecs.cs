@@ -37,7 +37,7 @@ namespace Melrorix.Windows.MyControl
         /// </summary>
         public void ErrorMessageAdd(ErrorCode aValidateMessage)
         {
-            if (aValidateMessage == ErrorCode.SUCCESS)
+            if (aValidateMessage == ErrorCode.Succeed)
                 return;
             if (!ListMessage.Contains(aValidateMessage))
                 ListMessage.Add(aValidateMessage);

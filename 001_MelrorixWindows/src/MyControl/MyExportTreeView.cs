@@ -52,7 +52,7 @@ namespace Melrorix.Windows.MyControl
             {
                 _accountid = RENNOTIA.Bll.BUser.CurrentUser.AccountID;
             }
-            aDbkey = new DBKey() { Type = DBType.sqlite_MelrorixClientI, Key = _accountid.ToString() };
+            aDbkey = new DBKey() { Type = DBType.Melrorix, Key = _accountid.ToString() };
             _account = BAccount.GetAccountByAccountId(aDbkey, _accountid);
         }
 

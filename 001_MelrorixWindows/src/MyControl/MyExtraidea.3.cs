@@ -185,7 +185,7 @@ namespace Melrorix.Windows.MyControl
                 if (String.IsNullOrEmpty(imageLocation))
                 {
                     extraidea.PicList[0].Pic = String.Empty;
-                    extraidea.PicList[0].PicTag = extraidea.PicList[0].Pic == extraidea.PicList[0].PicBackup ? ColumnState.Origin : ColumnState.Changed;
+                    extraidea.PicList[0].PicTag = extraidea.PicList[0].Pic == extraidea.PicList[0].PicBackup ? ColumnState.UnChanged : ColumnState.Changed;
                 }
                 else
                 {
@@ -193,7 +193,7 @@ namespace Melrorix.Windows.MyControl
                     // returns a full local path that would never equal the backup and would mark
                     // every row as changed.
                     extraidea.PicList[0].Pic = Path.GetFileName(imageLocation);
-                    extraidea.PicList[0].PicTag = extraidea.PicList[0].Pic == extraidea.PicList[0].PicBackup ? ColumnState.Origin : ColumnState.Changed;
+                    extraidea.PicList[0].PicTag = extraidea.PicList[0].Pic == extraidea.PicList[0].PicBackup ? ColumnState.UnChanged : ColumnState.Changed;
                     // The flag array tells the copy whether the row is a mobile creative
                     // (DeviceType 2); the returned path replaces the bare file name set above.
                     extraidea.PicList[0].Pic = MyPicUtils.copyPicWithMobileEnabled(imageLocation, BAccount.getLocalPath(extraidea.PicList[0].Pic), new[] { extraidea.DeviceType == 2 });
@@ -427,9 +427,9 @@ namespace Melrorix.Windows.MyControl
                         // FieldMappings go from display text to stored value; the stored value "0"
                         // stands for rows added locally.
                         Dictionary<string, string> keywordPriceMappings = new Dictionary<string, string>();
-                        keywordPriceMappings.Add(GetValue.StatusValue(StatusAll.Audited), StatusAll.Audited.GetHashCode().ToString());
-                        keywordPriceMappings.Add(GetValue.StatusValue(StatusAll.AuditFail), StatusAll.AuditFail.GetHashCode().ToString());
-                        keywordPriceMappings.Add(GetValue.StatusValue(StatusAll.WaitAudit), StatusAll.WaitAudit.GetHashCode().ToString());
+                        keywordPriceMappings.Add(GetValue.StatusValue(StatusAll.ExtraideaSubchainNormal), StatusAll.ExtraideaSubchainNormal.GetHashCode().ToString());
+                        keywordPriceMappings.Add(GetValue.StatusValue(StatusAll.ExtraideaSubchainAuditFailed), StatusAll.ExtraideaSubchainAuditFailed.GetHashCode().ToString());
+                        keywordPriceMappings.Add(GetValue.StatusValue(StatusAll.ExtraideaSubchainAuditting), StatusAll.ExtraideaSubchainAuditting.GetHashCode().ToString());
                         keywordPriceMappings.Add("本地新增", "0");
                         filterMultiSelectType.FieldMappings = keywordPriceMappings;
                         // The reverse map, value to display text, is built once per column and
@@ -437,9 +437,9 @@ namespace Melrorix.Windows.MyControl
                         if (!filterDisplayValueMaps.ContainsKey(filterMultiSelectType.ColName))
                         {
                             Dictionary<string, string> keywordValueMappings = new Dictionary<string, string>();
-                            keywordValueMappings.Add(StatusAll.Audited.GetHashCode().ToString(), GetValue.StatusValue(StatusAll.Audited));
-                            keywordValueMappings.Add(StatusAll.AuditFail.GetHashCode().ToString(), GetValue.StatusValue(StatusAll.AuditFail));
-                            keywordValueMappings.Add(StatusAll.WaitAudit.GetHashCode().ToString(), GetValue.StatusValue(StatusAll.WaitAudit));
+                            keywordValueMappings.Add(StatusAll.ExtraideaSubchainNormal.GetHashCode().ToString(), GetValue.StatusValue(StatusAll.ExtraideaSubchainNormal));
+                            keywordValueMappings.Add(StatusAll.ExtraideaSubchainAuditFailed.GetHashCode().ToString(), GetValue.StatusValue(StatusAll.ExtraideaSubchainAuditFailed));
+                            keywordValueMappings.Add(StatusAll.ExtraideaSubchainAuditting.GetHashCode().ToString(), GetValue.StatusValue(StatusAll.ExtraideaSubchainAuditting));
                             keywordValueMappings.Add("0", "本地新增");
                             filterDisplayValueMaps.Add(filterMultiSelectType.ColName, keywordValueMappings);
                         }
@@ -448,17 +448,17 @@ namespace Melrorix.Windows.MyControl
                     //下拉多选2
                     case "C_PicStatus":
                         Dictionary<string, string> keywordStatusMappings = new Dictionary<string, string>();
-                        keywordStatusMappings.Add(GetValue.StatusValue(StatusAll.PicAudited), StatusAll.PicAudited.GetHashCode().ToString());
-                        keywordStatusMappings.Add(GetValue.StatusValue(StatusAll.PicAuditFail), StatusAll.PicAuditFail.GetHashCode().ToString());
-                        keywordStatusMappings.Add(GetValue.StatusValue(StatusAll.PicWaitAudit), StatusAll.PicWaitAudit.GetHashCode().ToString());
+                        keywordStatusMappings.Add(GetValue.StatusValue(StatusAll.ExtraideaPicNormal), StatusAll.ExtraideaPicNormal.GetHashCode().ToString());
+                        keywordStatusMappings.Add(GetValue.StatusValue(StatusAll.ExtraideaPicAuditFailed), StatusAll.ExtraideaPicAuditFailed.GetHashCode().ToString());
+                        keywordStatusMappings.Add(GetValue.StatusValue(StatusAll.ExtraideaPicAuditting), StatusAll.ExtraideaPicAuditting.GetHashCode().ToString());
                         keywordStatusMappings.Add("本地新增", "0");
                         filterMultiSelectType.FieldMappings = keywordStatusMappings;
                         if (!filterDisplayValueMaps.ContainsKey(filterMultiSelectType.ColName))
                         {
                             Dictionary<string, string> keywordValueMappings = new Dictionary<string, string>();
-                            keywordValueMappings.Add(StatusAll.PicAudited.GetHashCode().ToString(), GetValue.StatusValue(StatusAll.PicAudited));
-                            keywordValueMappings.Add(StatusAll.PicAuditFail.GetHashCode().ToString(), GetValue.StatusValue(StatusAll.PicAuditFail));
-                            keywordValueMappings.Add(StatusAll.PicWaitAudit.GetHashCode().ToString(), GetValue.StatusValue(StatusAll.PicWaitAudit));
+                            keywordValueMappings.Add(StatusAll.ExtraideaPicNormal.GetHashCode().ToString(), GetValue.StatusValue(StatusAll.ExtraideaPicNormal));
+                            keywordValueMappings.Add(StatusAll.ExtraideaPicAuditFailed.GetHashCode().ToString(), GetValue.StatusValue(StatusAll.ExtraideaPicAuditFailed));
+                            keywordValueMappings.Add(StatusAll.ExtraideaPicAuditting.GetHashCode().ToString(), GetValue.StatusValue(StatusAll.ExtraideaPicAuditting));
                             keywordValueMappings.Add("0", "本地新增");
                             filterDisplayValueMaps.Add(filterMultiSelectType.ColName, keywordValueMappings);
                         }
@@ -483,18 +483,18 @@ namespace Melrorix.Windows.MyControl
                     //下拉多选3
                     case "C_Validity":
                         Dictionary<string, string> passMappings = new Dictionary<string, string>();
-                        passMappings.Add(ExtraideaValue.ExtraideaValidityStr((int)ExtraideaValidity.Pass), ((int)ExtraideaValidity.Pass).ToString());
-                        passMappings.Add(ExtraideaValue.ExtraideaValidityStr((int)ExtraideaValidity.WillPass), ((int)ExtraideaValidity.WillPass).ToString());
-                        passMappings.Add(ExtraideaValue.ExtraideaValidityStr((int)ExtraideaValidity.Fail), ((int)ExtraideaValidity.Fail).ToString());
-                        passMappings.Add(ExtraideaValue.ExtraideaValidityStr((int)ExtraideaValidity.Waiting), ((int)ExtraideaValidity.Waiting).ToString());
+                        passMappings.Add(ExtraideaValue.ExtraideaValidityStr((int)ExtraideaValidity.AllValidity), ((int)ExtraideaValidity.AllValidity).ToString());
+                        passMappings.Add(ExtraideaValue.ExtraideaValidityStr((int)ExtraideaValidity.SubchainValidity), ((int)ExtraideaValidity.SubchainValidity).ToString());
+                        passMappings.Add(ExtraideaValue.ExtraideaValidityStr((int)ExtraideaValidity.InValidity), ((int)ExtraideaValidity.InValidity).ToString());
+                        passMappings.Add(ExtraideaValue.ExtraideaValidityStr((int)ExtraideaValidity.PicValidity), ((int)ExtraideaValidity.PicValidity).ToString());
                         filterMultiSelectType.FieldMappings = passMappings;
                         if (!filterDisplayValueMaps.ContainsKey(filterMultiSelectType.ColName))
                         {
                             Dictionary<string, string> displayValueMappings = new Dictionary<string, string>();
-                            displayValueMappings.Add(((int)ExtraideaValidity.Pass).ToString(), ExtraideaValue.ExtraideaValidityStr((int)ExtraideaValidity.Pass));
-                            displayValueMappings.Add(((int)ExtraideaValidity.WillPass).ToString(), ExtraideaValue.ExtraideaValidityStr((int)ExtraideaValidity.WillPass));
-                            displayValueMappings.Add(((int)ExtraideaValidity.Fail).ToString(), ExtraideaValue.ExtraideaValidityStr((int)ExtraideaValidity.Fail));
-                            displayValueMappings.Add(((int)ExtraideaValidity.Waiting).ToString(), ExtraideaValue.ExtraideaValidityStr((int)ExtraideaValidity.Waiting));
+                            displayValueMappings.Add(((int)ExtraideaValidity.AllValidity).ToString(), ExtraideaValue.ExtraideaValidityStr((int)ExtraideaValidity.AllValidity));
+                            displayValueMappings.Add(((int)ExtraideaValidity.SubchainValidity).ToString(), ExtraideaValue.ExtraideaValidityStr((int)ExtraideaValidity.SubchainValidity));
+                            displayValueMappings.Add(((int)ExtraideaValidity.InValidity).ToString(), ExtraideaValue.ExtraideaValidityStr((int)ExtraideaValidity.InValidity));
+                            displayValueMappings.Add(((int)ExtraideaValidity.PicValidity).ToString(), ExtraideaValue.ExtraideaValidityStr((int)ExtraideaValidity.PicValidity));
                             filterDisplayValueMaps.Add(filterMultiSelectType.ColName, displayValueMappings);
                         }
                         filterPopupForm = new FilterMultiSelectPopupForm(EMAdvanceSearchType.ExtraideaList, filterText, filterMultiSelectType);
@@ -506,16 +506,16 @@ namespace Melrorix.Windows.MyControl
                         // "NULL" is the stored value used for rows with no shadow creative, shown
                         // as "(无)".
                         subchainStatusMappings.Add("(无)", "NULL");
-                        subchainStatusMappings.Add(GetValue.StatusValue(StatusAll.Audited), StatusAll.Audited.GetHashCode().ToString());
-                        subchainStatusMappings.Add(GetValue.StatusValue(StatusAll.AuditFail), StatusAll.AuditFail.GetHashCode().ToString());
-                        subchainStatusMappings.Add(GetValue.StatusValue(StatusAll.WaitAudit), StatusAll.WaitAudit.GetHashCode().ToString());
+                        subchainStatusMappings.Add(GetValue.StatusValue(StatusAll.ExtraideaSubchainNormal), StatusAll.ExtraideaSubchainNormal.GetHashCode().ToString());
+                        subchainStatusMappings.Add(GetValue.StatusValue(StatusAll.ExtraideaSubchainAuditFailed), StatusAll.ExtraideaSubchainAuditFailed.GetHashCode().ToString());
+                        subchainStatusMappings.Add(GetValue.StatusValue(StatusAll.ExtraideaSubchainAuditting), StatusAll.ExtraideaSubchainAuditting.GetHashCode().ToString());
                         filterMultiSelectType.FieldMappings = subchainStatusMappings;
                         if (!filterDisplayValueMaps.ContainsKey(filterMultiSelectType.ColName))
                         {
                             Dictionary<string, string> subchainStatusValueMappings = new Dictionary<string, string>();
-                            subchainStatusValueMappings.Add(StatusAll.Audited.GetHashCode().ToString(), GetValue.StatusValue(StatusAll.Audited));
-                            subchainStatusValueMappings.Add(StatusAll.AuditFail.GetHashCode().ToString(), GetValue.StatusValue(StatusAll.AuditFail));
-                            subchainStatusValueMappings.Add(StatusAll.WaitAudit.GetHashCode().ToString(), GetValue.StatusValue(StatusAll.WaitAudit));
+                            subchainStatusValueMappings.Add(StatusAll.ExtraideaSubchainNormal.GetHashCode().ToString(), GetValue.StatusValue(StatusAll.ExtraideaSubchainNormal));
+                            subchainStatusValueMappings.Add(StatusAll.ExtraideaSubchainAuditFailed.GetHashCode().ToString(), GetValue.StatusValue(StatusAll.ExtraideaSubchainAuditFailed));
+                            subchainStatusValueMappings.Add(StatusAll.ExtraideaSubchainAuditting.GetHashCode().ToString(), GetValue.StatusValue(StatusAll.ExtraideaSubchainAuditting));
                             subchainStatusValueMappings.Add("NULL", "(无)");
                             filterDisplayValueMaps.Add(filterMultiSelectType.ColName, subchainStatusValueMappings);
                         }
@@ -525,16 +525,16 @@ namespace Melrorix.Windows.MyControl
                     case "C_ExtraShadowIdeaPic":
                         Dictionary<string, string> picStatusMappings = new Dictionary<string, string>();
                         picStatusMappings.Add("(无)", "NULL");
-                        picStatusMappings.Add(GetValue.StatusValue(StatusAll.PicAudited), StatusAll.PicAudited.GetHashCode().ToString());
-                        picStatusMappings.Add(GetValue.StatusValue(StatusAll.PicAuditFail), StatusAll.PicAuditFail.GetHashCode().ToString());
-                        picStatusMappings.Add(GetValue.StatusValue(StatusAll.PicWaitAudit), StatusAll.PicWaitAudit.GetHashCode().ToString());
+                        picStatusMappings.Add(GetValue.StatusValue(StatusAll.ExtraideaPicNormal), StatusAll.ExtraideaPicNormal.GetHashCode().ToString());
+                        picStatusMappings.Add(GetValue.StatusValue(StatusAll.ExtraideaPicAuditFailed), StatusAll.ExtraideaPicAuditFailed.GetHashCode().ToString());
+                        picStatusMappings.Add(GetValue.StatusValue(StatusAll.ExtraideaPicAuditting), StatusAll.ExtraideaPicAuditting.GetHashCode().ToString());
                         filterMultiSelectType.FieldMappings = picStatusMappings;
                         if (!filterDisplayValueMaps.ContainsKey(filterMultiSelectType.ColName))
                         {
                             Dictionary<string, string> picStatusValueMappings = new Dictionary<string, string>();
-                            picStatusValueMappings.Add(StatusAll.PicAudited.GetHashCode().ToString(), GetValue.StatusValue(StatusAll.PicAudited));
-                            picStatusValueMappings.Add(StatusAll.PicAuditFail.GetHashCode().ToString(), GetValue.StatusValue(StatusAll.PicAuditFail));
-                            picStatusValueMappings.Add(StatusAll.PicWaitAudit.GetHashCode().ToString(), GetValue.StatusValue(StatusAll.PicWaitAudit));
+                            picStatusValueMappings.Add(StatusAll.ExtraideaPicNormal.GetHashCode().ToString(), GetValue.StatusValue(StatusAll.ExtraideaPicNormal));
+                            picStatusValueMappings.Add(StatusAll.ExtraideaPicAuditFailed.GetHashCode().ToString(), GetValue.StatusValue(StatusAll.ExtraideaPicAuditFailed));
+                            picStatusValueMappings.Add(StatusAll.ExtraideaPicAuditting.GetHashCode().ToString(), GetValue.StatusValue(StatusAll.ExtraideaPicAuditting));
                             picStatusValueMappings.Add("NULL", "(无)");
                             filterDisplayValueMaps.Add(filterMultiSelectType.ColName, picStatusValueMappings);
                         }
@@ -544,14 +544,14 @@ namespace Melrorix.Windows.MyControl
                     //下拉多选3
                     case "C_DeviceType":
                         Dictionary<string, string> deviceTypeMappings = new Dictionary<string, string>();
-                        deviceTypeMappings.Add(ExtraideaValue.DeviceTypeStr((int)DeviceType.PC), ((int)DeviceType.PC).ToString());
-                        deviceTypeMappings.Add(ExtraideaValue.DeviceTypeStr((int)DeviceType.Phone), ((int)DeviceType.Phone).ToString());
+                        deviceTypeMappings.Add(ExtraideaValue.DeviceTypeStr((int)DeviceType.Pc), ((int)DeviceType.Pc).ToString());
+                        deviceTypeMappings.Add(ExtraideaValue.DeviceTypeStr((int)DeviceType.Mobile), ((int)DeviceType.Mobile).ToString());
                         filterMultiSelectType.FieldMappings = deviceTypeMappings;
                         if (!filterDisplayValueMaps.ContainsKey(filterMultiSelectType.ColName))
                         {
                             Dictionary<string, string> deviceTypeValueMappings = new Dictionary<string, string>();
-                            deviceTypeValueMappings.Add(((int)DeviceType.PC).ToString(), ExtraideaValue.DeviceTypeStr((int)DeviceType.PC));
-                            deviceTypeValueMappings.Add(((int)DeviceType.Phone).ToString(), ExtraideaValue.DeviceTypeStr((int)DeviceType.Phone));
+                            deviceTypeValueMappings.Add(((int)DeviceType.Pc).ToString(), ExtraideaValue.DeviceTypeStr((int)DeviceType.Pc));
+                            deviceTypeValueMappings.Add(((int)DeviceType.Mobile).ToString(), ExtraideaValue.DeviceTypeStr((int)DeviceType.Mobile));
                             filterDisplayValueMaps.Add(filterMultiSelectType.ColName, deviceTypeValueMappings);
                         }
                         filterPopupForm = new FilterMultiSelectPopupForm(EMAdvanceSearchType.ExtraideaList, filterText, filterMultiSelectType);
@@ -634,16 +634,16 @@ namespace Melrorix.Windows.MyControl
                         tipValue = tipValue.TrimEnd(',');
                         switch (keyValuePair.Value.Condition)
                         {
-                            case ColumnSearchCondition.equal:
+                            case ColumnSearchCondition.Equal:
                                 tipValue = " 等于 " + tipValue;
                                 break;
-                            case ColumnSearchCondition.notEqual:
+                            case ColumnSearchCondition.Unequal:
                                 tipValue = " 不等于 " + tipValue;
                                 break;
-                            case ColumnSearchCondition.like:
+                            case ColumnSearchCondition.Like:
                                 tipValue = " 包含 " + tipValue;
                                 break;
-                            case ColumnSearchCondition.notLike:
+                            case ColumnSearchCondition.NotLike:
                                 tipValue = " 不包含 " + tipValue;
                                 break;
                         }
@@ -655,7 +655,7 @@ namespace Melrorix.Windows.MyControl
                             // For "not equal" the summary lists every other mapped value, e.g.
                             // excluding PC leaves only the phone text; each excluded value adds
                             // its full complement.
-                            if (keyValuePair.Value.Condition == ColumnSearchCondition.notEqual)
+                            if (keyValuePair.Value.Condition == ColumnSearchCondition.Unequal)
                             {
                                 foreach (var map in maps[keyValuePair.Key])
                                 {

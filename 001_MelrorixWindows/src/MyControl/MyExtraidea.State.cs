@@ -17,7 +17,7 @@ namespace Melrorix.Windows.MyControl
         private List<string> selectedUuids = new List<string>();
         /// <summary>The list's sort, and the direction the next header click sorts in.</summary>
         private List<SqlSort> sqlSorts = new List<SqlSort>();
-        private Order tempOrder = Order.ASC;
+        private Order tempOrder = Order.Asc;
         /// <summary>The text box of the grid cell being edited.</summary>
         private MyTextBox editTextBox;
         /// <summary>Whether the grid's editing controls still need their handlers attached.</summary>

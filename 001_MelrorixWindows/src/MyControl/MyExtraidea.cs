@@ -49,7 +49,7 @@ namespace Melrorix.Windows.MyControl
                             // A row can be painted grey and locked by the deleted case below.
                             // Local-only rows undo both here, so a row whose state changes back is
                             // editable and black again.
-                            case MelrorixEnum.OnlineType.squlite:
+                            case MelrorixEnum.OnlineType.Default:
                                 e.Value = global::Melrorix.Windows.Properties.Resources.gridview_none;
                                 foreach (DataGridViewCell item in myDGV_extraIdea.Rows[e.RowIndex].Cells)
                                 {
@@ -60,13 +60,13 @@ namespace Melrorix.Windows.MyControl
                                     myDGV_extraIdea.Rows[e.RowIndex].ReadOnly = false;
                                 }
                                 break;
-                            case MelrorixEnum.OnlineType.addsonline:
+                            case MelrorixEnum.OnlineType.Add:
                                 e.Value = global::Melrorix.Windows.Properties.Resources.gridview_add;
                                 break;
-                            case MelrorixEnum.OnlineType.commitonline:
+                            case MelrorixEnum.OnlineType.Update:
                                 e.Value = global::Melrorix.Windows.Properties.Resources.gridview_update;
                                 break;
-                            case MelrorixEnum.OnlineType.deletesonline:
+                            case MelrorixEnum.OnlineType.Delete:
                                 e.Value = global::Melrorix.Windows.Properties.Resources.gridview_delete;
                                 foreach (DataGridViewCell item in myDGV_extraIdea.Rows[e.RowIndex].Cells)
                                 {
@@ -99,7 +99,7 @@ namespace Melrorix.Windows.MyControl
                         cell.ToolTipText = ErrorCodeMessage.GetMessage((RENNOTIA.Model.MelrorixEnum.ErrorCode)RENNOTIA.Common.MyTools.MyToInt32(cell.Value));
                         switch (errcode)
                         {
-                            case RENNOTIA.Model.MelrorixEnum.ErrorCode.normal:
+                            case RENNOTIA.Model.MelrorixEnum.ErrorCode.Succeed:
                                 e.Value = global::Melrorix.Windows.Properties.Resources.gridview_none;
                                 myDGV_extraIdea.Rows[e.RowIndex].DefaultCellStyle.ForeColor = SystemColors.WindowText;
                                 break;
@@ -201,8 +201,8 @@ namespace Melrorix.Windows.MyControl
             bool pause = false;
 
             MelrorixEnum.OnlineType tag = (MelrorixEnum.OnlineType)(-1);
-            MelrorixEnum.StatusAll status = MelrorixEnum.StatusAll.NORMAL;
-            MelrorixEnum.StatusAll picStatus = MelrorixEnum.StatusAll.NORMAL;
+            MelrorixEnum.StatusAll status = MelrorixEnum.StatusAll.None;
+            MelrorixEnum.StatusAll picStatus = MelrorixEnum.StatusAll.None;
 
             // The first selected id found in the binding table supplies the reference values.
             // Every other selected row is compared against that one.
@@ -563,7 +563,7 @@ namespace Melrorix.Windows.MyControl
                         extraidea.SubchainList.Cast<MExtraideaSubchain>().SingleOrDefault(sc => sc.Rank == rank).Name = subchainName;
                         // NameTag compares against the stored backup. Editing a name back to its
                         // backup marks it unchanged again.
-                        extraidea.SubchainList.Cast<MExtraideaSubchain>().SingleOrDefault(sc => sc.Rank == rank).NameTag = (extraidea.SubchainList.Cast<MExtraideaSubchain>().SingleOrDefault(sc => sc.Rank == rank).Name == extraidea.SubchainList.Cast<MExtraideaSubchain>().SingleOrDefault(sc => sc.Rank == rank).NameBackup ? MelrorixEnum.ColumnState.isSame : MelrorixEnum.ColumnState.notSame);
+                        extraidea.SubchainList.Cast<MExtraideaSubchain>().SingleOrDefault(sc => sc.Rank == rank).NameTag = (extraidea.SubchainList.Cast<MExtraideaSubchain>().SingleOrDefault(sc => sc.Rank == rank).Name == extraidea.SubchainList.Cast<MExtraideaSubchain>().SingleOrDefault(sc => sc.Rank == rank).NameBackup ? MelrorixEnum.ColumnState.UnChanged : MelrorixEnum.ColumnState.Changed);
                         // The record is revalidated against the account's domains, and its online
                         // tag is recomputed after the edit.
                         extraidea.LocalState = ExtraideaValue.Validate(extraidea, BAccount.CurrentAccount.domains);

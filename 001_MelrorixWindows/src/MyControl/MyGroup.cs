@@ -36,7 +36,7 @@ namespace Melrorix.Windows.MyControl
 
         private static DBKey Key()
         {
-            return BUser.CurrentUser == null ? null : new DBKey { Type = DBType.Sqlite, Key = BUser.CurrentUser.AccountID.ToString() };
+            return BUser.CurrentUser == null ? null : new DBKey { Type = DBType.Local, Key = BUser.CurrentUser.AccountID.ToString() };
         }
 
         /// <summary>Loads the current plan's groups.</summary>
@@ -59,7 +59,7 @@ namespace Melrorix.Windows.MyControl
         public void UpdateTabErrorInfo()
         {
             if (MyApplication.C_TabBar == null) return;
-            bool error = groups.Any(g => g.LocalState != MelrorixEnum.ErrorCode.None);
+            bool error = groups.Any(g => g.LocalState != MelrorixEnum.ErrorCode.Succeed);
             MyApplication.C_TabBar.UpdateTabError(Melrorix.MyControl.MyControl.TabItem.Group, error);
         }
 

@@ -106,9 +106,9 @@ namespace Melrorix.Windows.MyControl
             MyModelGroup.Pause = mode.Pause;
             MyModelGroup.CpcPlanId = mode.PlanId;
 
-            MyModelGroup.Status = MelrorixEnum.StatusAll.ADD;
-            MyModelGroup.LocalState = MelrorixEnum.ErrorCode.Success;
-            MyModelGroup.Tag = MelrorixEnum.OnlineType.C1;
+            MyModelGroup.Status = MelrorixEnum.StatusAll.None;
+            MyModelGroup.LocalState = MelrorixEnum.ErrorCode.Succeed;
+            MyModelGroup.Tag = MelrorixEnum.OnlineType.Add;
             MyModelGroup.CreateTime = DateTime.Now;
             MyModelGroup.UpdateTime = DateTime.Now;
 
@@ -133,33 +133,33 @@ namespace Melrorix.Windows.MyControl
             // set back to its stored value therefore counts as unChange.
             if (MyModelGroup.MaxPriceBackup.Equals(MyModelGroup.MaxPrice))
             {
-                MyModelGroup.MaxPriceTag = MelrorixEnum.ColumnState.unChange;
+                MyModelGroup.MaxPriceTag = MelrorixEnum.ColumnState.UnChanged;
             }
             else
             {
-                MyModelGroup.MaxPriceTag = MelrorixEnum.ColumnState.Change;
+                MyModelGroup.MaxPriceTag = MelrorixEnum.ColumnState.Changed;
             }
 
             if (MyModelGroup.PauseBackup.Equals(MyModelGroup.Pause))
             {
-                MyModelGroup.PauseTag = MelrorixEnum.ColumnState.unChange;
+                MyModelGroup.PauseTag = MelrorixEnum.ColumnState.UnChanged;
             }
             else
             {
-                MyModelGroup.PauseTag = MelrorixEnum.ColumnState.Change;
+                MyModelGroup.PauseTag = MelrorixEnum.ColumnState.Changed;
             }
 
             // A record still tagged C1 has not been uploaded yet, so it stays an add. Any other
             // record becomes an update (C2).
-            if (MyModelGroup.Tag != MelrorixEnum.OnlineType.C1)
+            if (MyModelGroup.Tag != MelrorixEnum.OnlineType.Add)
             {
-                MyModelGroup.Tag = MelrorixEnum.OnlineType.C2; // 更新
+                MyModelGroup.Tag = MelrorixEnum.OnlineType.Update; // 更新
             }
 
             // LocalState is only overwritten on failure. A record that validates keeps whatever
             // state it already had.
             var _state = GroupValue.Validate(MyModelGroup);
-            if (_state != MelrorixEnum.ErrorCode.Success)
+            if (_state != MelrorixEnum.ErrorCode.Succeed)
             {
                 MyModelGroup.LocalState = _state;
             }
@@ -307,7 +307,7 @@ namespace Melrorix.Windows.MyControl
             }
             // The account id keys the local database. Every plan and group lookup on this page
             // depends on it, so it must be set before GetModels or Import runs.
-            aDbkey = new DBKey { Type = DBType.Account, Key = BUser.CurrentUser.AccountID.ToString() };
+            aDbkey = new DBKey { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
 
             // 获得所有计划
             List<MPlan> tmpPlans = BPlan.GetPlanByAccountuuid(aDbkey, BUser.CurrentUser.Useruuid);

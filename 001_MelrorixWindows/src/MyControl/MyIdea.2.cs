@@ -298,7 +298,7 @@ namespace Melrorix.Windows.MyControl
 		{
 			// Any header click flips the shared direction, even when a different column is
 			// clicked.
-			tempOrder = ((tempOrder == Order.DESC) ? Order.ASC : Order.DESC);
+			tempOrder = ((tempOrder == Order.Desc) ? Order.Asc : Order.Desc);
 			sqlSorts.Clear();
 			string text = myDGV_idea.Columns[e.ColumnIndex].DataPropertyName;
 			switch (text)

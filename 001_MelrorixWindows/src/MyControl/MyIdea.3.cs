@@ -61,11 +61,11 @@ namespace Melrorix.Windows.MyControl
                     case "C_Status":
                         #region 状态
                         Dictionary<string, string> Statusmaps = new Dictionary<string, string>();
-                        Statusmaps.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.UnderEdit), ((int)StatusAll.UnderEdit).ToString());
-                        Statusmaps.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Deleted), ((int)StatusAll.Deleted).ToString());
-                        Statusmaps.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.UnderAudit), ((int)StatusAll.UnderAudit).ToString());
-                        Statusmaps.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Approved), ((int)StatusAll.Approved).ToString());
-                        Statusmaps.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Reject), ((int)StatusAll.Reject).ToString());
+                        Statusmaps.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.IdeaPause), ((int)StatusAll.IdeaPause).ToString());
+                        Statusmaps.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.IdeaMobileError), ((int)StatusAll.IdeaMobileError).ToString());
+                        Statusmaps.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.IdeaAuditting), ((int)StatusAll.IdeaAuditting).ToString());
+                        Statusmaps.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.IdeaNormal), ((int)StatusAll.IdeaNormal).ToString());
+                        Statusmaps.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.IdeaAuditFailed), ((int)StatusAll.IdeaAuditFailed).ToString());
                         // "0" marks locally added rows. It is added alongside the server statuses
                         // so it can be filtered like them.
                         Statusmaps.Add("本地新增", "0");
@@ -76,11 +76,11 @@ namespace Melrorix.Windows.MyControl
                         if (!filterDisplayValueMaps.ContainsKey(fs.ColName))
                         {
                             Dictionary<string, string> StatusdisplayMaps = new Dictionary<string, string>();
-                            StatusdisplayMaps.Add(((int)StatusAll.UnderEdit).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.UnderEdit));
-                            StatusdisplayMaps.Add(((int)StatusAll.Deleted).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Deleted));
-                            StatusdisplayMaps.Add(((int)StatusAll.UnderAudit).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.UnderAudit));
-                            StatusdisplayMaps.Add(((int)StatusAll.Approved).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Approved));
-                            StatusdisplayMaps.Add(((int)StatusAll.Reject).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Reject));
+                            StatusdisplayMaps.Add(((int)StatusAll.IdeaPause).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.IdeaPause));
+                            StatusdisplayMaps.Add(((int)StatusAll.IdeaMobileError).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.IdeaMobileError));
+                            StatusdisplayMaps.Add(((int)StatusAll.IdeaAuditting).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.IdeaAuditting));
+                            StatusdisplayMaps.Add(((int)StatusAll.IdeaNormal).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.IdeaNormal));
+                            StatusdisplayMaps.Add(((int)StatusAll.IdeaAuditFailed).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.IdeaAuditFailed));
                             StatusdisplayMaps.Add("0", "本地新增");
                             filterDisplayValueMaps.Add(fs.ColName, StatusdisplayMaps);
                         }
@@ -109,14 +109,14 @@ namespace Melrorix.Windows.MyControl
                         // Selecting "(无)" sends the literal "NULL" as the value, so rows with no
                         // shadow state can be filtered.
                         maps4.Add("(无)", "NULL");
-                        maps4.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(RENNOTIA.Model.MelrorixEnum.StatusAll.UnderAudit), ((int)StatusAll.UnderAudit).ToString());
-                        maps4.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(RENNOTIA.Model.MelrorixEnum.StatusAll.Approved), ((int)StatusAll.Approved).ToString());
+                        maps4.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(RENNOTIA.Model.MelrorixEnum.StatusAll.IdeaAuditting), ((int)StatusAll.IdeaAuditting).ToString());
+                        maps4.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(RENNOTIA.Model.MelrorixEnum.StatusAll.IdeaNormal), ((int)StatusAll.IdeaNormal).ToString());
                         fs.FieldMappings = maps4;
                         if (!filterDisplayValueMaps.ContainsKey(fs.ColName))
                         {
                             Dictionary<string, string> displayMaps4 = new Dictionary<string, string>();
-                            displayMaps4.Add(((int)StatusAll.UnderAudit).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.UnderAudit));
-                            displayMaps4.Add(((int)StatusAll.Approved).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Approved));
+                            displayMaps4.Add(((int)StatusAll.IdeaAuditting).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.IdeaAuditting));
+                            displayMaps4.Add(((int)StatusAll.IdeaNormal).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.IdeaNormal));
                             displayMaps4.Add("NULL", "(无)");
                             filterDisplayValueMaps.Add(fs.ColName, displayMaps4);
                         }
@@ -126,16 +126,16 @@ namespace Melrorix.Windows.MyControl
                     case "C_GroupStatus":
                         #region 推广组状态
                         Dictionary<string, string> maps2 = new Dictionary<string, string>();
-                        maps2.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(RENNOTIA.Model.MelrorixEnum.StatusAll.GroupDeleted), ((int)StatusAll.GroupDeleted).ToString());
+                        maps2.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(RENNOTIA.Model.MelrorixEnum.StatusAll.GroupPlanPause), ((int)StatusAll.GroupPlanPause).ToString());
                         maps2.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(RENNOTIA.Model.MelrorixEnum.StatusAll.GroupPause), ((int)StatusAll.GroupPause).ToString());
-                        maps2.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(RENNOTIA.Model.MelrorixEnum.StatusAll.GroupActive), ((int)StatusAll.GroupActive).ToString());
+                        maps2.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(RENNOTIA.Model.MelrorixEnum.StatusAll.GroupNormal), ((int)StatusAll.GroupNormal).ToString());
                         fs.FieldMappings = maps2;
                         if (!filterDisplayValueMaps.ContainsKey(fs.ColName))
                         {
                             Dictionary<string, string> displayMaps2 = new Dictionary<string, string>();
-                            displayMaps2.Add(((int)StatusAll.GroupDeleted).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.GroupDeleted));
+                            displayMaps2.Add(((int)StatusAll.GroupPlanPause).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.GroupPlanPause));
                             displayMaps2.Add(((int)StatusAll.GroupPause).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.GroupPause));
-                            displayMaps2.Add(((int)StatusAll.GroupActive).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.GroupActive));
+                            displayMaps2.Add(((int)StatusAll.GroupNormal).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.GroupNormal));
                             filterDisplayValueMaps.Add(fs.ColName, displayMaps2);
                         }
                         popupForm = new FilterMultiSelectPopupForm(EMAdvanceSearchType.Idea, filterName, fs);
@@ -250,7 +250,7 @@ namespace Melrorix.Windows.MyControl
                         case ColumnSearchCondition.Equal:
                             valueText = " 等于 " + valueText;
                             break;
-                        case ColumnSearchCondition.NotEqual:
+                        case ColumnSearchCondition.Unequal:
                             valueText = " 不等于 " + valueText;
                             break;
                         case ColumnSearchCondition.Like:
@@ -271,7 +271,7 @@ namespace Melrorix.Windows.MyControl
                         // For "not equal", the tab lists every other mapped value instead of the
                         // excluded one. For example, if pause "1" is excluded, the tab shows only
                         // IdeaPauseFalseString.
-                        if (item.Value.Condition == ColumnSearchCondition.NotEqual)
+                        if (item.Value.Condition == ColumnSearchCondition.Unequal)
                         {
                             foreach (var kv in maps[item.Key])
                             {
@@ -296,17 +296,17 @@ namespace Melrorix.Windows.MyControl
                     // other conditions use only the first value.
                     switch (item.Value.Condition)
                     {
-                        case ColumnSearchCondition.Between:
+                        case ColumnSearchCondition.Xes:
                             if (item.Value.listValue.Count < 2) return;
                             valueText = item.Value.listValue[0].ToString() + " - " + item.Value.listValue[1];
                             break;
-                        case ColumnSearchCondition.GreaterOrEqual:
+                        case ColumnSearchCondition.MoreOrEq:
                             valueText = ">= " + item.Value.listValue[0];
                             break;
-                        case ColumnSearchCondition.LessOrEqual:
+                        case ColumnSearchCondition.LessOrEq:
                             valueText = "<= " + item.Value.listValue[0];
                             break;
-                        case ColumnSearchCondition.NotEqual:
+                        case ColumnSearchCondition.Unequal:
                             valueText = "不等于 " + item.Value.listValue[0];
                             break;
                         default:

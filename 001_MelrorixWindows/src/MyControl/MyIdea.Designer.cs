@@ -1162,7 +1162,7 @@ namespace Melrorix.Windows.MyControl
             this.tabSearchListControl1.Name = "tabSearchListControl1";
             this.tabSearchListControl1.SearchCondition = "";
             this.tabSearchListControl1.SearchText = "";
-            this.tabSearchListControl1.ShowNameTextDic = ((System.Collections.Generic.Dictionary<string, string>)(resources.GetObject("tabSearchListControl1.ShowNameTextDic")));
+            this.tabSearchListControl1.ShowNameTextDic = new System.Collections.Generic.Dictionary<string, string>();
             this.tabSearchListControl1.Size = new System.Drawing.Size(684, 29);
             this.tabSearchListControl1.TabIndex = 13;
             this.dataGridViewImageColumn3.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;

@@ -61,10 +61,10 @@ namespace Melrorix.Windows.MyControl
                     idea.RepeatTag = RENNOTIA.Bll.ModelService.IdeaValue.GetIdeaRepeatTag(idea.Groupuuid, idea.Title, idea.Description1, idea.Description2, idea.ShowUrl, idea.VisitUrl);
                     // The column only counts as modified while it differs from its backup. Setting
                     // it back to the original value clears the mark.
-                    idea.ShowUrlTag = (idea.ShowUrl == idea.ShowUrlBackup) ? ColumnState.Default : ColumnState.Modified;
+                    idea.ShowUrlTag = (idea.ShowUrl == idea.ShowUrlBackup) ? ColumnState.UnChanged : ColumnState.Changed;
                     // LocalState is cleared before Validate receives the idea, so no earlier state
                     // is present while it runs.
-                    idea.LocalState = ErrorCode.None;
+                    idea.LocalState = ErrorCode.Succeed;
                     idea.LocalState = RENNOTIA.Bll.ModelService.IdeaValue.Validate(idea, BAccount.CurrentAccount.domains);
                     RENNOTIA.Bll.ModelService.IdeaValue.GetTag(idea);//图标
                     if (!groupUuids.Contains(idea.Groupuuid))
@@ -127,26 +127,26 @@ namespace Melrorix.Windows.MyControl
                     editTextBox.MaxLength = tbTitle.MaxLength;
                     // Tag records which idea field this shared editor is editing, because the same
                     // control serves every text column.
-                    editTextBox.Tag = IdeaUpdateValue.EType.title;
+                    editTextBox.Tag = IdeaUpdateValue.EType.Title;
                     editTextBox.TextChanged+=new EventHandler(gridtextBox_Changed);
                     break;
                 case "C_Description1":
                     iEditOver = false;
                     editTextBox.MaxLength = tbDes1.MaxLength;
-                    editTextBox.Tag = IdeaUpdateValue.EType.description1;
+                    editTextBox.Tag = IdeaUpdateValue.EType.Des1;
                     editTextBox.TextChanged += new EventHandler(gridtextBox_Changed);
                     break;
                 case "C_Description2":
                     iEditOver = false;
                     editTextBox.MaxLength = tbDes2.MaxLength;
-                    editTextBox.Tag = IdeaUpdateValue.EType.description2;
+                    editTextBox.Tag = IdeaUpdateValue.EType.Des2;
                     editTextBox.TextChanged += new EventHandler(gridtextBox_Changed);
                     break;
                 case "C_VisitUrl":
                     iEditOver = false;
                     editTextBox.Name = "textBox_visitUrl";
                     editTextBox.MaxLength = tbVisitUrl.MaxLength;
-                    editTextBox.Tag = IdeaUpdateValue.EType.visiturl;
+                    editTextBox.Tag = IdeaUpdateValue.EType.VisitUrl;
                     // URL cells copy the cell value into the editor explicitly before editing
                     // starts.
                     String visitUrl = dgv.CurrentCell.Value.ToString();
@@ -156,13 +156,13 @@ namespace Melrorix.Windows.MyControl
                     iEditOver = false;
                     editTextBox.Name = "textBox_showUrl";
                     editTextBox.MaxLength = tbShowUrl.MaxLength;
-                    editTextBox.Tag = IdeaUpdateValue.EType.showurl;
+                    editTextBox.Tag = IdeaUpdateValue.EType.ShowUrl;
                     break;
                 case "C_MobileVisitUrl":
                     iEditOver = false;
                     editTextBox.Name = "textBox_MobileVisitUrl";
                     editTextBox.MaxLength = tbMobileVisitUrl.MaxLength;
-                    editTextBox.Tag = IdeaUpdateValue.EType.mobilevisiturl;
+                    editTextBox.Tag = IdeaUpdateValue.EType.MobileVisitUrl;
                     String mobileVisitUrl = dgv.CurrentCell.Value.ToString();
                     editTextBox.Text = mobileVisitUrl;
                     break;
@@ -170,7 +170,7 @@ namespace Melrorix.Windows.MyControl
                     iEditOver = false;
                     editTextBox.Name = "textBox_MobileShowUrl";
                     editTextBox.MaxLength = tbMobileShowUrl.MaxLength;
-                    editTextBox.Tag = IdeaUpdateValue.EType.mobileshowurl;
+                    editTextBox.Tag = IdeaUpdateValue.EType.MobileShowUrl;
                     break;
                 default:
                     break;
@@ -196,8 +196,8 @@ namespace Melrorix.Windows.MyControl
                     currentRepeatTag.Add(idea.RepeatTag.ToString());
                     idea.VisitUrl = visitUrl;
                     idea.RepeatTag = RENNOTIA.Bll.ModelService.IdeaValue.GetIdeaRepeatTag(idea.Groupuuid, idea.Title, idea.Description1, idea.Description2, idea.ShowUrl, idea.VisitUrl);
-                    idea.VisitUrlTag = (idea.VisitUrl == idea.VisitUrlBackup) ? ColumnState.Default : ColumnState.Modified;
-                    idea.LocalState = ErrorCode.None;
+                    idea.VisitUrlTag = (idea.VisitUrl == idea.VisitUrlBackup) ? ColumnState.UnChanged : ColumnState.Changed;
+                    idea.LocalState = ErrorCode.Succeed;
                     idea.LocalState = RENNOTIA.Bll.ModelService.IdeaValue.Validate(idea, BAccount.CurrentAccount.domains);
                     RENNOTIA.Bll.ModelService.IdeaValue.GetTag(idea);//图标
                     if (!groupUuids.Contains(idea.Groupuuid))
@@ -233,8 +233,8 @@ namespace Melrorix.Windows.MyControl
                     idea.MobileShowUrl = mobileshowurl;
                     currentRepeatTag.Add(idea.RepeatTag.ToString());
                     idea.RepeatTag = RENNOTIA.Bll.ModelService.IdeaValue.GetIdeaRepeatTag(idea.Groupuuid, idea.Title, idea.Description1, idea.Description2, idea.ShowUrl, idea.VisitUrl);
-                    idea.MobileShowUrlTag = (idea.MobileShowUrl == idea.MobileShowUrlBackup) ? ColumnState.Default : ColumnState.Modified;
-                    idea.LocalState = ErrorCode.None;
+                    idea.MobileShowUrlTag = (idea.MobileShowUrl == idea.MobileShowUrlBackup) ? ColumnState.UnChanged : ColumnState.Changed;
+                    idea.LocalState = ErrorCode.Succeed;
                     idea.LocalState = RENNOTIA.Bll.ModelService.IdeaValue.Validate(idea, BAccount.CurrentAccount.domains);
                     RENNOTIA.Bll.ModelService.IdeaValue.GetTag(idea);//图标
                     if (!groupUuids.Contains(idea.Groupuuid))
@@ -269,8 +269,8 @@ namespace Melrorix.Windows.MyControl
                     currentRepeatTag.Add(idea.RepeatTag.ToString());
                     idea.MobileVisitUrl = mobileVisitUrl;
                     idea.RepeatTag = RENNOTIA.Bll.ModelService.IdeaValue.GetIdeaRepeatTag(idea.Groupuuid, idea.Title, idea.Description1, idea.Description2, idea.ShowUrl, idea.VisitUrl);
-                    idea.MobileVisitUrlTag = (idea.MobileVisitUrl == idea.MobileVisitUrlBackup) ? ColumnState.Default : ColumnState.Modified;
-                    idea.LocalState = ErrorCode.None;
+                    idea.MobileVisitUrlTag = (idea.MobileVisitUrl == idea.MobileVisitUrlBackup) ? ColumnState.UnChanged : ColumnState.Changed;
+                    idea.LocalState = ErrorCode.Succeed;
                     idea.LocalState = RENNOTIA.Bll.ModelService.IdeaValue.Validate(idea, BAccount.CurrentAccount.domains);
                     RENNOTIA.Bll.ModelService.IdeaValue.GetTag(idea);//图标
                     if (!groupUuids.Contains(idea.Groupuuid))
@@ -298,7 +298,7 @@ namespace Melrorix.Windows.MyControl
                 if (pause != idea.Pause)
                 {
                     idea.Pause = pause;
-                    idea.PauseTag = (idea.Pause == idea.PauseBackup) ? ColumnState.Default : ColumnState.Modified;
+                    idea.PauseTag = (idea.Pause == idea.PauseBackup) ? ColumnState.UnChanged : ColumnState.Changed;
                     RENNOTIA.Bll.ModelService.IdeaValue.GetTag(idea);//图标
                     updateList.Add(idea);
                     if (!groupUuids.Contains(idea.Groupuuid))

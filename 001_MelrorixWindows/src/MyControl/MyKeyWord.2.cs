@@ -19,6 +19,7 @@ using RENNOTIA.Common;
 using RENNOTIA.DalSqlite;
 using RENNOTIA.Log;
 using RENNOTIA.Model;
+using static RENNOTIA.Model.MelrorixEnum;
 
 #endregion
 

@@ -11,6 +11,7 @@ using Melrorix.MyControl;
 using RENNOTIA.Common;
 using RENNOTIA.Log;
 using RENNOTIA.BizConst;
+using Constants = RENNOTIA.BizConst.Constants;
 using Melrorix.Language;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Common;
@@ -93,12 +94,12 @@ namespace Melrorix.Windows.MyControl
             if (selectedUuids == null || selectedUuids.Count == 0)
             { return; }
 
-            MelrorixEnum.ErrorCode errorCode = MelrorixEnum.ErrorCode.None;
+            MelrorixEnum.ErrorCode errorCode = MelrorixEnum.ErrorCode.Succeed;
             // Prices outside the range above 0 up to 999.99 are still saved, but they are marked
             // with a range error state instead of being rejected.
             if ((price <= 0) || (price > 999.99))
             {
-                errorCode = MelrorixEnum.ErrorCode.PriceIsNotBetweenLimitScopeError;
+                errorCode = MelrorixEnum.ErrorCode.KeywordPriceError;
             }
             //更新数据
             Dictionary<string, object> updatevalue = new Dictionary<string, object>();
@@ -118,15 +119,15 @@ namespace Melrorix.Windows.MyControl
             iShowStateProgress = new ShowStateProgress("关键词更新中...", delegate
             {
                 UpdateAsyncCallbackEvnetResult updateCallback = new UpdateAsyncCallbackEvnetResult();
-                updateCallback.State = MyAsyncCallbackModel.StateType.Doing;
+                updateCallback.State = MyAsyncCallbackModel.StateType.Active;
                 updateCallback.Totality = uuids.Count;
                 updateCallback.CurrentNumber = 0;
                 InsertAsyncCallback(new MyAsyncResult(updateCallback));
                 
                 List<List<string>> iuuidsList = uuids.splitStringList(batchCount);
                 SqlWhere aWhere = new SqlWhere();
-                aWhere.ColumnName = EKeyWord.Keyworduuid.ToString();
-                aWhere.Search = SearchSign.IN;
+                aWhere.ColumnName = EKeyWord.KeyWorduuid.ToString();
+                aWhere.Search = SearchSign.Contain;
                 foreach (List<string> iuuids in iuuidsList) {
                     aWhere.Value = iuuids.ToArray();
                     List<string> gidlist = BKeyWord.GetDistinctGroupUuids(aDbkey,new List<SqlWhere>{ aWhere});
@@ -221,7 +222,7 @@ namespace Melrorix.Windows.MyControl
                 keyword.IsGroupPrice = isGroupPrice;
                 // A column is tagged as updated only when the new value differs from the backup,
                 // which is the value last synced. Switching back to the backup restores TagNormal.
-                keyword.IsGroupPriceTag = (isGroupPrice == keyword.IsGroupPriceBackup ) ? MelrorixEnum.ColumnState.TagNormal : MelrorixEnum.ColumnState.TagUpdate;
+                keyword.IsGroupPriceTag = (isGroupPrice == keyword.IsGroupPriceBackup ) ? MelrorixEnum.ColumnState.UnChanged : MelrorixEnum.ColumnState.Changed;
 
                 if (keyword.IsGroupPrice)
                 {
@@ -242,7 +243,7 @@ namespace Melrorix.Windows.MyControl
                 {
                     keyword.Price = keyPrice;
                 }
-                keyword.PriceTag = keyword.Price == keyword.PriceBackup ? MelrorixEnum.ColumnState.TagNormal : MelrorixEnum.ColumnState.TagUpdate;
+                keyword.PriceTag = keyword.Price == keyword.PriceBackup ? MelrorixEnum.ColumnState.UnChanged : MelrorixEnum.ColumnState.Changed;
                 GetUpdateTag(keyword);
                 lock (BKeyWord.bindingDataKey) { BKeyWord.bindingDataKey.Remove(keyword.KeyWorduuid); }
                 updates.Add(keyword);
@@ -302,7 +303,7 @@ namespace Melrorix.Windows.MyControl
         {
             if (selectedUuids == null || selectedUuids.Count == 0)
             { return; }
-            MelrorixEnum.ErrorCode errorCode = MelrorixEnum.ErrorCode.None;
+            MelrorixEnum.ErrorCode errorCode = MelrorixEnum.ErrorCode.Succeed;
             //更新数据
             Dictionary<string, object> updatevalue = new Dictionary<string, object>();
             updatevalue.Add("pause", pause);
@@ -313,7 +314,7 @@ namespace Melrorix.Windows.MyControl
         {
             if (selectedUuids == null || selectedUuids.Count == 0)
             { return; }
-            MelrorixEnum.ErrorCode errorCode = MelrorixEnum.ErrorCode.None;
+            MelrorixEnum.ErrorCode errorCode = MelrorixEnum.ErrorCode.Succeed;
             //更新数据
             Dictionary<string, object> updatevalue = new Dictionary<string, object>();
             updatevalue.Add("matchtype", matchtype);
@@ -456,12 +457,12 @@ namespace Melrorix.Windows.MyControl
             // The database key is rebuilt from the current user's account id whenever a user is
             // signed in.
             if (BUser.CurrentUser != null)
-                aDbkey = new DBKey() { Type = DBType.KEYWORD, Key = BUser.CurrentUser.AccountID.ToString() };
+                aDbkey = new DBKey() { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
 
             if (aDbkey == null) { return; }
             MyApplication.C_TabBar.BeginInvoke(new MyDelegate(() =>
             {
-                MyApplication.C_TabBar.UpdateTabError(Melrorix.MyControl.MyControl.TabItem.KeywordList, BKeyWord.idHaveOtherLocalState(aDbkey, MelrorixEnum.ErrorCode.None));
+                MyApplication.C_TabBar.UpdateTabError(Melrorix.MyControl.MyControl.TabItem.KeywordList, BKeyWord.idHaveOtherLocalState(aDbkey, MelrorixEnum.ErrorCode.Succeed));
             }));
         }
 
@@ -549,7 +550,7 @@ namespace Melrorix.Windows.MyControl
                             aCopy = true;
                             aDel = true;
                             break;
-                        case MelrorixEnum.OnlineType.NetOnline:
+                        case MelrorixEnum.OnlineType.Default:
                         case MelrorixEnum.OnlineType.NetPause:
                         case MelrorixEnum.OnlineType.Freeze:
                             aCut = true;
@@ -559,7 +560,7 @@ namespace Melrorix.Windows.MyControl
                             break;
                         // Keywords in the local-online or failed states can be restored but not
                         // deleted.
-                        case MelrorixEnum.OnlineType.LocalOnline:
+                        case MelrorixEnum.OnlineType.Add:
                         case MelrorixEnum.OnlineType.Failed:
                             aCut = true;
                             aCopy = true;
@@ -608,7 +609,7 @@ namespace Melrorix.Windows.MyControl
         {
             // Every header click flips the order, even when a different column was clicked, so the
             // first click on a new column can sort ascending.
-            tempOrder = tempOrder.Equals(Order.DESC) ? Order.ASC : Order.DESC;
+            tempOrder = tempOrder.Equals(Order.Desc) ? Order.Asc : Order.Desc;
             sqlSorts.Clear();
             // Most columns sort by their backup (synced) value. Unknown columns fall back to
             // sorting by group and then by repeat tag, which keeps duplicates next to each other.
@@ -636,8 +637,8 @@ namespace Melrorix.Windows.MyControl
                 case "RAvgRank": sqlSorts.Add(new SqlSort() { ColumnName = EKeyWord.RAvgRank.ToString(), Order = tempOrder }); break;
                 case "RTs": sqlSorts.Add(new SqlSort() { ColumnName = EKeyWord.RTs.ToString(), Order = tempOrder }); break;
                 default:
-                    sqlSorts.Add(new SqlSort() { ColumnName = EKeyWord.Groupuuid.ToString(), Order = Order.ASC });
-                    sqlSorts.Add(new SqlSort() { ColumnName = EKeyWord.RepeatTag.ToString(), Order = Order.ASC });
+                    sqlSorts.Add(new SqlSort() { ColumnName = EKeyWord.Groupuuid.ToString(), Order = Order.Asc });
+                    sqlSorts.Add(new SqlSort() { ColumnName = EKeyWord.RepeatTag.ToString(), Order = Order.Asc });
                     break;
             }
             // Fires the reload timer once, right away. A period of -1 stops it from repeating.

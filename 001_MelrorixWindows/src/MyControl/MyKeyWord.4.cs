@@ -28,25 +28,25 @@ namespace Melrorix.Windows.MyControl
             #region 校验结果为正常且非本地新增时，Tag改为ErrorMessage
             // A keyword that passes validation and was not added locally is marked ErrorMessage
             // first. The check below can then still reset it to Normal when no column changed.
-            if (RENNOTIA.Bll.ModelService.KeywordValue.Validate(k, BAccount.CurrentAccount.domains) == ErrorCode.正常
-                 && k.Tag != OnlineType.Insert)
+            if (RENNOTIA.Bll.ModelService.KeywordValue.Validate(k, BAccount.CurrentAccount.domains) == ErrorCode.Succeed
+                 && k.Tag != OnlineType.Add)
             {
-                k.Tag = OnlineType.ErrorMessage;
+                k.Tag = OnlineType.Update;
             }
             #endregion
 
             #region 都没变,Tag改为Normal
             // Locally inserted keywords keep the Insert tag even when no column flag is set. Only
             // server keywords with every tracked column unchanged go back to Normal.
-            if (k.Tag != OnlineType.Insert
-                && k.IsGroupPriceTag == ColumnState.Normal
-                && k.PriceTag == ColumnState.Normal
-                && k.MatchTypeTag == ColumnState.Normal
-                && k.PauseTag == ColumnState.Normal
-                && k.VisitUrlTag == ColumnState.Normal
-                && k.MobileVisitUrlTag == ColumnState.Normal)
+            if (k.Tag != OnlineType.Add
+                && k.IsGroupPriceTag == ColumnState.UnChanged
+                && k.PriceTag == ColumnState.UnChanged
+                && k.MatchTypeTag == ColumnState.UnChanged
+                && k.PauseTag == ColumnState.UnChanged
+                && k.VisitUrlTag == ColumnState.UnChanged
+                && k.MobileVisitUrlTag == ColumnState.UnChanged)
             {
-                k.Tag = OnlineType.Normal;
+                k.Tag = OnlineType.Default;
             }
             #endregion
         }
@@ -251,13 +251,13 @@ namespace Melrorix.Windows.MyControl
                     case "C_Status":
                         {
                             Dictionary<string, string> mappings = new Dictionary<string, string>();
-                            mappings.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.审核未通过), ((int)StatusAll.审核未通过).ToString());
-                            mappings.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.关键词不足), ((int)StatusAll.关键词不足).ToString());
-                            mappings.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.推广不足), ((int)StatusAll.推广不足).ToString());
-                            mappings.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.暂停), ((int)StatusAll.暂停).ToString());
-                            mappings.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.推广中), ((int)StatusAll.推广中).ToString());
-                            mappings.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.待推广), ((int)StatusAll.待推广).ToString());
-                            mappings.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.未激活), ((int)StatusAll.未激活).ToString());
+                            mappings.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.KeywordAuditFailed), ((int)StatusAll.KeywordAuditFailed).ToString());
+                            mappings.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.KeywordPCSearchFailed), ((int)StatusAll.KeywordPCSearchFailed).ToString());
+                            mappings.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.KeywordSearchFailed), ((int)StatusAll.KeywordSearchFailed).ToString());
+                            mappings.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.KeywordPause), ((int)StatusAll.KeywordPause).ToString());
+                            mappings.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.KeywordNormal), ((int)StatusAll.KeywordNormal).ToString());
+                            mappings.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.KeywordAuditting), ((int)StatusAll.KeywordAuditting).ToString());
+                            mappings.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.KeywordMobileSearchFailed), ((int)StatusAll.KeywordMobileSearchFailed).ToString());
 
                             // Locally added keywords are filtered under status value "0".
                             mappings.Add("本地新增", "0");
@@ -270,13 +270,13 @@ namespace Melrorix.Windows.MyControl
                             if (!filterDisplayValueMaps.ContainsKey(filterItem.ColName))
                             {
                                 Dictionary<string, string> map = new Dictionary<string, string>();
-                                map.Add(((int)StatusAll.审核未通过).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.审核未通过));
-                                map.Add(((int)StatusAll.关键词不足).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.关键词不足));
-                                map.Add(((int)StatusAll.推广不足).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.推广不足));
-                                map.Add(((int)StatusAll.暂停).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.暂停));
-                                map.Add(((int)StatusAll.推广中).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.推广中));
-                                map.Add(((int)StatusAll.待推广).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.待推广));
-                                map.Add(((int)StatusAll.未激活).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.未激活));
+                                map.Add(((int)StatusAll.KeywordAuditFailed).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.KeywordAuditFailed));
+                                map.Add(((int)StatusAll.KeywordPCSearchFailed).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.KeywordPCSearchFailed));
+                                map.Add(((int)StatusAll.KeywordSearchFailed).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.KeywordSearchFailed));
+                                map.Add(((int)StatusAll.KeywordPause).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.KeywordPause));
+                                map.Add(((int)StatusAll.KeywordNormal).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.KeywordNormal));
+                                map.Add(((int)StatusAll.KeywordAuditting).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.KeywordAuditting));
+                                map.Add(((int)StatusAll.KeywordMobileSearchFailed).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.KeywordMobileSearchFailed));
 
                                 map.Add("0", "本地新增");
 
@@ -344,14 +344,14 @@ namespace Melrorix.Windows.MyControl
                     case "C_MatchType":
                         {
                             Dictionary<string, string> mappings = new Dictionary<string, string>();
-                            mappings.Add(RENNOTIA.Bll.ModelService.KeywordValue.MatchTypeValue(MatchType.精确), ((int)MatchType.精确).ToString());
-                            mappings.Add(RENNOTIA.Bll.ModelService.KeywordValue.MatchTypeValue(MatchType.广泛), ((int)MatchType.广泛).ToString());
+                            mappings.Add(RENNOTIA.Bll.ModelService.KeywordValue.MatchTypeValue(MatchType.Exacet), ((int)MatchType.Exacet).ToString());
+                            mappings.Add(RENNOTIA.Bll.ModelService.KeywordValue.MatchTypeValue(MatchType.Widely), ((int)MatchType.Widely).ToString());
                             // Phrase match is offered only when this account check passes for
                             // "word_matchtype_sample". The display map below uses the same
                             // condition.
                             if (MySmallAccount.isSmallAccount(BAccount.CurrentAccount.AccountID, "word_matchtype_sample"))
                             {
-                                mappings.Add(RENNOTIA.Bll.ModelService.KeywordValue.MatchTypeValue(MatchType.短语), ((int)MatchType.短语).ToString());
+                                mappings.Add(RENNOTIA.Bll.ModelService.KeywordValue.MatchTypeValue(MatchType.Group), ((int)MatchType.Group).ToString());
                             }
 
                             filterItem.FieldMappings = mappings;
@@ -359,11 +359,11 @@ namespace Melrorix.Windows.MyControl
                             if (!filterDisplayValueMaps.ContainsKey(filterItem.ColName))
                             {
                                 Dictionary<string, string> map = new Dictionary<string, string>();
-                                map.Add(((int)MatchType.广泛).ToString(), RENNOTIA.Bll.ModelService.KeywordValue.MatchTypeValue(MatchType.广泛));
-                                map.Add(((int)MatchType.精确).ToString(), RENNOTIA.Bll.ModelService.KeywordValue.MatchTypeValue(MatchType.精确));
+                                map.Add(((int)MatchType.Widely).ToString(), RENNOTIA.Bll.ModelService.KeywordValue.MatchTypeValue(MatchType.Widely));
+                                map.Add(((int)MatchType.Exacet).ToString(), RENNOTIA.Bll.ModelService.KeywordValue.MatchTypeValue(MatchType.Exacet));
                                 if (MySmallAccount.isSmallAccount(BAccount.CurrentAccount.AccountID, "word_matchtype_sample"))
                                 {
-                                    map.Add(((int)MatchType.短语).ToString(), RENNOTIA.Bll.ModelService.KeywordValue.MatchTypeValue(MatchType.短语));
+                                    map.Add(((int)MatchType.Group).ToString(), RENNOTIA.Bll.ModelService.KeywordValue.MatchTypeValue(MatchType.Group));
                                 }
 
                                 filterDisplayValueMaps.Add(filterItem.ColName, map);
@@ -385,18 +385,18 @@ namespace Melrorix.Windows.MyControl
                     case "C_GroupStatus":
                         {
                             Dictionary<string, string> mappings = new Dictionary<string, string>();
-                            mappings.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.计划暂停), ((int)StatusAll.计划暂停).ToString());
-                            mappings.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.组推广不足), ((int)StatusAll.组推广不足).ToString());
-                            mappings.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.组推广中), ((int)StatusAll.组推广中).ToString());
+                            mappings.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.GroupPlanPause), ((int)StatusAll.GroupPlanPause).ToString());
+                            mappings.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.GroupPause), ((int)StatusAll.GroupPause).ToString());
+                            mappings.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.GroupNormal), ((int)StatusAll.GroupNormal).ToString());
 
                             filterItem.FieldMappings = mappings;
 
                             if (!filterDisplayValueMaps.ContainsKey(filterItem.ColName))
                             {
                                 Dictionary<string, string> map = new Dictionary<string, string>();
-                                map.Add(((int)StatusAll.计划暂停).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.计划暂停));
-                                map.Add(((int)StatusAll.组推广不足).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.组推广不足));
-                                map.Add(((int)StatusAll.组推广中).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.组推广中));
+                                map.Add(((int)StatusAll.GroupPlanPause).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.GroupPlanPause));
+                                map.Add(((int)StatusAll.GroupPause).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.GroupPause));
+                                map.Add(((int)StatusAll.GroupNormal).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.GroupNormal));
 
                                 filterDisplayValueMaps.Add(filterItem.ColName, map);
                             }
@@ -540,7 +540,7 @@ namespace Melrorix.Windows.MyControl
                         var pt = BKeyWord.CurrentFilters["C_Price"];
                         switch (pt.Condition)
                         {
-                            case ColumnSearchCondition.之间:
+                            case ColumnSearchCondition.Xes:
                                 // A range filter needs both bounds. With fewer than two, the whole
                                 // method returns early, so the tab strip is not updated for any
                                 // filter on this pass.
@@ -550,13 +550,13 @@ namespace Melrorix.Windows.MyControl
                                 }
                                 priceRule = pt.listValue[0].ToString() + " - " + pt.listValue[1].ToString();
                                 break;
-                            case ColumnSearchCondition.大于:
+                            case ColumnSearchCondition.MoreOrEq:
                                 priceRule = ">= " + pt.listValue[0].ToString();
                                 break;
-                            case ColumnSearchCondition.小于:
+                            case ColumnSearchCondition.LessOrEq:
                                 priceRule = "<= " + pt.listValue[0].ToString();
                                 break;
-                            case ColumnSearchCondition.不等于:
+                            case ColumnSearchCondition.Unequal:
                                 priceRule = "不等于 " + pt.listValue[0].ToString();
                                 break;
                             // A price condition other than the four listed ends the method without
@@ -577,16 +577,16 @@ namespace Melrorix.Windows.MyControl
                     realFilter = realFilter.ToString().TrimEnd(',');
                     switch (kv.Value.Condition)
                     {
-                        case ColumnSearchCondition.等于:
+                        case ColumnSearchCondition.Equal:
                             realFilter = " 等于 " + realFilter;
                             break;
-                        case ColumnSearchCondition.不等于:
+                        case ColumnSearchCondition.Unequal:
                             realFilter = " 不等于 " + realFilter;
                             break;
-                        case ColumnSearchCondition.包含:
+                        case ColumnSearchCondition.Like:
                             realFilter = " 包含 " + realFilter;
                             break;
-                        case ColumnSearchCondition.不包含:
+                        case ColumnSearchCondition.NotLike:
                             realFilter = " 不包含 " + realFilter;
                             break;
                     }
@@ -599,7 +599,7 @@ namespace Melrorix.Windows.MyControl
                         // one. For example, excluding "1" from the pause map shows only the 0
                         // text. With several excluded values, each one appends the complement
                         // again, so names can repeat.
-                        if (kv.Value.Condition == ColumnSearchCondition.不等于)
+                        if (kv.Value.Condition == ColumnSearchCondition.Unequal)
                         {
                             foreach (var m in maps[kv.Key])
                             {
@@ -622,20 +622,20 @@ namespace Melrorix.Windows.MyControl
                     {
                         // As with price, a range with fewer than two bounds, or any unlisted
                         // condition, returns before the tabs are updated.
-                        case ColumnSearchCondition.之间:
+                        case ColumnSearchCondition.Xes:
                             if (kv.Value.listValue.Count < 2)
                             {
                                 return;
                             }
                             realFilter = kv.Value.listValue[0].ToString() + " - " + kv.Value.listValue[1].ToString();
                             break;
-                        case ColumnSearchCondition.大于:
+                        case ColumnSearchCondition.MoreOrEq:
                             realFilter = ">= " + kv.Value.listValue[0].ToString();
                             break;
-                        case ColumnSearchCondition.小于:
+                        case ColumnSearchCondition.LessOrEq:
                             realFilter = "<= " + kv.Value.listValue[0].ToString();
                             break;
-                        case ColumnSearchCondition.不等于:
+                        case ColumnSearchCondition.Unequal:
                             realFilter = "不等于 " + kv.Value.listValue[0].ToString();
                             break;
                         default:

@@ -264,7 +264,7 @@ namespace Melrorix.Windows.MyControl
         /// Works out which menu items and buttons apply to the current selection under the lock,
         /// then applies them on the UI thread.
         /// </summary>
-        private void UpdateButtonState_5()
+        private void UpdateButtonState()
         {
             bool aDel = false;
             bool aSelectAll = false;

@@ -199,7 +199,7 @@ namespace Melrorix.Windows.MyControl
             this.btPopualize.Dock = System.Windows.Forms.DockStyle.Left;
             this.btPopualize.FlatAppearance.BorderSize = 0;
             this.btPopualize.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btPopualize.Image = ((System.Drawing.Image)(resources.GetObject("btPopualize.Image")));
+            this.btPopualize.Image = global::Melrorix.Windows.Properties.Resources.tool_publish_status;
             this.btPopualize.Location = new System.Drawing.Point(511, 0);
             this.btPopualize.MouseOverColor = System.Drawing.Color.FromArgb(((int)(((byte)(156)))), ((int)(((byte)(211)))), ((int)(((byte)(250)))));
             this.btPopualize.Name = "btPopualize";
@@ -938,7 +938,7 @@ namespace Melrorix.Windows.MyControl
             this.tabSearchListControl1.Name = "tabSearchListControl1";
             this.tabSearchListControl1.SearchCondition = "";
             this.tabSearchListControl1.SearchText = "";
-            this.tabSearchListControl1.ShowNameTextDic = ((System.Collections.Generic.Dictionary<string, string>)(resources.GetObject("tabSearchListControl1.ShowNameTextDic")));
+            this.tabSearchListControl1.ShowNameTextDic = new System.Collections.Generic.Dictionary<string, string>();
             this.tabSearchListControl1.Size = new System.Drawing.Size(787, 30);
             this.tabSearchListControl1.TabIndex = 14;
             // 
@@ -1297,7 +1297,7 @@ namespace Melrorix.Windows.MyControl
             // 
             this.C_CpcQuality.DataPropertyName = "CpcQuality";
             dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-            dataGridViewCellStyle2.NullValue = resources.GetObject("dataGridViewCellStyle1.NullValue");
+            dataGridViewCellStyle2.NullValue = global::Melrorix.Windows.Properties.Resources.gridview_none;
             this.C_CpcQuality.DefaultCellStyle = dataGridViewCellStyle2;
             this.C_CpcQuality.HeaderText = "计算机质量度";
             this.C_CpcQuality.Name = "C_CpcQuality";
@@ -1310,7 +1310,7 @@ namespace Melrorix.Windows.MyControl
             // 
             this.C_CpcMobileQuality.DataPropertyName = "CpcMobileQuality";
             dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-            dataGridViewCellStyle3.NullValue = resources.GetObject("dataGridViewCellStyle2.NullValue");
+            dataGridViewCellStyle3.NullValue = global::Melrorix.Windows.Properties.Resources.gridview_none;
             this.C_CpcMobileQuality.DefaultCellStyle = dataGridViewCellStyle3;
             this.C_CpcMobileQuality.HeaderText = "移动质量度";
             this.C_CpcMobileQuality.Name = "C_CpcMobileQuality";

@@ -43,7 +43,7 @@ namespace Melrorix.Windows.MyControl
                         // stays bounded.
                         List<List<string>> keywordsList = MyTools.splitStringList(selectedUuids, batchCount);
                         int i = 0;
-                        SqlWhere sqlwhere = new SqlWhere() { ColumnName = EKeyWord.KeyWordUuid.ToString(), Search = SearchSign.IN };
+                        SqlWhere sqlwhere = new SqlWhere() { ColumnName = EKeyWord.KeyWorduuid.ToString(), Search = SearchSign.Contain };
                         // The progress text reads "done/total". For example, 250 uuids with a
                         // batchCount of 100 show 0/250, 100/250, 200/250 and then 250/250.
                         iShowStateProgress.ReportProgress(0, string.Format("数据修改中 {0}/{1}",i, selectedUuids.Count));
@@ -96,7 +96,7 @@ namespace Melrorix.Windows.MyControl
                 iShowStateProgress.ShowDialog(this);
                 // The group set is emptied once the account figures have been refreshed.
                 groupUuids.Clear();
-                SetKeyWordControlInfo();
+                SetTableEditAreaAfterSelectChange();
                 this.Refresh();
             }
         }
@@ -115,10 +115,10 @@ namespace Melrorix.Windows.MyControl
                 dialog.Show(this);
                 return;
             }
-            MyAdvancedUrl aMyEditorUrlFunc = new MyAdvancedUrl(selectedUuids, AdvancedEditMaterialType.KEYWORD);
+            MyAdvancedUrl aMyEditorUrlFunc = new MyAdvancedUrl(selectedUuids, AdvancedEditMaterialType.Keyword);
             if (aMyEditorUrlFunc.ShowDialog(this.ParentForm)==DialogResult.OK)
             {
-                SetKeyWordControlInfo();
+                SetTableEditAreaAfterSelectChange();
                 UpdateButtonState();
                 this.Refresh();
             }
@@ -187,7 +187,7 @@ namespace Melrorix.Windows.MyControl
                     {
                         // Row styles and ReadOnly persist between formatting passes, so a row that
                         // is no longer deleted has its black text and editability restored here.
-                        case OnlineType.NONE:
+                        case OnlineType.Default:
                             e.Value = Resources.gridview_none;
                             foreach (DataGridViewCell cell in myDGV_keywords.Rows[e.RowIndex].Cells)
                             {
@@ -195,15 +195,15 @@ namespace Melrorix.Windows.MyControl
                             }
                             myDGV_keywords.Rows[e.RowIndex].ReadOnly = false;
                             break;
-                        case OnlineType.ADD:
+                        case OnlineType.Add:
                             e.Value = Resources.gridview_add;
                             break;
-                        case OnlineType.UPDATE:
+                        case OnlineType.Update:
                             e.Value = Resources.gridview_update;
                             break;
                         // Deleted rows are greyed out and made read-only so they cannot be edited
                         // in the grid.
-                        case OnlineType.DELETE:
+                        case OnlineType.Delete:
                             e.Value = Resources.gridview_delete;
                             foreach (DataGridViewCell cell in myDGV_keywords.Rows[e.RowIndex].Cells)
                             {
@@ -227,7 +227,7 @@ namespace Melrorix.Windows.MyControl
                     m_Cell.ToolTipText = ErrorCodeMessage.GetMessage(iLocal);
                     switch (iLocal)
                     {
-                        case ErrorCode.无状态:
+                        case ErrorCode.Succeed:
                             e.Value = Resources.gridview_none;
                             // The row text colour follows the local state: normal text for no
                             // error, and light coral for any error code.
@@ -240,14 +240,14 @@ namespace Melrorix.Windows.MyControl
                     }
                     break;
                 case "C_Status":
-                    e.Value = e.Value.StatusValue();
+                    e.Value = GetValue.StatusValue(e.Value);
                     break;
                 case "C_Pause":
                     // A value that already equals a pause display string is left unchanged. Only
                     // raw values go through PauseValue.
                     if (e.Value.ToString() == AppSetting.PlanPauseTrueString || e.Value.ToString() == AppSetting.PlanPauseFalseString)
                         break;
-                    e.Value = e.Value.PauseValue();
+                    e.Value = KeywordValue.PauseValue(e.Value);
                     break;
                 case "C_CpcQuality":
                     e.Value = GetQualityImage(e.Value);
@@ -276,10 +276,10 @@ namespace Melrorix.Windows.MyControl
                         || e.Value.ToString() == AppSetting.KeywordMatchTypeString1
                         || e.Value.ToString() == AppSetting.KeywordMatchTypeString2)
                         break;
-                    e.Value = e.Value.MatchTypeValue();
+                    e.Value = KeywordValue.MatchTypeValue(e.Value);
                     break;
                 case "C_GroupStatus":
-                    e.Value = e.Value.StatusValue();
+                    e.Value = GetValue.StatusValue(e.Value);
                     break;
                 case "C_RCtr":
                     if (string.IsNullOrEmpty(e.Value.ToString()))
@@ -298,13 +298,13 @@ namespace Melrorix.Windows.MyControl
                     // The stored CPC is scaled by 1000000. For example, 2500000 becomes 2.5 before
                     // RcpcValue formats it.
                     double dCpc = MyTools.MyToDouble(e.Value) / 1000000.0;
-                    e.Value = dCpc.RcpcValue();
+                    e.Value = KeywordValue.RcpcValue(dCpc);
                     break;
                 case "C_RCost":
-                    e.Value = e.Value.RCostValue();
+                    e.Value = KeywordValue.RCostValue(e.Value);
                     break;
                 case "C_IsShow":
-                    e.Value = e.Value.IsShowValue();
+                    e.Value = KeywordValue.IsShowValue(e.Value);
                     break;
                 default:
                     break;
@@ -338,10 +338,10 @@ namespace Melrorix.Windows.MyControl
                     {
                         // The edit panel follows the first selected keyword: it is disabled when
                         // that keyword is marked for deletion.
-                        panel_edit.Control_Enabled(info.Tag != OnlineType.DELETE);
+                        panel_edit.Control_Enabled(info.Tag != OnlineType.Delete);
                         checkBox_groupprice.Checked = info.IsGroupPrice;
                         textBox_price.Enabled = !info.IsGroupPrice;
-                        label_status.Text = isstatusDifferent ? iDifferent : info.Status.StatusValue();
+                        label_status.Text = isstatusDifferent ? iDifferent : GetValue.StatusValue(info.Status);
                         textBox_cpc.Text = iscpcDifferent ? iDifferent : info.Cpc;
                         textBox_price.Format = "";
                         if (info.IsGroupPrice)
@@ -394,7 +394,7 @@ namespace Melrorix.Windows.MyControl
                                 }
                             }
                         }
-                        comboBox_pause.Text = ispauseDifferent ? iDifferent : info.Pause.PauseValue();
+                        comboBox_pause.Text = ispauseDifferent ? iDifferent : KeywordValue.PauseValue(info.Pause);
                         //批量匹配选项
                         if (ismatchDifferent)
                         {
@@ -423,7 +423,7 @@ namespace Melrorix.Windows.MyControl
                                 }
                             }
                         }
-                        comboBox_matchType.Text = ismatchDifferent ? iDifferent : info.MatchType.MatchTypeValue();
+                        comboBox_matchType.Text = ismatchDifferent ? iDifferent : KeywordValue.MatchTypeValue(info.MatchType);
                         if (isqualityDifferent)
                         {
                             this.label_cpcQuality.Text = iDifferent;
@@ -452,7 +452,7 @@ namespace Melrorix.Windows.MyControl
                             this.label_CpcMBQuality.Visible = false;
                         }
                         // CPC can be edited only for keywords that are newly added.
-                        textBox_cpc.ReadOnly = !(info.Tag == OnlineType.ADD);
+                        textBox_cpc.ReadOnly = !(info.Tag == OnlineType.Add);
                     }
                     ));
         }

@@ -53,7 +53,7 @@ namespace Melrorix.Windows.MyControl
             LanguageUpdate();
             // The local Sqlite store is keyed by the current user's account id, so a logged-in
             // user must exist before this control is built.
-            aDbkey = new DBKey { Type = DBType.Sqlite, Key = BUser.CurrentUser.AccountID.ToString() };
+            aDbkey = new DBKey { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
 
         }
 

@@ -46,13 +46,13 @@ namespace Melrorix.Windows.MyControl
 			{
 				switch (current.Tag)
 				{
-				case MelrorixEnum.OnlineType.UpdateUnLocalAdd:
-				case MelrorixEnum.OnlineType.UpdateUnLocalLock:
+				case MelrorixEnum.OnlineType.Add:
+				case MelrorixEnum.OnlineType.CutAdd:
 					list4.Add(current.Planuuid);
 					this.isDeleteLoadData = true;
 					break;
-				case MelrorixEnum.OnlineType.UpdateUnLocalRecover:
-				case MelrorixEnum.OnlineType.UpdateUnLocalRecoverLock:
+				case MelrorixEnum.OnlineType.Update:
+				case MelrorixEnum.OnlineType.Delete:
 					// A uuid that appears more than once is saved only once, though every copy
 					// still gets its tag changed.
 					if (!list5.Contains(current.Planuuid))
@@ -60,7 +60,7 @@ namespace Melrorix.Windows.MyControl
 						list5.Add(current.Planuuid);
 						list3.Add(current);
 					}
-					current.Tag = MelrorixEnum.OnlineType.UpdateUnLocalRecovered;
+					current.Tag = MelrorixEnum.OnlineType.Default;
 					// bindingDataKey is shared static state, so entries are removed under its
 					// lock.
 					lock (BPlan.bindingDataKey)
@@ -82,7 +82,7 @@ namespace Melrorix.Windows.MyControl
 			BGroup.DeleteByCpcPlanuuid(this.aDbKey, list4.ToArray(), null);
 			// This saves the Recovered tag set in the loop.
 			BPlan.Update(this.aDbKey, list3, null);
-			BPlan.DeleteByPlanuuids(this.aDbKey, list4.ToArray(), null);
+			BPlan.DeleteByPlanuuids(this.aDbKey, list4.ToArray());
 			// The tree drops deleted plans and updates the recovered ones.
 			MyApplication.C_Account.NodesPlanRemove(this.aDbKey, BUser.CurrentUser.Useruuid, list4);
 			MyApplication.C_Account.NodesPlanUpdate(this.aDbKey, BUser.CurrentUser.Useruuid, list5);

@@ -27,7 +27,7 @@ namespace Melrorix.Windows.MyControl
             }
             else
             {
-                MyTextReplace replace = new MyTextReplace(this.selectedUuids, MelrorixEnum.AdvancedEditMaterialType.CpcPlan);
+                MyTextReplace replace = new MyTextReplace(this.selectedUuids, MelrorixEnum.AdvancedEditMaterialType.Plan);
                 if (replace.ShowDialog(this.ParentForm) == DialogResult.OK)
                 {
                     if (replace.IsCopy)
@@ -61,7 +61,7 @@ namespace Melrorix.Windows.MyControl
             // a message.
             if ((this.selectedUuids != null) && (this.selectedUuids.Count != 0))
             {
-                MyPreSuffix suffix = new MyPreSuffix(this.selectedUuids, MelrorixEnum.AdvancedEditMaterialType.CpcPlan);
+                MyPreSuffix suffix = new MyPreSuffix(this.selectedUuids, MelrorixEnum.AdvancedEditMaterialType.Plan);
                 if (suffix.ShowDialog(this.ParentForm) == DialogResult.OK)
                 {
                     if (suffix.IsCopy)

@@ -244,7 +244,7 @@ namespace Melrorix.Windows.MyControl
                 DBKey key = new DBKey()
                 {
                     Key = user.AccountID.ToString(),
-                    Type = DBType.AccountAccountId
+                    Type = DBType.Melrorix
                 };
                 BAccount.CurrentAccount = BAccount.GetAccountByAccountId(key, user.AccountID);
                 // Recording the id here is what makes the early return above work on the next
@@ -283,7 +283,7 @@ namespace Melrorix.Windows.MyControl
                     return getPlanWheres();
                 case EMAdvanceSearchType.Group:
                     return getGroupWheres();
-                case EMAdvanceSearchType.KeyWord:
+                case EMAdvanceSearchType.Keyword:
                     return getKeywordWheres(key);
                 case EMAdvanceSearchType.Idea:
                     return getIdeaWheres();
@@ -341,26 +341,26 @@ namespace Melrorix.Windows.MyControl
             SearchConType tag = (SearchConType)MyConvert.ToInt(((MyItem)comboBox_Condition.SelectedItem).Value);
             switch (tag)
             {
-                case SearchConType.HaveLocalModification:
+                case SearchConType.NotReleaseLocalChange:
                     sbwhere.Append(" and Tag not in (");
-                    sbwhere.Append(MyTools.SignNoChangedNoCondition + ",");
-                    sbwhere.Append(MyTools.SignCorrespondenceVersionNo + ") ");
+                    sbwhere.Append((int)MelrorixEnum.OnlineType.Default + ",");
+                    sbwhere.Append((int)MelrorixEnum.OnlineType.None + ") ");
                     break;
-                case SearchConType.LocalAdd:
-                    sbwhere.Append(" and Tag =" + MyTools.SignAlreadyAdd);
+                case SearchConType.Add:
+                    sbwhere.Append(" and Tag =" + (int)MelrorixEnum.OnlineType.Add);
                     break;
-                case SearchConType.LocalUpdate:
-                    sbwhere.Append(" and Tag =" + MyTools.SignAlreadyModify);
+                case SearchConType.Alter:
+                    sbwhere.Append(" and Tag =" + (int)MelrorixEnum.OnlineType.Update);
                     break;
-                case SearchConType.LocalDelete:
-                    sbwhere.Append(" and Tag =" + MyTools.SignAlreadyDelete);
+                case SearchConType.Delete:
+                    sbwhere.Append(" and Tag =" + (int)MelrorixEnum.OnlineType.Delete);
                     break;
-                case SearchConType.Error:
+                case SearchConType.ErrorMaterials:
                     sbwhere.Append(" and LocalState <>" + Constant.RES_OK);
                     break;
                 case SearchConType.Normal:     //正常
                     // Normal excludes locally added rows even when their Status matches.
-                    sbwhere.Append(" and Tag <>" + MyTools.SignAlreadyAdd);
+                    sbwhere.Append(" and Tag <>" + (int)MelrorixEnum.OnlineType.Add);
                     sbwhere.Append(" and Status=" + (int)RuntimeSessionGroupPlan.StateType.StateNormal);
                     break;
                 case SearchConType.Pause: //暂停
@@ -398,31 +398,31 @@ namespace Melrorix.Windows.MyControl
             SearchConType tag = (SearchConType)MyConvert.ToInt(((MyItem)comboBox_Condition.SelectedItem).Value);
             switch (tag)
             {
-                case SearchConType.HaveLocalModification:
+                case SearchConType.NotReleaseLocalChange:
                     sbwhere.Append(" and Tag not in (");
-                    sbwhere.Append(MyTools.SignNoChangedNoCondition + ",");
-                    sbwhere.Append(MyTools.SignCorrespondenceVersionNo + ") ");
+                    sbwhere.Append((int)MelrorixEnum.OnlineType.Default + ",");
+                    sbwhere.Append((int)MelrorixEnum.OnlineType.None + ") ");
                     break;
-                case SearchConType.LocalAdd:
-                    sbwhere.Append(" and Tag =" + MyTools.SignAlreadyAdd);
+                case SearchConType.Add:
+                    sbwhere.Append(" and Tag =" + (int)MelrorixEnum.OnlineType.Add);
                     break;
-                case SearchConType.LocalUpdate:
-                    sbwhere.Append(" and Tag =" + MyTools.SignAlreadyModify);
+                case SearchConType.Alter:
+                    sbwhere.Append(" and Tag =" + (int)MelrorixEnum.OnlineType.Update);
                     break;
-                case SearchConType.LocalDelete:
-                    sbwhere.Append(" and Tag =" + MyTools.SignAlreadyDelete);
+                case SearchConType.Delete:
+                    sbwhere.Append(" and Tag =" + (int)MelrorixEnum.OnlineType.Delete);
                     break;
-                case SearchConType.Error:
+                case SearchConType.ErrorMaterials:
                     sbwhere.Append(" and LocalState <>" + Constant.RES_OK);
                     break;
                 case SearchConType.Normal:     //正常
-                    sbwhere.Append(" and Tag <>" + MyTools.SignAlreadyAdd);
+                    sbwhere.Append(" and Tag <>" + (int)MelrorixEnum.OnlineType.Add);
                     sbwhere.Append(" and Status=" + (int)RuntimeSessionGroupPlan.StateType.StateNormal);
                     break;
                 case SearchConType.Pause: //暂停
                     sbwhere.Append(" and Pause=" + Convert.ToInt16(true));
                     break;
-                case SearchConType.NonexistentCreativeness:
+                case SearchConType.KeyWordOrIdeaIsNull:
                     // INTERSECT yields groups that have both an idea and a keyword, and NOT IN
                     // keeps the rest. A group with keywords but no ideas is kept, as is one with
                     // neither.
@@ -485,33 +485,33 @@ namespace Melrorix.Windows.MyControl
             SearchConType tag = (SearchConType)MyConvert.ToInt(((MyItem)comboBox_Condition.SelectedItem).Value);
             switch (tag)
             {
-                case SearchConType.HaveLocalModification:
+                case SearchConType.NotReleaseLocalChange:
                     sbwhere.Append(" and k.Tag not in (");
-                    sbwhere.Append(MyTools.SignNoChangedNoCondition + ",");
-                    sbwhere.Append(MyTools.SignCorrespondenceVersionNo + ") ");
+                    sbwhere.Append((int)MelrorixEnum.OnlineType.Default + ",");
+                    sbwhere.Append((int)MelrorixEnum.OnlineType.None + ") ");
                     break;
-                case SearchConType.LocalAdd:
+                case SearchConType.Add:
                     // Tag and the other columns stay unqualified in these cases because only the
                     // repeat case adds the plan and group joins. Any case that joins must qualify
                     // its columns with k., p. or g.
-                    sbwhere.Append(" and Tag =" + MyTools.SignAlreadyAdd);
+                    sbwhere.Append(" and Tag =" + (int)MelrorixEnum.OnlineType.Add);
                     break;
-                case SearchConType.LocalUpdate:
-                    sbwhere.Append(" and Tag =" + MyTools.SignAlreadyModify);
+                case SearchConType.Alter:
+                    sbwhere.Append(" and Tag =" + (int)MelrorixEnum.OnlineType.Update);
                     break;
-                case SearchConType.LocalDelete:
-                    sbwhere.Append(" and Tag =" + MyTools.SignAlreadyDelete);
+                case SearchConType.Delete:
+                    sbwhere.Append(" and Tag =" + (int)MelrorixEnum.OnlineType.Delete);
                     break;
-                case SearchConType.Error:
+                case SearchConType.ErrorMaterials:
                     sbwhere.Append(" and k.LocalState <>" + Constant.RES_OK);
                     break;
-                case SearchConType.Repeatkeyword:  //重复的关键词
+                case SearchConType.RepeatkeyWord:  //重复的关键词
                     sbwhere_join.Append(" inner join [plan] p on k.planuuid=p.planuuid inner join [group] g on g.groupuuid=k.groupuuid ");
                     //单计划删除
                     if (MyApplication.SearchModel.Delete)
                     {
-                        sbwhere.Append(" and p.Tag<>" + MyTools.SignAlreadyDelete);
-                        sbwhere.Append(" and g.Tag<>" + MyTools.SignAlreadyDelete);
+                        sbwhere.Append(" and p.Tag<>" + (int)MelrorixEnum.OnlineType.Delete);
+                        sbwhere.Append(" and g.Tag<>" + (int)MelrorixEnum.OnlineType.Delete);
                     }
                     //单计划暂停
                     if (MyApplication.SearchModel.Pause)
@@ -524,14 +524,14 @@ namespace Melrorix.Windows.MyControl
                     // Any Repeat value not listed falls back to the account-wide repeat lookup.
                     switch (MyApplication.SearchModel.Repeat)
                     {
-                        case SearchRepeat.AccountRepeate:
+                        case SearchRepeat.Account:
                         default:
                             keywordUuids = BKeyWord.GetAccountRepeateKeywords(key, MyApplication.SearchModel.Matching);
                             break;
-                        case SearchRepeat.PlanRepeate:
+                        case SearchRepeat.Plan:
                             keywordUuids = BKeyWord.GetPlanRepeateKeywords(key, MyApplication.SearchModel.Matching);
                             break;
-                        case SearchRepeat.GroupRepeate:
+                        case SearchRepeat.Group:
                             keywordUuids = BKeyWord.GetGroupRepeateKeywords(key, MyApplication.SearchModel.Matching);
                             break;
                     }
@@ -546,31 +546,31 @@ namespace Melrorix.Windows.MyControl
                     }
                     break;
                 case SearchConType.Normal:    //正常
-                    sbwhere.Append(" and Tag <>" + MyTools.SignAlreadyAdd);
+                    sbwhere.Append(" and Tag <>" + (int)MelrorixEnum.OnlineType.Add);
                     sbwhere.Append(" and Status=" + (int)RuntimeSessionOther.KeywordStateType.StateNormal);
                     break;
                 case SearchConType.Pause: //暂停
                     sbwhere.Append(" and Pause=" + Convert.ToInt16(true));
                     break;
-                case SearchConType.Audit:     //审核中
+                case SearchConType.Checking:     //审核中
                     sbwhere.Append(" and Status=" + (int)RuntimeSessionOther.KeywordStateType.Audit);
-                    sbwhere.Append(" and Tag <>" + MyTools.SignAlreadyAdd);
+                    sbwhere.Append(" and Tag <>" + (int)MelrorixEnum.OnlineType.Add);
                     break;
-                case SearchConType.AuditFail:   //审核未通过
+                case SearchConType.Failed:   //审核未通过
                     sbwhere.Append(" and Status=" + (int)RuntimeSessionOther.KeywordStateType.AuditFail);
-                    sbwhere.Append(" and Tag <>" + MyTools.SignAlreadyAdd);
+                    sbwhere.Append(" and Tag <>" + (int)MelrorixEnum.OnlineType.Add);
                     break;
                 case SearchConType.SearchInvalid:     //搜索无效
                     sbwhere.Append(" and Status=" + (int)RuntimeSessionOther.KeywordStateType.SearchInvalidStateNoNetwork);
-                    sbwhere.Append(" and Tag<>" + MyTools.SignAlreadyAdd);
+                    sbwhere.Append(" and Tag<>" + (int)MelrorixEnum.OnlineType.Add);
                     break;
                 case SearchConType.MobileSearchInvalid:     //移动搜索无效
                     sbwhere.Append(" and Status=" + (int)RuntimeSessionOther.KeywordStateType.SearchInvalidStateNoMobile);
-                    sbwhere.Append(" and Tag<>" + MyTools.SignAlreadyAdd);
+                    sbwhere.Append(" and Tag<>" + (int)MelrorixEnum.OnlineType.Add);
                     break;
                 case SearchConType.PcSearchInvalid:     //计算机搜索无效
                     sbwhere.Append(" and Status=" + (int)RuntimeSessionOther.KeywordStateType.SearchInvalidStateNoPc);
-                    sbwhere.Append(" and Tag<>" + MyTools.SignAlreadyAdd);
+                    sbwhere.Append(" and Tag<>" + (int)MelrorixEnum.OnlineType.Add);
                     break;
             }
 
@@ -659,24 +659,24 @@ namespace Melrorix.Windows.MyControl
             SearchConType tag = (SearchConType)MyConvert.ToInt(((MyItem)comboBox_Condition.SelectedItem).Value);
             switch (tag)
             {
-                case SearchConType.HaveLocalModification:
+                case SearchConType.NotReleaseLocalChange:
                     sbwhere.Append(" and Tag not in (");
-                    sbwhere.Append(MyTools.SignNoChangedNoCondition + ",");
-                    sbwhere.Append(MyTools.SignCorrespondenceVersionNo + ") ");
+                    sbwhere.Append((int)MelrorixEnum.OnlineType.Default + ",");
+                    sbwhere.Append((int)MelrorixEnum.OnlineType.None + ") ");
                     break;
-                case SearchConType.LocalAdd:
-                    sbwhere.Append(" and Tag =" + MyTools.SignAlreadyAdd);
+                case SearchConType.Add:
+                    sbwhere.Append(" and Tag =" + (int)MelrorixEnum.OnlineType.Add);
                     break;
-                case SearchConType.LocalUpdate:
-                    sbwhere.Append(" and Tag =" + MyTools.SignAlreadyModify);
+                case SearchConType.Alter:
+                    sbwhere.Append(" and Tag =" + (int)MelrorixEnum.OnlineType.Update);
                     break;
-                case SearchConType.LocalDelete:
-                    sbwhere.Append(" and Tag =" + MyTools.SignAlreadyDelete);
+                case SearchConType.Delete:
+                    sbwhere.Append(" and Tag =" + (int)MelrorixEnum.OnlineType.Delete);
                     break;
-                case SearchConType.Error:
+                case SearchConType.ErrorMaterials:
                     sbwhere.Append(" and LocalState <>" + Constant.RES_OK);
                     break;
-                case SearchConType.NoTokens:     //不包含通配符的创意
+                case SearchConType.NotContainRepeatIdea:     //不包含通配符的创意
                     // LIKE '%{%}%' matches any text with a "{" followed later by a "}", for
                     // example "Buy {kw} now". An idea is kept only when title and both
                     // descriptions all lack such a pair.
@@ -685,21 +685,21 @@ namespace Melrorix.Windows.MyControl
                     sbwhere.Append(" and Description2 not like '%{%}%' ");
                     break;
                 case SearchConType.Normal:     //正常
-                    sbwhere.Append(" and Tag <>" + MyTools.SignAlreadyAdd);
+                    sbwhere.Append(" and Tag <>" + (int)MelrorixEnum.OnlineType.Add);
                     sbwhere.Append(" and Status=" + (int)RuntimeSessionIdea.IdeaStateType.StateNormal);
                     break;
                 case SearchConType.Pause: //暂停
                     sbwhere.Append(" and Pause=" + Convert.ToInt16(true));
                     break;
-                case SearchConType.Audit:     //审核中
+                case SearchConType.Checking:     //审核中
                     // An idea also matches when only its ShadowStatus is under review, not just
                     // its Status.
                     sbwhere.Append(" and (Status=" + (int)RuntimeSessionIdea.IdeaStateType.AuditCenter + " or ShadowStatus=" + (int)RuntimeSessionIdea.IdeaStateType.AuditCenter + ")");
-                    sbwhere.Append(" and Tag <>" + MyTools.SignAlreadyAdd);
+                    sbwhere.Append(" and Tag <>" + (int)MelrorixEnum.OnlineType.Add);
                     break;
-                case SearchConType.AuditFail:    //审核未通过
+                case SearchConType.Failed:    //审核未通过
                     sbwhere.Append(" and (Status=" + (int)RuntimeSessionIdea.IdeaStateType.AuditFailCenter + " or ShadowStatus=" + (int)RuntimeSessionIdea.IdeaStateType.AuditFailCenter + ")");
-                    sbwhere.Append(" and Tag <>" + MyTools.SignAlreadyAdd);
+                    sbwhere.Append(" and Tag <>" + (int)MelrorixEnum.OnlineType.Add);
                     break;
             }
             return sbwhere.ToString();
@@ -754,35 +754,35 @@ namespace Melrorix.Windows.MyControl
             SearchConType tag = (SearchConType)MyConvert.ToInt(((MyItem)comboBox_Condition.SelectedItem).Value);
             switch (tag)
             {
-                case SearchConType.HaveLocalModification:
+                case SearchConType.NotReleaseLocalChange:
                     sbwhere.Append(" and ei.Tag not in (");
-                    sbwhere.Append(MyTools.SignNoChangedNoCondition + ",");
-                    sbwhere.Append(MyTools.SignCorrespondenceVersionNo + ") ");
+                    sbwhere.Append((int)MelrorixEnum.OnlineType.Default + ",");
+                    sbwhere.Append((int)MelrorixEnum.OnlineType.None + ") ");
                     break;
-                case SearchConType.LocalAdd:
-                    sbwhere.Append(" and Tag =" + MyTools.SignAlreadyAdd);
+                case SearchConType.Add:
+                    sbwhere.Append(" and Tag =" + (int)MelrorixEnum.OnlineType.Add);
                     break;
-                case SearchConType.LocalUpdate:
-                    sbwhere.Append(" and Tag =" + MyTools.SignAlreadyModify);
+                case SearchConType.Alter:
+                    sbwhere.Append(" and Tag =" + (int)MelrorixEnum.OnlineType.Update);
                     break;
-                case SearchConType.LocalDelete:
-                    sbwhere.Append(" and Tag =" + MyTools.SignAlreadyDelete);
+                case SearchConType.Delete:
+                    sbwhere.Append(" and Tag =" + (int)MelrorixEnum.OnlineType.Delete);
                     break;
-                case SearchConType.Error:
+                case SearchConType.ErrorMaterials:
                     sbwhere.Append(" and ei.LocalState <>" + Constant.RES_OK);
                     break;
-                case SearchConType.Audit:     //审核中
+                case SearchConType.Checking:     //审核中
                     // Any of the four picture and subchain status columns, live or shadow, being
                     // under review is enough to match.
                     sbwhere.Append(" and (PicStatus=" + (int)RuntimeSessionExtraidea.ExtraideaPicStateType.AuditCenter + " or SubchainStatus=" + (int)RuntimeSessionExtraidea.ExtraideaSubchainStateType.AuditCenter + " or ShadowPicStatus=" + (int)RuntimeSessionExtraidea.ExtraideaPicStateType.AuditCenter + " or ShadowSubchainStatus=" + (int)RuntimeSessionExtraidea.ExtraideaSubchainStateType.AuditCenter + ")");
-                    sbwhere.Append(" and Tag <>" + MyTools.SignAlreadyAdd);
+                    sbwhere.Append(" and Tag <>" + (int)MelrorixEnum.OnlineType.Add);
                     break;
-                case SearchConType.AuditFail:    //审核未通过
+                case SearchConType.Failed:    //审核未通过
                     sbwhere.Append(" and (PicStatus=" + (int)RuntimeSessionExtraidea.ExtraideaPicStateType.AuditFailCenter + " or SubchainStatus=" + (int)RuntimeSessionExtraidea.ExtraideaSubchainStateType.AuditFailCenter + " or ShadowPicStatus=" + (int)RuntimeSessionExtraidea.ExtraideaPicStateType.AuditFailCenter + " or ShadowSubchainStatus=" + (int)RuntimeSessionExtraidea.ExtraideaSubchainStateType.AuditFailCenter + ")");
-                    sbwhere.Append(" and Tag <>" + MyTools.SignAlreadyAdd);
+                    sbwhere.Append(" and Tag <>" + (int)MelrorixEnum.OnlineType.Add);
                     break;
                 case SearchConType.Normal:     //正常
-                    sbwhere.Append(" and Tag <>" + MyTools.SignAlreadyAdd);
+                    sbwhere.Append(" and Tag <>" + (int)MelrorixEnum.OnlineType.Add);
                     // Normal requires both the picture and the subchain status to be normal.
                     sbwhere.Append(" and PicStatus=" + (int)RuntimeSessionExtraidea.ExtraideaPicStateType.Normal);
                     sbwhere.Append(" and SubchainStatus=" + (int)RuntimeSessionExtraidea.ExtraideaSubchainStateType.Normal);

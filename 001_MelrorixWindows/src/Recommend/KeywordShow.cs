@@ -38,7 +38,7 @@ namespace Melrorix.Windows.Recommend
             // 初始化 DBKey
             aDBKey = new DBKey
                          {
-                             Type = DBType.User,
+                             Type = DBType.Melrorix,
                              Key = BUser.CurrentUser.AccountID.ToString()
                          };
         }
@@ -247,8 +247,8 @@ namespace Melrorix.Windows.Recommend
                     Groupuuid = item.Groupuuid,
                     GroupID = item.GroupId,
                     UpdateTime = DateTime.Now,
-                    Tag = OnlineType.TONLINE,
-                    LocalState = ErrorCode.SUCCESS,
+                    Tag = OnlineType.Add,
+                    LocalState = ErrorCode.Succeed,
                     CreateTime = DateTime.Now,
                     MatchType = item.MatchType,
                     Pause = false,
@@ -256,11 +256,11 @@ namespace Melrorix.Windows.Recommend
                     IsGroupPrice = item.IsGroupPrice,
                     Price = item.Price,
                     MatchTypeBackup = item.MatchType,
-                    MatchTypeTag = ColumnState.NoChange,
+                    MatchTypeTag = ColumnState.UnChanged,
                     PauseBackup = false,
-                    PauseTag = ColumnState.NoChange,
+                    PauseTag = ColumnState.UnChanged,
                     PriceBackup = item.Price,
-                    PriceTag = ColumnState.NoChange,
+                    PriceTag = ColumnState.UnChanged,
                 });
             }
 

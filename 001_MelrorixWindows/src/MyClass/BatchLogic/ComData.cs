@@ -122,11 +122,11 @@ namespace Melrorix.Windows.MyClass.BatchLogic
         {
             switch (matchType)
             {
-                case RENNOTIA.Model.MelrorixEnum.MatchType.精确:
+                case RENNOTIA.Model.MelrorixEnum.MatchType.Exacet:
                     return "精确";
-                case RENNOTIA.Model.MelrorixEnum.MatchType.广泛:
+                case RENNOTIA.Model.MelrorixEnum.MatchType.Widely:
                     return "广泛";
-                case RENNOTIA.Model.MelrorixEnum.MatchType.短语:
+                case RENNOTIA.Model.MelrorixEnum.MatchType.Group:
                     return "短语";
                 default:
                     return string.Empty;
@@ -237,7 +237,7 @@ namespace Melrorix.Windows.MyClass.BatchLogic
         /// <returns>返回转换后的值</returns> 
         private static object GetModelFormatString(object input, RENNOTIA.Model.MelrorixEnum.ColumnState tag)
         {
-            if (tag == RENNOTIA.Model.MelrorixEnum.ColumnState.统一上传_修改)
+            if (tag == RENNOTIA.Model.MelrorixEnum.ColumnState.Changed)
             {
                 return input;
             }

@@ -30,11 +30,11 @@ namespace Melrorix.Windows.MyClass.BatchLogic
 
         public override void WriteFile()
         {
-            if (this.ExtraIdea.Tag == RENNOTIA.Model.MelrorixEnum.OnlineType.统一上传_新增)
+            if (this.ExtraIdea.Tag == RENNOTIA.Model.MelrorixEnum.OnlineType.Add)
             {
                 new ExtraIdeaAdd().Add();
             }
-            else if (this.ExtraIdea.Tag == RENNOTIA.Model.MelrorixEnum.OnlineType.统一上传_更新)
+            else if (this.ExtraIdea.Tag == RENNOTIA.Model.MelrorixEnum.OnlineType.Update)
             {
                 new ExtraIdeaUpdate().Update();
             }

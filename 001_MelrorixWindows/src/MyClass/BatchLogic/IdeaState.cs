@@ -31,11 +31,11 @@ namespace Melrorix.Windows.MyClass.BatchLogic
 
         public override void WriteFile()
         {
-            if (this.Idea.Tag == RENNOTIA.Model.MelrorixEnum.OnlineType.统一上传_新增)
+            if (this.Idea.Tag == RENNOTIA.Model.MelrorixEnum.OnlineType.Add)
             {
                 new IdeaAdd().Add();
             }
-            else if (this.Idea.Tag == RENNOTIA.Model.MelrorixEnum.OnlineType.统一上传_更新)
+            else if (this.Idea.Tag == RENNOTIA.Model.MelrorixEnum.OnlineType.Update)
             {
                 new IdeaUpdate().Update();
             }

@@ -38,11 +38,11 @@ namespace Melrorix.Windows.MyClass.BatchLogic
 
         public override void WriteFile()
         {
-            if (this.Keyword.Tag == RENNOTIA.Model.MelrorixEnum.OnlineType.统一上传_新增)
+            if (this.Keyword.Tag == RENNOTIA.Model.MelrorixEnum.OnlineType.Add)
             {
                 new KeywordAdd().Add();
             }
-            else if (this.Keyword.Tag == RENNOTIA.Model.MelrorixEnum.OnlineType.统一上传_更新)
+            else if (this.Keyword.Tag == RENNOTIA.Model.MelrorixEnum.OnlineType.Update)
             {
                 new KeywordUpdate().Update();
             }

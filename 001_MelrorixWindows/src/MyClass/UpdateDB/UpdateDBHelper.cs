@@ -23,7 +23,7 @@ namespace Melrorix.Windows.MyClass.UpdateDB
             // One key object serves every account; only Key changes per pass, so Type stays User
             // for all of them.
             DBKey dbkey = new DBKey();
-            dbkey.Type = DBType.User;
+            dbkey.Type = DBType.Melrorix;
             dbkey.Key = string.Empty;
 
             //更新数据库
@@ -393,7 +393,7 @@ PRIMARY KEY ([Planuuid] ASC) ON CONFLICT REPLACE)");
         public void PreQuery()
         {
             DBKey dbkey = new DBKey();
-            dbkey.Type = DBType.User;
+            dbkey.Type = DBType.Melrorix;
             dbkey.Key = string.Empty;
 
             //查询关键词

@@ -47,7 +47,7 @@ namespace Melrorix.Windows.MyControl.Filter
         private Regex regFloatPrice = new Regex(@"^[.0-9]+$");
         private string lowPriceBackup = String.Empty;
         private string highPriceBackup = String.Empty;
-        private EMAdvanceSearchType tabType = EMAdvanceSearchType.KEYWORD;
+        private EMAdvanceSearchType tabType = EMAdvanceSearchType.Keyword;
         #endregion
         /// <summary>
         /// 构造函数
@@ -82,7 +82,7 @@ namespace Melrorix.Windows.MyControl.Filter
             {
                 // A single value fills the upper box only for Less_Than; any other condition fills
                 // the lower box.
-                if (param.Condition == ColumnSearchCondition.Less_Than)
+                if (param.Condition == ColumnSearchCondition.LessOrEq)
                 {
                     tbHighPrice.Text = param.listValue[0].ToString();
                 }
@@ -103,31 +103,31 @@ namespace Melrorix.Windows.MyControl.Filter
             ParameterType param = new ParameterType();
             switch (tabType)
             {
-                case EMAdvanceSearchType.KEYWORD:
+                case EMAdvanceSearchType.Keyword:
                     if (BKeyWord.CurrentFilters.ContainsKey(columnName))
                     {
                         param = BKeyWord.CurrentFilters[columnName];
                     }
                     break;
-                case EMAdvanceSearchType.CREATIVE:
+                case EMAdvanceSearchType.Idea:
                     if (BIdea.CurrentFilters.ContainsKey(columnName))
                     {
                         param = BIdea.CurrentFilters[columnName];
                     }
                     break;
-                case EMAdvanceSearchType.ADDCREATIVE:
+                case EMAdvanceSearchType.Extraidea:
                     if (BExtraidea.CurrentFilters.ContainsKey(columnName))
                     {
                         param = BExtraidea.CurrentFilters[columnName];
                     }
                     break;
-                case EMAdvanceSearchType.GROUP:
+                case EMAdvanceSearchType.Group:
                     if (BGroup.CurrentFilters.ContainsKey(columnName))
                     {
                         param = BGroup.CurrentFilters[columnName];
                     }
                     break;
-                case EMAdvanceSearchType.CAMPAIGN:
+                case EMAdvanceSearchType.Plan:
                     if (BPlan.CurrentFilters.ContainsKey(columnName))
                     {
                         param = BPlan.CurrentFilters[columnName];
@@ -158,7 +158,7 @@ namespace Melrorix.Windows.MyControl.Filter
             {
                 if (String.IsNullOrEmpty(tbLowPrice.Text))
                 {
-                    param.Condition = ColumnSearchCondition.Less_Than;
+                    param.Condition = ColumnSearchCondition.LessOrEq;
                     String highPrice = ConvertPrice(tbHighPrice.Text);
                     // A bound that ConvertPrice turns into empty, such as ".", is left out, so the
                     // list may hold fewer values than the condition expects.
@@ -169,7 +169,7 @@ namespace Melrorix.Windows.MyControl.Filter
                 }
                 else if (String.IsNullOrEmpty(tbHighPrice.Text))
                 {
-                    param.Condition = ColumnSearchCondition.Large_Than;
+                    param.Condition = ColumnSearchCondition.MoreOrEq;
                     string lowPrice = ConvertPrice(tbLowPrice.Text);
                     if (!String.IsNullOrEmpty(lowPrice))
                     {
@@ -178,7 +178,7 @@ namespace Melrorix.Windows.MyControl.Filter
                 }
                 else
                 {
-                    param.Condition = ColumnSearchCondition.Range;
+                    param.Condition = ColumnSearchCondition.Xes;
                     String highPrice = ConvertPrice(tbHighPrice.Text);
                     string lowPrice = ConvertPrice(tbLowPrice.Text);
                     if (!String.IsNullOrEmpty(lowPrice))

@@ -112,7 +112,7 @@ namespace Melrorix.Windows.MyControl.Group
             // plan handler both use this key.
             aDbkey = new DBKey()
             {
-                Type = DBType.Account,
+                Type = DBType.Melrorix,
                 Key = AccountId.ToString()
             };
 
