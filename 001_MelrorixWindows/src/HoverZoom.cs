@@ -20,7 +20,7 @@ namespace Melrorix.Windows
             {
                 if (window == null || window.IsDisposed)
                 {
-                    window = new Form();
+                    window = new PreviewForm();
                     window.FormBorderStyle = FormBorderStyle.None;
                     window.ShowInTaskbar = false;
                     window.StartPosition = FormStartPosition.Manual;
@@ -34,6 +34,15 @@ namespace Melrorix.Windows
                     window.Size = new Size(200, 200);
                 }
                 return window;
+            }
+        }
+
+        /// <summary>A window that does not take the focus from the list when it appears.</summary>
+        private class PreviewForm : Form
+        {
+            protected override bool ShowWithoutActivation
+            {
+                get { return true; }
             }
         }
 
@@ -64,7 +73,8 @@ namespace Melrorix.Windows
 
         public static void ClearImage()
         {
-            Form form = Window;
+            if (window == null)
+                return;
             if (picture.Image != null)
             {
                 Image old = picture.Image;

@@ -101,7 +101,7 @@ namespace Melrorix.Windows
             }
             lock (updatedatalock)
             {
-                BKeyWord.SetUploadKeyword(aDbkey, _cpcType, _keyword);
+                MyUploadService.SetUploadKeyword(aDbkey, _cpcType, _keyword);
             }
         }
 
@@ -151,7 +151,7 @@ namespace Melrorix.Windows
             }
             lock (updatedatalock)
             {
-                BKeyWord.SetUploadKeyword(aDbkey, _cpcType, _keyword);
+                MyUploadService.SetUploadKeyword(aDbkey, _cpcType, _keyword);
             }
         }
 

@@ -378,10 +378,6 @@ namespace Melrorix.Windows
                     switch (entity.LocalState)
                     {
                         case MelrorixEnum.ErrorCode.IdeaTitleRepeat:
-                        case MelrorixEnum.ErrorCode.IdeaTitleRepeat:
-                        case MelrorixEnum.ErrorCode.外部预审驳回:
-                        case MelrorixEnum.ErrorCode.内部预审驳回:
-                        case MelrorixEnum.ErrorCode.IdeaTitleRepeat:
                             modelIdea.LocalState = validateResult;
                             break;
                         default:
@@ -599,7 +595,7 @@ namespace Melrorix.Windows
                         // groups.
                         BExtraidea.DataValidation(aDBKey, new List<string>(grpUuids).ToArray(),
                             MelrorixEnum.DeviceType.Mobile, MelrorixEnum.DeviceType
-                            .COMPUTER);
+                            .Pc);
                     }
                     else
                     {

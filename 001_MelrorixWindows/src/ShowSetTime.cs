@@ -43,16 +43,31 @@ namespace Melrorix.Windows
             clear.Text = "清空";
             clear.Bounds = new Rectangle(98, grid.Bottom + 12, 72, 24);
             clear.Click += (s, e) => { SetAll(false); grid.Invalidate(); };
+            Label lbError = new Label();
+            lbError.ForeColor = Color.Red;
+            lbError.Bounds = new Rectangle(180, grid.Bottom + 16, 180, 20);
             MyButton ok = new MyButton();
             ok.Text = "确定";
-            ok.DialogResult = DialogResult.OK;
             ok.Bounds = new Rectangle(ClientSize.Width - 170, grid.Bottom + 12, 72, 24);
+            // A plan needs at least one hour to run in; no hour at all is refused.
+            ok.Click += (s, e) =>
+            {
+                foreach (bool hour in hours)
+                {
+                    if (hour)
+                    {
+                        DialogResult = DialogResult.OK;
+                        Close();
+                        return;
+                    }
+                }
+                lbError.Text = "请至少选择一个推广时段";
+            };
             MyButton cancel = new MyButton();
             cancel.Text = "取消";
             cancel.DialogResult = DialogResult.Cancel;
             cancel.Bounds = new Rectangle(ClientSize.Width - 88, grid.Bottom + 12, 72, 24);
-            Controls.AddRange(new Control[] { grid, all, clear, ok, cancel });
-            AcceptButton = ok;
+            Controls.AddRange(new Control[] { grid, all, clear, lbError, ok, cancel });
             CancelButton = cancel;
         }
 

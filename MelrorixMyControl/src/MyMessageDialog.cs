@@ -8,7 +8,8 @@ namespace Melrorix.MyControl
     {
         MESSAGE,
         QUESTION,
-        WARNING
+        WARNING,
+        SUCCESS
     }
 
     /// <summary>

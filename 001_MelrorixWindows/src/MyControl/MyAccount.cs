@@ -468,7 +468,7 @@ namespace Melrorix.Windows.MyControl
             {
                 // A plan cut and pasted inside the same account returns before the status message
                 // and Paste. Nothing is moved and the tree is not reloaded.
-                if (MyApplication.EditModel.OperateType == RENNOTIA.Model.EditOperateType.Cut
+                if (MyApplication.EditModel.OperateType == RENNOTIA.Model.OperateType.Cut
                     && MyApplication.EditModel.DataBaseKey.Key.Equals(BUser.CurrentUser.AccountID.ToString())
                     )
                 {

@@ -59,7 +59,7 @@ namespace Melrorix.Windows.MyControl
             this.pbAscending2.Visible = false;
             // Mode and direction must both be set before NodesAccountLoading, because the reload
             // uses them.
-            MyApplication.C_Account.SortAscending = this.isAscending ? SortAscending.Ascending : SortAscending.Descending;
+            MyApplication.C_Account.SortAscending = this.isAscending ? SortAscending.Positive : SortAscending.Negative;
             MyApplication.C_Account.NodesAccountLoading();
         }
 
@@ -68,15 +68,15 @@ namespace Melrorix.Windows.MyControl
             this.btDefaultSort.ForeColor = MyColor.TreeViewHeaderNormal;
             this.btNameSort.ForeColor = MyColor.TreeViewHeaderHighLight;
 
-            if (MyApplication.C_Account.SortMode == SortMode.AccountName)
+            if (MyApplication.C_Account.SortMode == SortMode.ByName)
             {
                 this.isAscending = !this.isAscending;
             }
-            MyApplication.C_Account.SortMode = SortMode.AccountName;
+            MyApplication.C_Account.SortMode = SortMode.ByName;
             this.pbAscending2.Image = this.pbAscending1.Image = this.isAscending ? Resources.acc_ascending : Resources.acc_desascending;
             this.pbAscending1.Visible = false;
             this.pbAscending2.Visible = true;
-            MyApplication.C_Account.SortAscending = this.isAscending ? SortAscending.Ascending : SortAscending.Descending;
+            MyApplication.C_Account.SortAscending = this.isAscending ? SortAscending.Positive : SortAscending.Negative;
             MyApplication.C_Account.NodesAccountLoading();
         }
 

@@ -118,7 +118,7 @@ namespace Melrorix.Windows.MyControl
                         subchain.Url = RENNOTIA.BizConst.Validator.Businessvalidator.CpcExtraIdeaValidator.changeExtraIdeaChainUrl(subchainUrl);
                         // UrlTag records whether the URL now differs from the backup copy,
                         // compared with MyTools.UrlEqual rather than plain string equality.
-                        subchain.UrlTag = MyTools.UrlEqual(subchain.Url, subchain.UrlBackup) ? ColumnState.Equals : ColumnState.Changed;
+                        subchain.UrlTag = MyTools.UrlEqual(subchain.Url, subchain.UrlBackup) ? ColumnState.UnChanged : ColumnState.Changed;
                         // The creative is re-validated against the account's domains after every
                         // change so LocalState matches the new value.
                         extraidea.LocalState = ExtraideaValue.Validate(extraidea, BAccount.CurrentAccount.domains);
@@ -155,7 +155,7 @@ namespace Melrorix.Windows.MyControl
                 if (extraidea.PicList != null && extraidea.PicList.Count != 0 && extraidea.PicList[0].PicUrl != picUrl)
                 {
                     extraidea.PicList[0].PicUrl = RENNOTIA.BizConst.Validator.Businessvalidator.CpcExtraIdeaValidator.changeExtraIdeaChainUrl(picUrl);
-                    extraidea.PicList[0].PicUrlTag = MyTools.UrlEqual(extraidea.PicList[0].PicUrl, extraidea.PicList[0].PicUrlBackup) ? ColumnState.Equals : ColumnState.Changed;
+                    extraidea.PicList[0].PicUrlTag = MyTools.UrlEqual(extraidea.PicList[0].PicUrl, extraidea.PicList[0].PicUrlBackup) ? ColumnState.UnChanged : ColumnState.Changed;
                     extraidea.LocalState = ExtraideaValue.Validate(extraidea, BAccount.CurrentAccount.domains);
                     ExtraideaValue.GetTag(extraidea);
                     if (!groupuuids.Contains(extraidea.Groupuuid))
@@ -185,7 +185,7 @@ namespace Melrorix.Windows.MyControl
                 update.Pause = pause;
                 // The tag returns to Equals when the value matches the backup again, so toggling
                 // twice clears the mark.
-                update.PauseTag = update.Pause == update.PauseBackup ? ColumnState.Equals : ColumnState.Changed;
+                update.PauseTag = update.Pause == update.PauseBackup ? ColumnState.UnChanged : ColumnState.Changed;
                 update.LocalState = ExtraideaValue.Validate(update, BAccount.CurrentAccount.domains);
                 ExtraideaValue.GetTag(update);
                 dirtykeywords.Add(update);

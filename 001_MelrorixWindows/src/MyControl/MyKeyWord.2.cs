@@ -76,7 +76,7 @@ namespace Melrorix.Windows.MyControl
                 // New一个标志用作分隔状态
                 string groupuuid = string.Empty;
                 bool isgrpprice = false;
-                OnlineType tag = OnlineType.online;
+                OnlineType tag = OnlineType.Default;
 
                 // Takes the first selected uuid that is already in bindingDataKey, which need not
                 // be uuidList[0]. Later uuids are never read here; they are only compared against
@@ -126,7 +126,7 @@ namespace Melrorix.Windows.MyControl
 
                 // Keywords tagged counterApi get a read-only panel; every other tag keeps it
                 // enabled.
-                MyControlDelegate.Control_Enabled(this.panel_edit, tag != OnlineType.counterApi);
+                MyControlDelegate.Control_Enabled(this.panel_edit, tag != OnlineType.Delete);
                 checkBox_groupprice.Checked = isgrpprice;
 
                 // The delegates below are queued with BeginInvoke and run later on the UI thread,
@@ -147,7 +147,7 @@ namespace Melrorix.Windows.MyControl
                     }
                     textBox_cpc.Text = iscpcDifferent ? iDifferent : cpc;
                     // 如果是新修改的词，则将相应的编辑区域设置可编辑，因为需要填写编辑所有信息
-                    textBox_cpc.ReadOnly = (tag != OnlineType.newKeyWordString);
+                    textBox_cpc.ReadOnly = (tag != OnlineType.Add);
                 }));
 
                 // 设置价格的显示

@@ -551,17 +551,14 @@ namespace Melrorix.Windows.MyControl
                             aDel = true;
                             break;
                         case MelrorixEnum.OnlineType.Default:
-                        case MelrorixEnum.OnlineType.NetPause:
-                        case MelrorixEnum.OnlineType.Freeze:
                             aCut = true;
                             aCopy = true;
                             aDel = true;
                             aRecover = true;
                             break;
-                        // Keywords in the local-online or failed states can be restored but not
+                        // Keywords whose synced state is a local add can be restored but not
                         // deleted.
                         case MelrorixEnum.OnlineType.Add:
-                        case MelrorixEnum.OnlineType.Failed:
                             aCut = true;
                             aCopy = true;
                             aRecover = true;

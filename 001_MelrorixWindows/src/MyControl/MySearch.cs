@@ -356,12 +356,12 @@ namespace Melrorix.Windows.MyControl
                     sbwhere.Append(" and Tag =" + (int)MelrorixEnum.OnlineType.Delete);
                     break;
                 case SearchConType.ErrorMaterials:
-                    sbwhere.Append(" and LocalState <>" + Constant.RES_OK);
+                    sbwhere.Append(" and LocalState <>" + (int)MelrorixEnum.ErrorCode.Succeed);
                     break;
                 case SearchConType.Normal:     //正常
                     // Normal excludes locally added rows even when their Status matches.
                     sbwhere.Append(" and Tag <>" + (int)MelrorixEnum.OnlineType.Add);
-                    sbwhere.Append(" and Status=" + (int)RuntimeSessionGroupPlan.StateType.StateNormal);
+                    sbwhere.Append(" and Status=" + (int)MelrorixEnum.StatusAll.PlanNormal);
                     break;
                 case SearchConType.Pause: //暂停
                     // Convert.ToInt16(true) is 1.
@@ -413,11 +413,11 @@ namespace Melrorix.Windows.MyControl
                     sbwhere.Append(" and Tag =" + (int)MelrorixEnum.OnlineType.Delete);
                     break;
                 case SearchConType.ErrorMaterials:
-                    sbwhere.Append(" and LocalState <>" + Constant.RES_OK);
+                    sbwhere.Append(" and LocalState <>" + (int)MelrorixEnum.ErrorCode.Succeed);
                     break;
                 case SearchConType.Normal:     //正常
                     sbwhere.Append(" and Tag <>" + (int)MelrorixEnum.OnlineType.Add);
-                    sbwhere.Append(" and Status=" + (int)RuntimeSessionGroupPlan.StateType.StateNormal);
+                    sbwhere.Append(" and Status=" + (int)MelrorixEnum.StatusAll.GroupNormal);
                     break;
                 case SearchConType.Pause: //暂停
                     sbwhere.Append(" and Pause=" + Convert.ToInt16(true));
@@ -503,7 +503,7 @@ namespace Melrorix.Windows.MyControl
                     sbwhere.Append(" and Tag =" + (int)MelrorixEnum.OnlineType.Delete);
                     break;
                 case SearchConType.ErrorMaterials:
-                    sbwhere.Append(" and k.LocalState <>" + Constant.RES_OK);
+                    sbwhere.Append(" and k.LocalState <>" + (int)MelrorixEnum.ErrorCode.Succeed);
                     break;
                 case SearchConType.RepeatkeyWord:  //重复的关键词
                     sbwhere_join.Append(" inner join [plan] p on k.planuuid=p.planuuid inner join [group] g on g.groupuuid=k.groupuuid ");
@@ -547,29 +547,29 @@ namespace Melrorix.Windows.MyControl
                     break;
                 case SearchConType.Normal:    //正常
                     sbwhere.Append(" and Tag <>" + (int)MelrorixEnum.OnlineType.Add);
-                    sbwhere.Append(" and Status=" + (int)RuntimeSessionOther.KeywordStateType.StateNormal);
+                    sbwhere.Append(" and Status=" + (int)MelrorixEnum.StatusAll.KeywordNormal);
                     break;
                 case SearchConType.Pause: //暂停
                     sbwhere.Append(" and Pause=" + Convert.ToInt16(true));
                     break;
                 case SearchConType.Checking:     //审核中
-                    sbwhere.Append(" and Status=" + (int)RuntimeSessionOther.KeywordStateType.Audit);
+                    sbwhere.Append(" and Status=" + (int)MelrorixEnum.StatusAll.KeywordAuditting);
                     sbwhere.Append(" and Tag <>" + (int)MelrorixEnum.OnlineType.Add);
                     break;
                 case SearchConType.Failed:   //审核未通过
-                    sbwhere.Append(" and Status=" + (int)RuntimeSessionOther.KeywordStateType.AuditFail);
+                    sbwhere.Append(" and Status=" + (int)MelrorixEnum.StatusAll.KeywordAuditFailed);
                     sbwhere.Append(" and Tag <>" + (int)MelrorixEnum.OnlineType.Add);
                     break;
                 case SearchConType.SearchInvalid:     //搜索无效
-                    sbwhere.Append(" and Status=" + (int)RuntimeSessionOther.KeywordStateType.SearchInvalidStateNoNetwork);
+                    sbwhere.Append(" and Status=" + (int)MelrorixEnum.StatusAll.KeywordSearchFailed);
                     sbwhere.Append(" and Tag<>" + (int)MelrorixEnum.OnlineType.Add);
                     break;
                 case SearchConType.MobileSearchInvalid:     //移动搜索无效
-                    sbwhere.Append(" and Status=" + (int)RuntimeSessionOther.KeywordStateType.SearchInvalidStateNoMobile);
+                    sbwhere.Append(" and Status=" + (int)MelrorixEnum.StatusAll.KeywordMobileSearchFailed);
                     sbwhere.Append(" and Tag<>" + (int)MelrorixEnum.OnlineType.Add);
                     break;
                 case SearchConType.PcSearchInvalid:     //计算机搜索无效
-                    sbwhere.Append(" and Status=" + (int)RuntimeSessionOther.KeywordStateType.SearchInvalidStateNoPc);
+                    sbwhere.Append(" and Status=" + (int)MelrorixEnum.StatusAll.KeywordPCSearchFailed);
                     sbwhere.Append(" and Tag<>" + (int)MelrorixEnum.OnlineType.Add);
                     break;
             }
@@ -674,7 +674,7 @@ namespace Melrorix.Windows.MyControl
                     sbwhere.Append(" and Tag =" + (int)MelrorixEnum.OnlineType.Delete);
                     break;
                 case SearchConType.ErrorMaterials:
-                    sbwhere.Append(" and LocalState <>" + Constant.RES_OK);
+                    sbwhere.Append(" and LocalState <>" + (int)MelrorixEnum.ErrorCode.Succeed);
                     break;
                 case SearchConType.NotContainRepeatIdea:     //不包含通配符的创意
                     // LIKE '%{%}%' matches any text with a "{" followed later by a "}", for
@@ -686,7 +686,7 @@ namespace Melrorix.Windows.MyControl
                     break;
                 case SearchConType.Normal:     //正常
                     sbwhere.Append(" and Tag <>" + (int)MelrorixEnum.OnlineType.Add);
-                    sbwhere.Append(" and Status=" + (int)RuntimeSessionIdea.IdeaStateType.StateNormal);
+                    sbwhere.Append(" and Status=" + (int)MelrorixEnum.StatusAll.IdeaNormal);
                     break;
                 case SearchConType.Pause: //暂停
                     sbwhere.Append(" and Pause=" + Convert.ToInt16(true));
@@ -694,11 +694,11 @@ namespace Melrorix.Windows.MyControl
                 case SearchConType.Checking:     //审核中
                     // An idea also matches when only its ShadowStatus is under review, not just
                     // its Status.
-                    sbwhere.Append(" and (Status=" + (int)RuntimeSessionIdea.IdeaStateType.AuditCenter + " or ShadowStatus=" + (int)RuntimeSessionIdea.IdeaStateType.AuditCenter + ")");
+                    sbwhere.Append(" and (Status=" + (int)MelrorixEnum.StatusAll.IdeaAuditting + " or ShadowStatus=" + (int)MelrorixEnum.StatusAll.IdeaAuditting + ")");
                     sbwhere.Append(" and Tag <>" + (int)MelrorixEnum.OnlineType.Add);
                     break;
                 case SearchConType.Failed:    //审核未通过
-                    sbwhere.Append(" and (Status=" + (int)RuntimeSessionIdea.IdeaStateType.AuditFailCenter + " or ShadowStatus=" + (int)RuntimeSessionIdea.IdeaStateType.AuditFailCenter + ")");
+                    sbwhere.Append(" and (Status=" + (int)MelrorixEnum.StatusAll.IdeaAuditFailed + " or ShadowStatus=" + (int)MelrorixEnum.StatusAll.IdeaAuditFailed + ")");
                     sbwhere.Append(" and Tag <>" + (int)MelrorixEnum.OnlineType.Add);
                     break;
             }
@@ -769,23 +769,23 @@ namespace Melrorix.Windows.MyControl
                     sbwhere.Append(" and Tag =" + (int)MelrorixEnum.OnlineType.Delete);
                     break;
                 case SearchConType.ErrorMaterials:
-                    sbwhere.Append(" and ei.LocalState <>" + Constant.RES_OK);
+                    sbwhere.Append(" and ei.LocalState <>" + (int)MelrorixEnum.ErrorCode.Succeed);
                     break;
                 case SearchConType.Checking:     //审核中
                     // Any of the four picture and subchain status columns, live or shadow, being
                     // under review is enough to match.
-                    sbwhere.Append(" and (PicStatus=" + (int)RuntimeSessionExtraidea.ExtraideaPicStateType.AuditCenter + " or SubchainStatus=" + (int)RuntimeSessionExtraidea.ExtraideaSubchainStateType.AuditCenter + " or ShadowPicStatus=" + (int)RuntimeSessionExtraidea.ExtraideaPicStateType.AuditCenter + " or ShadowSubchainStatus=" + (int)RuntimeSessionExtraidea.ExtraideaSubchainStateType.AuditCenter + ")");
+                    sbwhere.Append(" and (PicStatus=" + (int)MelrorixEnum.StatusAll.ExtraideaPicAuditting + " or SubchainStatus=" + (int)MelrorixEnum.StatusAll.ExtraideaSubchainAuditting + " or ShadowPicStatus=" + (int)MelrorixEnum.StatusAll.ExtraideaPicAuditting + " or ShadowSubchainStatus=" + (int)MelrorixEnum.StatusAll.ExtraideaSubchainAuditting + ")");
                     sbwhere.Append(" and Tag <>" + (int)MelrorixEnum.OnlineType.Add);
                     break;
                 case SearchConType.Failed:    //审核未通过
-                    sbwhere.Append(" and (PicStatus=" + (int)RuntimeSessionExtraidea.ExtraideaPicStateType.AuditFailCenter + " or SubchainStatus=" + (int)RuntimeSessionExtraidea.ExtraideaSubchainStateType.AuditFailCenter + " or ShadowPicStatus=" + (int)RuntimeSessionExtraidea.ExtraideaPicStateType.AuditFailCenter + " or ShadowSubchainStatus=" + (int)RuntimeSessionExtraidea.ExtraideaSubchainStateType.AuditFailCenter + ")");
+                    sbwhere.Append(" and (PicStatus=" + (int)MelrorixEnum.StatusAll.ExtraideaPicAuditFailed + " or SubchainStatus=" + (int)MelrorixEnum.StatusAll.ExtraideaSubchainAuditFailed + " or ShadowPicStatus=" + (int)MelrorixEnum.StatusAll.ExtraideaPicAuditFailed + " or ShadowSubchainStatus=" + (int)MelrorixEnum.StatusAll.ExtraideaSubchainAuditFailed + ")");
                     sbwhere.Append(" and Tag <>" + (int)MelrorixEnum.OnlineType.Add);
                     break;
                 case SearchConType.Normal:     //正常
                     sbwhere.Append(" and Tag <>" + (int)MelrorixEnum.OnlineType.Add);
                     // Normal requires both the picture and the subchain status to be normal.
-                    sbwhere.Append(" and PicStatus=" + (int)RuntimeSessionExtraidea.ExtraideaPicStateType.Normal);
-                    sbwhere.Append(" and SubchainStatus=" + (int)RuntimeSessionExtraidea.ExtraideaSubchainStateType.Normal);
+                    sbwhere.Append(" and PicStatus=" + (int)MelrorixEnum.StatusAll.ExtraideaPicNormal);
+                    sbwhere.Append(" and SubchainStatus=" + (int)MelrorixEnum.StatusAll.ExtraideaSubchainNormal);
                     break;
                 case SearchConType.Pause: //暂停
                     sbwhere.Append(" and Pause=" + Convert.ToInt16(true));
