@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Specialized;
 using System.Linq;
 using Microsoft.Win32;
 
@@ -30,5 +31,25 @@ namespace Melrorix
                 return ndp.GetSubKeyNames().Where(n => n.StartsWith("v")).ToArray();
             }
         }
+#if !UPDATER
+
+        /// <summary>
+        /// 发给服务器的客户端信息：系统、位数、.net版本和本机保存的账户
+        /// </summary>
+        public static NameValueCollection GetLocalWebPara()
+        {
+            return new NameValueCollection { { "osv", SystemName() }, { "ost", SystemBit() },
+                { "fra", string.Join(";", FrameworkVersions()) }, { "accountids", string.Join(",", GetUsers()) } };
+        }
+
+        /// <summary>
+        /// 本机保存的账户ID
+        /// </summary>
+        public static string[] GetUsers()
+        {
+            if (RENNOTIA.Bll.BUser.CurrentUsers == null) return new string[0];
+            return RENNOTIA.Bll.BUser.CurrentUsers.Select(u => u.AccountID.ToString()).ToArray();
+        }
+#endif
     }
 }
