@@ -16,7 +16,7 @@ namespace RENNOTIA.Common
     /// Static helpers only: value conversion, symbol checks on keywords, ad copy and URLs, SQL
     /// literal formatting, region-name normalisation and form layout.
     /// </summary>
-    public class MyTools
+    public static class MyTools
     {
         public enum SortMode
         {
@@ -133,7 +133,7 @@ namespace RENNOTIA.Common
         /// </summary>
         /// <param name="value">object值</param>
         /// <returns></returns>
-        public static Int64 MyToInt64(object value)
+        public static Int64 MyToInt64(this object value)
         {
             // Unlike MyToInt32(object), an empty string is not caught here and goes on to
             // Convert.ToInt64.
@@ -182,7 +182,7 @@ namespace RENNOTIA.Common
         /// </summary>
         /// <param name="value">object值</param>
         /// <returns></returns>
-        public static double MyToDouble(object value)
+        public static double MyToDouble(this object value)
         {
             return MyToDouble(value, 0.00);
         }
@@ -267,7 +267,7 @@ namespace RENNOTIA.Common
         /// </summary>
         /// <param name="value">object值</param>
         /// <returns></returns>
-        public static string MyToString(Object value)
+        public static string MyToString(this Object value)
         {
             if (value == null || value == DBNull.Value)
             {
@@ -1072,7 +1072,7 @@ namespace RENNOTIA.Common
         /// </summary>
         /// <param name="strInput"></param>
         /// <returns></returns>
-        public static string ReplaceSpace(string input)
+        public static string ReplaceSpace(this string input)
         {
             // Control characters U+0000 to U+001F are first turned into spaces, then any run of
             // whitespace becomes a single space. Leading and trailing spaces are kept.
@@ -1197,7 +1197,7 @@ namespace RENNOTIA.Common
         /// <param name="data"></param>
         /// <param name="pageSize"></param>
         /// <returns></returns>
-        public static List<List<string>> splitStringList(List<string> data, int pageSize)
+        public static List<List<string>> splitStringList(this List<string> data, int pageSize)
         {
             List<List<string>> result = new List<List<string>>();
             // The last page takes whatever is left: 5 items with pageSize 2 give [2,2,1]. pageSize

@@ -588,6 +588,11 @@ namespace RENNOTIA.Bll
         {
             foreach (var item in restoreIdeas)
             {
+                if (item.Title != item.TitleBackup)
+                {
+                    item.Title = item.TitleBackup;
+                    item.TitleTag = ColumnState.UnChanged;
+                }
                 if (item.Description1 != item.Description1Backup)
                 {
                     item.Description1 = item.Description1Backup;

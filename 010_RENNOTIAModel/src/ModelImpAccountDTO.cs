@@ -79,7 +79,7 @@ namespace RENNOTIA.Model
                     // generic message is used.
                     if (!string.IsNullOrEmpty(inCorrectRegion))
                     {
-                        errMsg.Add("系统不允许添加您填写的省市:" + inCorrectRegion);
+                        errMsg.Add(inCorrectRegion);
                     }
                     else
                     {
@@ -176,7 +176,7 @@ namespace RENNOTIA.Model
                     {
                         // The first unknown name stops the loop, and nothing from this call is
                         // added to RegionID.
-                        inCorrectRegion = cities[i];
+                        inCorrectRegion = "系统不允许添加您填写的省市:" + cities[i];
                         return false;
                     }
                 }

@@ -924,7 +924,7 @@ namespace RENNOTIA.Model
                 {
                     // 56320 bytes is 55 × 1024, the 55k limit in the message. The extension
                     // comparison is case-insensitive, so ".PNG" passes.
-                    if (!((img.Height == 128 || img.Width == 128) && picFileInfo.Length <= 56320 && (picFileInfo.Extension.ToLower().Equals(".jpg") || picFileInfo.Extension.ToLower().Equals(".jpeg") || picFileInfo.Extension.ToLower().Equals(".png"))))
+                    if (!((img.Height == 128 && img.Width == 128) && picFileInfo.Length <= 56320 && (picFileInfo.Extension.ToLower().Equals(".jpg") || picFileInfo.Extension.ToLower().Equals(".jpeg") || picFileInfo.Extension.ToLower().Equals(".png"))))
                     {
                         errMsg.Add("图片不符合要求，图片要求128*128像素，小于55k，格式jpg、jpeg、png");
                         return false;
@@ -975,7 +975,7 @@ namespace RENNOTIA.Model
                     FileInfo picFileInfo = new FileInfo(pic);
                     if (img != null)
                     {
-                        if (!((img.Height == 128 || img.Width == 128) && picFileInfo.Length <= 56320 && (picFileInfo.Extension.ToLower().Equals(".jpg") || picFileInfo.Extension.ToLower().Equals(".jpeg") || picFileInfo.Extension.ToLower().Equals(".png"))))
+                        if (!((img.Height == 128 && img.Width == 128) && picFileInfo.Length <= 56320 && (picFileInfo.Extension.ToLower().Equals(".jpg") || picFileInfo.Extension.ToLower().Equals(".jpeg") || picFileInfo.Extension.ToLower().Equals(".png"))))
                         {
                             errMsg.Add("图片不符合要求，图片要求128*128像素，小于55k，格式jpg、jpeg、png");
                             return false;

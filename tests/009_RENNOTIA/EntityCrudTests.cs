@@ -57,6 +57,15 @@ namespace Tests.Dal
         }
 
         [Fact]
+        public void ExecuteNonQueryLeavesTheKeysConnectionUsable()
+        {
+            IPlan dal = new DPlan();
+            dal.Insert(key, new List<MPlan> { new MPlan { Accountuuid = "a1", CpcPlanId = 5, CpcPlanName = "p1" } }, null);
+            dal.ExecuteNonQuery(key, "update [Plan] set CpcPlanName='p2' where CpcPlanId=5;");
+            Assert.Equal("p2", dal.GetList(key, null, null, null, null).Single().CpcPlanName);
+        }
+
+        [Fact]
         public void Group()
         {
             IGroup dal = new DGroup();

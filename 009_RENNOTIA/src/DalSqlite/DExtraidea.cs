@@ -1990,13 +1990,11 @@ namespace RENNOTIA.DalSqlite
             // Errors are only logged. Nothing is reported to the caller.
             try
             {
-                using (SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key))
+                SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
+                using (DbTransaction trans = conn.BeginTransaction())
                 {
-                    using (DbTransaction trans = conn.BeginTransaction())
-                    {
-                        ManagerSqlite.ExecuteNonQuery(key, sqlString, null);
-                        trans.Commit();
-                    }
+                    ManagerSqlite.ExecuteNonQuery(key, sqlString, null);
+                    trans.Commit();
                 }
             }
             catch (Exception ex)

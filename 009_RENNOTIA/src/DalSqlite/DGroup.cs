@@ -1136,13 +1136,11 @@ namespace RENNOTIA.DalSqlite
             MyLog.DalSqlite.Print.Debug("Begin ExecuteNonQuery Group");
             try
             {                
-                using (SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key))
+                SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
+                using (DbTransaction trans = conn.BeginTransaction())
                 {
-                    using (DbTransaction trans = conn.BeginTransaction())
-                    {
-                        ManagerSqlite.ExecuteNonQuery(key, sqlString, null);
-                        trans.Commit();
-                    }
+                    ManagerSqlite.ExecuteNonQuery(key, sqlString, null);
+                    trans.Commit();
                 }
             }
             catch (Exception exc)

@@ -1824,18 +1824,15 @@ namespace RENNOTIA.DalSqlite
             MyLog.DalSqlite.Print.Debug("Begin ExecuteNonQuery Idea");
             try
             {
-                // The connection obtained for the key is disposed when this block ends.
-                using (SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key))
+                SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
+                using (DbTransaction action = conn.BeginTransaction())
                 {
-                    using (DbTransaction action = conn.BeginTransaction())
-                    {
 
-                        // The statement is run through the shared helper by key inside the
-                        // transaction begun above. It commits only when the helper returns without
-                        // throwing.
-                        ManagerSqlite.ExecuteNonQuery(key, sqlString, null);
-                        action.Commit();
-                    }
+                    // The statement is run through the shared helper by key inside the
+                    // transaction begun above. It commits only when the helper returns without
+                    // throwing.
+                    ManagerSqlite.ExecuteNonQuery(key, sqlString, null);
+                    action.Commit();
                 }
             }
             catch (Exception err)

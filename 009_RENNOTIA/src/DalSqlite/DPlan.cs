@@ -1806,13 +1806,11 @@ namespace RENNOTIA.DalSqlite
             MyLog.DalSqlite.Print.Debug("Begin ExecuteNonQuery Plan");
             try
             {
-                using (SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key))
+                SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
+                using (DbTransaction myTrans = conn.BeginTransaction())
                 {
-                    using (DbTransaction myTrans = conn.BeginTransaction())
-                    {
-                        ManagerSqlite.ExecuteNonQuery(key, sqlString, null);
-                        myTrans.Commit();
-                    }
+                    ManagerSqlite.ExecuteNonQuery(key, sqlString, null);
+                    myTrans.Commit();
                 }
             }
             catch (Exception ex)
