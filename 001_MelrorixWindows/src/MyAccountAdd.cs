@@ -197,7 +197,7 @@ namespace Melrorix.Windows
                 MyLog.APIMelrorix.Print.Info("添加账号:开始获取账号");
                 // account is passed by ref and may come back replaced or null, which the success
                 // branch checks.
-                MyResHeader header = service.GetAccountInfo(new MyAuthHeader() { UserName = this.aMUser.Name, MyRole = this.aMUser.Role, Password = this.aMUser.Password }, ref account);
+                MyResHeader header = service.GetAccountInfo(new MyAuthHeader() { UserName = this.aMUser.Name, MyRole = this.aMUser.Role, Password = this.aMUser.Password, LoginTime = DateTime.Now }, ref account);
                 MyLog.APIMelrorix.Print.Info("添加账号:完成获取账号");
                 if (header.IsFail)
                 {
@@ -243,7 +243,7 @@ namespace Melrorix.Windows
                 ServiceAdmin service = new ServiceAdmin();
                 List<MUser> list = new List<MUser>();
                 MyLog.APIMelrorix.Print.Info("添加账号:开始获取代理商账号");
-                MyResHeader header = service.GetUserInfo(new MyAuthHeader() { AgentName = this.aMUser.AgentName, MyRole = this.aMUser.Role, Password = this.aMUser.Password }, ref list);
+                MyResHeader header = service.GetUserInfo(new MyAuthHeader() { AgentName = this.aMUser.AgentName, MyRole = this.aMUser.Role, Password = this.aMUser.Password, LoginTime = DateTime.Now }, ref list);
                 MyLog.APIMelrorix.Print.Info("添加账号:完成获取代理商账号");
                 if (header.IsFail)
                 {

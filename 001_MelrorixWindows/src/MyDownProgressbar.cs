@@ -376,16 +376,22 @@ namespace Melrorix.Windows
         /// </summary>
         void down_AsyncDownCallback(MyResHeader aMyResHeader, AsyncDownEventArgs aResult)
         {
-            // The End state closes the dialog on the UI thread, but the progress update and the
-            // switch below still run for this same callback.
-            if (aResult.State == EnumState.End)
+            // Notices that come after the dialog has closed (cancel, failure) find no window.
+            if (!this.IsHandleCreated) return;
+            // Every stage ends with End; the download as a whole ends with Complete, which
+            // finishes the download (DownOver's DialogResult closes the dialog).
+            if (aResult.State == EnumState.End && aResult.ProgressType == EnumProgressType.Complete)
             {
                 _startDown = 0;
                 BAccountDown.StartCancel = 0;
-                Invoke(new MyDelegate(() =>
-                {
-                    this.Close();
-                }));
+                DownOver();
+                UpdateConfig.LoadingSmallAccount();
+                return;
+            }
+            if (aResult.State == EnumState.Failed)
+            {
+                FailOver();
+                return;
             }
 
             // The bar runs on a 0–1000 scale: each stage's enum value is its position, e.g. 900

@@ -81,7 +81,7 @@ namespace Melrorix.Windows
 
         private void Save()
         {
-            DBKey key = new DBKey { Type = DBType.Local, Key = BAccount.CurrentAccount.AccountID.ToString() };
+            DBKey key = new DBKey { Type = DBType.Melrorix, Key = BAccount.CurrentAccount.AccountID.ToString() };
             Dictionary<string, MGroup> createdGroups = SaveGroups(key, SavePlans(key));
             foreach (MExtraidea extraidea in extraideaAddList)
             {

@@ -177,6 +177,7 @@ namespace Melrorix.Windows
             if (!string.IsNullOrEmpty(sPassword))
             {
                 auth.Password = sPassword;
+                auth.LoginTime = DateTime.Now;
             }
             else
             {
@@ -195,6 +196,7 @@ namespace Melrorix.Windows
                 adminAuth.AgentName = auth.AgentName;
                 adminAuth.MyRole = auth.MyRole;
                 adminAuth.Password = auth.Password;
+                adminAuth.LoginTime = auth.LoginTime;
                 // A failed child lookup only shows a warning and does not stop the login;
                 // GetAccountInfo below still runs with the user's own auth.
                 MyResHeader p = serviceAdmin.GetUserInfo(adminAuth, ref children);

@@ -2,6 +2,9 @@ using System;
 using System.Windows.Forms;
 using RENNOTIA.Bll;
 
+// The tests reach the internal checks, exports and uploaders of MyClass.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
+
 namespace Melrorix.Windows
 {
     static class Program

@@ -84,7 +84,7 @@ namespace Melrorix.Windows
 
         private DBKey Key
         {
-            get { return new DBKey { Type = DBType.Local, Key = BUser.CurrentUser.AccountID.ToString() }; }
+            get { return new DBKey { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() }; }
         }
 
         protected override void OnLoad(EventArgs e)

@@ -139,7 +139,7 @@ namespace Melrorix.Windows.MyClass
                 RENNOTIA.Model.MPlan plan = planList[i];
                 // The schedule text is built once per plan and passed to every row under that
                 // plan, so it is not recomputed for each keyword or idea.
-                string scheduleToString = RENNOTIA.Bll.ModelService.PlanValue.ScheduleToString(plan.Schedule.ToArray());
+                string scheduleToString = RENNOTIA.Bll.ModelService.PlanValue.ScheduleToString(plan.Schedule?.ToArray());
                 sw.WriteLine(this.GetPlan(plan, scheduleToString));
                 // The indexer throws KeyNotFoundException if a selected plan has no entry in
                 // Groupuuids. Every plan in Planuuids must therefore have a group list, even an
@@ -220,6 +220,7 @@ namespace Melrorix.Windows.MyClass
                          RENNOTIA.Bll.ModelService.GroupValue.PauseStr(_group.Pause), "\t",
                          RENNOTIA.Bll.ModelService.GroupValue.MaxPriceStr(_group.MaxPrice), "\t",
                          "\t",
+                        "\t",
                         "\t",
                         "\t",
                         "\t",

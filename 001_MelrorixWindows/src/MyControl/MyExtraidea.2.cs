@@ -351,7 +351,7 @@ namespace Melrorix.Windows.MyControl
         //TextBox中文转换问题
         private void name_textBox_TextChanged(object sender, EventArgs e)
         {
-            MyBaseTextBox textbox = sender as MyBaseTextBox;
+            TextBox textbox = sender as TextBox;
             // Setting Text moves the caret, so its position is saved here and restored after the
             // conversion.
             int start = textbox.SelectionStart;

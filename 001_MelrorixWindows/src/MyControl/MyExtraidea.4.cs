@@ -12,7 +12,7 @@ namespace Melrorix.Windows.MyControl {
         /// box's "used/allowed" label.
         /// </summary>
         private void url_textBox_TextChanged(object sender, EventArgs e) {
-            Melrorix.MyControl.MyBaseTextBox myTextBox = sender as Melrorix.MyControl.MyBaseTextBox;
+            TextBox myTextBox = sender as TextBox;
             string tempValidateText = string.Empty;
             // Assigning Text moves the caret, so its position is saved here and restored once the
             // text is replaced.

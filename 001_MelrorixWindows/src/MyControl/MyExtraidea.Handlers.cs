@@ -64,7 +64,7 @@ namespace Melrorix.Windows.MyControl
             {
                 return;
             }
-            aDbkey = new DBKey() { Type = DBType.Local, Key = BUser.CurrentUser.AccountID.ToString() };
+            aDbkey = new DBKey() { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
             string sql = MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.Extraidea, aDbkey) + TabListColumns.OrderBy(sqlSorts, "ei.");
             BExtraidea.GetBindingDataIndex(aDbkey, sql);
             myDGV_extraIdea.RowCount = 0;
@@ -89,7 +89,7 @@ namespace Melrorix.Windows.MyControl
         public void UpdateTabErrorInfo()
         {
             if (BUser.CurrentUser != null)
-                aDbkey = new DBKey() { Type = DBType.Local, Key = BUser.CurrentUser.AccountID.ToString() };
+                aDbkey = new DBKey() { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
             if (aDbkey == null || MyApplication.C_TabBar == null) { return; }
             bool error = BExtraidea.isHaveOtherLocalState(aDbkey, MelrorixEnum.ErrorCode.Succeed);
             MyApplication.C_TabBar.BeginInvoke(new MyDelegate(() =>

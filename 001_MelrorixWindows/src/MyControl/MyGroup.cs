@@ -36,7 +36,7 @@ namespace Melrorix.Windows.MyControl
 
         private static DBKey Key()
         {
-            return BUser.CurrentUser == null ? null : new DBKey { Type = DBType.Local, Key = BUser.CurrentUser.AccountID.ToString() };
+            return BUser.CurrentUser == null ? null : new DBKey { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
         }
 
         /// <summary>Loads the current plan's groups.</summary>

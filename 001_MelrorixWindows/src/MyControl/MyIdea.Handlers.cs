@@ -74,7 +74,7 @@ namespace Melrorix.Windows.MyControl
             {
                 return;
             }
-            aDbkey = new DBKey() { Type = DBType.Local, Key = BUser.CurrentUser.AccountID.ToString() };
+            aDbkey = new DBKey() { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
             string sql = MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.Idea, aDbkey) + TabListColumns.OrderBy(sqlSorts, "");
             BIdea.GetBindingDataIndex(aDbkey, sql);
             myDGV_idea.RowCount = 0;
@@ -99,7 +99,7 @@ namespace Melrorix.Windows.MyControl
         public void UpdateTabErrorInfo()
         {
             if (BUser.CurrentUser != null)
-                aDbkey = new DBKey() { Type = DBType.Local, Key = BUser.CurrentUser.AccountID.ToString() };
+                aDbkey = new DBKey() { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
             if (aDbkey == null || MyApplication.C_TabBar == null) { return; }
             bool error = BIdea.idHaveOtherLocalState(aDbkey, MelrorixEnum.ErrorCode.Succeed);
             MyApplication.C_TabBar.BeginInvoke(new MyDelegate(() =>

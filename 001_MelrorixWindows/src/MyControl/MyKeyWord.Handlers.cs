@@ -56,7 +56,7 @@ namespace Melrorix.Windows.MyControl
             {
                 return;
             }
-            aDbkey = new DBKey() { Type = DBType.Local, Key = BUser.CurrentUser.AccountID.ToString() };
+            aDbkey = new DBKey() { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
             string sql = MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.Keyword, aDbkey) + TabListColumns.OrderBy(sqlSorts, "k.");
             BKeyWord.GetBindingDataIndex(aDbkey, sql);
             myDGV_keywords.RowCount = 0;

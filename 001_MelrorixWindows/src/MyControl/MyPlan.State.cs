@@ -51,7 +51,7 @@ namespace Melrorix.Windows.MyControl
             {
                 return;
             }
-            aDbKey = new DBKey() { Type = DBType.Local, Key = BUser.CurrentUser.AccountID.ToString() };
+            aDbKey = new DBKey() { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
             BPlan.GetBindingDataIndex(aDbKey, MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.Plan, aDbKey));
             myDGV_plans.RowCount = 0;
             SetDisplayDataCount();
@@ -305,7 +305,7 @@ namespace Melrorix.Windows.MyControl
             if (value == null || value.SelectedPlans == null || value.SelectedPlans.Count == 0) return;
             if (aDbKey == null && BUser.CurrentUser != null)
             {
-                aDbKey = new DBKey() { Type = DBType.Local, Key = BUser.CurrentUser.AccountID.ToString() };
+                aDbKey = new DBKey() { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
             }
             MelrorixEnum.ColumnState changed = MelrorixEnum.ColumnState.Changed;
             MelrorixEnum.ColumnState same = MelrorixEnum.ColumnState.UnChanged;

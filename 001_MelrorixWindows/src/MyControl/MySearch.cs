@@ -177,7 +177,7 @@ namespace Melrorix.Windows.MyControl
 
             // Selection is matched by item value, not position. If no item carries this value, the
             // selection is cleared.
-            SetCommboBoxSelected(SearchConType.All);
+            SetCommboBoxSelected(SearchConType.NotFilter);
             InitSearchText();
             accountSelectButton1.ShowAccountAll += new System.EventHandler(accountSelectButton1_ShowAccountAll);
             // SetAccountInfo calls MyApplication.C_MainForm in both branches, so the main form

@@ -354,6 +354,11 @@ namespace RENNOTIA.DalSqlite.Common
                 tb.Fields.Add(new TableField("CostYestoday", "DOUBLE"));
                 tb.Fields.Add(new TableField("CostBeforeYesterday", "DOUBLE"));
                 tb.Fields.Add(new TableField("CostUpdateTime", "TIMESTAMP"));
+                tb.Fields.Add(new TableField("Product", "TEXT"));
+                tb.Fields.Add(new TableField("Clusters", "TEXT"));
+                tb.Fields.Add(new TableField("TransIndustry", "TEXT"));
+                tb.Fields.Add(new TableField("TransIndustryTag", "SMALLINT(1)"));
+                tb.Fields.Add(new TableField("ClickType", "SMALLINT(2)"));
                 // key
                 tb.KeyStringList.Add("PRIMARY KEY ([Accountuuid] ASC)");
                 tb.IndexStringList.Add("CREATE INDEX IF NOT EXISTS AccountIndexAccountID On [Account] (AccountID ASC);");
