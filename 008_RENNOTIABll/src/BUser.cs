@@ -173,7 +173,7 @@ namespace RENNOTIA.Bll
             //加载User对象
             //过滤掉已经过期的账户
             var sqlWhere = new SqlWhere();
-            sqlWhere.ColumnName = EUser.UserState.ToString();
+            sqlWhere.ColumnName = EUser.Use.ToString();
             sqlWhere.Search = SearchSign.Contain;
             sqlWhere.Value = new string[]{MyTools.MyToInt32(MelrorixEnum.UseType.Yes).ToString(),
                 MyTools.MyToInt32(MelrorixEnum.UseType.UseNotDown).ToString()};
@@ -237,7 +237,7 @@ namespace RENNOTIA.Bll
         public static List<MUser> GetListUse()
         {
             var sqlWhere = new SqlWhere();
-            sqlWhere.ColumnName = EUser.UserState.ToString();
+            sqlWhere.ColumnName = EUser.Use.ToString();
             sqlWhere.Search = SearchSign.Contain;
             sqlWhere.Value = new object[] { 1, 2 };
 

@@ -65,8 +65,10 @@ namespace Tests.Bll
         [Fact]
         public void DownloadedAccountIsStoredPlanByPlan()
         {
-            var user = new MUser { Useruuid = Guid.NewGuid().ToString("N"), Name = "demo", AccountID = 1001 };
+            var user = new MUser { Useruuid = Guid.NewGuid().ToString("N"), Name = "demo", AccountID = 1001, Use = UseType.Yes };
             BUser.Insert(user, null);
+            // The saved users that are in use are the ones a start offers.
+            Assert.Contains(BUser.GetListUse(), u => u.Useruuid == user.Useruuid);
             DBKey key = BllDb.NewKey();
             var down = new BAccountDown();
             var done = new ManualResetEvent(false);

@@ -864,8 +864,7 @@ namespace RENNOTIA.DalSqlite.Common
             }
             //table User
             {
-                // The columns DUser writes, plus UserState, LastUseTime and Sex that the user
-                // lists filter and sort on.
+                // The columns DUser writes, plus LastUseTime and Sex that the user lists sort on.
                 TableStructure tb = new TableStructure();
                 tb.TableName = "User";
                 tb.Fields.Add(new TableField("Useruuid", "TEXT NOT NULL"));
@@ -880,7 +879,6 @@ namespace RENNOTIA.DalSqlite.Common
                 tb.Fields.Add(new TableField("LoginTime", "TIMESTAMP"));
                 tb.Fields.Add(new TableField("CreateTime", "TIMESTAMP"));
                 tb.Fields.Add(new TableField("Company", "TEXT"));
-                tb.Fields.Add(new TableField("UserState", "INTEGER"));
                 tb.Fields.Add(new TableField("LastUseTime", "TIMESTAMP"));
                 tb.Fields.Add(new TableField("Sex", "TEXT"));
                 // key
