@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Melrorix.MyControl.MyControl;
 using Melrorix.Windows.MyClass;
@@ -49,6 +50,7 @@ namespace Melrorix.Windows
             myRibbon.SyncQualityAndStatusEvent += (s, e) => OpenDialog(new MyKeyWordUpdateQuality());
             myRibbon.PopulizeEvent += (s, e) => OpenDialog(new Popualize());
             myRibbon.KeywordRecommendEvent += (s, e) => OpenDialog(new MyKeyWordRecommend());
+            myRibbon.KeywordGroupEvent += (s, e) => OpenDialog(new KeywordGroup());
             myRibbon.KeywordSearchEvent += (s, e) =>
             {
                 if (OpenDialog(new SearchRepeatKeyword()) == DialogResult.OK) SetTabContent(TabItem.Keyword);
@@ -67,6 +69,15 @@ namespace Melrorix.Windows
                 DateTime first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
                 ShowReport(first.AddMonths(-1), first.AddSeconds(-1));
             };
+            // A period of one's own: MyAccountReport's time choice "自定义" and its two dates.
+            myRibbon.ReportCustermizeEvent += (s, e) =>
+            {
+                using (MyAccountReport form = new MyAccountReport())
+                    if (form.ShowDialog(this) == DialogResult.Yes) ShowReport(form.StartDate, form.EndDate);
+            };
+            myRibbon.ReportNotShowEvent += (s, e) => HideReportColumns(panel_tab);
+            // 账户概览 shows the account tab; the ribbon hides its buttons itself.
+            myRibbon.TabAccountActivitedEvent += (s, e) => SetTabContent(TabItem.Account);
         }
 
         private void MyMainForm_Load(object sender, EventArgs e)
@@ -207,8 +218,36 @@ namespace Melrorix.Windows
         /// </summary>
         private void ShowReport(DateTime aBegin, DateTime aEnd)
         {
+            foreach (DataGridViewColumn column in hiddenReportColumns)
+                column.Visible = true;
+            hiddenReportColumns.Clear();
             OpenDialog(new ReportBack(BUser.LoginUserDicsGet(BUser.CurrentUser), ReportBack.Operate.Statistics, aBegin, aEnd, null, null));
             MyApplication.Loading();
+        }
+
+        /// <summary>The report figures' properties, as the tabs' grids bind them.</summary>
+        private static readonly string[] ReportProperties = { "RImpression", "RClick", "RCost", "RCpc", "RCtr", "RAvgRank", "RTs" };
+
+        /// <summary>Report columns hidden by "不显示统计报告"; a report period shows them again.</summary>
+        private readonly List<DataGridViewColumn> hiddenReportColumns = new List<DataGridViewColumn>();
+
+        /// <summary>Hides the shown report columns of every grid under aParent.</summary>
+        private void HideReportColumns(Control aParent)
+        {
+            foreach (Control control in aParent.Controls)
+            {
+                DataGridView grid = control as DataGridView;
+                if (grid != null)
+                {
+                    foreach (DataGridViewColumn column in grid.Columns)
+                    {
+                        if (!column.Visible || Array.IndexOf(ReportProperties, column.DataPropertyName) < 0) continue;
+                        column.Visible = false;
+                        hiddenReportColumns.Add(column);
+                    }
+                }
+                HideReportColumns(control);
+            }
         }
     }
 }

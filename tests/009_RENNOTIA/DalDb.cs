@@ -3,6 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using RENNOTIA.Model;
 
+// One test at a time: under Mono, threads that load SQLite's native library at the same moment
+// can miss its dllmap (DllNotFoundException e_sqlite3), and the forms' tests share one display.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests.Dal
 {
     /// <summary>
