@@ -58,6 +58,8 @@ namespace Tests.APIMelrorix
         }
     }
 
-    [CollectionDefinition("AdPlatform")]
+    // Runs alone: its tests set the current user and account, and the start test opens the
+    // program's windows, which Mono's forms do not share well with other tests' windows.
+    [CollectionDefinition("AdPlatform", DisableParallelization = true)]
     public class AdPlatformCollection : ICollectionFixture<AdPlatformFixture> { }
 }

@@ -2082,6 +2082,7 @@ namespace RENNOTIA.DalSqlite
             foreach(EValidationcolumn column in columns){
                 switch (column)
                 {
+                    case EValidationcolumn.Cpc:
                     case EValidationcolumn.RepeatTag:
                         if (groupuuids != null)
                         {

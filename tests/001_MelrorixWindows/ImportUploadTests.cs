@@ -1,0 +1,184 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Text;
+using Melrorix.Windows;
+using Melrorix.Windows.MyClass;
+using Melrorix.Windows.MyClass.UpdateDB;
+using RENNOTIA.API.Melrorix;
+using RENNOTIA.Bll;
+using RENNOTIA.DalSqlite.Common;
+using RENNOTIA.Model;
+using Tests.APIMelrorix;
+using Tests.Bll;
+using Xunit;
+using static RENNOTIA.Model.MelrorixEnum;
+
+namespace Tests.Windows
+{
+    // Sets the current account: runs in the one collection whose tests set the current user and account.
+    [Collection("AdPlatform")]
+    public class ReadOtherCSVTests : IDisposable
+    {
+        private readonly DBKey key = BllDb.NewKey();
+        private readonly long accountId;
+        private readonly MAccount currentAccount = BAccount.CurrentAccount;
+
+        public ReadOtherCSVTests()
+        {
+            accountId = long.Parse(key.Key);
+            var account = new MAccount { Accountuuid = "a1", AccountID = accountId, AccountName = "花店", domains = new[] { "shop.com" }, Regions = new int[0], ExcludeIps = new string[0] };
+            new RENNOTIA.DalSqlite.DAccount().Insert(key, new List<MAccount> { account }, null);
+            BAccount.CurrentAccount = account;
+        }
+
+        public void Dispose()
+        {
+            BAccount.CurrentAccount = currentAccount;
+        }
+
+        private bool Import(string header, string row, out string result, out List<ModelImpPlanDTO> plans)
+        {
+            string path = TempFile.Write(header + "\r\n" + row + "\r\n", Encoding.UTF8);
+            plans = new List<ModelImpPlanDTO>();
+            var groups = new List<ModelImpGroupDTO>();
+            var keywords = new List<ModelImpKeywordDTO>();
+            var ideas = new List<ModelImpIdeaDTO>();
+            result = null;
+            return new ReadOtherCSV(accountId, "花店").GetOtherDTO(path, Encoding.UTF8, ref plans, ref groups, ref keywords, ref ideas, ref result);
+        }
+
+        private const string Header = "推广计划名称,推广计划每日预算,推广单元名称,推广单元出价,关键词名称,关键词出价,关键词匹配模式,创意标题,创意描述1,创意描述2,创意默认访问URL,创意默认显示URL";
+        private const string Row = "夏季,100,鞋,1.5,跑鞋,2,精确,好鞋特卖,轻便透气的跑鞋,全场包邮,http://www.shop.com/a,www.shop.com";
+
+        [Theory]
+        [InlineData(false, "导入成功")]
+        [InlineData(true, "部分失败")]
+        public void OtherPlatformsRowsBecomeAPlanGroupKeywordAndIdea(bool planExists, string expected)
+        {
+            if (planExists)
+            {
+                BPlan.Insert(key, new MPlan { Planuuid = BPlan.NewUUID(key), Accountuuid = "a1", CpcPlanName = "夏季_导入", Budget = 100, MobilePriceRate = 1 });
+            }
+
+            bool ok = Import(Header, Row, out string result, out List<ModelImpPlanDTO> plans);
+
+            Assert.Equal(expected, result);
+            Assert.Equal(!planExists, ok);
+            Assert.Equal(planExists ? "账户中已存在同名推广计划;" : "", plans.Single().FailedReason);
+            // The rows go under the plan of that name, imported or already there.
+            MPlan plan = BPlan.GetPlansByName(key, new[] { "夏季_导入" }).Single();
+            MGroup group = BGroup.GetGroupsByName(key, new[] { "鞋" }, plan.Planuuid).Single();
+            Assert.Equal(1.5, group.MaxPrice);
+            MKeyWord kw = BKeyWord.GetKeywordsByPlanUuid(key, plan.Planuuid, new[] { group.Groupuuid })[group.Groupuuid].Single();
+            Assert.Equal("跑鞋", kw.Cpc);
+            Assert.Equal(MatchType.Exacet, kw.MatchType);
+            Assert.Equal(2, kw.Price);
+            Assert.Equal("好鞋特卖", BIdea.GetIdeasByPlanUuid(key, plan.Planuuid, new[] { group.Groupuuid })[group.Groupuuid].Single().Title);
+        }
+
+        [Fact]
+        public void FileWithoutGroupKeywordAndIdeaColumnsIsRefused()
+        {
+            var ex = Assert.Throws<Exception>(() => Import("推广计划名称,推广单元名称,关键词名称", "夏季,鞋,跑鞋", out _, out _));
+            Assert.Equal("文件格式不支持", ex.Message);
+        }
+    }
+
+    // Sets the current users: runs in the one collection whose tests set them.
+    [Collection("AdPlatform")]
+    public class UpdateDBHelperTests
+    {
+        [Fact]
+        public void OlderDatabaseGetsTheGroupCountersAtStart()
+        {
+            DBKey key = BllDb.NewKey();
+            // A database of an older version: its Group table has no localstatecount or tagcount.
+            string path = ManagerFile.GetDataBasePath(key);
+            Directory.CreateDirectory(new FileInfo(path).DirectoryName);
+            SQLiteConnection.CreateFile(path);
+            using (var conn = new SQLiteConnection("data source=" + path))
+            {
+                conn.Open();
+                new SQLiteCommand("CREATE TABLE [Group] (Groupuuid TEXT(32) NOT NULL, Planuuid TEXT(32) NOT NULL, PRIMARY KEY (Groupuuid))", conn).ExecuteNonQuery();
+            }
+            List<MUser> users = BUser.CurrentUsers;
+            BUser.CurrentUsers = new List<MUser> { new MUser { AccountID = long.Parse(key.Key) } };
+            try
+            {
+                new UpdateDBHelper().Validate();
+            }
+            finally
+            {
+                BUser.CurrentUsers = users;
+            }
+
+            foreach (string column in new[] { "localstatecount", "tagcount" })
+            {
+                Assert.Equal(1, BUpdateDB.SelectCount(key, "select count(1) from [sqlite_master] where tbl_name = 'Group' and sql like '%" + column + "%'"));
+            }
+        }
+    }
+
+    /// <summary>
+    /// The keyword uploader against the ad platform stand-in: each failure the platform reports at
+    /// a position names that item of the batch, and only the items that went through change locally.
+    /// </summary>
+    [Collection("AdPlatform")]
+    public class UploaderTests
+    {
+        public UploaderTests(AdPlatformFixture platform) { }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void DeleteFailuresNameTheirItemsAndOnlyTheRestGoLocally(bool listening)
+        {
+            DBKey key = BllDb.NewKey();
+            MUser user = BUser.CurrentUser;
+            BUser.CurrentUser = new MUser { Name = "demo", Password = "demo123", Role = MyRole.User, LoginTime = DateTime.Now, AccountID = long.Parse(key.Key) };
+            try
+            {
+                // Added to group 3001 of the platform, the keyword gets the platform's id locally.
+                MKeyWord good = NewKeyword(key, 3001, "玫瑰花束" + Guid.NewGuid().ToString("N").Substring(0, 6));
+                new KeywordUploader(new List<MKeyWord> { good }, true).Add();
+                good.CpcId = BKeyWord.GetKeywordByKeyworduuids(key, new List<string> { good.KeyWorduuid }).Single().CpcId;
+                Assert.True(good.CpcId > 0);
+
+                // Deleted again in one batch with a keyword the platform does not know.
+                MKeyWord unknown = NewKeyword(key, 3001, "百合");
+                unknown.CpcId = 987654321;
+                var failed = new List<UploadFailedArgs>();
+                var deleter = new KeywordUploader(new List<MKeyWord> { good, unknown }, true);
+                if (listening)
+                {
+                    deleter.OnFailed += (s, e) => failed.Add(e);
+                }
+                deleter.Delete();
+
+                // The failure at "[1]" names the second keyword; it stays locally. Unheard, the
+                // failures are not read and every keyword of the batch is deleted locally.
+                Assert.Equal(listening ? new[] { "百合" } : new string[0], failed.Select(f => f.ItemName));
+                Assert.Equal(listening ? new[] { unknown.KeyWorduuid } : new string[0],
+                    BKeyWord.GetKeywordByKeyworduuids(key, new List<string> { good.KeyWorduuid, unknown.KeyWorduuid }).Select(k => k.KeyWorduuid));
+            }
+            finally
+            {
+                BUser.CurrentUser = user;
+            }
+        }
+
+        private static MKeyWord NewKeyword(DBKey key, long groupId, string cpc)
+        {
+            var kw = new MKeyWord
+            {
+                KeyWorduuid = BKeyWord.NewUUID(key), Planuuid = "p1", Groupuuid = "g" + groupId, GroupID = groupId, CpcPlanId = 2001,
+                Cpc = cpc, Price = 1, MatchType = MatchType.Exacet, Tag = OnlineType.Add, VisitUrl = "", MobileVisitUrl = ""
+            };
+            BKeyWord.Insert(key, kw, null);
+            return kw;
+        }
+    }
+}

@@ -1,0 +1,125 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Melrorix.Windows;
+using RENNOTIA.Bll;
+using RENNOTIA.DalSqlite.Common;
+using RENNOTIA.Model;
+using Tests.APIMelrorix;
+using Xunit;
+
+namespace Tests.Windows
+{
+    /// <summary>
+    /// The start in Program.Main's order on an empty machine: the logo (update check, local
+    /// databases), adding the account against the ad platform stand-in, the login, the main form.
+    /// </summary>
+    [Collection("AdPlatform")]
+    public class StartTests
+    {
+        private readonly AdPlatformFixture platform;
+
+        public StartTests(AdPlatformFixture platform) { this.platform = platform; }
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        [Fact]
+        public void FirstStartAddsTheAccountLogsInAndShowsItInTheMainForm()
+        {
+            // The main form registers its parts in MyApplication: the other tests get theirs back.
+            FieldInfo[] statics = typeof(MyApplication).GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsInitOnly && !f.IsLiteral).ToArray();
+            object[] before = statics.Select(f => f.GetValue(null)).ToArray();
+            MUser user = BUser.CurrentUser;
+            MAccount account = BAccount.CurrentAccount;
+            try
+            {
+                Start();
+            }
+            finally
+            {
+                for (int i = 0; i < statics.Length; i++) statics[i].SetValue(null, before[i]);
+                BUser.CurrentUser = user;
+                BAccount.CurrentAccount = account;
+            }
+        }
+
+        private void Start()
+        {
+            string unused = Tests.Dal.DalDb.Root;
+            // An empty machine: no user saved yet.
+            ManagerSqlite.ExecuteNonQuery(new DBKey { Type = DBType.Local, Key = "User" }, "DELETE FROM [User]");
+            BUser.CurrentUser = null;
+            // No update server answers here: the logo's check finds no new version.
+            Environment.SetEnvironmentVariable("MELRORIX_UPDATE_URL", platform.Host + "/none");
+
+            // A failure shows a message box: after a while every open window is closed, so the
+            // test fails instead of waiting.
+            using (var watchdog = new System.Windows.Forms.Timer { Interval = 30000 })
+            {
+                watchdog.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList()) f.Close(); };
+                watchdog.Start();
+                MyMainForm mainForm = new MyMainForm();
+                IntPtr created = mainForm.Handle;
+                // The logo's worker reports back to this thread (Mono's own context posts to the
+                // thread that first made one: in a test run, another test's).
+                SynchronizationContext context = SynchronizationContext.Current;
+                SynchronizationContext.SetSynchronizationContext(new FormContext(mainForm));
+                try { Start(mainForm); }
+                finally { SynchronizationContext.SetSynchronizationContext(context); }
+            }
+        }
+
+        private static void Start(MyMainForm mainForm)
+        {
+            using (ShowLogo logo = new ShowLogo())
+                Assert.Equal(DialogResult.Cancel, logo.ShowDialog());
+            Assert.Null(BUser.CurrentUser);
+
+            using (MyAccountAdd add = new MyAccountAdd())
+            {
+                add.Shown += (s, e) =>
+                {
+                    Field<TextBox>(add, "textBox_UserAccount").Text = "demo";
+                    Field<TextBox>(add, "textBox_UserPassword").Text = "demo123";
+                    Field<Button>(add, "btn_UserAdd").PerformClick();
+                };
+                add.ShowDialog();
+            }
+            BUser.LoadingUsers();
+            Assert.NotNull(BUser.CurrentUser);
+            Assert.Equal(1001, BUser.CurrentUser.AccountID);
+
+            using (MyUserLogin login = new MyUserLogin(BUser.LoginUserDicsGet(BUser.CurrentUser)))
+                Assert.Equal(DialogResult.OK, login.ShowDialog());
+
+            using (mainForm)
+            {
+                mainForm.Show();
+                Application.DoEvents();
+                Assert.True(mainForm.Visible);
+                Assert.Equal("demo", BAccount.CurrentAccount.AccountName);
+                Assert.Equal(880.5, BAccount.CurrentAccount.Balance);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Sends a BackgroundWorker's reports and completion to the given form's thread. Mono's own
+    /// WindowsFormsSynchronizationContext posts to a control of the thread that first made one
+    /// (in a test run, another test's thread, which pumps no messages), so a progress dialog
+    /// waiting for its worker's completion would never close.
+    /// </summary>
+    internal class FormContext : SynchronizationContext
+    {
+        private readonly Control control;
+        public FormContext(Control control) { this.control = control; }
+        public override void Post(SendOrPostCallback d, object state) { control.BeginInvoke(d, state); }
+        public override void Send(SendOrPostCallback d, object state) { control.Invoke(d, state); }
+        public override SynchronizationContext CreateCopy() { return this; }
+    }
+}
