@@ -1863,6 +1863,7 @@ namespace RENNOTIA.DalSqlite
             {
                 switch (col)
                 {
+                    case EValidationcolumn.Cpc:
                     case EValidationcolumn.RepeatTag:
                         // Nothing is built without group uuids. Because this is the only branch
                         // that appends SQL, a non-empty statement below always means groupuuids is
