@@ -419,8 +419,9 @@ namespace Melrorix.Windows
                         {
                             #region 添加物料批量操作
                             // One resultDto is shared by every step. Each call's OpResult is
-                            // collected right after that call returns.
-                            var resultDto = new ImportResultDTO();
+                            // collected right after that call returns. The keyword step reads the
+                            // account from its AccountID.
+                            var resultDto = new ImportResultDTO() { AccountID = result.AccountID };
 
                             #region 添加计划|修改计划
                             if (ds.Tables.Contains("添加新计划") && this._opType.Equals("添加"))

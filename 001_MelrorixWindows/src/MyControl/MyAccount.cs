@@ -194,7 +194,7 @@ namespace Melrorix.Windows.MyControl
             MyTreeNode plan;
             plan = (MyTreeNode)obj;
             string accuuid = BAccount.CurrentAccount.Accountuuid;
-            Dictionary<string, int> dics = BKeyWord.GetCountGroupByColumnGroupuuid2(plan.DBKey, EKeyWord.CpcidState_Normal, new string[] { plan.NodeID }.ToArray());
+            Dictionary<string, int> dics = BKeyWord.GetCountGroupByColumnGroupuuid2(plan.DBKey, EKeyWord.Planuuid, new string[] { plan.NodeID }.ToArray());
             treeView_plan.BeginInvoke(new MyDelegate(() =>
             {
                 int ii = 0;
@@ -745,7 +745,7 @@ namespace Melrorix.Windows.MyControl
                 //获取该计划下的所有推广组
                 List<MGroup> groups = BGroup.GetListTree(aMyTreeNode.DBKey, aMyTreeNode.NodeID, SortMode, SortAscending);
                 //获取该计划下所有推广组关键词的个数
-                Dictionary<string, int> groupsKwdCounts = BKeyWord.GetCountGroupByColumnGroupuuid2(aMyTreeNode.DBKey, EKeyWord.CpcidState_Normal, new string[] { aMyTreeNode.NodeID }.ToArray());
+                Dictionary<string, int> groupsKwdCounts = BKeyWord.GetCountGroupByColumnGroupuuid2(aMyTreeNode.DBKey, EKeyWord.Planuuid, new string[] { aMyTreeNode.NodeID }.ToArray());
                 //获取该计划下所有本地错误状态的推广组
                 Dictionary<string, int> groupsLocalState = BOther.GetAllErrorCodeGroup(aMyTreeNode.DBKey, aMyTreeNode.NodeID);
                 //获取该计划下所有有效状况的推广组
@@ -882,7 +882,7 @@ namespace Melrorix.Windows.MyControl
                            SetMyTreeNodePlan(plankey, node, p, proCount, plansLocalState, plansTag);
                            if (node.IsExpanded)//保持原账户树中已打开的计划保持原状态
                            {
-                               Dictionary<string, int> groupsCount = BKeyWord.GetCountGroupByColumnGroupuuid2(plankey, EKeyWord.CpcidState_Normal, new string[] { p.Planuuid }.ToArray());
+                               Dictionary<string, int> groupsCount = BKeyWord.GetCountGroupByColumnGroupuuid2(plankey, EKeyWord.Planuuid, new string[] { p.Planuuid }.ToArray());
                                List<MyTreeNode> nodeGroupList = new List<MyTreeNode>();
                                List<MGroup> groups = BGroup.GetListTree(plankey, p.Planuuid, SortMode, SortAscending);
                                var groupsLocalState = BOther.GetAllErrorCodeGroup(plankey, p.Planuuid);
@@ -1185,7 +1185,7 @@ namespace Melrorix.Windows.MyControl
                 return;
             }
             //该推广计划下各推广组的关键词个数
-            kwdCountInGroupDics = BKeyWord.GetCountGroupByColumnGroupuuid2(dbkey, EKeyWord.CpcidState_Normal, planuuids.ToArray());
+            kwdCountInGroupDics = BKeyWord.GetCountGroupByColumnGroupuuid2(dbkey, EKeyWord.Planuuid, planuuids.ToArray());
             //刷新所有添加上推广组的计划节点
             MyControlDelegate.MyDelegateEvent(treeView_plan, () =>
             {
@@ -1291,7 +1291,7 @@ namespace Melrorix.Windows.MyControl
                     }
                 }
                 //获取各推广组的关键词个数
-                kwdCountInGroupDics = BKeyWord.GetCountGroupByColumnGroupuuid2(dbkey, EKeyWord.CpcidState_All, new List<string>(needUpdateGroupUuids).ToArray());
+                kwdCountInGroupDics = BKeyWord.GetCountGroupByColumnGroupuuid2(dbkey, EKeyWord.Groupuuid, new List<string>(needUpdateGroupUuids).ToArray());
 
                 //刷新所有添加上推广组的计划节点
                 NodesGroupUpdate(dbkey, accuuid, needUpdateGroups);
