@@ -36,6 +36,15 @@ namespace Melrorix.MyControl
             Invalidate();
         }
 
+        /// <summary>Owner-drawn lists get their items' text drawn here.</summary>
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            e.DrawBackground();
+            if (e.Index >= 0)
+                TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), e.Font, e.Bounds, e.ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+            base.OnDrawItem(e);
+        }
+
         protected override void WndProc(ref Message m)
         {
             base.WndProc(ref m);

@@ -48,7 +48,8 @@ namespace Melrorix.MyControl
             }
             Graphics g = e.Graphics;
             bool selected = (e.State & TreeNodeStates.Selected) != 0;
-            Rectangle row = new Rectangle(0, e.Bounds.Top, ClientSize.Width, e.Bounds.Height);
+            // Without images of its own the tree keeps the system's check boxes and signs left of the text.
+            Rectangle row = CheckImage == null && PlusImage == null ? e.Bounds : new Rectangle(0, e.Bounds.Top, ClientSize.Width, e.Bounds.Height);
             Color back = selected ? Color.FromArgb(202, 224, 238) : BackGround ? Color.FromArgb(236, 244, 252) : BackColor;
             using (SolidBrush brush = new SolidBrush(back))
                 g.FillRectangle(brush, row);

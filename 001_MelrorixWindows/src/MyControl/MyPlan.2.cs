@@ -61,6 +61,11 @@ namespace Melrorix.Windows.MyControl
 						list3.Add(current);
 					}
 					current.Tag = MelrorixEnum.OnlineType.Default;
+					// The plan takes back its downloaded values, and is checked again.
+					current.CpcPlanName = current.CpcPlanNameBackup; current.Budget = current.BudgetBackup; current.Regions = current.RegionsBackup;
+					current.NegativeWords = current.NegativeWordsBackup; current.ExactNegativeWords = current.ExactNegativeWordsBackup; current.Schedule = current.ScheduleBackup;
+					current.MobilePriceRate = current.MobilePriceRateBackUp; current.Pause = current.PauseBackup; current.JoinUnion = current.JoinUnionBackup;
+					current.LocalState = RENNOTIA.Bll.ModelService.PlanValue.Validate(current);
 					// bindingDataKey is shared static state, so entries are removed under its
 					// lock.
 					lock (BPlan.bindingDataKey)
@@ -80,7 +85,7 @@ namespace Melrorix.Windows.MyControl
 			BShadowIdea.DeleteByCpcPlanuuid(this.aDbKey, list4.ToArray(), null);
 			BKeyWord.DeleteByCpcPlanuuid(this.aDbKey, list4.ToArray(), null);
 			BGroup.DeleteByCpcPlanuuid(this.aDbKey, list4.ToArray(), null);
-			// This saves the Recovered tag set in the loop.
+			// This saves the reverted plans and their Default tag set in the loop.
 			BPlan.Update(this.aDbKey, list3, null);
 			BPlan.DeleteByPlanuuids(this.aDbKey, list4.ToArray());
 			// The tree drops deleted plans and updates the recovered ones.

@@ -224,6 +224,7 @@ namespace Melrorix.Windows.MyControl
             this.myDGV_plans.CellMouseDoubleClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.myDGV_plans_CellMouseDoubleClick);
             this.myDGV_plans.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.myDGV_plans_CellMouseDown);
             this.myDGV_plans.CellValueNeeded += new System.Windows.Forms.DataGridViewCellValueEventHandler(this.myDGV_plans_CellValueNeeded);
+            this.myDGV_plans.CellValuePushed += new System.Windows.Forms.DataGridViewCellValueEventHandler(this.myDGV_plans_CellValuePushed);
             this.myDGV_plans.SelectionChanged += new System.EventHandler(this.myDGV_plans_SelectionChanged);
             // 
             // C_ID
@@ -262,7 +263,7 @@ namespace Melrorix.Windows.MyControl
             this.C_CpcPlanName.Image = global::Melrorix.Windows.Properties.Resources.editable;
             this.C_CpcPlanName.ImageLocation = new System.Drawing.Point(0, 0);
             this.C_CpcPlanName.Name = "C_CpcPlanName";
-            this.C_CpcPlanName.ReadOnly = true;
+            this.C_CpcPlanName.ReadOnly = false;
             this.C_CpcPlanName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.C_CpcPlanName.Width = 180;
             // 
@@ -282,7 +283,7 @@ namespace Melrorix.Windows.MyControl
             this.C_Budget.Image = global::Melrorix.Windows.Properties.Resources.editable;
             this.C_Budget.ImageLocation = new System.Drawing.Point(0, 0);
             this.C_Budget.Name = "C_Budget";
-            this.C_Budget.ReadOnly = true;
+            this.C_Budget.ReadOnly = false;
             this.C_Budget.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.C_Budget.Width = 90;
             // 
@@ -293,7 +294,7 @@ namespace Melrorix.Windows.MyControl
             this.C_MobilePriceRate.Image = global::Melrorix.Windows.Properties.Resources.editable;
             this.C_MobilePriceRate.ImageLocation = new System.Drawing.Point(0, 0);
             this.C_MobilePriceRate.Name = "C_MobilePriceRate";
-            this.C_MobilePriceRate.ReadOnly = true;
+            this.C_MobilePriceRate.ReadOnly = false;
             this.C_MobilePriceRate.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.C_MobilePriceRate.Width = 100;
             // 

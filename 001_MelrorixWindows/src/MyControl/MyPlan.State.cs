@@ -192,6 +192,7 @@ namespace Melrorix.Windows.MyControl
             }
             myDGV_plans.Refresh();
             UpdateButtonState();
+            UpdateTabErrorInfo();
         }
 
         private void myDGV_plans_SelectionChanged(object sender, EventArgs e)
@@ -270,6 +271,16 @@ namespace Melrorix.Windows.MyControl
             {
                 UpdateSetting(new PlanUpdateValue() { Type = PlanUpdateValue.EType.NegativeWords, NegativeWords = plan.NegativeWords, ExactNegativeWords = plan.ExactNegativeWords, SelectedPlans = new List<MPlan> { plan } });
             }
+        }
+
+        /// <summary>Saves the name, budget or mobile price rate typed into a plan's cell, once the edit has ended.</summary>
+        private void myDGV_plans_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
+        {
+            List<MPlan> plans = BPlan.GetPlanByUuids(aDbKey, new List<string> { BPlan.planIndexList[e.RowIndex] });
+            string column = myDGV_plans.Columns[e.ColumnIndex].Name;
+            PlanUpdateValue value = new PlanUpdateValue() { Value = e.Value, MobilePriceRate = MyConvert.ToDouble(e.Value), SelectedPlans = plans,
+                Type = column == "C_CpcPlanName" ? PlanUpdateValue.EType.Name : column == "C_Budget" ? PlanUpdateValue.EType.Budget : PlanUpdateValue.EType.MobilePriceRate };
+            BeginInvoke(new MyDelegate(() => UpdateSetting(value)));
         }
 
         /// <summary>

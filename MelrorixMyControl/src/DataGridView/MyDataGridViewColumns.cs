@@ -182,7 +182,10 @@ namespace Melrorix.MyControl
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // The base set-up puts the editor on the grid; Mono's text box cell would put its own
+            // plain editor in place of this one, so there the grid's own placing is left to stand.
+            if (Type.GetType("Mono.Runtime") == null)
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
             MyTextBox box = DataGridView.EditingControl as MyTextBox;
             if (box != null)
                 box.Text = initialFormattedValue as string ?? string.Empty;
