@@ -286,6 +286,8 @@ namespace Melrorix.Windows
 
             // Matches ReportProgress, which always passes a percentage from 0 to 100.
             progressBar_Check.Maximum = 100;
+            // The worker reads the key at once, so it is set before the worker starts.
+            aDbKey = new DBKey { Type = DBType.Melrorix, Key = BAccount.CurrentAccount.AccountID.ToString() };
             if (!_backWorker.IsBusy)
             {
                 _backWorker.RunWorkerAsync();
@@ -297,7 +299,6 @@ namespace Melrorix.Windows
 
             //多语言支持。
             LanguageUpdate();
-            aDbKey = new DBKey { Type = DBType.Melrorix, Key = BAccount.CurrentAccount.AccountID.ToString() };
             // Opens on the failed list, matching tabControlButton2 starting in the Down state.
             this.tabControl_CheckResult.SelectedTab = tabPage_Failed;
 

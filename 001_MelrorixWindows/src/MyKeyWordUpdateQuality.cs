@@ -410,10 +410,11 @@ namespace Melrorix.Windows
                 }
                 wath.Stop();
                 MyLog.TimeLog.Print.Debug(string.Format("推广计划 原{0}个,{1}毫秒", Plantypes == null ? 0 : Plantypes.Length, wath.ElapsedMilliseconds));
-                // Cleared before the form is disposed so that FormClosing closes it without asking
-                // to confirm a cancel.
+                // Cleared before the form is closed so that FormClosing closes it without asking
+                // to confirm a cancel. Closed, not disposed: a disposed dialog does not end its
+                // ShowDialog under Mono.
                 IsMessageBox = false;
-                MyControlDelegate.Control_Dispose(this);
+                MyControlDelegate.MyDelegateEvent(this, Close);
             }
             catch (System.Net.WebException e1)
             {

@@ -105,8 +105,7 @@ namespace RENNOTIA.Bll
         public static void GetBindingDataIndex(DBKey key, string sql)
         {
             MyLog.Bll.Print.Debug("Begin GetBindingDataIndex Group");
-            // Getuuids and Restore read this static key, so it must be set before the filter
-            // queries run.
+            // Getuuids reads this static key, so it must be set before the filter queries run.
             aDBKey = key;
             SqlLimit limit = new SqlLimit();
             limit.EndLine = 1000;
@@ -895,14 +894,14 @@ namespace RENNOTIA.Bll
                 // their children as they are.
                 if (cpcGrp.Tag == MelrorixEnum.OnlineType.Delete)
                 {
-                    List<MKeyWord> keywords = BKeyWord.GetKeywordsByGroupId(aDBKey, cpcGrp);
-                    List<MIdea> ideas = BIdea.GetIdeaByGroupuuid(aDBKey, cpcGrp.Groupuuid);
+                    List<MKeyWord> keywords = BKeyWord.GetKeywordsByGroupId(key, cpcGrp);
+                    List<MIdea> ideas = BIdea.GetIdeaByGroupuuid(key, cpcGrp.Groupuuid);
 
                     //还原列表中的关键字
-                    BKeyWord.Restore(aDBKey, keywords, null);
+                    BKeyWord.Restore(key, keywords, null);
 
                     //还原列表中的创意
-                    BIdea.Restore(aDBKey, ideas, null);
+                    BIdea.Restore(key, ideas, null);
                 }
                 //还原推广组名称
                 if (cpcGrp.GroupName != cpcGrp.GroupNameBackup)

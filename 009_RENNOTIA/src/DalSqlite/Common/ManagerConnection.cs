@@ -102,6 +102,13 @@ namespace RENNOTIA.DalSqlite.Common
                     return conn;
                 }
             }
+            catch (ObjectDisposedException)
+            {
+                // A caller's using disposed the cached connection (the older SQLite library only
+                // closed it then): it is dropped and the database is connected anew.
+                lock (diclock) dicConnections.Remove(key.GetHashCode());
+                return GetSQLiteConnection(key);
+            }
             catch (Exception e)
             {
                 MyLog.DalSqlite.Print.Error("连接数据库失败:" + e.Message, e);
