@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Melrorix.MyControl
@@ -37,6 +38,37 @@ namespace Melrorix.MyControl
                 if (value)
                     CollapseAll();
             }
+        }
+
+        /// <summary>
+        /// A box ticked or cleared by mouse or key does the same to the node's whole branch, and
+        /// each parent is then ticked only when all its children are.
+        /// </summary>
+        protected override void OnAfterCheck(TreeViewEventArgs e)
+        {
+            if (e.Action != TreeViewAction.Unknown)
+            {
+                SetChecked(e.Node.Nodes, e.Node.Checked);
+                for (TreeNode parent = e.Node.Parent; parent != null; parent = parent.Parent)
+                    parent.Checked = parent.Nodes.Cast<TreeNode>().All(child => child.Checked);
+            }
+            base.OnAfterCheck(e);
+        }
+
+        private static void SetChecked(TreeNodeCollection nodes, bool value)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                node.Checked = value;
+                SetChecked(node.Nodes, value);
+            }
+        }
+
+        /// <summary>With check boxes, only a click on a node's box reaches NodeMouseClick, whose handlers follow the tick.</summary>
+        protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e)
+        {
+            if (!CheckBoxes || HitTest(e.Location).Location == TreeViewHitTestLocations.StateImage)
+                base.OnNodeMouseClick(e);
         }
 
         protected override void OnDrawNode(DrawTreeNodeEventArgs e)

@@ -92,6 +92,19 @@ namespace Tests.Bll
         }
 
         [Fact]
+        public void DeletedGroupIsRestoredWithItsKeywords()
+        {
+            MGroup group = AddGroup(AddPlan("p"), "g", 1);
+            MKeyWord keyword = AddKeyword(group, "shoes", 2);
+            keyword.Price = 5;
+            BKeyWord.Update(key, keyword, null);
+            BGroup.UpdateStateByIDs(key, new List<MGroup> { group }, OnlineType.Delete, null);
+
+            BGroup.Restore(key, new List<MGroup> { BGroup.GetGroupByID(key, group.Groupuuid) }, null);
+            Assert.Equal(2, BKeyWord.GetKeywordByKeyworduuid(key, keyword.KeyWorduuid).Price);
+        }
+
+        [Fact]
         public void KeywordEditIsRestoredAndDeleteRemovesIt()
         {
             MKeyWord keyword = AddKeyword(AddGroup(AddPlan("p"), "g", 1), "shoes", 2);

@@ -34,6 +34,14 @@ namespace Tests.Dal
         }
 
         [Fact]
+        public void ConnectionDisposedByACallerIsOpenedAnew()
+        {
+            DBKey key = DalDb.NewKey();
+            using (ManagerConnection.GetSQLiteConnection(key)) { }
+            Assert.Contains("Useruuid", DUpdateDB.GetTableColumns(key, "User"));
+        }
+
+        [Fact]
         public void TemplateInInstallFolderIsCopiedForItsType()
         {
             // The same path ManagerFile reads (backslashes stand under MONO_IOMAP=all).
