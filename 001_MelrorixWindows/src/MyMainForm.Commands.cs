@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
+using Melrorix.MyControl;
 using Melrorix.MyControl.MyControl;
 using Melrorix.Windows.MyClass;
 using RENNOTIA.Bll;
@@ -47,13 +49,20 @@ namespace Melrorix.Windows
             myRibbon.ExportReportEvent += myRibbon_ExportReportEvent;
             myRibbon.AccountDownloadEvent += (s, e) => Download(BUser.CurrentUser);
             myRibbon.AccountUploadEvent += myRibbon_AccountUploadEvent;
-            myRibbon.SyncQualityAndStatusEvent += (s, e) => OpenDialog(new MyKeyWordUpdateQuality());
+            myRibbon.SyncQualityAndStatusEvent += (s, e) =>
+            {
+                OpenDialog(new MyKeyWordUpdateQuality());
+                MyApplication.Loading();
+            };
             myRibbon.PopulizeEvent += (s, e) => OpenDialog(new Popualize());
             myRibbon.KeywordRecommendEvent += (s, e) => OpenDialog(new MyKeyWordRecommend());
             myRibbon.KeywordGroupEvent += (s, e) => OpenDialog(new KeywordGroup());
             myRibbon.KeywordSearchEvent += (s, e) =>
             {
-                if (OpenDialog(new SearchRepeatKeyword()) == DialogResult.OK) SetTabContent(TabItem.Keyword);
+                if (OpenDialog(new SearchRepeatKeyword()) != DialogResult.OK) return;
+                SetTabContent(TabItem.Keyword);
+                // The search bar's condition "重复的关键词" lists the repeats the dialog's choices find.
+                mySearch.SetCommboBoxSelected(MelrorixEnum.SearchConType.RepeatkeyWord);
             };
             // The report periods, with the same bounds as MyAccountReport's time choices.
             myRibbon.ReportYesterdayEvent += (s, e) => ShowReport(DateTime.Today.AddDays(-1), DateTime.Today.AddSeconds(-1));
@@ -96,7 +105,7 @@ namespace Melrorix.Windows
             if (BUser.CurrentUser != null && BUser.CurrentUser.AccountID != 0)
                 mySearch.SwitchAccount();
             else
-                mySearch.SetAccountInfo(BAccount.CurrentAccount);
+                mySearch.SetAccountInfo(BAccount.CurrentAccount = null);
         }
 
         private void tabControlBar_SelectedItemChanged(object sender, EventArgs e)
@@ -172,6 +181,8 @@ namespace Melrorix.Windows
                 bar.OpenOtherAccountEvent += (s, e) => { openOther = true; bar.Close(); };
                 bar.ShowDialog(this);
             }
+            // A downloaded account is in use now: the search bar's account switch lists it.
+            BUser.LoadingUsers();
             OpenAccount();
             if (openOther) GetDownLoad(new MyAccountSelect());
         }
@@ -184,17 +195,38 @@ namespace Melrorix.Windows
 
         /// <summary>
         /// MyCheck checks the local changes of the account; what passes is uploaded by MyUpload.
+        /// Both are borderless pages: a dialog holds them, with the "发布更改" button MyCheck's
+        /// result asks for, usable once the check has passed something.
         /// </summary>
         private void myRibbon_AccountUploadEvent(object sender, EventArgs e)
         {
             // Each account has a database of its own: all its plans.
             using (MyCheck check = new MyCheck(BPlan.GetListIndex(BUser.CurrentDBKey, null), BAccount.CurrentAccount))
+            using (MyDialogForm host = new MyDialogForm())
             {
-                bool passed = false;
-                check.OnCheckFinished += (s, a) => passed = true;
-                check.ShowDialog(this);
-                if (!passed || check.IsUserCancel) return;
-                OpenDialog(new MyUpload(check.PassedPlan, check.PassedGroup, check.PassedKey, check.PassedIdea, check.PassedExtraIdea, check.PassedAccount));
+                host.HeaderText = "上传更新";
+                host.CloseButton = true;
+                host.ClientSize = new Size(check.Width + 2, host.Padding.Top + check.Height + 41);
+                Panel bottom = new Panel { Dock = DockStyle.Bottom, Height = 40 };
+                MyButton publish = new MyButton { Text = "发布更改", Enabled = false, Bounds = new Rectangle(check.Width - 88, 8, 72, 24) };
+                bottom.Controls.Add(publish);
+                check.TopLevel = false;
+                check.Dock = DockStyle.Fill;
+                host.Controls.AddRange(new Control[] { check, bottom });
+                check.OnCheckFinished += (s, a) => publish.Enabled = check.passTotal > 0;
+                publish.Click += (s, a) =>
+                {
+                    publish.Enabled = false;
+                    MyUpload upload = new MyUpload(check.PassedPlan, check.PassedGroup, check.PassedKey, check.PassedIdea, check.PassedExtraIdea, check.PassedAccount);
+                    upload.TopLevel = false;
+                    upload.Dock = DockStyle.Fill;
+                    host.Controls.Add(upload);
+                    upload.BringToFront();
+                    check.Hide();
+                    upload.Show();
+                };
+                check.Show();
+                host.ShowDialog(this);
             }
             OpenAccount();
         }

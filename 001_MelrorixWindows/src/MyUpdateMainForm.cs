@@ -68,7 +68,6 @@ namespace Melrorix.Windows
             // string argument is unused.
             Invoke(new Action<string>(x =>
             {
-                Height = 320;
                 this.myButton_Cancel.Visible = false;
                 this.myButton_Install.Text = "完成";
                 this.myButton_Install.Name = "Success";
@@ -78,7 +77,6 @@ namespace Melrorix.Windows
         {
             Invoke(new Action<string>(x =>
             {
-                Height = 320;
                 this.myButton_Install.Visible = false;
                 this.myButton_Cancel.Text = "关闭";
             }), "");
