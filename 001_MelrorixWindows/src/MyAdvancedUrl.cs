@@ -949,7 +949,13 @@ namespace Melrorix.Windows
                 {
                     keyword.LocalState = RENNOTIA.Bll.ModelService.KeywordValue.Validate(keyword, BAccount.CurrentAccount.domains);
                 }
+            }
 
+            // Desktop and mobile visit URLs are written by two separate calls.
+            BKeyWord.UpdateUrl(aDbkey, matchingKeywords, null);
+            BKeyWord.UpdateMobileVisitUrl(aDbkey, matchingKeywords, null);
+            foreach (MKeyWord keyword in matchingKeywords)
+            {
                 // Each saved keyword is removed from bindingDataKey under a lock on that
                 // dictionary. Other code touching bindingDataKey has to take the same lock.
                 if (BKeyWord.bindingDataKey != null)
@@ -963,10 +969,6 @@ namespace Melrorix.Windows
                     }
                 }
             }
-
-            // Desktop and mobile visit URLs are written by two separate calls.
-            BKeyWord.UpdateUrl(aDbkey, matchingKeywords, null);
-            BKeyWord.UpdateMobileVisitUrl(aDbkey, matchingKeywords, null);
         }
 
         private void saveIdea(List<MIdea> matchingIdeas)
@@ -1121,8 +1123,7 @@ namespace Melrorix.Windows
 
 
         /// <summary>
-        /// Every text box is rewritten through the validator for the current material type. The
-        /// sender must be castable to MyBaseTextBox, or textBox is null and the next line throws.
+        /// Every text box is rewritten through the validator for the current material type.
         /// </summary>
         private void textBox_TextChanged(object sender, EventArgs e)
         {

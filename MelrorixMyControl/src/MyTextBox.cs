@@ -12,7 +12,7 @@ namespace Melrorix.MyControl
     /// as it would read after the keystroke, so patterns must accept partly typed input). Text
     /// set by code is not checked. It takes BackColorEnter while it has the focus.
     /// </summary>
-    public class MyTextBox : TextBox
+    public class MyTextBox : MyBaseTextBox
     {
         /// <summary>Kind of text the box accepts.</summary>
         public enum ValidataType

@@ -320,7 +320,14 @@ namespace Melrorix.Windows.MyControl
                 foreach (MExtraidea x in extraideas)
                 {
                     if (x.Tag == MelrorixEnum.OnlineType.Add) removed.Add(x.Extraideauuid);
-                    else changed.Add(x);
+                    else
+                    {
+                        // BExtraidea.Restore stores them as given: they take back what was downloaded.
+                        x.Tag = MelrorixEnum.OnlineType.Default;
+                        x.Pause = x.PauseBackup;
+                        x.PauseTag = MelrorixEnum.ColumnState.UnChanged;
+                        changed.Add(x);
+                    }
                 }
                 if (changed.Count > 0) BExtraidea.Restore(aDbkey, changed);
             });
