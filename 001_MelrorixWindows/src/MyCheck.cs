@@ -286,15 +286,15 @@ namespace Melrorix.Windows
 
             // Matches ReportProgress, which always passes a percentage from 0 to 100.
             progressBar_Check.Maximum = 100;
-            // The worker reads the key at once, so it is set before the worker starts.
+            // The worker writes the rows' counts and reads the key at once: both are in place
+            // before it starts.
+            DisplayItemInit(ref this.dgv_pass);
+            DisplayItemInit(ref this.dgv_fail);
             aDbKey = new DBKey { Type = DBType.Melrorix, Key = BAccount.CurrentAccount.AccountID.ToString() };
             if (!_backWorker.IsBusy)
             {
                 _backWorker.RunWorkerAsync();
             }
-
-            DisplayItemInit(ref this.dgv_pass);
-            DisplayItemInit(ref this.dgv_fail);
 
 
             //多语言支持。

@@ -40,6 +40,7 @@ namespace Melrorix.Windows
             myAccount.OnSelectNode += C_Account_OnSelectNode;
             mySearch.OnSearchIndexChanged += (s, e, refresh) => MyApplication.Loading();
 
+            FormClosing += MyMainForm_FormClosing;
             myRibbon.AccountManagementEvent += (s, e) => GetDownLoad(new MyAccountSelect());
             myRibbon.ImportNewEvent += (s, e) => Import("添加");
             myRibbon.ImportModifyEvent += (s, e) => Import("修改");
@@ -196,7 +197,7 @@ namespace Melrorix.Windows
         /// <summary>
         /// MyCheck checks the local changes of the account; what passes is uploaded by MyUpload.
         /// Both are borderless pages: a dialog holds them, with the "发布更改" button MyCheck's
-        /// result asks for, usable once the check has passed something.
+        /// result asks for, usable once the check has passed something or the account has changed.
         /// </summary>
         private void myRibbon_AccountUploadEvent(object sender, EventArgs e)
         {
@@ -213,7 +214,7 @@ namespace Melrorix.Windows
                 check.TopLevel = false;
                 check.Dock = DockStyle.Fill;
                 host.Controls.AddRange(new Control[] { check, bottom });
-                check.OnCheckFinished += (s, a) => publish.Enabled = check.passTotal > 0;
+                check.OnCheckFinished += (s, a) => publish.Enabled = check.passTotal > 0 || check.PassedAccount.Tag == MelrorixEnum.OnlineType.Update;
                 publish.Click += (s, a) =>
                 {
                     publish.Enabled = false;
@@ -229,6 +230,55 @@ namespace Melrorix.Windows
                 host.ShowDialog(this);
             }
             OpenAccount();
+        }
+
+        /// <summary>
+        /// The system settings: MySetting is a borderless page, a dialog holds it and closes on its
+        /// OnClosed (OK has written Setting.xml then). Its help list's 检查更新 and 使用许可协议
+        /// open what the program has for them; an accepted update starts the updater once the
+        /// dialog is closed (Mono's Application.Exit does not end the main loop from a dialog's).
+        /// </summary>
+        private void btSetting_Click(object sender, EventArgs e)
+        {
+            bool update = false;
+            using (MySetting setting = new MySetting())
+            using (MyDialogForm host = new MyDialogForm())
+            {
+                host.HeaderText = "系统设置";
+                host.CloseButton = true;
+                host.ClientSize = new Size(setting.Width + 2, host.Padding.Top + setting.Height + 1);
+                setting.Dock = DockStyle.Fill;
+                host.Controls.Add(setting);
+                setting.OnClosed += (s, a) => host.Close();
+                setting.OnHelpUpdateClicked += (s, a) =>
+                {
+                    update = CheckNewVersion(host);
+                    if (update) host.Close();
+                };
+                setting.OnHelpAgreementClicked += (s, a) =>
+                {
+                    using (ShowNoticeOfUse notice = new ShowNoticeOfUse())
+                        notice.ShowDialog(host);
+                };
+                host.ShowDialog(this);
+            }
+            if (update) CheckUpdate();
+        }
+
+        /// <summary>
+        /// 检查更新: the logo's check, with the updater's messages when the update server can't be
+        /// reached or has nothing newer; true when a new version is there and the user takes it.
+        /// </summary>
+        private bool CheckNewVersion(IWin32Window aOwner)
+        {
+            config update = UpdateConfig.Loading();
+            if (update == null)
+                new MyMessageDialog("提示", "访问网络失败，请重试", DialogType.WARNING, MessageBoxButtons.OK).ShowDialog(aOwner);
+            else if (!UpdateConfig.hasNewVersion(update, Setting.ReadConfig()))
+                new MyMessageDialog("提示", "已是最新版本，不需要更新", DialogType.MESSAGE, MessageBoxButtons.OK).ShowDialog(aOwner);
+            else
+                return new MyMessageDialog("提示", "软件发现新的版本，请更新", DialogType.WARNING, MessageBoxButtons.OKCancel).ShowDialog(aOwner) == DialogResult.OK;
+            return false;
         }
 
         /// <summary>

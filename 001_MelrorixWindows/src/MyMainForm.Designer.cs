@@ -18,6 +18,7 @@ namespace Melrorix.Windows
         private void InitializeComponent()
         {
             this.myRibbon = new Melrorix.Windows.MyControl.MyRibbon();
+            this.btSetting = new System.Windows.Forms.Button();
             this.panel_left = new System.Windows.Forms.Panel();
             this.myAccount = new Melrorix.Windows.MyControl.MyAccount();
             this.myAccountHeader = new Melrorix.Windows.MyControl.MyAccountHeader();
@@ -39,6 +40,22 @@ namespace Melrorix.Windows
             // 
             this.myRibbon.Dock = System.Windows.Forms.DockStyle.Top;
             this.myRibbon.Name = "myRibbon";
+            this.myRibbon.Controls.Add(this.btSetting);
+            this.btSetting.BringToFront();
+            // 
+            // btSetting: the system settings (MySetting), at the right end of the ribbon's tab row, in its tabs' style
+            // 
+            this.btSetting.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+            this.btSetting.BackColor = System.Drawing.Color.FromArgb(68, 166, 241);
+            this.btSetting.FlatAppearance.BorderSize = 0;
+            this.btSetting.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(96, 189, 255);
+            this.btSetting.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btSetting.ForeColor = System.Drawing.Color.White;
+            this.btSetting.Bounds = new System.Drawing.Rectangle(this.myRibbon.Width - 60, 0, 60, 25);
+            this.btSetting.Name = "btSetting";
+            this.btSetting.Text = "设置";
+            this.btSetting.UseVisualStyleBackColor = false;
+            this.btSetting.Click += new System.EventHandler(this.btSetting_Click);
             // 
             // panel_left
             // 
@@ -112,6 +129,7 @@ namespace Melrorix.Windows
         #endregion
 
         private Melrorix.Windows.MyControl.MyRibbon myRibbon;
+        private System.Windows.Forms.Button btSetting;
         private System.Windows.Forms.Panel panel_left;
         private Melrorix.Windows.MyControl.MyAccount myAccount;
         private Melrorix.Windows.MyControl.MyAccountHeader myAccountHeader;

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using Melrorix.MyControl;
+using Melrorix.Windows.MyClass;
 using Melrorix.Windows.MyControl;
 
 namespace Melrorix.Windows
@@ -37,6 +38,34 @@ namespace Melrorix.Windows
         public void C_Account_OnSelectNode(MyTreeNode.MelrorixType type)
         {
             MyApplication.Loading();
+        }
+
+        /// <summary>
+        /// Closing the window does what the settings' close choice says: quit, minimize, or ask
+        /// with MyCloseForm, whose "don't remind me again" keeps the answer as the choice.
+        /// </summary>
+        private void MyMainForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (e.CloseReason != CloseReason.UserClosing) return;
+            Config config = Setting.ConfigInfo;
+            bool exit = config.CloseType == Setting.radio_Close;
+            if (!exit && config.CloseType != Setting.radio_Min)
+            {
+                using (MyCloseForm ask = new MyCloseForm())
+                {
+                    if (ask.ShowDialog(this) != DialogResult.OK) { e.Cancel = true; return; }
+                    exit = ask.ExitSystem;
+                    if (ask.ExitAsk)
+                    {
+                        config.CloseType = exit ? Setting.radio_Close : Setting.radio_Min;
+                        Setting.WriteConfig(config);
+                    }
+                }
+            }
+            if (exit) return;
+            // There is no tray icon: the window is minimized.
+            e.Cancel = true;
+            WindowState = FormWindowState.Minimized;
         }
 
         /// <summary>
