@@ -1153,13 +1153,8 @@ namespace RENNOTIA.Bll
                         parameter.listValue.Add(value);
                     }
                 }
-                // Clone inverts an In filter to NotIn and widens a multi-value Equal to In; the
-                // copy is therefore not an equal filter.
-                if (Condition == ColumnSearchCondition.In)
-                {
-                    parameter.Condition = ColumnSearchCondition.Unequal;
-                }
-                else if (Condition == ColumnSearchCondition.Equal && listValue != null && listValue.Count > 1)
+                // Clone widens a multi-value Equal to In.
+                if (Condition == ColumnSearchCondition.Equal && listValue != null && listValue.Count > 1)
                 {
                     parameter.Condition = ColumnSearchCondition.In;
                 }

@@ -105,6 +105,29 @@ namespace Tests.Bll
         }
 
         [Fact]
+        public void KeywordFilterKeepsTheKeywordsWithTheChosenValues()
+        {
+            MGroup group = AddGroup(AddPlan("p"), "g", 1);
+            MKeyWord broad = AddKeyword(group, "shoes", 1);
+            MKeyWord phrase = AddKeyword(group, "hats", 1);
+            phrase.MatchType = MelrorixEnum.MatchType.Group;
+            BKeyWord.Update(key, phrase, null);
+            broad.MatchType = MelrorixEnum.MatchType.Widely;
+            BKeyWord.Update(key, broad, null);
+
+            BKeyWord.AddFilters(new Dictionary<string, BCommon.ParameterType> { { "MatchType", new BCommon.ParameterType("MatchType", ColumnSearchCondition.In, new List<object> { (int)MelrorixEnum.MatchType.Widely }) } });
+            try
+            {
+                BKeyWord.GetBindingDataIndex(key, "SELECT KeyWorduuid FROM KeyWord");
+                Assert.Equal(new[] { broad.KeyWorduuid }, BKeyWord.keywordIndexList);
+            }
+            finally
+            {
+                BKeyWord.AddFilters(new Dictionary<string, BCommon.ParameterType> { { "MatchType", null } });
+            }
+        }
+
+        [Fact]
         public void KeywordEditIsRestoredAndDeleteRemovesIt()
         {
             MKeyWord keyword = AddKeyword(AddGroup(AddPlan("p"), "g", 1), "shoes", 2);

@@ -69,6 +69,9 @@ namespace Melrorix.Windows.MyControl
             BExtraidea.GetBindingDataIndex(aDbkey, sql);
             myDGV_extraIdea.RowCount = 0;
             SetDisplayDataCount();
+            // The rows now show other items: the selection and the edit panel follow the rows the
+            // grid highlights.
+            myDGV_extraIdea_SelectionChanged(myDGV_extraIdea, EventArgs.Empty);
             UpdateTabErrorInfo();
             UpdateSearchAndFilterTabs();
         }

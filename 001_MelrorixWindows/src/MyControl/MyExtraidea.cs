@@ -260,7 +260,7 @@ namespace Melrorix.Windows.MyControl
                 // string.
                 isPauseDifferent = BExtraidea.isHaveOtherValue(aDbkey, RENNOTIA.Model.EExtraidea.Pause.ToString(), MyTools.MyToInt32(pause).ToString(), 1, selectedUuids);
 
-                isStatuDifferent = BExtraidea.isHaveOtherValue(aDbkey, RENNOTIA.Model.EExtraidea.Status.ToString(), MyTools.MyToInt32(status).ToString(), 1, selectedUuids);
+                isStatuDifferent = BExtraidea.isHaveOtherValue(aDbkey, RENNOTIA.Model.EExtraidea.SubchainStatus.ToString(), MyTools.MyToInt32(status).ToString(), 1, selectedUuids);
                 isPicStatuDifferent = BExtraidea.isHaveOtherValue(aDbkey, RENNOTIA.Model.EExtraidea.PicStatus.ToString(), MyTools.MyToInt32(picStatus).ToString(), 1, selectedUuids);
 
                 isDeviceDifferent = BExtraidea.isHaveOtherValue(aDbkey, RENNOTIA.Model.EExtraidea.DeviceType.ToString(), deviceType, 1, selectedUuids);

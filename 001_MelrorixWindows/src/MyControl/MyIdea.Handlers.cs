@@ -79,6 +79,9 @@ namespace Melrorix.Windows.MyControl
             BIdea.GetBindingDataIndex(aDbkey, sql);
             myDGV_idea.RowCount = 0;
             SetDisplayDataCount();
+            // The rows now show other items: the selection and the edit panel follow the rows the
+            // grid highlights.
+            myDGV_idea_SelectionChanged(myDGV_idea, EventArgs.Empty);
             UpdateTabErrorInfo();
             UpdateSearchAndFilterTabs();
         }
