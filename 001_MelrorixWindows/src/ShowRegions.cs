@@ -27,7 +27,7 @@ namespace Melrorix.Windows
             LanguageUpdate();
             // The parameterless dialog hides the account option and the plan radio button, so only
             // the plan list is shown and used.
-            this.panel_Radio_Account.Height = 0;
+            this.panel_Radio_Account.Visible = false;
             radio_plan.Visible = false;
             panel_List_Plan.Height = 380;
             radio_plan.Checked = true;
@@ -47,6 +47,8 @@ namespace Melrorix.Windows
             // radio_CheckedChanged.
             if (IsUsePlan) radio_plan.Checked = true;
             else radio_Account.Checked = true;
+            // The first focus goes to the ticked button: a radio button that takes the focus is ticked.
+            ActiveControl = IsUsePlan ? radio_plan : radio_Account;
 
             aDbkey = new DBKey
             {
