@@ -148,10 +148,13 @@ namespace Melrorix.Windows
         public void GetDownLoad(MyAccountSelect aSelect)
         {
             DialogResult result = OpenDialog(aSelect);
-            // Accounts added or deleted in the manager.
+            // Accounts added or deleted in the manager; the current account is read again whole.
             BUser.LoadingUsers();
             if (result != DialogResult.OK || aSelect.Users == null || aSelect.Users.Count == 0)
+            {
+                OpenAccount();
                 return;
+            }
             BUser.CurrentUser = BUser.LoginUserDicsGet(aSelect.Users[aSelect.Users.Count - 1]);
             OpenAccount();
             if (BAccount.CurrentAccount == null)
