@@ -7,7 +7,8 @@ namespace Melrorix.MyControl
     /// Node of the account tree: a plan or a group of one account, with its uuid (NodeID), the
     /// account's database key, its pause flag, local error state and online state. Text shows
     /// MyText followed by Count in brackets. A plan node starts with one empty child named "PLAN"
-    /// so that it can be expanded before its groups are loaded; loading removes it.
+    /// (a MyTreeNode without NodeID) so that it can be expanded before its groups are loaded;
+    /// loading removes it.
     /// </summary>
     public class MyTreeNode : TreeNode
     {
@@ -30,7 +31,7 @@ namespace Melrorix.MyControl
             Pause = pause;
             DBKey = new DBKey { Type = DBType.Melrorix, Key = accountId.ToString() };
             if (type == MelrorixType.PLAN)
-                Nodes.Add(new TreeNode { Name = MelrorixType.PLAN.ToString() });
+                Nodes.Add(new MyTreeNode(MelrorixType.DAccount, null, false, accountId) { Name = MelrorixType.PLAN.ToString() });
         }
 
         public MelrorixType NodeType { get; private set; }

@@ -45,9 +45,22 @@ namespace Melrorix.Windows.MyControl
             AddButton("批量添加/更新", Properties.Resources.icon_adds, (s, e) => GroupAdds());
             button_delete = AddButton("删除", Properties.Resources.icon_delete, (s, e) => GroupDelete());
             button_restore = AddButton("还原", Properties.Resources.icon_restore, (s, e) => GroupRestore());
+            // Cut or copy keeps the selected groups for the tree's 粘贴 into another plan.
+            myDGV_group.ContextMenuStrip = new ContextMenuStrip();
+            myDGV_group.ContextMenuStrip.Items.Add("剪切", null, (s, e) => PutOnClipboard(OperateType.Cut));
+            myDGV_group.ContextMenuStrip.Items.Add("复制", null, (s, e) => PutOnClipboard(OperateType.Copy));
             Controls.Add(myDGV_group);
             Controls.Add(label_count);
             Controls.Add(panel_top);
+        }
+
+        private void PutOnClipboard(OperateType type)
+        {
+            List<MGroup> selected = SelectedGroups();
+            if (selected.Count == 0) return;
+            MyApplication.EditModel.OperateType = type;
+            MyApplication.EditModel.EditType = Melrorix.MyControl.MyControl.TabItem.Plan;
+            MyApplication.EditModel.SetDataValue(selected);
         }
 
         /// <summary>A toolbar button in the other tabs' style, placed right of the ones before it.</summary>
