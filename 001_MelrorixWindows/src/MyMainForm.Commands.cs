@@ -307,6 +307,7 @@ namespace Melrorix.Windows
                 column.Visible = true;
             hiddenReportColumns.Clear();
             OpenDialog(new ReportBack(BUser.LoginUserDicsGet(BUser.CurrentUser), ReportBack.Operate.Statistics, aBegin, aEnd, null, null));
+            BAccount.CurrentAccount = BAccount.GetAccountByAccountId(BUser.CurrentDBKey, BUser.CurrentUser.AccountID);
             MyApplication.Loading();
         }
 

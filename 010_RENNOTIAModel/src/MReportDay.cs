@@ -297,7 +297,8 @@ namespace RENNOTIA.Model
 
         public void SetRImpression(string text) { RImpression = (long)Math.Round(ParseFigure(text)); }
 
-        public void SetRCtr(string text) { RCtr = (long)Math.Round(ParseFigure(text)); }
+        /// <summary>The click rate in percent is kept times 1000000, as the daily report writer reads it.</summary>
+        public void SetRCtr(string text) { RCtr = (long)Math.Round(ParseFigure(text) * 1000000); }
 
         public void SetRTs(string text) { RTs = (long)Math.Round(ParseFigure(text)); }
 

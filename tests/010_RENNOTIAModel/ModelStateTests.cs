@@ -38,7 +38,7 @@ namespace Tests.RENNOTIAModel
         }
 
         [Theory]
-        [InlineData("12,345.60", "1.5%", "3", 12345.6, 2)]
+        [InlineData("12,345.60", "1.5%", "3", 12345.6, 1500000)]
         [InlineData("-", "", "x", 0.0, 0)]
         public void ReportDayReadsFiguresAsTheReportWritesThem(string cost, string ctr, string click, double expectedCost, long expectedCtr)
         {

@@ -235,6 +235,9 @@ namespace Melrorix.Windows.MyControl
                 case "C_joinUnion":
                     e.Value = PlanValue.JoinUnionStr(MyConvert.ToBool(e.Value));
                     break;
+                case "C_RCtr":
+                    e.Value = (MyTools.MyToDouble(e.Value) / 10000.0).ToString("0.00") + "%";
+                    break;
             }
         }
 
