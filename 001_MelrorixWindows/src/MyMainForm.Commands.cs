@@ -205,18 +205,13 @@ namespace Melrorix.Windows
         private void myRibbon_AccountUploadEvent(object sender, EventArgs e)
         {
             // Each account has a database of its own: all its plans.
-            using (MyCheck check = new MyCheck(BPlan.GetListIndex(BUser.CurrentDBKey, null), BAccount.CurrentAccount))
-            using (MyDialogForm host = new MyDialogForm())
+            using (MyCheck check = new MyCheck(BPlan.GetListIndex(BUser.CurrentDBKey, null), BAccount.CurrentAccount) { TopLevel = false })
+            using (MyDialogForm host = PageHost("上传更新", check, 40))
             {
-                host.HeaderText = "上传更新";
-                host.CloseButton = true;
-                host.ClientSize = new Size(check.Width + 2, host.Padding.Top + check.Height + 41);
                 Panel bottom = new Panel { Dock = DockStyle.Bottom, Height = 40 };
                 MyButton publish = new MyButton { Text = "发布更改", Enabled = false, Bounds = new Rectangle(check.Width - 88, 8, 72, 24) };
                 bottom.Controls.Add(publish);
-                check.TopLevel = false;
-                check.Dock = DockStyle.Fill;
-                host.Controls.AddRange(new Control[] { check, bottom });
+                host.Controls.Add(bottom);
                 check.OnCheckFinished += (s, a) => publish.Enabled = check.passTotal > 0 || check.PassedAccount.Tag == MelrorixEnum.OnlineType.Update;
                 publish.Click += (s, a) =>
                 {
@@ -245,13 +240,8 @@ namespace Melrorix.Windows
         {
             bool update = false;
             using (MySetting setting = new MySetting())
-            using (MyDialogForm host = new MyDialogForm())
+            using (MyDialogForm host = PageHost("系统设置", setting, 0))
             {
-                host.HeaderText = "系统设置";
-                host.CloseButton = true;
-                host.ClientSize = new Size(setting.Width + 2, host.Padding.Top + setting.Height + 1);
-                setting.Dock = DockStyle.Fill;
-                host.Controls.Add(setting);
                 setting.OnClosed += (s, a) => host.Close();
                 setting.OnHelpUpdateClicked += (s, a) =>
                 {
@@ -266,6 +256,16 @@ namespace Melrorix.Windows
                 host.ShowDialog(this);
             }
             if (update) CheckUpdate();
+        }
+
+        /// <summary>A dialog with a close button holding aPage, and aBottom pixels below it.</summary>
+        private static MyDialogForm PageHost(string aHeader, Control aPage, int aBottom)
+        {
+            MyDialogForm host = new MyDialogForm { HeaderText = aHeader, CloseButton = true };
+            host.ClientSize = new Size(aPage.Width + 2, host.Padding.Top + aPage.Height + aBottom + 1);
+            aPage.Dock = DockStyle.Fill;
+            host.Controls.Add(aPage);
+            return host;
         }
 
         /// <summary>

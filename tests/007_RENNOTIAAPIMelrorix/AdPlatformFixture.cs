@@ -58,8 +58,6 @@ namespace Tests.APIMelrorix
         }
     }
 
-    // Runs alone: its tests set the current user and account, and the start test opens the
-    // program's windows, which Mono's forms do not share well with other tests' windows.
-    [CollectionDefinition("AdPlatform", DisableParallelization = true)]
+    [CollectionDefinition("AdPlatform")]
     public class AdPlatformCollection : ICollectionFixture<AdPlatformFixture> { }
 }

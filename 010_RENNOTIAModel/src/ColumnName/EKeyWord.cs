@@ -55,8 +55,6 @@ namespace RENNOTIA.Model
         CpcBackup = 45,
         CpcMobileQualityBackup = 46,
         CpcQualityBackup = 47,
-        CpcidState_All = 48,
-        CpcidState_Normal = 49,
         Cpcplanname = 50,
         Groupname = 51,
         RChatserial = 52,
