@@ -1,20 +1,45 @@
+using System;
+
+
+
 using System.Xml.Serialization;
-using Setup1;
 
 
 
-namespace Melrorix.Windows.MyClass
+namespace Setup1
 
 {
     /// <summary>
 
-    /// 系统参数设置: 安装程序写入的语言；其余各项在Setting.cs的Config里
+    /// 系统参数设置
 
     /// </summary>
 
-    public partial class Config
+    [Serializable]
+
+    public class SystemSetting
 
     {
+
+        /// <summary>
+
+        /// 报告类型
+
+        /// </summary>
+
+        [XmlElement("ReportType")]
+
+        public string ReportType { get; set; }
+
+        /// <summary>
+
+        /// 报告统计天数
+
+        /// </summary>
+
+        [XmlElement("ReportDays")]
+
+        public int ReportDays { get; set; }
 
         /// <summary>
 
@@ -25,6 +50,48 @@ namespace Melrorix.Windows.MyClass
         [XmlElement("Language")]
 
         public LanguageType Language { get; set; }
+
+        /// <summary>
+
+        /// 关闭方式
+
+        /// </summary>
+
+        [XmlElement("CloseType")]
+
+        public string CloseType { get; set; }
+
+        /// <summary>
+
+        /// 是否开机自动启动
+
+        /// </summary>
+
+        [XmlElement("AutoRun")]
+
+        public bool AutoRun { get; set; }
+
+        /// <summary>
+
+        /// 是否自动安装最新版本客户端
+
+        /// </summary>
+
+        [XmlElement("AutoUpdate")]
+
+        public bool AutoUpdate { get; set; }
+
+
+
+        /// <summary>
+
+        /// 推广版本号
+
+        /// </summary>
+
+        [XmlElement("VersionCode")]
+
+        public string VersionCode { get; set; }
 
     }
 
