@@ -25,7 +25,7 @@ namespace AdPlatform
         readonly Dictionary<string, string> keys = new Dictionary<string, string>();
         /// <summary>Client information posted to clientInfo.do.</summary>
         public readonly List<string> ClientInfos = new List<string>();
-        /// <summary>Generated files by id: account downloads, reports and batch uploads.</summary>
+        /// <summary>Generated files by id: account downloads and reports.</summary>
         public readonly Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>();
 
         public Platform(PlatformData data)
@@ -235,20 +235,6 @@ namespace AdPlatform
                     case "PagePreviewService.getPagePreview":
                     case "PagePreviewService.getMobilePagePreview":
                         return new object[] { Preview((RENNOTIA.API.Melrorix.PagePreviewService.adQueryRequest)args[0], op.Name == "getMobilePagePreview") };
-
-                    case "BatchOperationService.UploadFile":
-                        {
-                            long task = ++nextId;
-                            Files["batch:" + task] = (byte[])args[2];
-                            res.Oprs++;
-                            return new object[] { task, true };
-                        }
-                    case "BatchOperationService.QueryTaskStatus":
-                        if (!Files.ContainsKey("batch:" + args[0])) { res.Fail(3, "系统错误", "taskId"); return new object[] { 0, true }; }
-                        return new object[] { 1, true };
-                    case "BatchOperationService.GetDownloadFilePath":
-                        if (!Files.ContainsKey("batch:" + args[0])) { res.Fail(3, "系统错误", "taskId"); return new object[] { null }; }
-                        return new object[] { baseUrl + "/download/batch?fid=" + args[0] };
                 }
                 throw new SoapFaultException("Operation not supported: " + op.Service + "." + op.Name);
             }

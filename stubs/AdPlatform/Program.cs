@@ -80,7 +80,6 @@ namespace AdPlatform
                         return;
                     case "/download/account":
                     case "/download/report":
-                    case "/download/batch":
                         {
                             byte[] file;
                             lock (platform.Sync)

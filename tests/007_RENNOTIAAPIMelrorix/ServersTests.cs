@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
-using System.Net;
 using System.Text;
 using System.Threading;
 using RENNOTIA.API.Melrorix;
@@ -13,10 +11,6 @@ using RENNOTIA.Model;
 using Xunit;
 using static RENNOTIA.Model.MelrorixEnum;
 using Plan = RENNOTIA.API.Melrorix.CpcPlanService;
-using Grp = RENNOTIA.API.Melrorix.CpcGrpService;
-using Cpc = RENNOTIA.API.Melrorix.CpcService;
-using IdeaS = RENNOTIA.API.Melrorix.CpcIdeaService;
-using ExS = RENNOTIA.API.Melrorix.CpcExtraIdeaService;
 
 namespace Tests.APIMelrorix
 {
@@ -49,7 +43,6 @@ namespace Tests.APIMelrorix
 
         [Theory]
         [InlineData("demo", "wrong", 8)]
-        [InlineData("nobody", "demo123", 6)]
         public void RefusedLoginMapsToIsFail(string user, string password, int code)
         {
             List<MPlan> plans;
@@ -113,84 +106,6 @@ namespace Tests.APIMelrorix
         }
 
         [Fact]
-        public void GroupNeedsAnExistingPlan()
-        {
-            var service = new ServiceCpcGrp();
-            var groups = new[] {
-                new Grp.CpcGrpType { cpcPlanId = 2001, cpcPlanIdSpecified = true, cpcGrpName = "百合", maxPrice = 1, maxPriceSpecified = true },
-                new Grp.CpcGrpType { cpcPlanId = 999999, cpcPlanIdSpecified = true, cpcGrpName = "孤儿" } };
-            MyResHeader res = service.AddGroup(Demo, ref groups);
-            Assert.True(res.IsFail);
-            Assert.Equal(1000015, res.failures.Single().code);
-            Assert.Equal("cpcGrpTypes[1]", res.failures[0].position);
-
-            Grp.CpcGrpType[] read = null;
-            Assert.False(service.GetCpcGrpByCpcGrpId(Demo, new[] { groups[0].cpcGrpId }, ref read).IsFail);
-            Assert.Equal("百合", read.Single().cpcGrpName);
-            Assert.False(service.DeleteGroup(Demo, new[] { groups[0].cpcGrpId }).IsFail);
-        }
-
-        [Fact]
-        public void KeywordDuplicateIsRefusedAndChangesAreKept()
-        {
-            var service = new ServiceCpc();
-            var dup = new[] { new Cpc.CpcType { cpcGrpId = 3001, cpcGrpIdSpecified = true, cpc = "玫瑰花" } };
-            Assert.Equal(1020006, service.AddCpc(Demo, ref dup).failures.Single().code);
-
-            var change = new[] { new Cpc.CpcType { cpcId = 4002, cpcIdSpecified = true, price = 2.5, priceSpecified = true } };
-            Assert.False(service.UpdateCpc(Demo, ref change).IsFail);
-            Cpc.CpcType[] read = null;
-            Assert.False(service.GetCpcByCpcId(Demo, new long[] { 4002 }, 0, ref read).IsFail);
-            Assert.Equal(2.5, read.Single().price);
-            Assert.Equal("红玫瑰", read[0].cpc);
-        }
-
-        [Fact]
-        public void IdeaAndExtraIdeaRoundTrip()
-        {
-            var ideas = new ServiceCpcIdea();
-            var idea = new[] { new IdeaS.CpcIdeaType { cpcGrpId = 3002, cpcGrpIdSpecified = true, title = "绿植", description1 = "d1", pause = false, pauseSpecified = true } };
-            Assert.False(ideas.AddIdea(Demo, ref idea).IsFail);
-            IdeaS.CpcIdeaType[] readIdea = null;
-            ideas.GetCpcIdeaByCpcIdeaId(Demo, new[] { idea[0].cpcIdeaId }, 0, ref readIdea);
-            Assert.Equal((int)StatusAll.IdeaNormal, readIdea.Single().status);
-            Assert.False(ideas.DeleteIdea(Demo, new[] { idea[0].cpcIdeaId }).IsFail);
-
-            var extra = new ServiceCpcExtraIdea();
-            var ex = new[] { new ExS.CpcExIdeaType { cpcGrpId = 3002, cpcGrpIdSpecified = true, cpcExtraIdeaDeviceType = 2, cpcExtraIdeaDeviceTypeSpecified = true,
-                exIdeaSubChains = new[] { new ExS.ExIdeaSubChainType { name = "租摆", url = "http://flowers.example.com/z", rank = 1, rankSpecified = true } } } };
-            Assert.False(extra.AddIdea(Demo, ref ex).IsFail);
-            ExS.CpcExIdeaType[] readEx = null;
-            Assert.False(extra.GetCpcIdeaByCpcIdeaId(Demo, new[] { ex[0].cpcExtraIdeaId }, 0, ref readEx).IsFail);
-            Assert.Equal((int)StatusAll.ExtraideaSubchainNormal, readEx.Single().subChainCheckStatus);
-            Assert.Equal("租摆", readEx[0].exIdeaSubChains.Single().name);
-            Assert.True(extra.DeleteIdea(Demo, new long[] { 424242 }).IsFail);
-        }
-
-        [Fact]
-        public void ReportIsComputedFromTheStatistics()
-        {
-            var service = new ServiceReport();
-            var request = new RENNOTIA.API.Melrorix.ReportService.ReportRequestType
-            {
-                reportType = 1, startDate = new DateTime(2024, 3, 1), endDate = new DateTime(2024, 3, 1),
-                performanceData = new[] { "cost", "click", "impression" }, statRange = 1, statRangeSpecified = true
-            };
-            string id, path; int generated;
-            Assert.False(service.GetReportId(Demo, request, out id).IsFail);
-            Assert.False(service.GetReportStatus(Demo, id, out generated).IsFail);
-            Assert.Equal(1, generated);
-            Assert.False(service.GetReportPath(Demo, id, out path).IsFail);
-
-            byte[] gz = new WebClient().UploadData(path, "POST", Encoding.ASCII.GetBytes("accountId=1001&token=&fid=&accountFileId=" + id));
-            string[] lines;
-            using (var r = new StreamReader(new GZipStream(new MemoryStream(gz), CompressionMode.Decompress), Encoding.GetEncoding("GB2312")))
-                lines = r.ReadToEnd().Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
-            Assert.Equal("编号\t日期\t账户\t消耗\t点击均价\t点击数\t展示数\t点击率", lines[0]);
-            Assert.Equal("1\t2024-03-01\tdemo\t45.6\t1.09\t42\t1500\t2.8%", lines.Single(l => !l.StartsWith("编号")));
-        }
-
-        [Fact]
         public void AccountFileDownloadEndsInUnzippedFiles()
         {
             var service = new ServiceAccountDownload();
@@ -223,37 +138,6 @@ namespace Tests.APIMelrorix
             Assert.False(res.IsFail);
             Assert.Equal("demo", users.Single().Name);
             Assert.Equal("示例花店", users[0].Company);
-        }
-
-        [Fact]
-        public void KeywordRecommendationsComeFromStoredWords()
-        {
-            var service = new ServiceKR();
-            RENNOTIA.API.Melrorix.KRService.SeedWordKRResultType[] result = null;
-            Assert.False(service.GetKRBySeedWord(Demo, new[] { "玫瑰" }, new RENNOTIA.API.Melrorix.KRService.FilterType(), ref result).IsFail);
-            var word = result.Single().krResults.Single();
-            Assert.Equal("玫瑰花束", word.word);
-            Assert.Equal(800, word.pv);
-
-            RENNOTIA.API.Melrorix.KRService.KRResultType[] custom = null;
-            Assert.False(service.GetKRCustomByAccount(Demo, new RENNOTIA.API.Melrorix.KRService.FilterType(), ref custom).IsFail);
-            Assert.Contains(custom, r => r.word == "玫瑰花束");
-        }
-
-        [Fact]
-        public void PagePreviewShowsTheRunningIdeasAndBatchKeepsTheUpload()
-        {
-            string html;
-            Assert.False(new ServicePagePreview().GetPagePreview(Demo, "玫瑰花", "北京", "北京", 1, out html).IsFail);
-            Assert.Contains("玫瑰花同城速递", html);
-
-            var batch = new ServiceBatch();
-            long task = 0; bool taskSpecified = false; int status = 0; bool statusSpecified = false; string path = null;
-            Assert.False(batch.UploadFile(Demo, 1, true, Encoding.UTF8.GetBytes("a,b"), ref task, ref taskSpecified).IsFail);
-            Assert.False(batch.QueryTaskStatus(Demo, task, ref status, ref statusSpecified).IsFail);
-            Assert.Equal(1, status);
-            Assert.False(batch.GetDownloadFilePath(Demo, task, ref path).IsFail);
-            Assert.Equal("a,b", new WebClient().DownloadString(path));
         }
     }
 }

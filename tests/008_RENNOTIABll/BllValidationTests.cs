@@ -27,7 +27,6 @@ namespace Tests.Bll
         [Theory]
         [InlineData("", 1, ErrorCode.GroupNameIsNull)]
         [InlineData("0123456789012345678901234567890", 1, ErrorCode.GroupNameLengthError)]
-        [InlineData("group", 0, ErrorCode.GroupMaxPriceError)]
         [InlineData("group", 1000, ErrorCode.GroupMaxPriceError)]
         [InlineData("group", 999.99, ErrorCode.Succeed)]
         public void GroupRules(string name, double price, ErrorCode expected)

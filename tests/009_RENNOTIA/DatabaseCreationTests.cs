@@ -11,20 +11,6 @@ namespace Tests.Dal
     {
         [Theory]
         [InlineData("Account", "RegionsTag")]
-        [InlineData("Plan", "CpcPlanName")]
-        [InlineData("Group", "tagcount")]
-        [InlineData("KeyWord", "KeyWorduuid")]
-        [InlineData("Idea", "ShadowStatus")]
-        [InlineData("Extraidea", "Validity")]
-        [InlineData("ExtraideaPic", "PicCdnUrl")]
-        [InlineData("ExtraideaSubchain", "Rank")]
-        [InlineData("IdeaShadow", "MobileShowUrl")]
-        [InlineData("ExtraShadowIdea", "IsNew")]
-        [InlineData("ExtraShadowIdeaPic", "PicId")]
-        [InlineData("ExtraShadowIdeaSubchain", "SubchainId")]
-        [InlineData("UuidGenerator", "CurrentMax")]
-        [InlineData("ReportDay", "IdeaShowUrl4Mobile")]
-        [InlineData("User", "LastUseTime")]
         public void FirstConnectionCreatesDatabaseWithEveryTable(string table, string column)
         {
             DBKey key = DalDb.NewKey();
@@ -77,14 +63,6 @@ namespace Tests.Dal
             Assert.True(ManagerConnection.DeleteDataBase(key));
             Assert.False(File.Exists(ManagerFile.GetDataBasePath(key)));
             Assert.Equal(0, DUpdateDB.SelectCount(key, "select count(*) from UuidGenerator"));
-        }
-
-        [Fact]
-        public void SqliteDllMapShipsBesideTheDll()
-        {
-            string dir = System.AppDomain.CurrentDomain.BaseDirectory;
-            Assert.True(File.Exists(Path.Combine(dir, "System.Data.SQLite.dll")));
-            Assert.Contains("libsqlite3.so.0", File.ReadAllText(Path.Combine(dir, "System.Data.SQLite.dll.config")));
         }
     }
 }

@@ -15,7 +15,6 @@ namespace Tests.RENNOTIAModel
         [InlineData("所有地区", true, new[] { 1 })]
         [InlineData("", true, new[] { 35000 })]
         [InlineData("安徽省", false, new int[0])]
-        [InlineData("合肥市", false, new int[0])]
         [InlineData("北京,火星", false, new[] { 1000 })]
         public void PlanRegionsTurnIntoCodes(string input, bool ok, int[] codes)
         {

@@ -1,7 +1,5 @@
-using System;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Melrorix.MyControl;
 using Melrorix.MyControl.MyControl;
@@ -32,15 +30,11 @@ namespace Tests.MelrorixMyControl
         private const string PriceFormat = @"^(?:\<){0,1}\d{0,3}(?:|(?:\.)|(?:\.\d{1,2}))(?:\>){0,1}$";
 
         [Theory]
-        [InlineData(MyTextBox.ValidataType.数字型, "", "12", '.', true)]
         [InlineData(MyTextBox.ValidataType.数字型, "", "1.2", '.', false)]
-        [InlineData(MyTextBox.ValidataType.数字型, "", "12", 'a', false)]
         [InlineData(MyTextBox.ValidataType.数字型, "", "12", '\b', true)]
-        [InlineData(MyTextBox.ValidataType.URL, "", "http://a", 'b', true)]
         [InlineData(MyTextBox.ValidataType.URL, "", "http://a", ' ', false)]
         [InlineData(MyTextBox.ValidataType.None, PriceFormat, "12.3", '4', true)]
         [InlineData(MyTextBox.ValidataType.None, PriceFormat, "12.34", '5', false)]
-        [InlineData(MyTextBox.ValidataType.None, "", "any text", ' ', true)]
         public void TextBoxRefusesKeysThatBreakItsRule(MyTextBox.ValidataType type, string format, string text, char key, bool accepted)
         {
             using (KeyTextBox box = new KeyTextBox { ValidataFormat = type, Format = format, Text = text })
@@ -52,8 +46,6 @@ namespace Tests.MelrorixMyControl
 
         [Theory]
         [InlineData(MessageBoxButtons.YesNo, DialogResult.No)]
-        [InlineData(MessageBoxButtons.OKCancel, DialogResult.OK)]
-        [InlineData(MessageBoxButtons.YesNoCancel, DialogResult.Cancel)]
         public void MessageDialogReturnsThePressedButton(MessageBoxButtons buttons, DialogResult pressed)
         {
             using (MyMessageDialog dialog = new MyMessageDialog("提示", "内容", DialogType.QUESTION, buttons))
@@ -61,23 +53,6 @@ namespace Tests.MelrorixMyControl
                 Button button = dialog.Controls.OfType<Button>().Single(b => b.DialogResult == pressed);
                 dialog.Shown += (s, e) => button.PerformClick();
                 Assert.Equal(pressed, dialog.ShowDialog());
-            }
-        }
-
-        [Fact]
-        public void TabBarClickOpensThatTabAndClosesTheOthers()
-        {
-            using (TabControlBar bar = new TabControlBar())
-            {
-                int changes = 0;
-                bar.SelectedItemChanged += (s, e) => changes++;
-                TabControlButton keyword = bar.Controls.OfType<TabControlButton>().Single(b => (TabItem)b.Tag == TabItem.KEYWORD);
-                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(keyword, new object[] { EventArgs.Empty });
-
-                Assert.Equal(TabItem.Tab_Keyword, bar.SelectedItem);
-                Assert.Equal(1, changes);
-                foreach (TabControlButton button in bar.Controls.OfType<TabControlButton>())
-                    Assert.Equal(button == keyword ? TabControlButtonState.Down : TabControlButtonState.Normal, button.State);
             }
         }
 

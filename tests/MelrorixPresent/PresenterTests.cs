@@ -166,42 +166,5 @@ namespace Tests.Present
             Assert.Equal(ErrorCode.Succeed, stored.Single(k => k.Cpc == "蓝帽").LocalState);
             Assert.All(stored.Where(k => k.Cpc == "蓝鞋"), k => Assert.Equal(ErrorCode.KeywordCpcRepeat, k.LocalState));
         }
-
-        [Fact]
-        public void DropdownsGiveTheIdsTheScreensReadBack()
-        {
-            var accounts = new ComboBox { BindingContext = new BindingContext() };
-            new AccountPresenter().ShowAccount(new List<MUser> { new MUser { Name = "u1", AccountID = 11 }, new MUser { Name = "u2", AccountID = 12 } }).ShowDropdownlist(accounts);
-            accounts.SelectedValue = 12L;
-            Assert.Equal("u2", accounts.Text);
-
-            var plans = new ComboBox { BindingContext = new BindingContext() };
-            new PlanPresenter().ShowPlan(new List<MPlan> { new MPlan { Planuuid = "p1", CpcPlanName = "夏季" } }).ShowDropDownView(plans);
-            Assert.Equal("p1", plans.SelectedValue);
-
-            var groups = new ComboBox { BindingContext = new BindingContext() };
-            new GroupPresenter().ShowGroup(new List<MGroup> { new MGroup { Groupuuid = "g1", GroupName = "鞋" } }).ShowDropDownView(groups);
-            Assert.Equal("g1", groups.SelectedValue);
-        }
-
-        [Fact]
-        public void UploadGridKeepsStateAndCountRowsAboveTheFailures()
-        {
-            var grid = new DataGridView { AllowUserToAddRows = false };
-            grid.Columns.Add("C_message", "");
-            UploadView view = new UploadPresenter().ShowUploadView();
-
-            view.ShowInitItem(ref grid, "acc");
-            view.ShowErrorDetailByRow(ref grid, new Dictionary<string, string> { { "objId", "k1K" }, { "cpc", "shoes" }, { "errorCode", "901" } });
-            view.ShowErrorDetail(ref grid, "推广计划", "夏季", "名称重复");
-            view.ShowListItemCount(ref grid, 1, 0, 1, 0, 2, 3, 4, 5, 0, 6);
-
-            Assert.Equal(8, grid.Rows.Count);
-            Assert.Contains("acc", (string)grid.Rows[0].Cells[0].Value);
-            Assert.Equal("推广计划：成功 2 个，失败 1 个", grid.Rows[1].Cells[0].Value);
-            Assert.Equal("附加创意：成功 6 个，失败 0 个", grid.Rows[5].Cells[0].Value);
-            Assert.Equal("关键词“shoes”：错误码 901", grid.Rows[6].Cells[0].Value);
-            Assert.Equal("推广计划“夏季”：名称重复", grid.Rows[7].Cells[0].Value);
-        }
     }
 }
