@@ -6,11 +6,14 @@ using System.Linq;
 using System.Text;
 using Melrorix.Windows;
 using Melrorix.Windows.MyClass;
+using Melrorix.Windows.MyClass.KRWordLogic;
 using Melrorix.Windows.MyClass.UpdateDB;
 using RENNOTIA.API.Melrorix;
+using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.Bll;
 using RENNOTIA.DalSqlite.Common;
 using RENNOTIA.Model;
+using RENNOTIA.Model.Common;
 using Tests.APIMelrorix;
 using Tests.Bll;
 using Xunit;
@@ -119,6 +122,70 @@ namespace Tests.Windows
             {
                 Assert.Equal(1, BUpdateDB.SelectCount(key, "select count(1) from [sqlite_master] where tbl_name = 'Group' and sql like '%" + column + "%'"));
             }
+        }
+    }
+
+    /// <summary>
+    /// The jobs that ask the ad platform stand-in and show its answer, through the classes that the
+    /// screens use, called as the screens call them for the current user.
+    /// </summary>
+    [Collection("AdPlatform")]
+    public class PlatformQueryTests : IDisposable
+    {
+        private readonly MUser user = BUser.CurrentUser;
+
+        public PlatformQueryTests(AdPlatformFixture platform)
+        {
+            BUser.CurrentUser = new MUser { Name = "demo", Password = "demo123", Role = MyRole.User, LoginTime = DateTime.Now, AccountID = 1001 };
+        }
+
+        public void Dispose()
+        {
+            BUser.CurrentUser = user;
+        }
+
+        [Fact]
+        public void RecommendationsAreWordsTheAccountLacksByLevelAndSeed()
+        {
+            var header = new MyAuthHeader(BUser.LoginUserDicsGet(BUser.CurrentUser));
+            var query = new MyKRQueryModel();
+
+            // Another account's "玫瑰花束" (800 impressions: the middle level) shares characters with the seed and with the account's words.
+            KRResultType seed = new SeedWordsKR(header, query, new List<string> { "玫瑰" }).GetKRWordsModel().Single();
+            Assert.Equal(new object[] { "玫瑰花束", "玫瑰", 2 }, new object[] { seed.Word, seed.SeedWord, seed.BroadPV });
+            Assert.Equal(new[] { "玫瑰花束" }, new CustomWordsKR(header, query).GetKRWordsModel().Select(r => r.Word));
+            query.ExcludeKeywords = new List<string> { "花束" };
+            Assert.Empty(new CustomWordsKR(header, query).GetKRWordsModel());
+        }
+
+        [Fact]
+        public void ReportDownloadGivesTheAccountsDays()
+        {
+            // As the report dialog downloads each report: request, wait, download, unpack, read.
+            var service = new MyReportService(BUser.LoginUserDicsGet(BUser.CurrentUser));
+            var range = new DateTimePair { BeginDate = new DateTime(2024, 3, 1), EndDate = new DateTime(2024, 3, 2) };
+            string fileName = null, folder, file;
+            string url = service.GetReportFilePath(service.GetReportType(null, ReportType.Account, range), ref fileName);
+            url = service.SaveReportFile(url, fileName, out folder);
+            Assert.True(RENNOTIA.Common.MyZipCode.UnMakeGZipFile(url, Path.Combine(folder, fileName), fileName, out file, true));
+
+            List<MReportDay> days = new ReadCSV(BUser.CurrentUser.AccountID, "demo").GetReportAccountDay(file);
+
+            Assert.Equal(new[] { "2024-03-01 45.6 42 1500", "2024-03-02 33.9 30 1000" },
+                days.Select(d => string.Format("{0:yyyy-MM-dd} {1} {2} {3}", d.RDateTime, d.RCost, d.RClick, d.RImpression)));
+        }
+
+        [Fact]
+        public void PagePreviewShowsTheSearchedWordsAdsPageByPage()
+        {
+            // As the preview form asks for a computer page in 北京 for an account without city targeting.
+            var header = new MyAuthHeader(BUser.LoginUserDicsGet(BUser.CurrentUser));
+            string province = PopualizeRegion.GetProvinceCodeForDaphane("北京", false), first, second;
+
+            Assert.False(new ServicePagePreview().GetPagePreview(header, "玫瑰花", province, "", 1, out first).IsFail);
+            Assert.False(new ServicePagePreview().GetPagePreview(header, "玫瑰花", province, "", 2, out second).IsFail);
+            Assert.Contains("玫瑰花同城速递", first);
+            Assert.DoesNotContain("玫瑰花同城速递", second);
         }
     }
 
