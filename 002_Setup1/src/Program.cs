@@ -55,13 +55,17 @@ namespace Setup1
         }
 
         /// <summary>
-        /// 把安装程序所在目录里的程序文件复制到安装目录
+        /// 把安装程序所在目录里的程序文件（连同子目录，如DB\Template）复制到安装目录
         /// </summary>
         public static void Install()
         {
-            Directory.CreateDirectory(StepFactory.SystemPath);
-            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
-                File.Copy(file, Path.Combine(StepFactory.SystemPath, Path.GetFileName(file)), true);
+            string from = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
+            foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            {
+                string to = Path.Combine(StepFactory.SystemPath, file.Substring(from.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.Copy(file, to, true);
+            }
             StepFactory.InstallComplete = true;
         }
 

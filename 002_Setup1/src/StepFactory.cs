@@ -115,7 +115,7 @@ namespace Setup1
             // afterwards so that it stores this value.
             if (DeskTop || StarMenu || AutoRun || TaskBar)
             {
-                AutoRun = LinkManager.Link.CreateAutoRun(AutoRun);
+                AutoRun = LinkManager.Link.CreateDeskTop();
             }
 
             WriteSystemConfig();
@@ -124,8 +124,14 @@ namespace Setup1
             {
                 Process p = new Process();
                 p.StartInfo.UseShellExecute = true;
-                // The executable is expected directly under SystemPath.
-                p.StartInfo.FileName = Path.Combine(SystemPath, "搜狗推广管家.exe");
+                // The executable is expected directly under SystemPath; under Mono it is started
+                // through the mono runtime, as MyMainForm.CheckUpdate starts the updater.
+                p.StartInfo.FileName = Path.Combine(SystemPath, "talvatra.exe");
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    p.StartInfo.Arguments = "\"" + p.StartInfo.FileName + "\"";
+                    p.StartInfo.FileName = "mono";
+                }
                 p.Start();
             }
         }

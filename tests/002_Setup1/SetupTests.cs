@@ -18,11 +18,22 @@ namespace Tests.Setup1Tests
         }
 
         [Fact]
-        public void InstallAndComplete_WriteProgramSettingsAndStartupLink()
+        public void Install_CopiesTheProgramWithItsSubfolders()
+        {
+            StepFactory.SystemPath = Path.Combine(Path.GetTempPath(), "melrorix-setup-" + Guid.NewGuid().ToString("N"));
+            Program.Install();
+
+            Assert.True(File.Exists(Path.Combine(StepFactory.SystemPath, "talvatra.exe")));
+            Assert.True(File.Exists(Path.Combine(StepFactory.SystemPath, "DB", "Template", "批量新增.xls")));
+            Directory.Delete(StepFactory.SystemPath, true);
+        }
+
+        [Fact]
+        public void InstallAndComplete_WriteProgramSettingsAndDesktopLink()
         {
             string root = Path.Combine(Path.GetTempPath(), "melrorix-setup-" + Guid.NewGuid().ToString("N"));
-            string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "config"));
+            string desktop = Environment.GetEnvironmentVariable("XDG_DESKTOP_DIR");
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Path.Combine(root, "Desktop"));
             StepFactory.SystemPath = Path.Combine(root, "MelrorixEditor");
             StepFactory.StarMenu = false;
             StepFactory.Run = false;
@@ -35,14 +46,14 @@ namespace Tests.Setup1Tests
             }
             finally
             {
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+                Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", desktop);
             }
 
             Assert.True(File.Exists(Path.Combine(StepFactory.SystemPath, "Setup1.exe")));
             string setting = File.ReadAllText(Path.Combine(StepFactory.SystemPath, "Setting.xml"));
             Assert.Contains("<Language>zh_CHS</Language>", setting);
             Assert.Contains("<AutoRun>true</AutoRun>", setting);
-            Assert.Contains(Path.Combine(StepFactory.SystemPath, "talvatra.exe"), File.ReadAllText(Path.Combine(root, "config", "autostart", "talvatra.desktop")));
+            Assert.Contains(Path.Combine(StepFactory.SystemPath, "talvatra.exe"), File.ReadAllText(Path.Combine(root, "Desktop", "talvatra.desktop")));
             Directory.Delete(root, true);
         }
     }

@@ -42,6 +42,24 @@ namespace Melrorix.Windows.MyClass
                 return false;
             }
         }
+        /// <summary>
+        /// Makes the desktop shortcut to the executable in the application base directory; returns
+        /// whether it did.
+        /// </summary>
+        public bool CreateDeskTop()
+        {
+            try
+            {
+                string strFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "talvatra.exe");
+                string lnkFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), "talvatra" + ".lnk");
+                this.CreateLink(strFile, lnkFile);
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
         private void CreateLink(string targetPath, string shellLink)
         {            
             // Writes a shortcut with no arguments whose working directory is the application base,

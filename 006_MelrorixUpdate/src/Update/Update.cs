@@ -239,7 +239,9 @@ namespace Melrorix.Update.Update
                          new AsyncCallback(AsyncReadCallback),
                          state);
 
-                    if (!state.ReadHandle.WaitOne(new TimeSpan(0, 2, 0), true))
+                    // A wait left over from reads that ended inline times out after the download has
+                    // finished and its file is closed: that is no failure.
+                    if (!state.ReadHandle.WaitOne(new TimeSpan(0, 2, 0), true) && state.FileStream.CanWrite)
                     {
                         _success = false;
                         state.CompleteHandle.Set();
