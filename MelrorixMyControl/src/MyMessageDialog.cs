@@ -56,6 +56,8 @@ namespace Melrorix.MyControl
                 MyButton button = new MyButton();
                 button.Text = ButtonText(result);
                 button.DialogResult = result;
+                // A DialogResult closes only a box shown with ShowDialog; one shown with Show is closed here.
+                button.Click += (s, e) => { if (!Modal) Close(); };
                 button.Bounds = new Rectangle(x, ClientSize.Height - 36, 72, 24);
                 Controls.Add(button);
                 if (result == DialogResult.OK || result == DialogResult.Yes)
