@@ -13,7 +13,7 @@ namespace Melrorix.Windows
 {
     /// <summary>
     /// Input step of a two-step wizard. Next hides this dialog and opens MyExtraideasChecking with
-    /// the parsed lines, the chosen targets and the replace flag.
+    /// the parsed lines, the chosen targets and the replace flag, and ends with that dialog's result.
     /// </summary>
     public class MyExtraideaAdds : MyDialogForm
     {
@@ -108,7 +108,7 @@ namespace Melrorix.Windows
                     this.groupuuids = new List<string>();
                 }
                 this.Hide();
-                new MyExtraideasChecking(grpSelectionTreeView.GetModel().Planuuids, groupuuids, getInputLines(), checkBox_ReplaceAll.Checked).ShowDialog(this);
+                DialogResult = new MyExtraideasChecking(grpSelectionTreeView.GetModel().Planuuids, groupuuids, getInputLines(), checkBox_ReplaceAll.Checked).ShowDialog(this);
             }
             else
             {

@@ -40,6 +40,7 @@ namespace Melrorix.Windows
             InitializeComponent();
             this.inputLines = inputLines;
             this.replaceAll = replaceAll;
+            this.planuuids = planuuids;
             this.groupuuids = groupuuids;
             if (groupuuids == null || groupuuids.Count == 0)
             {
@@ -452,12 +453,12 @@ namespace Melrorix.Windows
             // before showing it again.
             if (MyExtraideaAdds2.instance == null)
             {
-                new MyExtraideaAdds2(extraideaAddList, successList, errorList, newGroupList, affectedGroupUuidSet, replaceAll).ShowDialog(Parent);
+                DialogResult = new MyExtraideaAdds2(extraideaAddList, successList, errorList, newGroupList, affectedGroupUuidSet, replaceAll).ShowDialog(this);
             }
             else
             {
                 MyExtraideaAdds2.instance.resetParams(extraideaAddList, successList, errorList, newGroupList, affectedGroupUuidSet, replaceAll);
-                MyExtraideaAdds2.instance.ShowDialog(Parent);
+                DialogResult = MyExtraideaAdds2.instance.ShowDialog(this);
             }
             // This form closes only after the review dialog returns, because ShowDialog blocks.
             MyTools.FormClose(this);
