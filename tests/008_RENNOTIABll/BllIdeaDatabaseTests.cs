@@ -234,6 +234,27 @@ namespace Tests.Bll
             Assert.True(BExtraidea.isHaveTag(key, OnlineType.Delete, new List<string> { first.Extraideauuid }));
         }
 
+        /// <summary>As the tab's delete and restore: DataValidation recounts only the device types it is given.</summary>
+        [Fact]
+        public void RevalidationClearsTheRemainingExtraideaOfEachDeviceTypeGiven()
+        {
+            MExtraidea pc = AddExtraidea(OnlineType.Default, "Roses"), pcAdded = AddExtraidea(OnlineType.Add, "Orchids");
+            var mobiles = new List<MExtraidea> { AddExtraidea(OnlineType.Default, "Lilies"), AddExtraidea(OnlineType.Add, "Tulips") };
+            mobiles.ForEach(x => x.DeviceType = (int)DeviceType.Mobile);
+            BExtraidea.Update(key, mobiles, null);
+            string[] groups = { group.Groupuuid };
+            BExtraidea.DataValidation(key, groups, DeviceType.Pc, DeviceType.Mobile);
+            Assert.Equal(ErrorCode.PCExtraideaExistMoreThanOne, Extraidea(pc.Extraideauuid).LocalState);
+            Assert.Equal(ErrorCode.MobileExtraideaExistMoreThanOne, Extraidea(mobiles[0].Extraideauuid).LocalState);
+
+            BExtraidea.DeleteById(key, new[] { pcAdded.Extraideauuid, mobiles[1].Extraideauuid });
+            BExtraidea.DataValidation(key, groups, DeviceType.Pc);
+            Assert.Equal(ErrorCode.Succeed, Extraidea(pc.Extraideauuid).LocalState);
+            Assert.Equal(ErrorCode.MobileExtraideaExistMoreThanOne, Extraidea(mobiles[0].Extraideauuid).LocalState);
+            BExtraidea.DataValidation(key, groups, DeviceType.Pc, DeviceType.Mobile);
+            Assert.Equal(ErrorCode.Succeed, Extraidea(mobiles[0].Extraideauuid).LocalState);
+        }
+
         [Theory]
         [InlineData("http://www.shop.com/new", ErrorCode.Succeed)]
         [InlineData("http://www.other.com/new", ErrorCode.ExtraideaSubchainUrlDomainInvalid)]

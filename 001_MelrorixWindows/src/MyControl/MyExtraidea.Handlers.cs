@@ -351,7 +351,7 @@ namespace Melrorix.Windows.MyControl
                 change(extraideas, removed, changed);
                 if (removed.Count > 0) BExtraidea.DeleteById(aDbkey, removed.ToArray());
                 List<string> groups = extraideas.Select(x => x.Groupuuid).Distinct().ToList();
-                BExtraidea.DataValidation(aDbkey, groups.ToArray());
+                BExtraidea.DataValidation(aDbkey, groups.ToArray(), MelrorixEnum.DeviceType.Pc, MelrorixEnum.DeviceType.Mobile);
                 lock (BExtraidea.bindingDataKey)
                 {
                     foreach (string uuid in uuids) BExtraidea.bindingDataKey.Remove(uuid);
