@@ -356,6 +356,9 @@ namespace Melrorix.Windows.MyControl
                 case "C_GroupStatus":
                     e.Value = GetValue.StatusValue(e.Value);
                     break;
+                case "C_ShadowIdea":
+                    if (e.Value.ToString() != string.Empty) e.Value = GetValue.StatusValue(e.Value);
+                    break;
                 case "C_Pause":
                     if (e.Value.ToString() == AppSetting.KeywordPauseTrueString || e.Value.ToString() == AppSetting.KeywordPauseFalseString) break;
                     e.Value = KeywordValue.PauseValue(e.Value);
