@@ -44,7 +44,17 @@ namespace Tests.APIMelrorix
             Assert.False(service.UpdateAccount(Demo, ref info).IsFail);
             service.GetAccountInfo(Demo, out info);
             Assert.Equal(150, info.budget);
-            Assert.Equal(new[] { "flowers.example.com" }, info.domains);
+            Assert.Equal(new[] { "http://flowers.example.com" }, info.domains);
+        }
+
+        [Fact]
+        public void AccountDomainsRefuseAUrlOutsideThem()
+        {
+            MAccount account = null;
+            Assert.False(new ServiceAccount().GetAccountInfo(Demo, ref account).IsFail);
+            // As the batch idea check: a URL must lie on one of the account's domains.
+            Assert.True(RENNOTIA.Common.MyTools.ValidateDomain(account.domains, "http://flowers.example.com/rose", true));
+            Assert.False(RENNOTIA.Common.MyTools.ValidateDomain(account.domains, "http://other.example.org/rose", true));
         }
 
         [Theory]
