@@ -35,6 +35,8 @@ namespace Melrorix.Windows
         private Dictionary<String, int> _dExtraideasCount = new Dictionary<String, int>();
         private Dictionary<String, int> _dKeywordCount = new Dictionary<String, int>();
 
+        private int failedPlansCount;
+        private int failedGroupsCount;
         private int failedKeysCount;
         private int failedIdeasCount;
         private int failedExtrasCount;
@@ -216,9 +218,8 @@ namespace Melrorix.Windows
             //Validate Extraidea
             PassedExtraIdea = GetValidateExtraIdeas(this._plans, failedPlan, failedGroup);
 
-            // Plans and groups add only the entries recorded in failedPlan and failedGroup, which
-            // are new items only; keywords, ideas and extra ideas add every rejection.
-            FailedTotal = failedKeysCount + failedIdeasCount + failedExtrasCount + failedGroup.Count + failedPlan.Count;
+            // Every rejection counts, of new and changed items alike.
+            FailedTotal = failedKeysCount + failedIdeasCount + failedExtrasCount + failedGroupsCount + failedPlansCount;
 
             passTotal = PassedPlan.Count + PassedGroup.Count + PassedIdea.Count + PassedExtraIdea.Count + PassedKey.Count;
 
@@ -420,7 +421,7 @@ namespace Melrorix.Windows
                     }
                     count++;
                     // Only failed new plans are recorded, and every later loader receives this
-                    // list; a failed update or delete is reported but not recorded.
+                    // list; a failed update or delete is counted and listed, its children still go.
                     if (MelrorixEnum.OnlineType.Add == p.Tag)
                     {
                         failedPlan.Add(p.Planuuid);
@@ -444,6 +445,7 @@ namespace Melrorix.Windows
                 // plans, the third gives 300 / 7 = 42.
                 this._backWorker.ReportProgress(((++indexCount) * 100) / planList.Count);
             }
+            this.failedPlansCount = count;
             return planPass;
         }
 
@@ -499,6 +501,7 @@ namespace Melrorix.Windows
                 );
                 this._backWorker.ReportProgress(((++indexCount) * 100) / groupList.Count);
             }
+            this.failedGroupsCount = count;
             return groupPass;
         }
 

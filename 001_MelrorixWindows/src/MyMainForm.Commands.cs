@@ -205,7 +205,7 @@ namespace Melrorix.Windows
         private void myRibbon_AccountUploadEvent(object sender, EventArgs e)
         {
             // Each account has a database of its own: all its plans.
-            using (MyCheck check = new MyCheck(BPlan.GetListIndex(BUser.CurrentDBKey, null), BAccount.CurrentAccount) { TopLevel = false })
+            using (MyCheck check = new MyCheck(BPlan.GetPlanByAccountID(BUser.CurrentDBKey, BAccount.CurrentAccount.AccountID), BAccount.CurrentAccount) { TopLevel = false })
             using (MyDialogForm host = PageHost("上传更新", check, 40))
             {
                 Panel bottom = new Panel { Dock = DockStyle.Bottom, Height = 40 };
@@ -224,7 +224,9 @@ namespace Melrorix.Windows
                     check.Hide();
                     upload.Show();
                 };
-                check.Show();
+                // Shown once the dialog is up: Mono's ShowDialog disables the forms already open,
+                // the page among them, whose clicks then go to the dialog.
+                host.Shown += (s, a) => check.Show();
                 host.ShowDialog(this);
             }
             OpenAccount();

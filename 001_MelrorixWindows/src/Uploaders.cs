@@ -32,30 +32,46 @@ namespace Melrorix.Windows
     }
 
     /// <summary>
-    /// Builds the uploader of one plan; the plan's groups, keywords and ideas go up through their own uploaders.
+    /// Builds the uploader of one plan; the plan's groups, keywords and ideas go up through their own uploaders,
+    /// and the lists handed in here get the plan's id once it is up.
     /// </summary>
     class PlanUploadCreator : IUploadCreator
     {
         MPlan _plan;
+        List<MGroup> _groups;
+        List<MKeyWord> _keys;
+        List<MIdea> _ideas;
+        List<MExtraidea> _exideas;
         public PlanUploadCreator(MPlan plan, List<MGroup> groups, List<MKeyWord> keys, List<MIdea> ideas, List<MExtraidea> exideas)
         {
             _plan = plan;
+            _groups = groups;
+            _keys = keys;
+            _ideas = ideas;
+            _exideas = exideas;
         }
-        public IUploader CreateUploader(bool isFirst) { return new PlanUploader(_plan, isFirst); }
+        public IUploader CreateUploader(bool isFirst) { return new PlanUploader(_plan, isFirst) { Groups = _groups, Keywords = _keys, Ideas = _ideas, Extraideas = _exideas }; }
         public IChecker CreateChecker() { return null; }
     }
 
     /// <summary>
-    /// Builds the uploader of a batch of groups; their keywords and ideas go up through their own uploaders.
+    /// Builds the uploader of a batch of groups; their keywords and ideas go up through their own uploaders,
+    /// and the lists handed in here get their group's id once it is up.
     /// </summary>
     class GroupUploaderCreator : IUploadCreator
     {
         List<MGroup> _groups;
+        List<MKeyWord> _keys;
+        List<MIdea> _ideas;
+        List<MExtraidea> _exideas;
         public GroupUploaderCreator(List<MGroup> groups, List<MKeyWord> keys, List<MIdea> ideas, List<MExtraidea> exideas)
         {
             _groups = groups;
+            _keys = keys;
+            _ideas = ideas;
+            _exideas = exideas;
         }
-        public IUploader CreateUploader(bool isFirst) { return new GroupUploader(_groups, isFirst); }
+        public IUploader CreateUploader(bool isFirst) { return new GroupUploader(_groups, isFirst) { Keywords = _keys, Ideas = _ideas, Extraideas = _exideas }; }
         public IChecker CreateChecker() { return null; }
     }
 

@@ -4,6 +4,8 @@ using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
+using System.Windows.Forms;
 using Melrorix.Windows;
 using Melrorix.Windows.MyClass;
 using Melrorix.Windows.MyClass.UpdateDB;
@@ -170,6 +172,39 @@ namespace Tests.Windows
             }
         }
 
+        [Fact]
+        public void NewGroupGoesUpAndItsKeywordsFollowUnderItsId()
+        {
+            DBKey key = BllDb.NewKey();
+            MUser user = BUser.CurrentUser;
+            BUser.CurrentUser = new MUser { Name = "demo", Password = "demo123", Role = MyRole.User, LoginTime = DateTime.Now, AccountID = long.Parse(key.Key) };
+            try
+            {
+                // A new group of plan 2001 (no id yet: its keywords stand under "g0") with two new
+                // keywords, handed to the group's uploader as the upload hands a batch on.
+                string name = "百合" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                var group = new MGroup { Groupuuid = "g0", Planuuid = "p1", CpcPlanId = 2001, GroupName = name, MaxPrice = 1.3, Tag = OnlineType.Add };
+                BGroup.Insert(key, group, null);
+                var keys = new List<MKeyWord> { NewKeyword(key, 0, name + "花束"), NewKeyword(key, 0, "香水" + name) };
+                var groups = new List<MGroup> { group };
+                new GroupUploaderCreator(groups, keys, new List<MIdea>(), new List<MExtraidea>()).CreateUploader(true).Add();
+                Assert.True(group.GroupID > 0);
+                new KeywordUploaderCreator(keys).CreateUploader(false).Add();
+
+                // Locally and on the platform the keywords have their ids, under the group's new id.
+                List<MKeyWord> stored = BKeyWord.GetKeywordByKeyworduuids(key, keys.Select(k => k.KeyWorduuid).ToList());
+                Assert.Equal(new[] { group.GroupID, group.GroupID }, stored.Select(k => k.GroupID));
+                RENNOTIA.API.Melrorix.CpcService.CpcType[] read = null;
+                new RENNOTIA.API.Melrorix.Servers.ServiceCpc().GetCpcByCpcId(AdPlatformFixture.User(), stored.Select(k => k.CpcId).ToArray(), 0, ref read);
+                Assert.Equal(keys.Select(k => k.Cpc).OrderBy(c => c), read.Where(k => k.cpcGrpId == group.GroupID).Select(k => k.cpc).OrderBy(c => c));
+                new GroupUploaderCreator(groups, keys, new List<MIdea>(), new List<MExtraidea>()).CreateUploader(false).Delete();
+            }
+            finally
+            {
+                BUser.CurrentUser = user;
+            }
+        }
+
         private static MKeyWord NewKeyword(DBKey key, long groupId, string cpc)
         {
             var kw = new MKeyWord
@@ -179,6 +214,52 @@ namespace Tests.Windows
             };
             BKeyWord.Insert(key, kw, null);
             return kw;
+        }
+    }
+
+    /// <summary>
+    /// The check of 上传更新: a changed plan whose name breaks the rule is counted and listed as
+    /// failed, with its reason, and held back; the valid change passes.
+    /// </summary>
+    [Collection("AdPlatform")]
+    public class CheckTests
+    {
+        [Fact]
+        public void FailedChangedPlanIsCountedListedAndHeldBack()
+        {
+            DBKey key = BllDb.NewKey();
+            long accountId = long.Parse(key.Key);
+            var account = new MAccount { Accountuuid = "a1", AccountID = accountId, AccountName = "花店", Regions = new int[0], ExcludeIps = new string[0] };
+            new RENNOTIA.DalSqlite.DAccount().Insert(key, new List<MAccount> { account }, null);
+            var good = new MPlan { Planuuid = BPlan.NewUUID(key), Accountuuid = "a1", AccountID = accountId, CpcPlanId = 2001, CpcPlanName = "鲜花速递", Budget = 66, MobilePriceRate = 1, Tag = OnlineType.Update };
+            BPlan.Insert(key, good);
+            var bad = new MPlan { Planuuid = BPlan.NewUUID(key), Accountuuid = "a1", AccountID = accountId, CpcPlanId = 2002, CpcPlanName = new string('绿', 19), Budget = 100, MobilePriceRate = 1, Tag = OnlineType.Update };
+            BPlan.Insert(key, bad);
+            MAccount current = BAccount.CurrentAccount;
+            BAccount.CurrentAccount = account;
+            SynchronizationContext context = SynchronizationContext.Current;
+            try
+            {
+                using (MyCheck check = new MyCheck(BPlan.GetPlanByAccountID(key, accountId), account))
+                {
+                    // The worker's completion comes back to the check's own thread (see FormContext).
+                    IntPtr created = check.Handle;
+                    SynchronizationContext.SetSynchronizationContext(new FormContext(check));
+                    check.OnCheckFinished += (s, e) => check.Close();
+                    check.ShowDialog();
+
+                    Assert.Equal(new[] { good.Planuuid }, check.PassedPlan.Select(p => p.Planuuid));
+                    Assert.Equal("不可发布的更改(1)", check.Controls.Find("tabControlButton2", true).Single().Text);
+                    DataGridView failed = (DataGridView)check.Controls.Find("dgv_fail", true).Single();
+                    Assert.Equal("推广计划更改：1", failed.Rows[1].Cells[0].Value);
+                    Assert.StartsWith("推广计划 " + bad.CpcPlanName + ":", (string)failed.Rows[6].Cells[0].Value);
+                }
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+                BAccount.CurrentAccount = current;
+            }
         }
     }
 }
