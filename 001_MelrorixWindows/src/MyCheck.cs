@@ -204,7 +204,7 @@ namespace Melrorix.Windows
             List<string> failedPlan = new List<string>();
             // Order matters: plans run first so failedPlan is filled before groups are loaded, and
             // groups run before the rest so failedGroup is filled. failedPlan holds Planuuid
-            // values, failedGroup holds GroupID strings.
+            // values, failedGroup Groupuuid values, as the loaders read them.
             List<string> failedGroup = new List<string>();
 
             //Validate Plan
@@ -484,7 +484,7 @@ namespace Melrorix.Windows
                     {
                         // As with plans, only failed new groups are recorded for the later
                         // loaders.
-                        failedGroup.Add(g.GroupID.ToString());
+                        failedGroup.Add(g.Groupuuid);
                     }
                     this.dgv_fail.BeginInvoke(
                         new MyControlDelegate.DisplayHandler(
