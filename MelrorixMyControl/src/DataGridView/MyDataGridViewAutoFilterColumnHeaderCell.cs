@@ -76,12 +76,14 @@ namespace Melrorix.MyControl
         /// <summary>Opens form as a drop-down under this header; the form closes it through its Popup.</summary>
         public void ShowFilterPopupWindow(FilterPopupForm form)
         {
+            ToolStripDropDown dropDown = new ToolStripDropDown();
+            // Scales the form to the drop-down's font now, as it will be shown, so the sizes below hold.
+            form.Font = dropDown.Font;
             ToolStripControlHost host = new ToolStripControlHost(form);
             host.AutoSize = false;
             host.Margin = Padding.Empty;
             host.Padding = Padding.Empty;
             host.Size = form.Size;
-            ToolStripDropDown dropDown = new ToolStripDropDown();
             dropDown.AutoSize = false;
             dropDown.Padding = Padding.Empty;
             dropDown.Items.Add(host);
