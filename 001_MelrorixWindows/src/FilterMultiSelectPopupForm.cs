@@ -91,6 +91,7 @@ namespace Melrorix.Windows
             switch (tabType)
             {
                 case EMAdvanceSearchType.Keyword:
+                case EMAdvanceSearchType.ConditionFilter:
                     if (BKeyWord.CurrentFilters.ContainsKey(columnName))
                     {
                         result = BKeyWord.CurrentFilters[columnName];
@@ -103,6 +104,7 @@ namespace Melrorix.Windows
                     }
                     break;
                 case EMAdvanceSearchType.Extraidea:
+                case EMAdvanceSearchType.ExtraideaList:
                     if (BExtraidea.CurrentFilters.ContainsKey(columnName))
                     {
                         result = BExtraidea.CurrentFilters[columnName];

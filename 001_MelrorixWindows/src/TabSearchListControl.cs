@@ -72,9 +72,10 @@ namespace Melrorix.Windows
             ClearFilters();
         }
 
+        /// <summary>Drawn the compatible way: under Mono, TextRenderer leaves a bordered label's text out.</summary>
         private static Label NewLabel(string text)
         {
-            return new Label { Text = text, AutoSize = true, BorderStyle = BorderStyle.FixedSingle, Margin = new Padding(2), Padding = new Padding(2) };
+            return new Label { Text = text, AutoSize = true, BorderStyle = BorderStyle.FixedSingle, Margin = new Padding(2), Padding = new Padding(2), UseCompatibleTextRendering = true };
         }
     }
 }

@@ -1974,7 +1974,7 @@ namespace RENNOTIA.Bll
                             paraElemt.TabName = "Extraidea";
                             paraElemt.WhereName = "Extraideauuid";
                             paraElemt.JoinTabName = "ExtraideaSubchain";
-                            paraElemt.Condition = (ColumnSearchCondition)2;
+                            paraElemt.Condition = ColumnSearchCondition.In;
                             paraElemt.lstJoinElemt = new List<JoinElementType>();
                             if (item.Name.Contains("Name"))
                             {

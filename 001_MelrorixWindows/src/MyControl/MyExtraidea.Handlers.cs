@@ -28,7 +28,8 @@ namespace Melrorix.Windows.MyControl
         private void MyextraIdea_Load(object sender, EventArgs e)
         {
             TabListColumns.Sort(myDGV_extraIdea, columnNameTextDic, nameColumnSet, needMapColumnSet, numberColumnSet,
-                new[] { "C_PicUrl", "C_PlanName", "C_GroupName" },
+                new[] { "C_Subchain1Name", "C_Subchain1Url", "C_Subchain2Name", "C_Subchain2Url", "C_Subchain3Name", "C_Subchain3Url",
+                    "C_Subchain4Name", "C_Subchain4Url", "C_Subchain5Name", "C_Subchain5Url", "C_PicUrl", "C_PlanName", "C_GroupName" },
                 new[] { "C_SubchainStatus", "C_PicStatus", "C_Pause", "C_Validity", "C_DeviceType" },
                 new string[0]);
             // textBox_Leave tells the edited value by Tag.

@@ -14,6 +14,8 @@ namespace Melrorix.MyControl
 
         public event FilterClickedEventHandler FilterClicked;
 
+        private bool filterPressed;
+
         public MyDataGirdView()
         {
             DoubleBuffered = true;
@@ -41,6 +43,7 @@ namespace Melrorix.MyControl
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            filterPressed = false;
             if (e.Button == MouseButtons.Left)
             {
                 HitTestInfo hit = HitTest(e.X, e.Y);
@@ -51,6 +54,7 @@ namespace Melrorix.MyControl
                     Point inCell = new Point(e.X - bounds.X, e.Y - bounds.Y);
                     if (cell != null && cell.FilterEnabled && cell.FilterButtonBounds(bounds.Size).Contains(inCell))
                     {
+                        filterPressed = true;
                         if (FilterClicked != null)
                             FilterClicked(this, new DataGridViewCellMouseEventArgs(hit.ColumnIndex, -1, inCell.X, inCell.Y, e));
                         return;
@@ -58,6 +62,13 @@ namespace Melrorix.MyControl
                 }
             }
             base.OnMouseDown(e);
+        }
+
+        /// <summary>Mono still reports a filter button's press as a header click: it opens the filter and doesn't sort.</summary>
+        protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)
+        {
+            if (!filterPressed)
+                base.OnColumnHeaderMouseClick(e);
         }
     }
 }
