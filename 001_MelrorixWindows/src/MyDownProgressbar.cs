@@ -386,6 +386,7 @@ namespace Melrorix.Windows
                 BAccountDown.StartCancel = 0;
                 DownOver();
                 UpdateConfig.LoadingSmallAccount();
+                UpdateConfig.LoadingCityCode();
                 return;
             }
             if (aResult.State == EnumState.Failed)
@@ -749,6 +750,7 @@ namespace Melrorix.Windows
                     }
                     // Runs whatever the final state is, including Error.
                     UpdateConfig.LoadingSmallAccount();
+                    UpdateConfig.LoadingCityCode();
                     break;
             }
 

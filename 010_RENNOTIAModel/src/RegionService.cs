@@ -11,8 +11,8 @@ using System.Xml;
 namespace RENNOTIA.Model
 {
     /// <summary>
-    /// Static caches for region data. Each getter builds its table on first use and keeps it for
-    /// the process, so a later change to Regions is not seen by tables already built.
+    /// Static caches for region data. Each getter builds its table on first use and keeps it until
+    /// setRegion loads another region list (the platform's city list).
     /// </summary>
     public class RegionService
     {
@@ -259,6 +259,13 @@ namespace RENNOTIA.Model
                     }
 
                     regionList.Add(m);
+                }
+                // A list that replaces another drops the tables built from it; the first list is
+                // set while a getter builds its table.
+                if (region != null)
+                {
+                    iRegions = null; provinceCityDic = null; proviceCodeCityCodeDic = null;
+                    proviceStrCityStrDic = null; proviceStrCityCodeDic = null; cityCodeMap = null;
                 }
                 // The root uses code 1, which matches ALL_REG.
                 Regions = new ModelRegion() { Code = 1, Name = "所有地区", ModelRegions = regionList };

@@ -33,7 +33,7 @@ namespace Melrorix.Windows.Template
                 sw.WriteLine("<h2>账户：{0}</h2>", Html(TargetAccount.AccountName));
                 sw.WriteLine("<table><tr><th>账户预算</th><th>推广地域</th><th>IP排除</th></tr><tr><td>{0}</td><td>{1}</td><td>{2}</td></tr></table>",
                     TargetAccount.Budget == 0 ? "不限定" : TargetAccount.Budget.ToString(),
-                    Html(PlanValue.RegionsToString(TargetAccount.Regions)), Html(Join(TargetAccount.ExcludeIps)));
+                    Html(RegionService.GetAreaToString(TargetAccount.Regions)), Html(Join(TargetAccount.ExcludeIps)));
             }
             List<MPlan> plans = planuuids == null || planuuids.Count == 0 ? new List<MPlan>() : BPlan.GetPlanByUuids(TargetDbkey, planuuids);
             foreach (MPlan plan in plans)
@@ -45,7 +45,7 @@ namespace Melrorix.Windows.Template
                 sw.WriteLine("<tr><td>{0}</td><td>{1}</td><td>{2}</td><td>{3}</td><td>{4}</td><td>{5}</td><td>{6}</td></tr></table>",
                     plan.Budget == 0 ? "不限定" : plan.Budget.ToString(), plan.Pause ? "暂停" : "启用",
                     Html(PlanValue.ScheduleToString(plan.Schedule == null ? null : plan.Schedule.ToArray())),
-                    plan.IsAccountRegions == 1 ? "使用账户推广地域" : Html(PlanValue.RegionsToString(plan.Regions)),
+                    plan.IsAccountRegions == 1 ? "使用账户推广地域" : Html(RegionService.GetAreaToString(plan.Regions)),
                     Html(Join(plan.NegativeWords)), Html(Join(plan.ExactNegativeWords)), Html(Join(plan.ExcludeIps)));
 
                 List<string> chosen;
