@@ -239,6 +239,22 @@ namespace Tests.Windows
             Assert.Equal("好鞋", rows[5][Array.IndexOf(rows[0], "创意标题")]);
         }
 
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ExtraIdeaRowPutsItsSublinksUnderTheirHeaders(bool all)
+        {
+            MPlan plan = BPlan.GetPlanByUuids(key, model.Planuuids).Single();
+            BExtraidea.Insert(key, new MExtraidea { Planuuid = plan.Planuuid, Groupuuid = model.Groupuuids[plan.Planuuid][0], DeviceType = (int)DeviceType.Pc,
+                SubchainList = new List<MExtraideaSubchain> { new MExtraideaSubchain { Name = "情人节", Url = "http://a.com/v", Rank = 1 } },
+                PicList = new List<MExtraideaPic> { new MExtraideaPic { Pic = "", PicUrl = "" } } }, null);
+
+            string[][] rows = Export(all ? (IExport)new AllExport(model) : new BasicExport(model));
+
+            Assert.Equal("情人节", rows[6][Array.IndexOf(rows[0], "子链1名称")]);
+            Assert.Equal("http://a.com/v", rows[6][Array.IndexOf(rows[0], "子链1访问URL")]);
+        }
+
         [Fact]
         public void AllExportPutsEachRowsColumnsUnderTheHeader()
         {

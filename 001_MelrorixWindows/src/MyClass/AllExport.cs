@@ -275,7 +275,7 @@ namespace Melrorix.Windows.MyClass
                          RENNOTIA.Bll.ModelService.GroupValue.StatusStr(_group.Tag, Convert.ToInt32(_group.Status)), "\t",
                          RENNOTIA.Bll.ModelService.GroupValue.PauseStr(_group.Pause), "\t",
                          RENNOTIA.Bll.ModelService.GroupValue.MaxPriceStr(_group.MaxPrice));
-            record += "\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t";
+            record += "\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t";
 
             // The list is completed before the loops below, which index SubchainList up to the
             // chain count and always read PicList[0]. Both lists must be at least that long.

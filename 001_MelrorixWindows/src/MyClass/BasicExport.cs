@@ -263,7 +263,7 @@ namespace Melrorix.Windows.MyClass
                    "\t" + plan.CpcPlanName + "\t" + PlanValue.StatusStr(plan.Status, plan.Tag) + "\t" +
                    PlanValue.BudgetValue(Convert.ToInt64(plan.Budget)) + "\t" + plan.MobilePriceRate + "\t" + PlanValue.JoinUnionStr(plan.JoinUnion) + "\t" +
                    group.GroupName + "\t" + GroupValue.StatusStr(group.Tag, Convert.ToInt32(group.Status)) + "\t" + GroupValue.PauseStr(group.Pause) + "\t" +
-                   GroupValue.MaxPriceStr(group.MaxPrice) + "\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t";
+                   GroupValue.MaxPriceStr(group.MaxPrice) + "\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t";
 
             // Fills the chain and picture lists first, since the loops below index them up to the
             // chain count and take PicList[0].
