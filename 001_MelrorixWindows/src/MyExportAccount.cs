@@ -410,7 +410,7 @@ namespace Melrorix.Windows
                         // Only the first picture is exported, and every extension is expected to
                         // carry at least one; an empty PicList throws here.
                         dataRow["当前图片预览URL（选填）"] = extraidea.PicList[0].PicCdnUrl;
-                        dataRow["修改后的图片（选填）"] = BAccount.getLocalPath(extraidea.PicList[0].Pic);
+                        dataRow["修改后的图片（选填）"] = string.IsNullOrEmpty(extraidea.PicList[0].Pic) ? "" : BAccount.getLocalPath(extraidea.PicList[0].Pic);
                         dataRow["图片访问URL（选填）"] = extraidea.PicList[0].PicUrl;
 
                         dtPcExtraidea.Rows.Add(dataRow);
@@ -438,7 +438,7 @@ namespace Melrorix.Windows
                             }
                         }
                         dataRow["当前移动图片预览URL（选填）"] = extraidea.PicList[0].PicCdnUrl;
-                        dataRow["修改后的移动图片（选填）"] = BAccount.getLocalPath(extraidea.PicList[0].Pic);
+                        dataRow["修改后的移动图片（选填）"] = string.IsNullOrEmpty(extraidea.PicList[0].Pic) ? "" : BAccount.getLocalPath(extraidea.PicList[0].Pic);
                         dataRow["图片移动访问URL（选填）"] = extraidea.PicList[0].PicUrl;
 
                         dtMobileExtraidea.Rows.Add(dataRow);

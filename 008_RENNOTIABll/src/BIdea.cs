@@ -1071,11 +1071,12 @@ namespace RENNOTIA.Bll
                 modelToUpdateIdea.Title = item.IdeaTitle;
                 modelToUpdateIdea.Description1 = item.IdeaDescp1;
                 modelToUpdateIdea.Description2 = item.IdeaDescp2;
-                modelToUpdateIdea.ShowUrl = item.DisplayUrl;
+                // The check puts http:// before a show url written without it: the same url stays as stored.
+                modelToUpdateIdea.ShowUrl = MyTools.AddHttpHeader(modelToUpdateIdea.ShowUrl) == item.DisplayUrl ? modelToUpdateIdea.ShowUrl : item.DisplayUrl;
                 modelToUpdateIdea.VisitUrl = item.NavigateUrl;
-                // An empty mobile url cell keeps the stored value. A cell holding the literal "删除"
-                // clears it. Any other text replaces it.
-                modelToUpdateIdea.MobileShowUrl = string.IsNullOrEmpty(item.MobileDisplayUrl) ? modelToUpdateIdea.MobileShowUrl : (item.MobileDisplayUrl.Equals("删除") ? "" : item.MobileDisplayUrl);
+                // An empty mobile url cell keeps the stored value, as does the same show url. A cell
+                // holding the literal "删除" clears it. Any other text replaces it.
+                modelToUpdateIdea.MobileShowUrl = string.IsNullOrEmpty(item.MobileDisplayUrl) || MyTools.AddHttpHeader(modelToUpdateIdea.MobileShowUrl) == item.MobileDisplayUrl ? modelToUpdateIdea.MobileShowUrl : (item.MobileDisplayUrl.Equals("删除") ? "" : item.MobileDisplayUrl);
                 modelToUpdateIdea.MobileVisitUrl = string.IsNullOrEmpty(item.MobileNavigateUrl) ? modelToUpdateIdea.MobileVisitUrl : (item.MobileNavigateUrl.Equals("删除") ? "" : item.MobileNavigateUrl);
                 modelToUpdateIdea.UpdateTime = DateTime.Now;
                 // Local state is revalidated after the new text is applied, so it reflects the

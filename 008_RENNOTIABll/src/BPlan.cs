@@ -396,11 +396,14 @@ namespace RENNOTIA.Bll
                 {
                     mobilePriceRate = 0;
                 }
+                // The program's own export writes this text for a plan that follows the account's regions.
+                bool accountRegions = row[2].ToString().Trim() == Melrorix.Language.AppSetting.UseAccountRegions;
                 list.Add(new ModelImpPlanDTO()
                 {
                     PlanName = MyConvert.ReplaceChar(MyTools.ReplaceSpace(row[0].ToString().Trim())),
                     PlanBudget = MyConvert.ReplaceChar(MyConvert.ConvertFullToHalf(row[1].ToString())),
-                    PlanRegions = row[2].ToString().Trim(),
+                    PlanRegions = accountRegions ? string.Empty : row[2].ToString().Trim(),
+                    IsAccountRegions = accountRegions,
                     JoinUnion = row[3].ToString().Trim(),
                     MobilePriceRate = mobilePriceRate,
                     FailedReason = string.Empty,
@@ -472,6 +475,8 @@ namespace RENNOTIA.Bll
             foreach (ModelImpPlanDTO planImp in liPlans)
             {
                 List<string> reasons = new List<string>();
+                // A city-level account's regions are written by province with their cities, e.g. 广东(广州).
+                planImp.IsSmallAccount = MelrorixEnum.MySmallAccount.isSmallAccount(MyTools.MyToInt64(key.Key), "region_city");
                 if (!string.IsNullOrEmpty(planImp.PlanName) && !existing.ContainsKey(planImp.PlanName))
                 {
                     reasons.Add("推广计划[" + planImp.PlanName + "]不存在");
@@ -507,7 +512,7 @@ namespace RENNOTIA.Bll
             int budget;
             plan.Budget = int.TryParse(planImp.PlanBudget, out budget) ? budget : 0;
             plan.IsAccountRegions = (short)(planImp.IsAccountRegions || planImp.RegionID.Count == 0 ? 1 : 0);
-            plan.Regions = planImp.RegionID.ToArray();
+            plan.Regions = planImp.IsAccountRegions ? new int[0] : planImp.RegionID.ToArray();
             plan.JoinUnion = planImp.JoinUnion == "是";
             plan.MobilePriceRate = planImp.MobilePriceRate;
         }

@@ -1,14 +1,20 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
+using System.Threading;
+using System.Windows.Forms;
 using Melrorix.Windows;
 using Melrorix.Windows.MyClass;
 using Melrorix.Windows.MyClass.UpdateDB;
+using Melrorix.Windows.MyControl;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.Bll;
+using RENNOTIA.Common;
 using RENNOTIA.DalSqlite.Common;
 using RENNOTIA.Model;
 using Tests.APIMelrorix;
@@ -84,6 +90,96 @@ namespace Tests.Windows
         {
             var ex = Assert.Throws<Exception>(() => Import("推广计划名称,推广单元名称,关键词名称", "夏季,鞋,跑鞋", out _, out _));
             Assert.Equal("文件格式不支持", ex.Message);
+        }
+    }
+
+    /// <summary>
+    /// The program's own backup (导出账户信息(可导入), MyExportAccount) of the downloaded demo account,
+    /// read back and imported as 修改物料 sheet by sheet as MyImportFrame does.
+    /// </summary>
+    [Collection("AdPlatform")]
+    public class BackupRoundTripTests
+    {
+        public BackupRoundTripTests(AdPlatformFixture platform) { }
+
+        private static object Member(object o, string name, object value = null)
+        {
+            FieldInfo f = o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+            if (value != null) f.SetValue(o, value);
+            return f.GetValue(o);
+        }
+
+        [Fact]
+        public void BackupImportsBackChangingOnlyTheEditedBudgetAndPrice()
+        {
+            // Demo as added (its platform features loaded) and downloaded into its own database, which
+            // the download clears first: a plan on the account's regions, a show url without http://,
+            // an extra idea without picture.
+            BUser.GetSmallAcount(1001);
+            DBKey key = BllDb.NewKey();
+            key.Key = "1001";
+            var done = new ManualResetEvent(false);
+            var down = new BAccountDown();
+            down.AsyncDownCallback += (h, e) => { if (e.State == EnumState.Failed || e.State == EnumState.End && e.ProgressType == EnumProgressType.Complete) done.Set(); };
+            down.BeginDownLoadFile(AdPlatformFixture.User(), key, new long[0], true, Guid.NewGuid().ToString("N"), "示例花店",
+                new DataDownLoadType { IsKwdDown = true, IsIdeaDown = true, IsExtraideaDown = true });
+            Assert.True(done.WaitOne(60000));
+            MUser user = BUser.CurrentUser;
+            MAccount account = BAccount.CurrentAccount;
+            BUser.CurrentUser = new MUser { AccountID = 1001 };
+            BAccount.CurrentAccount = BAccount.GetAccountByAccountId(key, 1001);
+            Directory.CreateDirectory(TempFile.Dir);
+            string file = Path.Combine(TempFile.Dir, Guid.NewGuid().ToString("N") + ".xlsx");
+            try
+            {
+                using (var export = new MyExportAccount())
+                {
+                    var tree = (MyExportTreeView)Member(export, "U_ExportTreeView");
+                    tree.AccountId = 1001;
+                    tree.Loading();
+                    foreach (TreeNode plan in tree.Controls.OfType<TreeView>().Single().Nodes[0].Nodes)
+                    {
+                        plan.Checked = true;
+                        foreach (TreeNode group in plan.Nodes) group.Checked = true;
+                    }
+                    Member(export, "aDbkey", key);
+                    Member(export, "expFilePath", file);
+                    Member(export, "expTempFilePath", file + ".tmp.xlsx");
+                    Member(export, "excelVersion", MyExcelVersion.Excel07);
+                    typeof(MyExportAccount).GetMethod("DowrkImp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(export, null);
+                }
+                DataSet ds = new MyExcel().GetExcelData(file, MyExcelVersion.Excel07);
+                ds.Tables["修改推广计划设置"].Rows.Cast<DataRow>().Single(r => r[0].ToString() == "绿植租摆")[1] = "60";
+                ds.Tables["修改关键词设置"].Rows.Cast<DataRow>().Single(r => r[2].ToString() == "玫瑰花")[6] = "1.50";
+
+                var result = new ImportResultDTO { AccountID = "1001" };
+                BPlan.ModifyPlanFromExcel(key, BPlan.GetPlanImportDTO(ds.Tables["修改推广计划设置"]), ref result, null);
+                BGroup.ModifyGroupFromExcel(key, BGroup.GetGroupImportDTO(ds.Tables["修改推广组设置"]), ref result, null);
+                BIdea.ModifyIdeaFromExcel(key, BIdea.GetIdeaImportUpdateDTO(ds.Tables["修改创意设置"]), ref result, null);
+                BKeyWord.ModifyKeywordFromExcel(key, BKeyWord.GetKeywordImportDTO(ds.Tables["修改关键词设置"]), ref result, null);
+                BExtraidea.ModifyPCExtraideaFromExcel(key, BExtraidea.GetPCExtraideaImportUpdateDTO(ds.Tables["修改附加创意"]), ref result, null);
+                BExtraidea.ModifyMobileExtraideaFromExcel(key, BExtraidea.GetMobileExtraideaImportUpdateDTO(ds.Tables["修改移动附加创意"]), ref result, null);
+
+                Assert.True(string.IsNullOrEmpty(result.FailedReason), result.FailedReason);
+                List<MPlan> plans = BPlan.GetPlansByName(key, new[] { "鲜花速递", "绿植租摆" });
+                string[] groups = plans.SelectMany(p => BGroup.GetGroupByPlanuuid(key, p.Planuuid)).Select(g => g.Groupuuid).ToArray();
+                IEnumerable<string> changed = plans.Where(p => p.Tag != OnlineType.Default).Select(p => p.CpcPlanName + " " + p.Budget)
+                    .Concat(groups.SelectMany(g => BKeyWord.GetKeywordsByGroupId(key, g)).Where(k => k.Tag != OnlineType.Default).Select(k => k.Cpc + " " + k.Price))
+                    .Concat(groups.SelectMany(g => BIdea.GetIdeaByGroupuuid(key, g)).Where(i => i.Tag != OnlineType.Default).Select(i => i.Title))
+                    .Concat(BExtraidea.GetExtraideaByGroupuuids(key, groups).Where(x => x.Tag != OnlineType.Default).Select(x => "附加创意 " + x.ExtraideaId));
+                Assert.Equal(new[] { "绿植租摆 60", "玫瑰花 1.5" }, changed);
+                // The plan still follows the account's regions.
+                MPlan onAccountRegions = plans.Single(p => p.CpcPlanName == "绿植租摆");
+                Assert.Equal(1, onAccountRegions.IsAccountRegions);
+                Assert.Empty(onAccountRegions.Regions);
+            }
+            finally
+            {
+                BUser.CurrentUser = user;
+                BAccount.CurrentAccount = account;
+                // The other downloads of demo find its database as before.
+                ManagerConnection.DeleteDataBase(key);
+            }
         }
     }
 

@@ -501,17 +501,18 @@ namespace RENNOTIA.Bll.ModelService
         public static void UpdateTag(ref MExtraidea m)
         {
             // Recomputes the field tags from the backup values. A null Name, Url, Pic or PicUrl
-            // keeps its previous tag.
+            // keeps its previous tag; a null backup (a sub-link or picture the download padded
+            // empty) counts as empty.
             bool unchange = true;
             foreach (var item in m.SubchainList)
             {
                 if (item.Name != null)
                 {
-                    item.NameTag = item.Name.Equals(item.NameBackup) ? MelrorixEnum.ColumnState.UnChanged : MelrorixEnum.ColumnState.Changed;
+                    item.NameTag = item.Name.Equals(item.NameBackup ?? "") ? MelrorixEnum.ColumnState.UnChanged : MelrorixEnum.ColumnState.Changed;
                 }
                 if (item.Url != null)
                 {
-                    item.UrlTag = item.Url.Equals(item.UrlBackup) ? MelrorixEnum.ColumnState.UnChanged : MelrorixEnum.ColumnState.Changed;
+                    item.UrlTag = item.Url.Equals(item.UrlBackup ?? "") ? MelrorixEnum.ColumnState.UnChanged : MelrorixEnum.ColumnState.Changed;
                 }
                 unchange = unchange && (item.NameTag == MelrorixEnum.ColumnState.UnChanged);
                 unchange = unchange && (item.UrlTag == MelrorixEnum.ColumnState.UnChanged);
@@ -520,11 +521,11 @@ namespace RENNOTIA.Bll.ModelService
             {
                 if (item.Pic != null)
                 {
-                    item.PicTag = item.Pic.Equals(item.PicBackup) ? MelrorixEnum.ColumnState.UnChanged : MelrorixEnum.ColumnState.Changed;
+                    item.PicTag = item.Pic.Equals(item.PicBackup ?? "") ? MelrorixEnum.ColumnState.UnChanged : MelrorixEnum.ColumnState.Changed;
                 }
                 if (item.PicUrl != null)
                 {
-                    item.PicUrlTag = item.PicUrl.Equals(item.PicUrlBackup) ? MelrorixEnum.ColumnState.UnChanged : MelrorixEnum.ColumnState.Changed;
+                    item.PicUrlTag = item.PicUrl.Equals(item.PicUrlBackup ?? "") ? MelrorixEnum.ColumnState.UnChanged : MelrorixEnum.ColumnState.Changed;
                 }                  
                 unchange = unchange && (item.PicTag == MelrorixEnum.ColumnState.UnChanged);
                 unchange = unchange && (item.PicUrlTag == MelrorixEnum.ColumnState.UnChanged);
