@@ -116,6 +116,9 @@ namespace Melrorix.Windows
             // check. The fade starts only when they have finished.
             updateDBHelper.Validate();
             BUpdateDB.InitializeUUIDGenerator();
+            // The saved accounts' sample types and the platform's city list, as after a download.
+            UpdateConfig.LoadingSmallAccount();
+            UpdateConfig.LoadingCityCode();
         }
 
         private void backgroundWorker_update_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)

@@ -265,7 +265,7 @@ namespace Tests.Windows
             url = service.SaveReportFile(url, fileName, out folder);
             Assert.True(RENNOTIA.Common.MyZipCode.UnMakeGZipFile(url, Path.Combine(folder, fileName), fileName, out file, true));
 
-            List<MReportDay> days = new ReadCSV(BUser.CurrentUser.AccountID, "demo").GetReportAccountDay(file);
+            List<MReportDay> days = new Melrorix.Windows.MyClass.ReadCSV(BUser.CurrentUser.AccountID, "demo").GetReportAccountDay(file);
 
             Assert.Equal(new[] { "2024-03-01 45.6 42 1500", "2024-03-02 33.9 30 1000" },
                 days.Select(d => string.Format("{0:yyyy-MM-dd} {1} {2} {3}", d.RDateTime, d.RCost, d.RClick, d.RImpression)));
