@@ -237,6 +237,15 @@ namespace Melrorix.Windows
             set;
         }
         public List<string> Planuuids { get; set; }
+
+        /// <summary>
+        /// The Monday of the week before the day's week, weeks running Monday to Sunday: DayOfWeek
+        /// counts Sunday as 0, so a Wednesday (3) goes back 2 + 7 days and a Sunday 6 + 7.
+        /// </summary>
+        public static DateTime LastWeekMonday(DateTime day)
+        {
+            return day.Date.AddDays(-((Convert.ToInt32(day.DayOfWeek) + 6) % 7) - 7);
+        }
         private void Setting()
         {
             long aid = cmb_Accounts.SelectedValue.MyToInt64();
@@ -334,10 +343,8 @@ namespace Melrorix.Windows
                 case 7:
                     //上周
                     DateTime dayOfWeek = DateTime.Today;
-                    // DayOfWeek counts Sunday as 0. On a Wednesday (3), 1 - 3 - 7 = -9, which
-                    // lands on the Monday of the previous week. EndDate is six days after that, at
-                    // midnight of that week's Sunday.
-                    StartDate = dayOfWeek.AddDays(1 - Convert.ToInt32(DateTime.Today.DayOfWeek) - 7);
+                    // EndDate is six days after that Monday, at midnight of that week's Sunday.
+                    StartDate = LastWeekMonday(dayOfWeek);
                     EndDate = StartDate.AddDays(6);
                     break;
             }

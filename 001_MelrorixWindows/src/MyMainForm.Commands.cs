@@ -70,7 +70,7 @@ namespace Melrorix.Windows
             myRibbon.ReportLatest7DaysEvent += (s, e) => ShowReport(DateTime.Today.AddDays(-7), DateTime.Today.AddSeconds(-1));
             myRibbon.ReportLastWeekEvent += (s, e) =>
             {
-                DateTime monday = DateTime.Today.AddDays(1 - Convert.ToInt32(DateTime.Today.DayOfWeek) - 7);
+                DateTime monday = MyAccountReport.LastWeekMonday(DateTime.Today);
                 ShowReport(monday, monday.AddDays(6));
             };
             myRibbon.ReportCurrentMonthEvent += (s, e) => ShowReport(new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1), DateTime.Today.AddSeconds(-1));

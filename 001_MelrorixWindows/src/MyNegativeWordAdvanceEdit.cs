@@ -83,11 +83,18 @@ namespace Melrorix.Windows
             }
 
             UpdateNegativeWords AddOrUpdataNegativeWord = new UpdateNegativeWords(selectedDataTable, AllNegwordsTable);
-            // Only on OK: re-query first so the grid is rebound, then refresh the plan views, then
+            // Only on OK: save each changed plan's words as the plan tab does, select the plans
+            // listed here again, re-query so the grid is rebound, then refresh the plan views, then
             // drop the queued rows, whose grid ticks the rebind has already reset. On cancel the
             // selection is kept.
             if (AddOrUpdataNegativeWord.ShowDialog() == DialogResult.OK)
             {
+                List<string> planuuids = MyApplication.C_Plan.GetSelectedUuids();
+                foreach (RENNOTIA.Model.Common.PlanUpdateValue value in AddOrUpdataNegativeWord.ResUpdatesPlan)
+                {
+                    MyApplication.C_Plan.UpdateSetting(value);
+                }
+                MyApplication.C_Plan.PlanSelect(planuuids);
                 btSearch_Click(sender, e);
                 UpdatePlanState();
                 selectedDataTable.Clear();

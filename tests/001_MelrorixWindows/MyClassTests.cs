@@ -49,6 +49,18 @@ namespace Tests.Windows
         }
     }
 
+    public class MyAccountReportTests
+    {
+        [Theory]
+        [InlineData("2026-12-07")]   // Monday
+        [InlineData("2026-12-09")]
+        [InlineData("2026-12-13")]   // Sunday, whose DayOfWeek is 0
+        public void LastWeekRunsFromTheMondayBeforeTheDaysWeek(string day)
+        {
+            Assert.Equal(new DateTime(2026, 11, 30), MyAccountReport.LastWeekMonday(DateTime.Parse(day)));
+        }
+    }
+
     public class ReadCSVTests
     {
         private static readonly Encoding Gb = Encoding.GetEncoding("GB2312");

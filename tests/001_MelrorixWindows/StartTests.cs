@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -31,14 +32,53 @@ namespace Tests.Windows
         [Fact]
         public void FirstStartAddsTheAccountLogsInAndShowsItInTheMainForm()
         {
-            // The main form registers its parts in MyApplication: the other tests get theirs back.
+            KeepingMyApplication(Start);
+        }
+
+        [Fact]
+        public void RepeatedKeywordSearchInTheGroupListsOnlyTheKeywordsRepeatedThere()
+        {
+            KeepingMyApplication(() =>
+            {
+                DBKey key = Tests.Bll.BllDb.NewKey();
+                BUser.CurrentUser = new MUser { AccountID = long.Parse(key.Key), Name = "u" + key.Key };
+                BPlan.Insert(key, new MPlan { Planuuid = "p1", Accountuuid = "a1", CpcPlanName = "鲜花", MobilePriceRate = 1 });
+                BGroup.Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g1", Planuuid = "p1", GroupName = "玫瑰" }, new MGroup { Groupuuid = "g2", Planuuid = "p1", GroupName = "绿植" } }, null);
+                Func<string, string, string> add = (group, cpc) =>
+                {
+                    var k = new MKeyWord { KeyWorduuid = BKeyWord.NewUUID(key), Planuuid = "p1", Groupuuid = group, Cpc = cpc, MatchType = MelrorixEnum.MatchType.Widely };
+                    BKeyWord.Insert(key, k, null);
+                    return k.KeyWorduuid;
+                };
+                string rose = add("g1", "玫瑰花");
+                add("g1", "红玫瑰");
+                add("g2", "玫瑰花");
+                using (MyMainForm mainForm = new MyMainForm())
+                {
+                    mainForm.Show();
+                    // What 查找重复关键词 does once its dialog is closed with 在同一推广组内.
+                    MyApplication.SearchModel.Repeat = MelrorixEnum.SearchRepeat.Group;
+                    MyApplication.SetTabContent_Click(Melrorix.MyControl.MyControl.TabItem.Keyword);
+                    MyApplication.C_Search.SetCommboBoxSelected(MelrorixEnum.SearchConType.RepeatkeyWord);
+                    Assert.Empty(BKeyWord.keywordIndexList);
+
+                    string again = add("g1", "玫瑰花");
+                    MyApplication.C_KeyWord.Loading();
+                    Assert.Equal(new[] { rose, again }.OrderBy(u => u), BKeyWord.keywordIndexList.OrderBy(u => u));
+                }
+            });
+        }
+
+        /// <summary>The main form registers its parts in MyApplication: the other tests get theirs back.</summary>
+        private static void KeepingMyApplication(Action test)
+        {
             FieldInfo[] statics = typeof(MyApplication).GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsInitOnly && !f.IsLiteral).ToArray();
             object[] before = statics.Select(f => f.GetValue(null)).ToArray();
             MUser user = BUser.CurrentUser;
             MAccount account = BAccount.CurrentAccount;
             try
             {
-                Start();
+                test();
             }
             finally
             {

@@ -129,6 +129,48 @@ namespace Tests.Present
         }
 
         [Fact]
+        public void NegativeWordAdvanceEditSavesTheChangedWordOfEachTickedPlan()
+        {
+            MPlan roses = NewPlan("鲜花速递", 100), plants = NewPlan("绿植租摆", 100);
+            roses.NegativeWords = roses.NegativeWordsBackup = new[] { "免费" };
+            plants.NegativeWords = plants.NegativeWordsBackup = new[] { "假花" };
+            BPlan.Insert(key, new List<MPlan> { roses, plants }, null);
+            new RENNOTIA.DalSqlite.DAccount().Insert(key, new List<MAccount> { account }, null);
+            MyApplication.C_Plan = new MyPlan();
+            MyApplication.C_Account = new MyAccount();
+            IntPtr created = MyApplication.C_Plan.Handle;
+            // The plan tab lists and selects both plans, whose words the dialog lists.
+            BPlan.planIndexList = new List<string> { roses.Planuuid, plants.Planuuid };
+            MyApplication.C_Plan.PlanSelect(BPlan.planIndexList.ToList());
+            using (var form = new MyNegativeWordAdvanceEdit(true))
+            using (var answer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                // The edit dialog changes the ticked words to 赠品; its "修改成功!" is answered with OK.
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.OfType<Melrorix.MyControl.MyMessageDialog>().ToList()) f.DialogResult = DialogResult.OK;
+                    foreach (UpdateNegativeWords f in Application.OpenForms.OfType<UpdateNegativeWords>().Where(f => Find<TextBox>(f, "InputTextbox").Text == "").ToList())
+                    {
+                        Find<TextBox>(f, "InputTextbox").Text = "赠品";
+                        f.BeginInvoke((MethodInvoker)Find<Button>(f, "btOK").PerformClick);
+                    }
+                };
+                answer.Start();
+                form.Show();
+                // Ticks every listed word, as the header's check box does.
+                typeof(MyNegativeWordAdvanceEdit).GetMethod("ckBox_CheckedChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { true });
+                Find<Button>(form, "myButtonModify").PerformClick();
+            }
+
+            foreach (MPlan stored in BPlan.GetPlanByUuids(key, new List<string> { roses.Planuuid, plants.Planuuid }))
+            {
+                Assert.Equal(new[] { "赠品" }, stored.NegativeWords);
+                Assert.Equal(ColumnState.Changed, stored.NegativeWordsTag);
+                Assert.Equal(OnlineType.Update, stored.Tag);
+            }
+        }
+
+        [Fact]
         public void ReplaceDialogSavesNewKeywordsWithTheirCheck()
         {
             string group = "g1";

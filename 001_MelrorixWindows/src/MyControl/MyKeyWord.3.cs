@@ -608,24 +608,25 @@ namespace Melrorix.Windows.MyControl
             // first click on a new column can sort ascending.
             tempOrder = tempOrder.Equals(Order.Desc) ? Order.Asc : Order.Desc;
             sqlSorts.Clear();
-            // Most columns sort by their backup (synced) value. Unknown columns fall back to
-            // sorting by group and then by repeat tag, which keeps duplicates next to each other.
+            // Most columns sort by their backup (synced) value, those the table lacks by their own;
+            // the group and plan columns by their group's or plan's value. Unknown columns fall
+            // back to sorting by group and then by repeat tag, which keeps duplicates next to each other.
             switch (myDGV_keywords.Columns[e.ColumnIndex].DataPropertyName)
             {
                 case "Tag": sqlSorts.Add(new SqlSort() { ColumnName = EKeyWord.TagBackup.ToString(), Order = tempOrder }); break;
                 case "LocalState": sqlSorts.Add(new SqlSort() { ColumnName = EKeyWord.LocalState.ToString(), Order = tempOrder }); break;
-                case "Status": sqlSorts.Add(new SqlSort() { ColumnName = EKeyWord.StatusBackup.ToString(), Order = tempOrder }); break;
+                case "Status": sqlSorts.Add(new SqlSort() { ColumnName = EKeyWord.Status.ToString(), Order = tempOrder }); break;
                 case "Pause": sqlSorts.Add(new SqlSort() { ColumnName = EKeyWord.PauseBackup.ToString(), Order = tempOrder }); break;
-                case "Cpc": sqlSorts.Add(new SqlSort() { ColumnName = EKeyWord.CpcBackup.ToString(), Order = tempOrder }); break;
+                case "Cpc": sqlSorts.Add(new SqlSort() { ColumnName = EKeyWord.Cpc.ToString(), Order = tempOrder }); break;
                 case "Price": sqlSorts.Add(new SqlSort() { ColumnName = EKeyWord.PriceBackup.ToString(), Order = tempOrder }); break;
-                case "CpcQuality": sqlSorts.Add(new SqlSort() { ColumnName = EKeyWord.CpcQualityBackup.ToString(), Order = tempOrder }); break;
-                case "CpcMobileQuality": sqlSorts.Add(new SqlSort() { ColumnName = EKeyWord.CpcMobileQualityBackup.ToString(), Order = tempOrder }); break;
+                case "CpcQuality": sqlSorts.Add(new SqlSort() { ColumnName = EKeyWord.CpcQuality.ToString(), Order = tempOrder }); break;
+                case "CpcMobileQuality": sqlSorts.Add(new SqlSort() { ColumnName = EKeyWord.CpcMobileQuality.ToString(), Order = tempOrder }); break;
                 case "MatchType": sqlSorts.Add(new SqlSort() { ColumnName = EKeyWord.MatchTypeBackup.ToString(), Order = tempOrder }); break;
                 case "VisitUrl": sqlSorts.Add(new SqlSort() { ColumnName = EKeyWord.VisitUrlBackup.ToString(), Order = tempOrder }); break;
                 case "MobileVisitUrl": sqlSorts.Add(new SqlSort() { ColumnName = EKeyWord.MobileVisitUrlBackup.ToString(), Order = tempOrder }); break;
-                case "GroupName": sqlSorts.Add(new SqlSort() { ColumnName = EKeyWord.Groupname.ToString(), Order = tempOrder }); break;
-                case "GStatus": sqlSorts.Add(new SqlSort() { ColumnName = EKeyWord.StatusBackup.ToString(), Order = tempOrder }); break;
-                case "CpcPlanName": sqlSorts.Add(new SqlSort() { ColumnName = EKeyWord.Cpcplanname.ToString(), Order = tempOrder }); break;
+                case "GroupName": sqlSorts.Add(new SqlSort() { ColumnName = "(select GroupName from [group] where Groupuuid=k.Groupuuid)", Order = tempOrder }); break;
+                case "GStatus": sqlSorts.Add(new SqlSort() { ColumnName = "(select Status from [group] where Groupuuid=k.Groupuuid)", Order = tempOrder }); break;
+                case "CpcPlanName": sqlSorts.Add(new SqlSort() { ColumnName = "(select CpcPlanName from [plan] where Planuuid=k.Planuuid)", Order = tempOrder }); break;
                 case "RCost": sqlSorts.Add(new SqlSort() { ColumnName = EKeyWord.RCost.ToString(), Order = tempOrder }); break;
                 case "RClick": sqlSorts.Add(new SqlSort() { ColumnName = EKeyWord.RClick.ToString(), Order = tempOrder }); break;
                 case "RImpression": sqlSorts.Add(new SqlSort() { ColumnName = EKeyWord.RImpression.ToString(), Order = tempOrder }); break;

@@ -225,6 +225,7 @@ namespace Melrorix.Windows.MyControl
             this.myDGV_plans.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.myDGV_plans_CellMouseDown);
             this.myDGV_plans.CellValueNeeded += new System.Windows.Forms.DataGridViewCellValueEventHandler(this.myDGV_plans_CellValueNeeded);
             this.myDGV_plans.CellValuePushed += new System.Windows.Forms.DataGridViewCellValueEventHandler(this.myDGV_plans_CellValuePushed);
+            this.myDGV_plans.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.myDGV_plans_EditingControlShowing);
             this.myDGV_plans.SelectionChanged += new System.EventHandler(this.myDGV_plans_SelectionChanged);
             // 
             // C_ID
@@ -338,7 +339,7 @@ namespace Melrorix.Windows.MyControl
             this.C_Pause.Image = global::Melrorix.Windows.Properties.Resources.editable;
             this.C_Pause.ImageLocation = new System.Drawing.Point(0, 0);
             this.C_Pause.Name = "C_Pause";
-            this.C_Pause.ReadOnly = true;
+            this.C_Pause.ReadOnly = false;
             this.C_Pause.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.C_Pause.Width = 85;
             // 
@@ -349,7 +350,7 @@ namespace Melrorix.Windows.MyControl
             this.C_joinUnion.Image = global::Melrorix.Windows.Properties.Resources.editable;
             this.C_joinUnion.ImageLocation = new System.Drawing.Point(0, 0);
             this.C_joinUnion.Name = "C_joinUnion";
-            this.C_joinUnion.ReadOnly = true;
+            this.C_joinUnion.ReadOnly = false;
             this.C_joinUnion.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.C_joinUnion.Width = 85;
             // 

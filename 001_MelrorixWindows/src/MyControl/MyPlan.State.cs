@@ -203,7 +203,7 @@ namespace Melrorix.Windows.MyControl
             MultiSelected = false;
         }
 
-        /// <summary>Shows the online state, the local error and the plan's codes as text and icons.</summary>
+        /// <summary>Shows the online state, the local error, the plan's codes and its schedule, regions and negative words as text and icons.</summary>
         private void myDGV_plans_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             if (e.Value == null || e.RowIndex < 0 || e.RowIndex >= myDGV_plans.Rows.Count)
@@ -234,6 +234,16 @@ namespace Melrorix.Windows.MyControl
                     break;
                 case "C_joinUnion":
                     e.Value = PlanValue.JoinUnionStr(MyConvert.ToBool(e.Value));
+                    break;
+                case "C_ScheduleStates":
+                    e.Value = PlanValue.ScheduleStates(MyJson.Deserialize<MPlan.MSchedule[]>(e.Value.ToString()));
+                    break;
+                case "C_RegionsStates":
+                    e.Value = PlanValue.RegionsState(MyConvert.ToBool(BPlan.bindingDataKey[BPlan.planIndexList[e.RowIndex]]["IsAccountRegions"]), MyJson.Deserialize<int[]>(e.Value.ToString()));
+                    break;
+                case "C_NegativeWordsStates":
+                    e.Value = PlanValue.NegativeWordsStates(MyJson.Deserialize<string[]>(e.Value.ToString()),
+                        MyJson.Deserialize<string[]>(BPlan.bindingDataKey[BPlan.planIndexList[e.RowIndex]]["ExactNegativeWords"].ToString()));
                     break;
                 case "C_RCtr":
                     e.Value = (MyTools.MyToDouble(e.Value) / 10000.0).ToString("0.00") + "%";
@@ -276,14 +286,40 @@ namespace Melrorix.Windows.MyControl
             }
         }
 
-        /// <summary>Saves the name, budget or mobile price rate typed into a plan's cell, once the edit has ended.</summary>
+        /// <summary>Saves the name, budget or mobile price rate typed into a plan's cell, or the pause or union choice, once the edit has ended.</summary>
         private void myDGV_plans_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
         {
             List<MPlan> plans = BPlan.GetPlanByUuids(aDbKey, new List<string> { BPlan.planIndexList[e.RowIndex] });
             string column = myDGV_plans.Columns[e.ColumnIndex].Name;
-            PlanUpdateValue value = new PlanUpdateValue() { Value = e.Value, MobilePriceRate = MyConvert.ToDouble(e.Value), SelectedPlans = plans,
-                Type = column == "C_CpcPlanName" ? PlanUpdateValue.EType.Name : column == "C_Budget" ? PlanUpdateValue.EType.Budget : PlanUpdateValue.EType.MobilePriceRate };
+            // The drop-down cells give back the text of the choice: 暂停 and 是 are true. Under Mono
+            // a drop-down left without a choice ends its edit too, which changes nothing.
+            object choice = column == "C_Pause" ? (object)(Convert.ToString(e.Value) == PlanValue.PauseStr(true))
+                : column == "C_joinUnion" ? (object)(Convert.ToString(e.Value) == PlanValue.JoinUnionStr(true)) : e.Value;
+            if ((column == "C_Pause" && (bool)choice == plans[0].Pause) || (column == "C_joinUnion" && (bool)choice == plans[0].JoinUnion)) return;
+            PlanUpdateValue value = new PlanUpdateValue() { Value = choice, MobilePriceRate = MyConvert.ToDouble(e.Value), SelectedPlans = plans,
+                Type = column == "C_CpcPlanName" ? PlanUpdateValue.EType.Name : column == "C_Budget" ? PlanUpdateValue.EType.Budget
+                    : column == "C_Pause" ? PlanUpdateValue.EType.Pause : column == "C_joinUnion" ? PlanUpdateValue.EType.JoinUnion : PlanUpdateValue.EType.MobilePriceRate };
             BeginInvoke(new MyDelegate(() => UpdateSetting(value)));
+        }
+
+        /// <summary>Gives the pause or union cell's drop-down its two choices; picking one ends the edit, which saves it.</summary>
+        private void myDGV_plans_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            ComboBox combo = e.Control as ComboBox;
+            if (combo == null) return;
+            bool pause = myDGV_plans.CurrentCell.OwningColumn.Name == "C_Pause";
+            combo.DropDownStyle = ComboBoxStyle.DropDownList;
+            combo.Items.Clear();
+            combo.Items.AddRange(pause ? new object[] { PlanValue.PauseStr(false), PlanValue.PauseStr(true) } : new object[] { PlanValue.JoinUnionStr(true), PlanValue.JoinUnionStr(false) });
+            combo.SelectedItem = myDGV_plans.CurrentCell.FormattedValue;
+            combo.SelectionChangeCommitted -= combo_SelectionChangeCommitted;
+            combo.SelectionChangeCommitted += combo_SelectionChangeCommitted;
+        }
+
+        private void combo_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            myDGV_plans.NotifyCurrentCellDirty(true);
+            myDGV_plans.EndEdit();
         }
 
         /// <summary>

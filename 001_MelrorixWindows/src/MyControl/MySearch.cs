@@ -535,15 +535,10 @@ namespace Melrorix.Windows.MyControl
                             keywordUuids = BKeyWord.GetGroupRepeateKeywords(key, MyApplication.SearchModel.Matching);
                             break;
                     }
-                    // When the repeat lookup returns null or an empty list, no uuid clause is
-                    // added. The result is then limited only by the scope, text and the
-                    // delete/pause conditions above.
-                    if (keywordUuids != null && keywordUuids.Count > 0)
-                    {
-                        // Builds an IN list from the uuids, for example {"a","b"} becomes in
-                        // ('a','b').
-                        sbwhere.Append(" and k.keyworduuid in ('" + string.Join("','", keywordUuids.ToArray()) + "')");
-                    }
+                    // Builds an IN list from the uuids, for example {"a","b"} becomes in
+                    // ('a','b'); with no repeat (null or an empty list) it is in (''), which
+                    // matches no keyword.
+                    sbwhere.Append(" and k.keyworduuid in ('" + string.Join("','", (keywordUuids ?? new List<string>()).ToArray()) + "')");
                     break;
                 case SearchConType.Normal:    //正常
                     sbwhere.Append(" and Tag <>" + (int)MelrorixEnum.OnlineType.Add);

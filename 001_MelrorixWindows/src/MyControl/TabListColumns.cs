@@ -28,11 +28,11 @@ namespace Melrorix.Windows.MyControl
             }
         }
 
-        /// <summary>" order by a.X Desc, ..." for the list's query; empty without a sort.</summary>
+        /// <summary>" order by a.X Desc, ..." for the list's query (a sort by a sub-select, in brackets, takes no alias); empty without a sort.</summary>
         public static string OrderBy(List<SqlSort> sorts, string alias)
         {
             if (sorts == null || sorts.Count == 0) return string.Empty;
-            return " order by " + string.Join(", ", sorts.Select(s => alias + s.ColumnName + " " + s.Order.ToString()).ToArray());
+            return " order by " + string.Join(", ", sorts.Select(s => (s.ColumnName.StartsWith("(") ? "" : alias) + s.ColumnName + " " + s.Order.ToString()).ToArray());
         }
     }
 }

@@ -208,9 +208,24 @@ namespace Melrorix.MyControl
         }
     }
 
-    /// <summary>Drop-down list that edits a MyDataGridViewImageDropDownCell.</summary>
+    /// <summary>
+    /// Drop-down list that edits a MyDataGridViewImageDropDownCell; it draws its items' text itself,
+    /// as Mono's own drawing leaves the list blank at the grid's fonts.
+    /// </summary>
     public class DataGridViewMyImageDropDownEditingControl : DataGridViewComboBoxEditingControl
     {
+        public DataGridViewMyImageDropDownEditingControl()
+        {
+            DrawMode = DrawMode.OwnerDrawFixed;
+        }
+
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            e.DrawBackground();
+            if (e.Index >= 0)
+                TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), e.Font, e.Bounds, e.ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+            base.OnDrawItem(e);
+        }
     }
 
     /// <summary>
