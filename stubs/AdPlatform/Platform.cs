@@ -265,8 +265,18 @@ namespace AdPlatform
                     if ((bool)spec.GetValue(source)) { p.SetValue(target, v); spec.SetValue(target, true); }
                 }
                 else if (v != null && !p.PropertyType.IsValueType)
-                    p.SetValue(target, v);
+                    p.SetValue(target, Cleared(v));
             }
+        }
+
+        /// <summary>The marks a caller sends to clear a field: a word list of one "$" is emptied, a schedule of one all-zero entry dropped.</summary>
+        static object Cleared(object v)
+        {
+            var words = v as string[];
+            if (words != null && words.Length == 1 && words[0] == "$") return new string[0];
+            var schedule = v as RENNOTIA.API.Melrorix.CpcPlanService.ScheduleType[];
+            if (schedule != null && schedule.Length == 1 && schedule[0].weekDay == 0 && schedule[0].startHour == 0 && schedule[0].endHour == 0) return null;
+            return v;
         }
 
         static T[] ByIds<T>(List<T> list, long[] ids, string idProp, int code, string pos, ResHeaderBuilder res)
