@@ -8,7 +8,7 @@ namespace Melrorix.MyControl.MyControl
 {
     /// <summary>
     /// A tab of a tab bar. In the Down state it is drawn open, merging into the page below it in
-    /// BottomColor; otherwise it is drawn as a closed tab. BorderAnchor names the sides that get
+    /// BottomColor (in blue under a light caption); otherwise it is drawn as a closed tab. BorderAnchor names the sides that get
     /// a border line.
     /// </summary>
     public class TabControlButton : Control
@@ -65,7 +65,8 @@ namespace Melrorix.MyControl.MyControl
                 return;
             if (state == TabControlButtonState.Down)
             {
-                using (SolidBrush brush = new SolidBrush(bottomColor))
+                // A light caption (the dialogs give their open tab one) is drawn on the bar's blue.
+                using (SolidBrush brush = new SolidBrush(ForeColor.GetBrightness() > 0.8f ? Color.FromArgb(60, 150, 220) : bottomColor))
                     g.FillRectangle(brush, rect);
             }
             else
