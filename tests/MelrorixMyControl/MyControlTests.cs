@@ -51,7 +51,7 @@ namespace Tests.MelrorixMyControl
             using (MyMessageDialog dialog = new MyMessageDialog("提示", "内容", DialogType.QUESTION, buttons))
             {
                 Button button = dialog.Controls.OfType<Button>().Single(b => b.DialogResult == pressed);
-                dialog.Shown += (s, e) => button.PerformClick();
+                dialog.Shown += (s, e) => dialog.BeginInvoke((MethodInvoker)button.PerformClick);
                 Assert.Equal(pressed, dialog.ShowDialog());
             }
         }
