@@ -1440,6 +1440,10 @@ namespace Melrorix.Windows.MyControl
             {
                 aMyTreeNode.ForeColor = Color.Red;
             }
+            else
+            {
+                aMyTreeNode.ForeColor = Color.Empty;
+            }
             // For WaitAdd, the aggregated error code from errors takes precedence. For example,
             // errors[p.Planuuid] = 2 gives LocalType (ErrorCode)2, and a missing entry keeps
             // p.LocalState.
