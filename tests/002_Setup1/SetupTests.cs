@@ -17,15 +17,45 @@ namespace Tests.Setup1Tests
             Assert.Equal(next, StepFactory.GetNextStep(step));
         }
 
+        /// <summary>
+        /// Setup1 installs what its own build holds: it runs in a copy of 002's output (with this
+        /// assembly, to be called there), in an AppDomain based there.
+        /// </summary>
         [Fact]
         public void Install_CopiesTheProgramWithItsSubfolders()
         {
-            StepFactory.SystemPath = Path.Combine(Path.GetTempPath(), "melrorix-setup-" + Guid.NewGuid().ToString("N"));
-            Program.Install();
+            string root = Path.Combine(Path.GetTempPath(), "melrorix-setup-" + Guid.NewGuid().ToString("N"));
+            string testDir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
+            string build = Path.GetFullPath(Path.Combine(testDir, "..", "..", "..", "..", "002_Setup1", "bin", Path.GetFileName(Path.GetDirectoryName(testDir)), "net48"));
+            foreach (string file in Directory.GetFiles(build, "*", SearchOption.AllDirectories))
+            {
+                string to = Path.Combine(root, "setup", file.Substring(build.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.Copy(file, to);
+            }
+            File.Copy(typeof(SetupTests).Assembly.Location, Path.Combine(root, "setup", "Tests.dll"));
+            string installed = Path.Combine(root, "MelrorixEditor");
+            AppDomain domain = AppDomain.CreateDomain("setup", null, new AppDomainSetup { ApplicationBase = Path.Combine(root, "setup") });
+            try
+            {
+                domain.SetData("to", installed);
+                domain.DoCallBack(InstallInBase);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
 
-            Assert.True(File.Exists(Path.Combine(StepFactory.SystemPath, "talvatra.exe")));
-            Assert.True(File.Exists(Path.Combine(StepFactory.SystemPath, "DB", "Template", "批量新增.xls")));
-            Directory.Delete(StepFactory.SystemPath, true);
+            Assert.True(File.Exists(Path.Combine(installed, "talvatra.exe")));
+            Assert.True(File.Exists(Path.Combine(installed, "DB", "Template", "批量新增.xls")));
+            Assert.True(File.Exists(Path.Combine(installed, "Update.exe")));
+            Directory.Delete(root, true);
+        }
+
+        static void InstallInBase()
+        {
+            StepFactory.SystemPath = (string)AppDomain.CurrentDomain.GetData("to");
+            Program.Install();
         }
 
         [Fact]
