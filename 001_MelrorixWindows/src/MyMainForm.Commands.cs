@@ -271,12 +271,12 @@ namespace Melrorix.Windows
         }
 
         /// <summary>
-        /// 检查更新: the logo's check, with the updater's messages when the update server can't be
+        /// 检查更新: the logo's check asked anew, with the updater's messages when the update server can't be
         /// reached or has nothing newer; true when a new version is there and the user takes it.
         /// </summary>
         private bool CheckNewVersion(IWin32Window aOwner)
         {
-            config update = UpdateConfig.Loading();
+            config update = UpdateConfig.Loading(true);
             if (update == null)
                 new MyMessageDialog("提示", "访问网络失败，请重试", DialogType.WARNING, MessageBoxButtons.OK).ShowDialog(aOwner);
             else if (!UpdateConfig.hasNewVersion(update, Setting.ReadConfig()))

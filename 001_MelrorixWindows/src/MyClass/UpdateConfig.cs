@@ -68,12 +68,13 @@ namespace Melrorix.Windows.MyClass
         /// <summary>
         /// 加载配文件
         /// </summary>
+        /// <param name="again">ask the update server again, not the config loaded before</param>
         /// <returns>主config</returns>
-        public static config Loading()
+        public static config Loading(bool again = false)
         {
             try
             {
-                if (_config != null)
+                if (_config != null && !again)
                 {
                     return _config;
                 }
