@@ -328,15 +328,14 @@ namespace RENNOTIA.Model
                 }
             }
 
-            // The mobile display URL is derived from MobileNavigateUrl even when that URL is
-            // empty. In that case the regex yields an empty string, and the next step turns it
-            // into the bare protocol prefix.
+            // An empty mobile display URL is derived from MobileNavigateUrl. When that URL is empty
+            // too, the regex yields an empty string, which gets no scheme and stays empty.
             if (MobileDisplayUrl == string.Empty)
             {
                 MobileDisplayUrl = new Regex("(?<=://)([\\w-]+\\.)+[\\w-]+(?<=/?)").Match(MobileNavigateUrl, 0).Value.Replace("/", string.Empty);
             }
 
-            if (!(MobileDisplayUrl.StartsWith(CpcConstants.HTTP_URL_PROTOCOL) || MobileDisplayUrl.StartsWith(CpcConstants.HTTPS_URL_PROTOCOL)))
+            if (!string.IsNullOrEmpty(MobileDisplayUrl) && !(MobileDisplayUrl.StartsWith(CpcConstants.HTTP_URL_PROTOCOL) || MobileDisplayUrl.StartsWith(CpcConstants.HTTPS_URL_PROTOCOL)))
             {
                 MobileDisplayUrl = CpcConstants.HTTP_URL_PROTOCOL + MobileDisplayUrl;
             }
