@@ -406,6 +406,14 @@ namespace Melrorix.Windows
         model.ShowUrl = m.ShowURL;
         model.MobileVisitUrl = m.MobileVisitUrl;
         model.MobileShowUrl = m.MobileShowUrl;
+        //赋值基准属性
+        model.TitleBackup = model.Title;
+        model.Description1Backup = model.Description1;
+        model.Description2Backup = model.Description2;
+        model.VisitUrlBackup = model.VisitUrl;
+        model.ShowUrlBackup = model.ShowUrl;
+        model.MobileVisitUrlBackup = model.MobileVisitUrl;
+        model.MobileShowUrlBackup = model.MobileShowUrl;
 
         if (m.Pause == CommonMethod.GetPauseValue(true))
           model.Pause = true;
@@ -420,6 +428,7 @@ namespace Melrorix.Windows
           model.Pause = true;
         else
           model.Pause = false;
+        model.PauseBackup = model.Pause;
 
         if (!updateplanuuid.Contains(model.Planuuid))
         {

@@ -69,6 +69,76 @@ namespace Tests.Windows
             });
         }
 
+        [Fact]
+        public void TextReplaceOverBatchAddedIdeasAndADownloadedOneSavesThemAll()
+        {
+            KeepingMyApplication(() =>
+            {
+                DBKey key = Tests.Bll.BllDb.NewKey();
+                var account = new MAccount { Accountuuid = "a1", AccountID = long.Parse(key.Key), AccountName = "花店", domains = new[] { "http://www.shop.com" }, Regions = new int[0], ExcludeIps = new string[0] };
+                new RENNOTIA.DalSqlite.DAccount().Insert(key, new List<MAccount> { account }, null);
+                BUser.CurrentUser = new MUser { AccountID = account.AccountID, Name = "u" + key.Key };
+                var plan = new MPlan { Planuuid = "p1", Accountuuid = "a1", CpcPlanId = 11, CpcPlanName = "鲜花", MobilePriceRate = 1 };
+                BPlan.Insert(key, plan);
+                var group = new MGroup { Groupuuid = "g1", Planuuid = "p1", CpcPlanId = 11, GroupID = 22, GroupName = "玫瑰" };
+                BGroup.Insert(key, new List<MGroup> { group }, null);
+                // A downloaded idea: its backups hold the platform's values.
+                BIdea.Insert(key, new MIdea
+                {
+                    Ideauuid = BIdea.NewUUID(key), Planuuid = "p1", Groupuuid = "g1", CpcPlanId = 11, GroupID = 22, IdeaID = 901,
+                    Title = "玫瑰花同城速递", Description1 = "新鲜玫瑰 当天送达", Description2 = "满百包邮", VisitUrl = "http://www.shop.com/rose", ShowUrl = "www.shop.com", MobileVisitUrl = "", MobileShowUrl = "",
+                    TitleBackup = "玫瑰花同城速递", Description1Backup = "新鲜玫瑰 当天送达", Description2Backup = "满百包邮", VisitUrlBackup = "http://www.shop.com/rose", ShowUrlBackup = "www.shop.com", MobileVisitUrlBackup = "", MobileShowUrlBackup = ""
+                }, null);
+                using (MyMainForm mainForm = new MyMainForm())
+                {
+                    mainForm.Show();
+                    BAccount.CurrentAccount = account;
+                    // The dialogs' workers report back to this thread (see FormContext).
+                    SynchronizationContext context = SynchronizationContext.Current;
+                    SynchronizationContext.SetSynchronizationContext(new FormContext(mainForm));
+                    try
+                    {
+                        // 批量添加 of two ideas to the chosen group: the check of 下一步, then 完成.
+                        using (MyIdeaAdds adds = new MyIdeaAdds())
+                        using (MyIdeasChecking check = new MyIdeasChecking(plan, group, new[]
+                        {
+                            "♥♥郁金香花束同城特价♥郁金香花束 当天送达 新鲜♥节日特价♥http://www.shop.com/tulip♥www.shop.com",
+                            "♥♥向日葵花束同城速递♥向日葵花束 当天送达 新鲜♥满百包邮♥http://www.shop.com/sun♥www.shop.com♥http://www.shop.com/m/sun♥www.shop.com"
+                        }))
+                        {
+                            Assert.Equal(DialogResult.OK, check.ShowDialog());
+                            Field<Melrorix.Windows.MyControl.MyIdeaAdds2>(adds, "myIdeaAddsNew2").Ideas_Add_List = check.Ideas_Add_List;
+                            typeof(MyIdeaAdds).GetMethod("EventUpdateOrAdd", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(adds, null);
+                        }
+                        Assert.Equal(3, BIdea.GetIdeaByGroupuuid(key, "g1").Count);
+
+                        // 文字替换 of 同城 in the titles of all three, 确定 pressed in the box that asks first.
+                        using (var replace = new MyTextReplace(BIdea.GetIdeaByGroupuuid(key, "g1").Select(i => i.Ideauuid).ToList(), MelrorixEnum.AdvancedEditMaterialType.Idea))
+                        using (var press = new System.Windows.Forms.Timer { Interval = 200 })
+                        {
+                            Field<TextBox>(replace, "tbFind").Text = "同城";
+                            Field<TextBox>(replace, "tbReplace").Text = "本地";
+                            press.Tick += (s, e) =>
+                            {
+                                foreach (Form box in Application.OpenForms.OfType<Melrorix.MyControl.MyMessageDialog>().Where(f => f.Modal).ToList())
+                                    box.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
+                            };
+                            press.Start();
+                            replace.Shown += (s, e) => replace.BeginInvoke((MethodInvoker)replace.IdeaReplace);
+                            replace.ShowDialog();
+                        }
+                    }
+                    finally
+                    {
+                        SynchronizationContext.SetSynchronizationContext(context);
+                    }
+                }
+
+                Assert.Equal(new[] { "向日葵花束本地速递", "玫瑰花本地速递", "郁金香花束本地特价" },
+                    BIdea.GetIdeaByGroupuuid(key, "g1").Select(i => i.Title).OrderBy(t => t, StringComparer.Ordinal));
+            });
+        }
+
         /// <summary>The main form registers its parts in MyApplication: the other tests get theirs back.</summary>
         private static void KeepingMyApplication(Action test)
         {
