@@ -655,9 +655,9 @@ namespace Melrorix.Windows
 
     private void MyKeyWordAdds_FormClosed(object sender, FormClosedEventArgs e)
     {
-      if (MyApplication.C_KeyWord != null)
+      if (MyApplication.C_Idea != null)
       {
-        MyApplication.C_KeyWord.Show();
+        MyApplication.C_Idea.Show();
       }
     }
     //是否存在新的计划
