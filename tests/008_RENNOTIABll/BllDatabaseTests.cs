@@ -1,5 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
+using Melrorix.MyControl;
+using Melrorix.Windows;
+using Melrorix.Windows.MyControl.Filter;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Model;
@@ -124,6 +128,44 @@ namespace Tests.Bll
             finally
             {
                 BKeyWord.AddFilters(new Dictionary<string, BCommon.ParameterType> { { "MatchType", null } });
+            }
+        }
+
+        [Fact]
+        public void SingleChoiceFilterOnAllListsEveryKeywordAgain()
+        {
+            MGroup group = AddGroup(AddPlan("p"), "g", 1);
+            MKeyWord running = AddKeyword(group, "shoes", 1);
+            MKeyWord paused = AddKeyword(group, "hats", 1);
+            paused.Pause = true;
+            BKeyWord.Update(key, paused, null);
+            // The keyword list's 启用/暂停 column, as it opens the form.
+            var settings = new FilterMultiSelectType("C_Pause", "Pause", new Dictionary<string, string> { { "启用", "0" }, { "暂停", "1" } });
+            System.Action<string> choose = text =>
+            {
+                using (var host = new Form())
+                using (var popup = new FilterSingleSelectPopupForm(EMAdvanceSearchType.ConditionFilter, "启用/暂停:", settings))
+                {
+                    popup.SetFilterEvent += fe => BKeyWord.AddFilters(fe.Filters);
+                    host.Controls.Add(popup);
+                    host.Show();
+                    List<Control> controls = popup.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>().Concat(new[] { c })).ToList();
+                    controls.OfType<RadioButton>().Single(r => r.Text == text).PerformClick();
+                    controls.OfType<MyButton>().Single(b => b.Text == "确定").PerformClick();
+                }
+                BKeyWord.GetBindingDataIndex(key, "SELECT KeyWorduuid FROM KeyWord");
+            };
+            try
+            {
+                choose("启用");
+                Assert.Equal(new[] { running.KeyWorduuid }, BKeyWord.keywordIndexList);
+                choose("全部");
+                Assert.False(BKeyWord.CurrentFilters.ContainsKey("C_Pause"));
+                Assert.Equal(new[] { running.KeyWorduuid, paused.KeyWorduuid }.OrderBy(u => u), BKeyWord.keywordIndexList.OrderBy(u => u));
+            }
+            finally
+            {
+                BKeyWord.AddFilters(new Dictionary<string, BCommon.ParameterType> { { "C_Pause", null } });
             }
         }
 

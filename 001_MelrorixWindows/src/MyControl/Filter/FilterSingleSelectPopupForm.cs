@@ -9,8 +9,8 @@ using RENNOTIA.Model;
 namespace Melrorix.Windows.MyControl.Filter
 {
     /// <summary>
-    /// One radio button per FieldMappings key; confirm raises an Equal filter on the chosen key's
-    /// value (no value when none is chosen, which clears the column's filter).
+    /// One radio button per FieldMappings key, after a 全部 one; confirm raises an Equal filter on
+    /// the chosen key's value (no value when 全部 is chosen, which clears the column's filter).
     /// </summary>
     public class FilterSingleSelectPopupForm : FilterPopupForm
     {
@@ -22,7 +22,12 @@ namespace Melrorix.Windows.MyControl.Filter
             this.filterSettings = filterSettings;
             BCommon.ParameterType current = FilterPopupLayout.GetFilter(type, filterSettings.ColName);
             Panel content = new Panel();
-            int top = 0;
+            RadioButton rbAll = new RadioButton();
+            rbAll.AutoSize = true;
+            rbAll.Text = "全部";
+            rbAll.Checked = current.listValue.Count == 0;
+            content.Controls.Add(rbAll);
+            int top = 24;
             foreach (string key in filterSettings.FieldMappings.Keys)
             {
                 RadioButton rb = new RadioButton();
