@@ -713,6 +713,7 @@ namespace Melrorix.Windows.MyControl
         public void ClearUi()
         {
             tabSearchListControl1.ClearUi();
+            SetSearchTabListFilters(BExtraidea.CurrentFilters, filterDisplayValueMaps);
         }
         #endregion
         #region 列表双击跳转编辑

@@ -357,6 +357,7 @@ namespace Melrorix.Windows.MyControl
         public void ClearUi()
         {
             this.tabSearchListControl1.ClearUi();
+            SetSearchTabListFilters(BIdea.CurrentFilters, filterDisplayValueMaps);
         }
 
         private void myDGV_idea_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)

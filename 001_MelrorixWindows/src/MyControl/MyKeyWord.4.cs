@@ -176,6 +176,8 @@ namespace Melrorix.Windows.MyControl
         public void ClearUi()
         {
             this.tabSearchListControl1.ClearUi();
+            // The filters stay in force (an account switch clears them), so the strip shows them.
+            SetSearchTabListFilters(BKeyWord.CurrentFilters, filterDisplayValueMaps);
         }
 
         private void panel_bottom_Paint(object sender, PaintEventArgs e)
