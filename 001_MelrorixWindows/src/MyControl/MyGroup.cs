@@ -81,11 +81,11 @@ namespace Melrorix.Windows.MyControl
             return BUser.CurrentUser == null ? null : new DBKey { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
         }
 
-        /// <summary>Loads the current plan's groups.</summary>
+        /// <summary>Loads the current plan's groups, or the account's when no plan is current.</summary>
         public void Loading()
         {
             DBKey key = Key();
-            groups = (key != null && BPlan.CurrentPlan != null) ? BGroup.GetGroupByPlanuuid(key, BPlan.CurrentPlan.Planuuid) : new List<MGroup>();
+            groups = key == null ? new List<MGroup>() : BPlan.CurrentPlan != null ? BGroup.GetGroupByPlanuuid(key, BPlan.CurrentPlan.Planuuid) : BGroup.GetGroupByIDs(key, null);
             myDGV_group.DataSource = groups;
             SetDisplayDataCount();
             UpdateTabErrorInfo();
