@@ -240,9 +240,11 @@ namespace Melrorix.Windows.MyControl
             DataGridView dgvd = (sender as DataGridView);
 
             // The two flags alternate. Wiring the combo box enables the next text box wiring, and
-            // wiring a text box enables the next combo box wiring.
+            // wiring a text box enables the next combo box wiring. Mono's grid makes a new editing
+            // control for each edit, so one not yet wired (a combo box without Tag, a text box
+            // other than editTextBox) is wired as well.
             if (e.Control.GetType() == typeof(Melrorix.MyControl.DataGridViewMyImageDropDownEditingControl)
-                && iEventCombox)
+                && (iEventCombox || e.Control.Tag == null))
             {
                 ComboBox comboBox = (ComboBox)e.Control;
                 comboBox.Items.Clear();
@@ -262,7 +264,7 @@ namespace Melrorix.Windows.MyControl
             }
             //第二次初始化编辑状态
             else if (e.Control.GetType() == typeof(Melrorix.MyControl.MyDataGridViewTextAndImageCell.DataGridViewMyTextAndImageEditingControl)
-                    && iEventTextBox)
+                    && (iEventTextBox || e.Control != editTextBox))
             {
                 editTextBox = (MyTextBox)e.Control;
                 editTextBox.Leave += new EventHandler(textBox_Leave);

@@ -85,10 +85,10 @@ namespace Melrorix.Windows.MyControl
         {
             DataGridView dgv = sender as DataGridView;
 
-            // The grid reuses its editing controls. The two flags alternate, so preparing one kind
-            // of editor re-arms the other, and each editor's handler is attached only when its
-            // flag is set.
-            if (e.Control.GetType() == typeof(DataGridViewMyImageDropDownEditingControl) && iEventCombox)
+            // The two flags alternate, so preparing one kind of editor re-arms the other. Mono's grid
+            // makes a new editing control for each edit, so one not yet hooked (a combo box without
+            // Tag, a text box other than editTextBox) is hooked as well.
+            if (e.Control.GetType() == typeof(DataGridViewMyImageDropDownEditingControl) && (iEventCombox || e.Control.Tag == null))
             {
                 ComboBox cb = (ComboBox)e.Control;
                 cb.Items.Clear();
@@ -107,7 +107,7 @@ namespace Melrorix.Windows.MyControl
                 iEventCombox = false;
                 iEventTextBox = true;
             }
-            if (e.Control.GetType() == typeof(Melrorix.MyControl.MyDataGridViewTextAndImageCell.DataGridViewMyTextAndImageEditingControl) && iEventTextBox)
+            if (e.Control.GetType() == typeof(Melrorix.MyControl.MyDataGridViewTextAndImageCell.DataGridViewMyTextAndImageEditingControl) && (iEventTextBox || e.Control != editTextBox))
             {
                 this.editTextBox = (MyTextBox)e.Control;
                 this.editTextBox.Leave += new EventHandler(this.textBox_Leave);

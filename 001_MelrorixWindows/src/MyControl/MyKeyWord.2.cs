@@ -661,10 +661,11 @@ namespace Melrorix.Windows.MyControl
         private void myDGV_keywords_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             DataGridView owner = sender as DataGridView;
-            // DataGridView reuses one editing control per cell type, so each += here adds to
-            // handlers already attached to that instance. The two flags alternate, so only one
-            // kind of editing control is subscribed at a time.
-            if (e.Control.GetType() == typeof(DataGridViewMyImageDropDownEditingControl) && iEventCombox)
+            // Where DataGridView reuses one editing control per cell type, each += here adds to
+            // handlers already attached to that instance; the two flags alternate. Mono's grid makes
+            // a new editing control for each edit, so one not yet subscribed (a combo box without
+            // Tag, a text box other than editTextBox) is subscribed as well.
+            if (e.Control.GetType() == typeof(DataGridViewMyImageDropDownEditingControl) && (iEventCombox || e.Control.Tag == null))
             {
 
                 ComboBox cb = (ComboBox)e.Control;
@@ -672,7 +673,7 @@ namespace Melrorix.Windows.MyControl
                 iEventCombox = false;
                 iEventTextBox = true;
             }
-            else if (e.Control.GetType() == typeof(MyDataGridViewTextAndImageCell.DataGridViewMyTextAndImageEditingControl) && iEventTextBox)
+            else if (e.Control.GetType() == typeof(MyDataGridViewTextAndImageCell.DataGridViewMyTextAndImageEditingControl) && (iEventTextBox || e.Control != editTextBox))
             {
                 // The URL and price cases below work on this field, not on e.Control.
                 this.editTextBox = (MyTextBox)e.Control;
