@@ -233,6 +233,19 @@ namespace Melrorix.Windows.MyControl
         #region DataGridEvent
 
         /// <summary>
+        /// Mono's grid never gives its editing text box focus, so the box's Leave does not run when an
+        /// edit ends by a click on another cell or by Tab; the edit is saved here as Leave saves it. A
+        /// disabled box (a group price) takes no focus and no edit, so it is left alone.
+        /// </summary>
+        private void myDGV_extraIdea_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+            if (myDGV_extraIdea[e.ColumnIndex, e.RowIndex].EditType == typeof(Melrorix.MyControl.MyDataGridViewTextAndImageCell.DataGridViewMyTextAndImageEditingControl) && editTextBox.Enabled)
+            {
+                textBox_Leave(editTextBox, null);
+            }
+        }
+
+        /// <summary>
         /// 打开下拉框和编辑框
         /// </summary>
         private void myDGV_extraIdea_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)

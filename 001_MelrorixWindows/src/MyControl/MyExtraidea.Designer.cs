@@ -1347,6 +1347,7 @@ namespace Melrorix.Windows.MyControl
             this.myDGV_extraIdea.CellMouseLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.myDGV_CellMouseLeave);
             this.myDGV_extraIdea.CellValueNeeded += new System.Windows.Forms.DataGridViewCellValueEventHandler(this.myDGV_extraIdea_CellValueNeeded);
             this.myDGV_extraIdea.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.myDGV_extraIdea_ColumnHeaderMouseClick);
+            this.myDGV_extraIdea.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.myDGV_extraIdea_CellEndEdit);
             this.myDGV_extraIdea.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.myDGV_extraIdea_EditingControlShowing);
             this.myDGV_extraIdea.Scroll += new System.Windows.Forms.ScrollEventHandler(this.myDGV_extraIdea_Scroll);
             this.myDGV_extraIdea.SelectionChanged += new System.EventHandler(this.myDGV_extraIdea_SelectionChanged);

@@ -406,6 +406,7 @@ namespace Melrorix.Windows.MyControl
             this.myDGV_idea.CellValueNeeded += new System.Windows.Forms.DataGridViewCellValueEventHandler(this.myDGV_idea_CellValueNeeded);
             this.myDGV_idea.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.myDGV_idea_ColumnHeaderMouseClick);
             this.myDGV_idea.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.myDGV_idea_DataError);
+            this.myDGV_idea.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.myDGV_idea_CellEndEdit);
             this.myDGV_idea.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.myDGV_idea_EditingControlShowing);
             this.myDGV_idea.Scroll += new System.Windows.Forms.ScrollEventHandler(this.myDGV_idea_Scroll);
             this.myDGV_idea.SelectionChanged += new System.EventHandler(this.myDGV_idea_SelectionChanged);

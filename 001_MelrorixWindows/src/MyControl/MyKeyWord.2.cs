@@ -654,6 +654,19 @@ namespace Melrorix.Windows.MyControl
         private bool iEditOver = false;
 
         /// <summary>
+        /// Mono's grid never gives its editing text box focus, so the box's Leave does not run when an
+        /// edit ends by a click on another cell or by Tab; the edit is saved here as Leave saves it. A
+        /// disabled box (a group price) takes no focus and no edit, so it is left alone.
+        /// </summary>
+        private void myDGV_keywords_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+            if (myDGV_keywords[e.ColumnIndex, e.RowIndex].EditType == typeof(MyDataGridViewTextAndImageCell.DataGridViewMyTextAndImageEditingControl) && editTextBox.Enabled)
+            {
+                textBox_Leave(editTextBox, null);
+            }
+        }
+
+        /// <summary>
         /// 单元格编辑激活设置触发事件
         /// </summary>
         /// <param name="sender"></param>
@@ -745,7 +758,7 @@ namespace Melrorix.Windows.MyControl
                     editTextBox.Format = this.textBox_price.Format;
                     editTextBox.Tag = UpdateValue.EType.Price;
                     editTextBox.Name = "textBox_price";
-                    string strprice = owner.CurrentCell.Value.ToString();
+                    string strprice = owner.CurrentCell.FormattedValue.ToString();
                     // A price wrapped in angle brackets, e.g. "<1.50>", is a group price and
                     // cannot be edited in the cell.
                     Regex reg1 = new Regex("^<[^>]*>$");
@@ -971,8 +984,9 @@ namespace Melrorix.Windows.MyControl
                         break;
                 }
             }
-            // Enter calls this method directly and focus leaving calls it again. The iEditOver set
-            // below makes the second call return early, so one edit is applied once.
+            // Enter calls this method directly and focus leaving or the end of the cell edit calls it
+            // again. The iEditOver set below makes the second call return early, so one edit is
+            // applied once.
             if (this.iEditOver)
             {
                 return;

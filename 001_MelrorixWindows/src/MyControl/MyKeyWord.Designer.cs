@@ -893,6 +893,7 @@ namespace Melrorix.Windows.MyControl
             this.myDGV_keywords.CellValueNeeded += new System.Windows.Forms.DataGridViewCellValueEventHandler(this.myDGV_keywords_CellValueNeeded);
             this.myDGV_keywords.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.myDGV_keywords_ColumnHeaderMouseClick);
             this.myDGV_keywords.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.myDGV_keywords_DataError);
+            this.myDGV_keywords.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.myDGV_keywords_CellEndEdit);
             this.myDGV_keywords.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.myDGV_keywords_EditingControlShowing);
             this.myDGV_keywords.Scroll += new System.Windows.Forms.ScrollEventHandler(this.myDGV_keywords_Scroll);
             this.myDGV_keywords.SelectionChanged += new System.EventHandler(this.myDGV_keywords_SelectionChanged);
