@@ -943,6 +943,10 @@ namespace RENNOTIA.Bll
                             MobileShowUrl=item.MobileDisplayUrl,
                             MobileVisitUrl=item.MobileNavigateUrl,
                             LocalState = ErrorCode.Succeed,
+                            // 赋值基准属性, as a single add sets them
+                            TitleBackup = item.IdeaTitle, Description1Backup = item.IdeaDescp1, Description2Backup = item.IdeaDescp2,
+                            VisitUrlBackup = item.NavigateUrl, ShowUrlBackup = item.DisplayUrl,
+                            MobileVisitUrlBackup = item.MobileNavigateUrl, MobileShowUrlBackup = item.MobileDisplayUrl, PauseBackup = Convert.ToBoolean(item.Pause),
                             RepeatTag = RENNOTIA.Bll.ModelService.IdeaValue.GetIdeaRepeatTag(listGroup[0].Groupuuid, item.IdeaTitle, item.IdeaDescp1, item.IdeaDescp2, item.DisplayUrl, item.NavigateUrl)
                         };
                         listInsertIdeas.Add(tmpModelIdea);

@@ -774,7 +774,11 @@ namespace Melrorix.Windows.MyClass
                                             Title = modelIdea.IdeaTitle,
                                             UpdateTime = DateTime.Now,
                                             VisitUrl = modelIdea.NavigateUrl,
-                                            MobileVisitUrl = modelIdea.MobileNavigateUrl
+                                            MobileVisitUrl = modelIdea.MobileNavigateUrl,
+                                            // 赋值基准属性, as a single add sets them
+                                            TitleBackup = modelIdea.IdeaTitle, Description1Backup = modelIdea.IdeaDescp1, Description2Backup = modelIdea.IdeaDescp2,
+                                            VisitUrlBackup = modelIdea.NavigateUrl, ShowUrlBackup = modelIdea.DisplayUrl,
+                                            MobileVisitUrlBackup = modelIdea.MobileNavigateUrl, MobileShowUrlBackup = modelIdea.MobileDisplayUrl, PauseBackup = modelIdea.Pause
                                         }, null);
                                     }
                                     if (!lstResult.Contains(modelIdea.ImportResult))
