@@ -83,12 +83,11 @@ namespace Melrorix.Windows.MyControl
         }
         /// <summary>
         /// Mono's grid never gives its editing text box focus, so the box's Leave does not run when an
-        /// edit ends by a click on another cell or by Tab; the edit is saved here as Leave saves it. A
-        /// disabled box (a group price) takes no focus and no edit, so it is left alone.
+        /// edit ends by a click on another cell or by Tab; the edit is saved here as Leave saves it.
         /// </summary>
         private void myDGV_idea_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            if (myDGV_idea[e.ColumnIndex, e.RowIndex].EditType == typeof(Melrorix.MyControl.MyDataGridViewTextAndImageCell.DataGridViewMyTextAndImageEditingControl) && editTextBox.Enabled)
+            if (myDGV_idea[e.ColumnIndex, e.RowIndex].EditType == typeof(Melrorix.MyControl.MyDataGridViewTextAndImageCell.DataGridViewMyTextAndImageEditingControl))
             {
                 textBox_Leave(editTextBox, null);
             }
