@@ -60,7 +60,7 @@ namespace Tests.Windows
         }
 
         private const string Header = "推广计划名称,推广计划每日预算,推广单元名称,推广单元出价,关键词名称,关键词出价,关键词匹配模式,创意标题,创意描述1,创意描述2,创意默认访问URL,创意默认显示URL";
-        private const string Row = "夏季,100,鞋,1.5,跑鞋,2,精确,好鞋特卖,轻便透气的跑鞋,全场包邮,http://www.shop.com/a,www.shop.com";
+        private const string Row = "夏季,100,鞋,1.5,跑鞋,2,精确,好鞋特卖会,轻便透气的跑鞋,全场包邮,http://www.shop.com/a,www.shop.com";
 
         [Theory]
         [InlineData(false, "导入成功")]
@@ -85,7 +85,7 @@ namespace Tests.Windows
             Assert.Equal("跑鞋", kw.Cpc);
             Assert.Equal(MatchType.Exacet, kw.MatchType);
             Assert.Equal(2, kw.Price);
-            Assert.Equal("好鞋特卖", BIdea.GetIdeasByPlanUuid(key, plan.Planuuid, new[] { group.Groupuuid })[group.Groupuuid].Single().Title);
+            Assert.Equal("好鞋特卖会", BIdea.GetIdeasByPlanUuid(key, plan.Planuuid, new[] { group.Groupuuid })[group.Groupuuid].Single().Title);
         }
 
         [Fact]
@@ -94,7 +94,7 @@ namespace Tests.Windows
             // The domain as the platform gives it, a site URL: each URL given must hold its host.
             BAccount.CurrentAccount.domains = new[] { "http://www.shop.com" };
             const string header = "推广计划名称,推广计划每日预算,推广单元名称,推广单元出价,关键词名称,关键词出价,关键词匹配模式,创意标题,创意描述1,创意描述2,创意移动访问URL,创意移动显示URL,创意默认访问URL,创意默认显示URL";
-            string rows = "夏季,100,鞋,1.5,跑鞋,2,精确,好鞋特卖,轻便透气的跑鞋,全场包邮,,,http://www.shop.com/a,www.shop.com\r\n"
+            string rows = "夏季,100,鞋,1.5,跑鞋,2,精确,好鞋特卖会,轻便透气的跑鞋,全场包邮,,,http://www.shop.com/a,www.shop.com\r\n"
                         + "夏季,100,鞋,1.5,球鞋,2,精确,球鞋特卖专场,轻便透气的球鞋,全场包邮,www.shop.com/m/b,,http://www.shop.com/b,www.shop.com";
 
             bool ok = Import(header, rows, out string result, out _);
@@ -104,7 +104,7 @@ namespace Tests.Windows
             MPlan plan = BPlan.GetPlansByName(key, new[] { "夏季_导入" }).Single();
             MGroup group = BGroup.GetGroupsByName(key, new[] { "鞋" }, plan.Planuuid).Single();
             // Without mobile URLs the idea keeps them empty; the other's show URL comes from its visit URL.
-            Assert.Equal(new[] { "好鞋特卖 [] []", "球鞋特卖专场 [http://www.shop.com/m/b] [http://www.shop.com]" },
+            Assert.Equal(new[] { "好鞋特卖会 [] []", "球鞋特卖专场 [http://www.shop.com/m/b] [http://www.shop.com]" },
                 BIdea.GetIdeaByGroupuuid(key, group.Groupuuid).Select(i => i.Title + " [" + i.MobileVisitUrl + "] [" + i.MobileShowUrl + "]").OrderBy(s => s, StringComparer.Ordinal));
         }
 

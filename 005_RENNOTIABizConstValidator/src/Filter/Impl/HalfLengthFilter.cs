@@ -41,9 +41,9 @@ namespace RENNOTIA.BizConst.Validator.Filter.Impl
             try
             {
                 // Width is narrowed first so a full-width letter counts like its ASCII form. The
-                // length is the byte count in the GBK code page (a Chinese character counts 2), as on a Chinese system.
+                // length is the byte count in the system default code page.
                 str = CharCodeUtils.w2h(str);
-                i_Len = Encoding.GetEncoding("GBK").GetByteCount(str.Trim());
+                i_Len = Encoding.Default.GetByteCount(str.Trim());
             }
             catch (Exception e)
             {

@@ -33,7 +33,7 @@ namespace RENNOTIA.BizConst.Validator.Filter.Impl
 
             try
             {
-                i_Len = Encoding.GetEncoding("GBK").GetByteCount(str.Trim());
+                i_Len = Encoding.Default.GetByteCount(str.Trim());
             }
             catch (Exception e)
             {

@@ -39,9 +39,9 @@ namespace RENNOTIA.BizConst.Validator.Filter.Impl
 
             try
             {
-                // Length is the byte count in the GBK code page (as on a Chinese system), so one character may
+                // Length is the byte count in the system default code page, so one character may
                 // count as more than one.
-                i_Len = Encoding.GetEncoding("GBK").GetByteCount(str.Trim());
+                i_Len = Encoding.Default.GetByteCount(str.Trim());
             }
             catch (Exception e)
             {

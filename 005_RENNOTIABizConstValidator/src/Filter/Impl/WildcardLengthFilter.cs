@@ -49,7 +49,7 @@ namespace RENNOTIA.BizConst.Validator.Filter.Impl
                 str = CharCodeUtils.w2h(str);
                 // Two bytes per wildcard are removed to leave the braces unmeasured: "{abc}d" is 6
                 // bytes minus 2, giving 4.
-                i_Len = Encoding.GetEncoding("GBK").GetByteCount(str.Trim()) - wildcardCount * 2;
+                i_Len = Encoding.Default.GetByteCount(str.Trim()) - wildcardCount * 2;
             }
             catch (Exception)
             {
