@@ -109,6 +109,23 @@ namespace Tests.Windows
         }
 
         [Fact]
+        public void IdeaLinesEndingInEmptyFieldsImport()
+        {
+            // The mobile URLs last and empty: a line ending in ",," and one in ",\"\",\"\"".
+            string rows = Row + ",,\r\n" + "夏季,100,鞋,1.5,球鞋,2,精确,球鞋特卖专场,轻便透气的球鞋,全场包邮,http://www.shop.com/b,www.shop.com,\"\",\"\"";
+
+            bool ok = Import(Header + ",创意移动访问URL,创意移动显示URL", rows, out string result, out _);
+
+            Assert.Equal("导入成功", result);
+            Assert.True(ok);
+            MPlan plan = BPlan.GetPlansByName(key, new[] { "夏季_导入" }).Single();
+            MGroup group = BGroup.GetGroupsByName(key, new[] { "鞋" }, plan.Planuuid).Single();
+            Assert.Equal(2, BKeyWord.GetKeywordsByPlanUuid(key, plan.Planuuid, new[] { group.Groupuuid })[group.Groupuuid].Count);
+            Assert.Equal(new[] { "好鞋特卖 [] []", "球鞋特卖专场 [] []" },
+                BIdea.GetIdeaByGroupuuid(key, group.Groupuuid).Select(i => i.Title + " [" + i.MobileVisitUrl + "] [" + i.MobileShowUrl + "]").OrderBy(s => s, StringComparer.Ordinal));
+        }
+
+        [Fact]
         public void FileWithoutGroupKeywordAndIdeaColumnsIsRefused()
         {
             var ex = Assert.Throws<Exception>(() => Import("推广计划名称,推广单元名称,关键词名称", "夏季,鞋,跑鞋", out _, out _));

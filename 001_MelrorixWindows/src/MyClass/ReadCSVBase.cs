@@ -72,12 +72,16 @@ namespace Melrorix.Windows.MyClass
             // it for a field boundary, then restored to a single quote afterwards.
             text = text.Replace("\"\"", "\t"); //对"2010-12-28 07:09"数据分割的处理
             List<string> rList = new List<string>();
+            // A line ending in a comma ends in an empty field, which the loop below stops before.
+            bool lastEmpty = text.EndsWith(",");
             while (!string.IsNullOrEmpty(text))
             {
                 string child = getReadLineChild(ref text);
                 child = child.Replace("\t", "\"");
                 rList.Add(child);
             }
+            if (lastEmpty)
+                rList.Add(string.Empty);
 
             return rList.ToArray();
         }
@@ -125,7 +129,7 @@ namespace Melrorix.Windows.MyClass
                 endInt = text.IndexOf("\",", text.IndexOf("\"") + 1) - startBit;
                 allLen = startBit + endInt + 2;
             }
-            else if (text.StartsWith("\t"))
+            else if (text.StartsWith("\t\""))
             {
                 //以\t开始处理
                 endInt = text.IndexOf("\",", text.IndexOf("\t\"") + 2);
@@ -161,7 +165,8 @@ namespace Melrorix.Windows.MyClass
                 }
                 text = string.Empty;
             }
-            return item;
+            // An empty quoted field ("") was parked as a lone tab.
+            return item == "\t" ? string.Empty : item;
         }
     }
 }
