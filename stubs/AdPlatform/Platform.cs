@@ -313,17 +313,49 @@ namespace AdPlatform
             return items;
         }
 
-        static T[] Update<T>(List<T> list, T[] items, string idProp, int code, string pos, ResHeaderBuilder res)
+        T[] Update<T>(List<T> list, T[] items, string idProp, int code, string pos, ResHeaderBuilder res)
         {
             for (int i = 0; items != null && i < items.Length; i++)
             {
                 T stored = list.FirstOrDefault(x => GetId(x, idProp) == GetId(items[i], idProp));
                 if (stored == null) { res.Fail(code, "ID不存在", pos + "[" + i + "]"); continue; }
+                var ex = items[i] as ExIdea;
+                if (ex != null) UpdateSubItems(stored as ExIdea, ex);
                 Merge(stored, items[i]);
                 items[i] = stored;
                 res.Oprs++;
             }
             return items;
+        }
+
+        /// <summary>
+        /// An extra idea's sub-links and picture as the caller sends them, the edited ones only: a
+        /// sent id updates its own, an id sent with name and URL (picture and URL) empty removes it,
+        /// id 0 adds one with a new id; those not sent stay. Takes them off the sent idea.
+        /// </summary>
+        void UpdateSubItems(ExIdea stored, ExIdea sent)
+        {
+            if (sent.exIdeaSubChains != null)
+            {
+                var chains = (stored.exIdeaSubChains ?? new RENNOTIA.API.Melrorix.CpcExtraIdeaService.ExIdeaSubChainType[0]).ToList();
+                foreach (var sc in sent.exIdeaSubChains)
+                {
+                    int at = chains.FindIndex(c => c.exIdeaSubChainId == sc.exIdeaSubChainId);
+                    if (sc.exIdeaSubChainId == 0) { sc.exIdeaSubChainId = ++nextId; sc.exIdeaSubChainIdSpecified = true; sc.cpcExtraIdeaId = stored.cpcExtraIdeaId; chains.Add(sc); }
+                    else if (at >= 0 && string.IsNullOrEmpty(sc.name) && string.IsNullOrEmpty(sc.url)) chains.RemoveAt(at);
+                    else if (at >= 0) chains[at] = sc;
+                }
+                stored.exIdeaSubChains = chains.Count == 0 ? null : chains.ToArray();
+                sent.exIdeaSubChains = null;
+            }
+            var pic = sent.exIdeaPic;
+            if (pic != null)
+            {
+                if (pic.exIdeaPicId == 0) { pic.exIdeaPicId = ++nextId; pic.exIdeaPicIdSpecified = true; stored.exIdeaPic = pic; }
+                else if (stored.exIdeaPic?.exIdeaPicId == pic.exIdeaPicId && (pic.picBytes == null || pic.picBytes.Length == 0) && string.IsNullOrEmpty(pic.picVisitUrl)) stored.exIdeaPic = null;
+                else if (stored.exIdeaPic?.exIdeaPicId == pic.exIdeaPicId) Merge(stored.exIdeaPic, pic);
+                sent.exIdeaPic = null;
+            }
         }
 
         static List<T> Delete<T>(List<T> list, long[] ids, string idProp, int code, string pos, ResHeaderBuilder res)
