@@ -233,8 +233,9 @@ namespace Melrorix.Windows.MyControl
         #region DataGridEvent
 
         /// <summary>
-        /// Mono's grid never gives its editing text box focus, so the box's Leave does not run when an
-        /// edit ends by a click on another cell or by Tab; the edit is saved here as Leave saves it.
+        /// Mono's grid does not always give its editing text box focus, and the box's Leave saves
+        /// nothing once the cell has left edit mode, so an edit ended by a click on another cell, by
+        /// Tab or by Enter is saved here as Leave saves it.
         /// </summary>
         private void myDGV_extraIdea_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
@@ -279,7 +280,10 @@ namespace Melrorix.Windows.MyControl
                     && (iEventTextBox || e.Control != editTextBox))
             {
                 editTextBox = (MyTextBox)e.Control;
-                editTextBox.Leave += new EventHandler(textBox_Leave);
+                // The editor's Leave saves only while the cell is in edit mode: Mono's grid drops it
+                // after that on Escape, whose cancel saves nothing, and on Tab or Enter, which
+                // CellEndEdit saves.
+                editTextBox.Leave += (s, a) => { if (myDGV_extraIdea.IsCurrentCellInEditMode) textBox_Leave(s, a); };
                 
                 if (editTextBox.Name.EndsWith("Name")) editTextBox.TextChanged += new EventHandler(name_textBox_TextChanged);
                 else if (editTextBox.Name.EndsWith("Url")) editTextBox.TextChanged += new EventHandler(url_textBox_TextChanged);

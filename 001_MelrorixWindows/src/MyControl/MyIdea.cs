@@ -82,8 +82,9 @@ namespace Melrorix.Windows.MyControl
             _tempTxt = showurl;
         }
         /// <summary>
-        /// Mono's grid never gives its editing text box focus, so the box's Leave does not run when an
-        /// edit ends by a click on another cell or by Tab; the edit is saved here as Leave saves it.
+        /// Mono's grid does not always give its editing text box focus, and the box's Leave saves
+        /// nothing once the cell has left edit mode, so an edit ended by a click on another cell, by
+        /// Tab or by Enter is saved here as Leave saves it.
         /// </summary>
         private void myDGV_idea_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
@@ -122,7 +123,10 @@ namespace Melrorix.Windows.MyControl
             if (e.Control.GetType() == typeof(Melrorix.MyControl.MyDataGridViewTextAndImageCell.DataGridViewMyTextAndImageEditingControl) && (iEventTextBox || e.Control != editTextBox))
             {
                 this.editTextBox = (MyTextBox)e.Control;
-                this.editTextBox.Leave += new EventHandler(this.textBox_Leave);
+                // The editor's Leave saves only while the cell is in edit mode: Mono's grid drops it
+                // after that on Escape, whose cancel saves nothing, and on Tab or Enter, which
+                // CellEndEdit saves.
+                this.editTextBox.Leave += (s, a) => { if (myDGV_idea.IsCurrentCellInEditMode) textBox_Leave(s, a); };
                 iEventTextBox = false;
                 iEventCombox = true;
             }

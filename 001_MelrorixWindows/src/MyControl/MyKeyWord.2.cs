@@ -654,9 +654,10 @@ namespace Melrorix.Windows.MyControl
         private bool iEditOver = false;
 
         /// <summary>
-        /// Mono's grid never gives its editing text box focus, so the box's Leave does not run when an
-        /// edit ends by a click on another cell or by Tab; the edit is saved here as Leave saves it. A
-        /// disabled box (a group price) takes no focus and no edit, so it is left alone.
+        /// Mono's grid does not always give its editing text box focus, and the box's Leave saves
+        /// nothing once the cell has left edit mode, so an edit ended by a click on another cell, by
+        /// Tab or by Enter is saved here as Leave saves it. A disabled box (a group price) takes no
+        /// focus and no edit, so it is left alone.
         /// </summary>
         private void myDGV_keywords_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
@@ -690,7 +691,10 @@ namespace Melrorix.Windows.MyControl
             {
                 // The URL and price cases below work on this field, not on e.Control.
                 this.editTextBox = (MyTextBox)e.Control;
-                this.editTextBox.Leave += new EventHandler(this.textBox_Leave);
+                // The editor's Leave saves only while the cell is in edit mode: Mono's grid drops it
+                // after that on Escape, whose cancel saves nothing, and on Tab or Enter, which
+                // CellEndEdit saves.
+                this.editTextBox.Leave += (s, a) => { if (myDGV_keywords.IsCurrentCellInEditMode) textBox_Leave(s, a); };
                 iEventTextBox = false;
                 iEventCombox = true;
             }
