@@ -121,7 +121,7 @@ namespace Tests.Windows
             MPlan plan = BPlan.GetPlansByName(key, new[] { "夏季_导入" }).Single();
             MGroup group = BGroup.GetGroupsByName(key, new[] { "鞋" }, plan.Planuuid).Single();
             Assert.Equal(2, BKeyWord.GetKeywordsByPlanUuid(key, plan.Planuuid, new[] { group.Groupuuid })[group.Groupuuid].Count);
-            Assert.Equal(new[] { "好鞋特卖 [] []", "球鞋特卖专场 [] []" },
+            Assert.Equal(new[] { "好鞋特卖会 [] []", "球鞋特卖专场 [] []" },
                 BIdea.GetIdeaByGroupuuid(key, group.Groupuuid).Select(i => i.Title + " [" + i.MobileVisitUrl + "] [" + i.MobileShowUrl + "]").OrderBy(s => s, StringComparer.Ordinal));
         }
 
