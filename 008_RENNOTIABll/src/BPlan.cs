@@ -150,6 +150,11 @@ namespace RENNOTIA.Bll
 
         public static List<MPlan> GetPlanByUuids(DBKey key, List<string> planuuids)
         {
+            // Null, as the report dialog hands it for the whole account, means every plan.
+            if (planuuids == null)
+            {
+                return Setting.iPlan.GetList(key, null, null, null, null);
+            }
             return GetPlans(key, EPlan.Planuuid, SearchSign.Contain, planuuids.ToArray());
         }
 
