@@ -539,8 +539,8 @@ namespace Melrorix.Windows
                 return;
             }
             string filename = obj.ToString();
-            // Only plans matching the selected uuids are exported. Their CpcPlanId values are what
-            // the writers filter on.
+            // Only plans matching the selected uuids are exported, every plan when Planuuids is null
+            // (the whole account). Their CpcPlanId values are what the writers filter on.
             List<MPlan> iPlans = BPlan.GetPlanByUuids(this.aDbkey, this.Planuuids);
             List<string> planids = new List<string>();
 
