@@ -264,8 +264,8 @@ namespace Melrorix.Windows
 		{
 			MyNegativeWordsDlg myNegativeWordsDlg = new MyNegativeWordsDlg();
 			myNegativeWordsDlg.CurrentPlans.Add(this.modelPlan);
-			myNegativeWordsDlg.textBox_negativeWords.Lines = this.modelPlan.NegativeWords;
-			myNegativeWordsDlg.textBox_exactNegativeWords.Lines = this.modelPlan.ExactNegativeWords;
+			myNegativeWordsDlg.textBox_negativeWords.Lines = this.modelPlan.NegativeWords ?? new string[0];
+			myNegativeWordsDlg.textBox_exactNegativeWords.Lines = this.modelPlan.ExactNegativeWords ?? new string[0];
 			bool flag = myNegativeWordsDlg.ShowDialog(this) == DialogResult.OK;
 			if (flag)
 			{

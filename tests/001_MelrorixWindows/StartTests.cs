@@ -70,6 +70,63 @@ namespace Tests.Windows
         }
 
         [Fact]
+        public void AnAccountSwitchListsTheNewAccountsPlansOnThePlanTab()
+        {
+            KeepingMyApplication(() =>
+            {
+                MUser demo = AccountWithPlans("鲜花速递", "绿植租摆");
+                MUser other = AccountWithPlans("花店");
+                BUser.CurrentUser = demo;
+                using (MyMainForm mainForm = new MyMainForm())
+                {
+                    mainForm.Show();
+                    MyApplication.SetTabContent_Click(Melrorix.MyControl.MyControl.TabItem.Plan);
+                    Assert.Equal(2, MyApplication.C_Plan.myDGV_plans.RowCount);
+
+                    // What choosing the other account in the account combo does.
+                    BUser.CurrentUser = other;
+                    MyApplication.C_Search.SwitchAccount();
+                    Assert.Equal(1, MyApplication.C_Plan.myDGV_plans.RowCount);
+                    Assert.Equal("花店", MyApplication.C_Plan.myDGV_plans["C_CpcPlanName", 0].Value);
+                }
+            });
+        }
+
+        [Fact]
+        public void ListingOnePlanWhileTheThirdOfThreeIsSelectedKeepsTheGridWhole()
+        {
+            KeepingMyApplication(() =>
+            {
+                BUser.CurrentUser = AccountWithPlans("鲜花速递", "绿植租摆", "婚礼花艺");
+                using (MyMainForm mainForm = new MyMainForm())
+                {
+                    mainForm.Show();
+                    MyApplication.SetTabContent_Click(Melrorix.MyControl.MyControl.TabItem.Plan);
+                    DataGridView grid = MyApplication.C_Plan.myDGV_plans;
+                    grid.CurrentCell = grid["C_CpcPlanName", 2];
+                    Assert.True(grid.Rows[2].Selected);
+
+                    // What a click on the first plan in the account tree does.
+                    BPlan.CurrentPlan = BPlan.GetPlanByUuids(new DBKey { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() }, new List<string> { "p0" })[0];
+                    MyApplication.Loading();
+                    Assert.Equal(1, grid.RowCount);
+                    Assert.Equal("鲜花速递", grid["C_CpcPlanName", 0].Value);
+                }
+            });
+        }
+
+        /// <summary>An account of its own database with these plans (uuids p0, p1 ...); its user.</summary>
+        private static MUser AccountWithPlans(params string[] names)
+        {
+            DBKey key = Tests.Bll.BllDb.NewKey();
+            var account = new MAccount { Accountuuid = "a" + key.Key, AccountID = long.Parse(key.Key), AccountName = "u" + key.Key, domains = new string[0], Regions = new int[0], ExcludeIps = new string[0] };
+            new RENNOTIA.DalSqlite.DAccount().Insert(key, new List<MAccount> { account }, null);
+            for (int i = 0; i < names.Length; i++)
+                BPlan.Insert(key, new MPlan { Planuuid = "p" + i, Accountuuid = account.Accountuuid, CpcPlanName = names[i], MobilePriceRate = 1 });
+            return new MUser { AccountID = account.AccountID, Name = account.AccountName };
+        }
+
+        [Fact]
         public void TextReplaceOverBatchAddedIdeasAndADownloadedOneSavesThemAll()
         {
             KeepingMyApplication(() =>
@@ -146,6 +203,7 @@ namespace Tests.Windows
             object[] before = statics.Select(f => f.GetValue(null)).ToArray();
             MUser user = BUser.CurrentUser;
             MAccount account = BAccount.CurrentAccount;
+            MPlan plan = BPlan.CurrentPlan;
             try
             {
                 test();
@@ -155,6 +213,7 @@ namespace Tests.Windows
                 for (int i = 0; i < statics.Length; i++) statics[i].SetValue(null, before[i]);
                 BUser.CurrentUser = user;
                 BAccount.CurrentAccount = account;
+                BPlan.CurrentPlan = plan;
             }
         }
 

@@ -142,12 +142,9 @@ namespace Melrorix.Windows.MyControl
             MyApplication.C_TabBar.UpdateTabError(Melrorix.MyControl.MyControl.TabItem.Group, error);
         }
 
-        /// <summary>Forgets the listed groups.</summary>
+        /// <summary>The group tab has no search or filter strip to clear: the groups just loaded stay listed.</summary>
         public void ClearUi()
         {
-            groups = new List<MGroup>();
-            myDGV_group.DataSource = null;
-            SetDisplayDataCount();
         }
 
         /// <summary>

@@ -62,7 +62,8 @@ namespace Melrorix.Windows.MyControl
             myDGV_keywords.RowCount = 0;
             SetDisplayDataCount();
             UpdateTabErrorInfo();
-            UpdateSearchAndFilterTabs();
+            // The strip shows the filters in force, which an account switch clears while the tab is hidden.
+            SetSearchTabListFilters(BKeyWord.CurrentFilters, filterDisplayValueMaps);
         }
 
         /// <summary>Shows as many rows as keywords are listed, and selected/listed, e.g. "3/120".</summary>

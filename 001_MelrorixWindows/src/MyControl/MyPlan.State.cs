@@ -28,6 +28,8 @@ namespace Melrorix.Windows.MyControl
         private bool isDeleteLoadData;
         /// <summary>Whether several rows are being selected with Shift.</summary>
         private bool MultiSelected;
+        /// <summary>Whether Loading is setting the row count, which the selection handler then leaves alone.</summary>
+        private bool loadingRows;
 
         /// <summary>Uuids of the plans added while the add dialog is open; null otherwise.</summary>
         public List<string> Planuuids { get; set; }
@@ -53,8 +55,10 @@ namespace Melrorix.Windows.MyControl
             }
             aDbKey = new DBKey() { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
             BPlan.GetBindingDataIndex(aDbKey, MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.Plan, aDbKey));
+            loadingRows = true;
             myDGV_plans.RowCount = 0;
             SetDisplayDataCount();
+            loadingRows = false;
             myDGV_plans.Refresh();
             UpdateTabErrorInfo();
         }
@@ -90,12 +94,9 @@ namespace Melrorix.Windows.MyControl
             btPreSuf.Enabled = any;
         }
 
-        /// <summary>Forgets the listed plans.</summary>
+        /// <summary>The plan tab has no search or filter strip to clear: the plans just loaded stay listed.</summary>
         public void ClearUi()
         {
-            selectedUuids.Clear();
-            myDGV_plans.RowCount = 0;
-            lbCount.Text = "0/0";
         }
 
         /// <summary>
@@ -198,7 +199,7 @@ namespace Melrorix.Windows.MyControl
         private void myDGV_plans_SelectionChanged(object sender, EventArgs e)
         {
             selectedUuids = GetSelectedUuids();
-            SetDisplayDataCount();
+            if (!loadingRows) SetDisplayDataCount();
             UpdateButtonState();
             MultiSelected = false;
         }
