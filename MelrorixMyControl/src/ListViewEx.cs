@@ -26,6 +26,14 @@ namespace Melrorix.MyControl
         /// <summary>Places control in the cell at column col of row row.</summary>
         public void AddEmbeddedControl(Control control, int col, int row, DockStyle dock)
         {
+            // A cell holds one control: the one a refilled list adds takes the place of the old one.
+            EmbeddedControl old = embedded.Find(x => x.Column == col && x.Row == row);
+            if (old != null)
+            {
+                embedded.Remove(old);
+                Controls.Remove(old.Control);
+                old.Control.Dispose();
+            }
             embedded.Add(new EmbeddedControl { Control = control, Column = col, Row = row, Dock = dock });
             Controls.Add(control);
             PlaceControls();
