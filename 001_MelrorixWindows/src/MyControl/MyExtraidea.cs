@@ -484,11 +484,12 @@ namespace Melrorix.Windows.MyControl
         {
             if (keyData == Keys.Return)
             {
-                // Tab ends the cell edit before the edit text box's value is saved.
+                // Tab ends the cell edit before the edit text box's value is saved; a drop-down
+                // edit is saved by its SelectionChangeCommitted.
                 if (myDGV_extraIdea.IsCurrentCellInEditMode)
                 {
                     SendKeys.Send("{Tab}");
-                    textBox_Leave(editTextBox, null);
+                    if (myDGV_extraIdea.EditingControl == editTextBox) textBox_Leave(editTextBox, null);
                 }
                 // Return is always consumed, even outside edit mode, so it never reaches the
                 // grid's default handling.

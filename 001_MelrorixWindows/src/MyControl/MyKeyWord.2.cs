@@ -781,7 +781,8 @@ namespace Melrorix.Windows.MyControl
         /// <summary>
         /// Enter is always consumed, even outside edit mode, so it never reaches child controls or
         /// a default button. In edit mode Tab moves to the next cell and the edit is applied at
-        /// once; a disabled editor (a group price) takes no edit, so nothing is applied.
+        /// once; a disabled editor (a group price) takes no edit, so nothing is applied, nor is
+        /// anything for a drop-down edit, which its SelectionChangeCommitted saves.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
@@ -790,7 +791,7 @@ namespace Melrorix.Windows.MyControl
                 if (this.myDGV_keywords.IsCurrentCellInEditMode)
                 {
                     SendKeys.Send("{Tab}");
-                    if (this.editTextBox.Enabled) this.textBox_Leave(this.editTextBox, null);
+                    if (this.myDGV_keywords.EditingControl == this.editTextBox && this.editTextBox.Enabled) this.textBox_Leave(this.editTextBox, null);
                 }
                 return true;
             }
