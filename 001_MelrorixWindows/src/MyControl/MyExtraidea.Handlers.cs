@@ -77,13 +77,8 @@ namespace Melrorix.Windows.MyControl
             // The strip, the header filter buttons and 筛选 show the filters in force, which an
             // account switch clears while the tab is hidden.
             SetSearchTabListFilters(BExtraidea.CurrentFilters, filterDisplayValueMaps);
-            myDGV_extraIdea.SetFilter(BExtraidea.FilterEnabled);
+            myDGV_extraIdea.SetFilter(BExtraidea.FilterEnabled, BExtraidea.CurrentFilters.Keys);
             btFilter.Text = BExtraidea.FilterEnabled ? "隐藏筛选" : "筛选";
-            foreach (DataGridViewColumn column in myDGV_extraIdea.Columns)
-            {
-                MyDataGridViewAutoFilterColumnHeaderCell headerCell = column.HeaderCell as MyDataGridViewAutoFilterColumnHeaderCell;
-                if (headerCell != null) headerCell.Filtered = BExtraidea.CurrentFilters.ContainsKey(column.Name);
-            }
         }
 
         /// <summary>Shows as many rows as extra ideas are listed, and selected/listed, e.g. "3/120".</summary>

@@ -86,13 +86,8 @@ namespace Melrorix.Windows.MyControl
             // The strip, the header filter buttons and 筛选 show the filters in force, which an
             // account switch clears while the tab is hidden.
             SetSearchTabListFilters(BIdea.CurrentFilters, filterDisplayValueMaps);
-            myDGV_idea.SetFilter(BIdea.FilterEnabled);
+            myDGV_idea.SetFilter(BIdea.FilterEnabled, BIdea.CurrentFilters.Keys);
             btFilter.Text = BIdea.FilterEnabled ? "隐藏筛选" : "筛选";
-            foreach (DataGridViewColumn column in myDGV_idea.Columns)
-            {
-                MyDataGridViewAutoFilterColumnHeaderCell headerCell = column.HeaderCell as MyDataGridViewAutoFilterColumnHeaderCell;
-                if (headerCell != null) headerCell.Filtered = BIdea.CurrentFilters.ContainsKey(column.Name);
-            }
         }
 
         /// <summary>Shows as many rows as ideas are listed, and selected/listed, e.g. "3/120".</summary>

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -23,8 +24,11 @@ namespace Melrorix.MyControl
             GridColor = Color.FromArgb(208, 215, 229);
         }
 
-        /// <summary>Shows (true) or hides (false) the filter buttons in the column headers.</summary>
-        public void SetFilter(bool enabled)
+        /// <summary>
+        /// Shows (true) or hides (false) the filter buttons in the column headers; with
+        /// filteredColumns, the buttons of the columns named there are drawn filled, the others not.
+        /// </summary>
+        public void SetFilter(bool enabled, ICollection<string> filteredColumns = null)
         {
             foreach (DataGridViewColumn column in Columns)
             {
@@ -37,6 +41,8 @@ namespace Melrorix.MyControl
                     column.HeaderCell = cell;
                 }
                 cell.FilterEnabled = enabled;
+                if (filteredColumns != null)
+                    cell.Filtered = filteredColumns.Contains(column.Name);
             }
             Invalidate();
         }
