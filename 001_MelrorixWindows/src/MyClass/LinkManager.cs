@@ -30,9 +30,10 @@ namespace Melrorix.Windows.MyClass
                 }
                 else 
                 {
-                    FileInfo lnkFileInfo = new FileInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Startup), "talvatra" + ".lnk"));
-                    // FileInfo.Delete does not throw when the file is missing, so turning the
-                    // option off twice still returns false without error.
+                    FileInfo lnkFileInfo = new FileInfo(MyShortcut.FileOf(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Startup), "talvatra" + ".lnk")));
+                    // The file that switching on wrote (under Mono the .desktop entry). FileInfo.Delete
+                    // does not throw when the file is missing, so turning the option off twice still
+                    // returns false without error.
                     lnkFileInfo.Delete();
                 }
                 return b;

@@ -13,6 +13,21 @@ namespace Melrorix.Windows.MyClass
         public string WorkingDirectory { get; set; }
         public string Description { get; set; }
 
+        /// <summary>
+        /// The file that Save writes for the shortcut path: on Windows the path itself, otherwise the .desktop entry.
+        /// </summary>
+        public static string FileOf(string shellLink)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                return shellLink;
+            // Mono names no Startup folder (the path comes without a folder); its freedesktop
+            // equivalent is ~/.config/autostart.
+            string folder = System.IO.Path.GetDirectoryName(shellLink);
+            if (string.IsNullOrEmpty(folder))
+                folder = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "autostart");
+            return System.IO.Path.Combine(folder, System.IO.Path.GetFileNameWithoutExtension(shellLink) + ".desktop");
+        }
+
         public void Save(string shellLink)
         {
             if (Environment.OSVersion.Platform == PlatformID.Win32NT)
@@ -26,13 +41,9 @@ namespace Melrorix.Windows.MyClass
                 link.Save();
                 return;
             }
-            // Mono names no Startup folder (the path comes without a folder); its freedesktop
-            // equivalent is ~/.config/autostart.
-            string folder = System.IO.Path.GetDirectoryName(shellLink);
-            if (string.IsNullOrEmpty(folder))
-                folder = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "autostart");
-            Directory.CreateDirectory(folder);
-            File.WriteAllText(System.IO.Path.Combine(folder, System.IO.Path.GetFileNameWithoutExtension(shellLink) + ".desktop"),
+            string file = FileOf(shellLink);
+            Directory.CreateDirectory(System.IO.Path.GetDirectoryName(file));
+            File.WriteAllText(file,
                 "[Desktop Entry]\nType=Application\nName=" + Description + "\nExec=mono \"" + Path + "\" " + Arguments +
                 "\nPath=" + WorkingDirectory + "\n");
         }
