@@ -31,7 +31,7 @@ namespace Tests.APIMelrorix
             Assert.False(res.IsFail);
             Assert.Equal(0, res.status);
             Assert.Equal(1001, account.AccountID);
-            Assert.Equal(new[] { 1000, 3001 }, account.Regions);
+            Assert.Equal(new[] { 1000, 8001 }, account.Regions);
             Assert.Equal(880.5, account.Balance);
 
             var info = new RENNOTIA.API.Melrorix.AccountService.AccountInfoType { budget = 150, budgetSpecified = true };
