@@ -46,6 +46,9 @@ namespace Melrorix.Update
                         Application.Run(new MyUpdateMainForm());
                     }
                 }
+                // The window is closed: end here, as .NET ends background threads with Main. Mono waits for
+                // the read waits that the download leaves (Update.AsyncReadCallback, up to 2 minutes each).
+                Environment.Exit(0);
                 return;
 
             }
