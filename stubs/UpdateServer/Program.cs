@@ -59,14 +59,20 @@ class Program
         using (MemoryStream stream = new MemoryStream())
         {
             using (ZipArchive zip = new ZipArchive(stream, ZipArchiveMode.Create, true, Encoding.Default))
+            {
                 if (files == null)
+                {
                     using (StreamWriter writer = new StreamWriter(zip.CreateEntry("ReadMe.txt").Open()))
                         writer.Write("Melrorix " + version);
+                }
                 else
+                {
                     foreach (string file in Directory.GetFiles(files))
                         using (Stream entry = zip.CreateEntry(Path.GetFileName(file)).Open())
                         using (FileStream input = File.OpenRead(file))
                             input.CopyTo(entry);
+                }
+            }
             return stream.ToArray();
         }
     }
