@@ -390,7 +390,12 @@ namespace AdPlatform
             {
                 if (o is Plan p) { p.status = p.pause ? 12 : 11; p.statusSpecified = true; }
                 if (o is Group g) { g.status = g.pause ? 22 : (a.PlanOf(g.cpcPlanId)?.pause == true ? 23 : 21); g.statusSpecified = true; }
-                if (o is Keyword k) { k.status = k.pause ? 32 : 35; k.statusSpecified = true; }
+                if (o is Keyword k)
+                {
+                    k.status = k.pause ? 32 : 35; k.statusSpecified = true;
+                    // The mobile quality that the account file gives for the keyword.
+                    k.opt = new RENNOTIA.API.Melrorix.CpcService.OptType { optDouble = new[] { new RENNOTIA.API.Melrorix.CpcService.DoubleMapItemType { key = "CpcMobileQuality", value = k.cpcQuality } } };
+                }
                 if (o is Idea i) { i.status = i.pause ? 42 : 44; i.statusSpecified = true; }
                 if (o is ExIdea e) { e.subChainCheckStatus = e.exIdeaSubChains == null ? 0 : 53; e.picCheckStatus = e.exIdeaPic == null ? 0 : 63; }
             }
