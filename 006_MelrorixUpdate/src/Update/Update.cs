@@ -220,7 +220,7 @@ namespace Melrorix.Update.Update
                         str=new Action<string>(x => {
                             progressBar1.Value += readCn;
                             if (progressBar1.Value == progressBar1.Maximum) state.ReadHandle.Set();
-                            label_State.Text = labelState + (progressBar1.Value * 100) / progressBar1.Maximum + "%";
+                            label_State.Text = labelState + (progressBar1.Value * 100L) / progressBar1.Maximum + "%";
                         });
                     this.Invoke(str, "");
                 }
