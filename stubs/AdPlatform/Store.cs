@@ -30,7 +30,7 @@ namespace AdPlatform
 
         /// <summary>
         /// The opt blocks of keywords, ideas and extra ideas share one XML type name, so the store
-        /// leaves them out; the platform computes a keyword's (its mobile quality) when it answers.
+        /// leaves them out; when it answers, the platform fills in a keyword's, with its mobile quality (Show).
         /// </summary>
         static XmlSerializer Serializer()
         {
