@@ -45,12 +45,20 @@ class Program
             else if (folder == null && name == "melrorix.cab")
                 body = Package(version, null);
             context.Response.StatusCode = body == null ? 404 : 200;
-            if (body != null)
+            try
             {
-                context.Response.ContentLength64 = body.Length;
-                context.Response.OutputStream.Write(body, 0, body.Length);
+                if (body != null)
+                {
+                    context.Response.ContentLength64 = body.Length;
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                }
+                context.Response.Close();
             }
-            context.Response.Close();
+            catch (IOException e)
+            {
+                // The client has gone (the updater's 取消): this answer ends, the next request is taken.
+                Console.WriteLine(e.Message);
+            }
         }
     }
 
