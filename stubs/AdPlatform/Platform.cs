@@ -397,7 +397,12 @@ namespace AdPlatform
                     k.opt = new RENNOTIA.API.Melrorix.CpcService.OptType { optDouble = new[] { new RENNOTIA.API.Melrorix.CpcService.DoubleMapItemType { key = "CpcMobileQuality", value = k.cpcQuality } } };
                 }
                 if (o is Idea i) { i.status = i.pause ? 42 : 44; i.statusSpecified = true; }
-                if (o is ExIdea e) { e.subChainCheckStatus = e.exIdeaSubChains == null ? 0 : 53; e.picCheckStatus = e.exIdeaPic == null ? 0 : 63; }
+                if (o is ExIdea e)
+                {
+                    e.subChainCheckStatus = e.exIdeaSubChains == null ? 0 : 53; e.picCheckStatus = e.exIdeaPic == null ? 0 : 63;
+                    // The validity that the account file gives for the extra idea.
+                    e.opt = new RENNOTIA.API.Melrorix.CpcExtraIdeaService.OptType { optInt = new[] { new RENNOTIA.API.Melrorix.CpcExtraIdeaService.IntMapItemType { key = "status", value = e.pause ? 0 : 1 } } };
+                }
             }
             return items;
         }

@@ -30,7 +30,8 @@ namespace AdPlatform
 
         /// <summary>
         /// The opt blocks of keywords, ideas and extra ideas share one XML type name, so the store
-        /// leaves them out; when it answers, the platform fills in a keyword's, with its mobile quality (Show).
+        /// leaves them out; when it answers, the platform fills in a keyword's, with its mobile quality,
+        /// and an extra idea's, with its validity (Show).
         /// </summary>
         static XmlSerializer Serializer()
         {
