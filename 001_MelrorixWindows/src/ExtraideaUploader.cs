@@ -173,7 +173,7 @@ namespace Melrorix.Windows
 
             var resError = new ResHeaderError();
             args.ErrMessage = fail.code.ToString() + ":" + resError.GetMessage(fail.code);
-            OnFailed(this, args);
+            if (OnFailed != null) OnFailed(this, args);
         }
 
         public void Delete()
@@ -214,9 +214,9 @@ namespace Melrorix.Windows
 
 
 
-            // Failures are only collected while OnFailed has a subscriber. Without one, every id
-            // in ids is deleted locally.
-            if (OnFailed != null && _resHeader != null && _resHeader.failures != null)
+            // Failures reported by the service are collected whether or not OnFailed has a
+            // subscriber.
+            if (_resHeader != null && _resHeader.failures != null)
             {
                 foreach (var fail in _resHeader.failures)
                 {
@@ -271,7 +271,7 @@ namespace Melrorix.Windows
 
             var resError = new ResHeaderError();
             args.ErrMessage = fail.code.ToString() + ":" + resError.GetMessage(fail.code);
-            OnFailed(this, args);
+            if (OnFailed != null) OnFailed(this, args);
         }
         /// <summary>
         /// Returns the text between the first '[' and the first ']'. For example, "[3]" gives "3"
