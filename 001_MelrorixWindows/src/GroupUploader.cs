@@ -189,7 +189,6 @@ namespace Melrorix.Windows
             }
             if (_resHeader != null && _resHeader.failures != null)
             {
-                if (OnFailed != null && _resHeader != null && _resHeader.failures != null)
                 {
                     MyLog.APIMelrorix.Print.Error("删除推广组失败:" + MyJson.SerializeObject(_resHeader.failures));
                     MyLog.APIMelrorix.Print.Debug("删除推广组失败。AuthHeader:" + MyJson.SerializeObject(_authHeader) + ";ResHeader:" + MyJson.SerializeObject(_resHeader));
@@ -197,14 +196,17 @@ namespace Melrorix.Windows
                     {
                         DeleteErrorHandler(deleteGroupIds,errorIds, failIndex, fail);
                     }
-                    // Groups the API failed to delete are dropped from deleteGroupIds. Any
-                    // reported failure still returns before the local deletes below.
+                    // Groups the API failed to delete are dropped from deleteGroupIds. The
+                    // remaining groups are then deleted locally below.
                     for (int i = 0; i < errorIds.Count; i++)
                     {
                         deleteGroupIds.Remove(errorIds[i]);
                     }
                 }
-                return;
+                if (deleteGroupIds.Count == 0)
+                {
+                    return;
+                }
             }
 
             // Ideas, shadow ideas, extra ideas, their shadows and keywords are removed before the
@@ -273,7 +275,7 @@ namespace Melrorix.Windows
             // code 31.
             failArgs.ErrMessage = fail.code.ToString() + ":" + resErr.GetMessage(fail.code);
 
-            OnFailed(this, failArgs);
+            if (OnFailed != null) OnFailed(this, failArgs);
         }
 
         /// <summary>
@@ -304,7 +306,7 @@ namespace Melrorix.Windows
             ResHeaderError resErr = new ResHeaderError();
             failArgs.ErrMessage = fail.code.ToString() + ":" + resErr.GetMessage(fail.code);
 
-            OnFailed(this, failArgs);
+            if (OnFailed != null) OnFailed(this, failArgs);
         }
     }
 }
