@@ -165,7 +165,7 @@ namespace Melrorix.Windows
             ResHeaderError resErr = new ResHeaderError();
             failArgs.ErrMessage = fail.code.ToString() + ":" + resErr.GetMessage(fail.code);
 
-            OnFailed(this, failArgs);
+            if (OnFailed != null) OnFailed(this, failArgs);
         }
 
         public void Delete()
@@ -202,7 +202,7 @@ namespace Melrorix.Windows
                 }
                 return;
             }
-            if (OnFailed != null && _resHeader != null && _resHeader.failures != null)
+            if (_resHeader != null && _resHeader.failures != null)
             {
                 foreach (MyFailure fail in _resHeader.failures)
                 {
@@ -252,7 +252,7 @@ namespace Melrorix.Windows
             ResHeaderError resErr = new ResHeaderError();
             failArgs.ErrMessage = fail.code.ToString() + ":" + resErr.GetMessage(fail.code);
 
-            OnFailed(this, failArgs);
+            if (OnFailed != null) OnFailed(this, failArgs);
         }
 
         /// <summary>
