@@ -247,8 +247,9 @@ namespace Melrorix.Windows
                     string planname = aKeywordGroupItem3.GetComboBox_Plan_ID.CpcPlanName;
                     //查找和选择的推广计划相同的名称
                     List<MPlan> ListPlanModel = BPlan.GetPlansByName(aDbkey, new string[] { planname });
-                    // model is declared outside the loop and is not reset, so when no plan matches
-                    // the name, the plan from the previous row carries over.
+                    // model is declared outside the loop and is reset for each row, so when no plan
+                    // matches the name, no plan from the previous row carries over.
+                    model = null;
                     if (ListPlanModel != null && ListPlanModel.Count > 0) { model = ListPlanModel[0]; }
 
                     #region 新建推广计划
