@@ -182,7 +182,7 @@ namespace Melrorix.Windows
             }
             ResHeaderError resHeaderError = new ResHeaderError();
             args.ErrMessage = fail.code + ":" + resHeaderError.GetMessage(fail.code);
-            _failed(this, args);
+            if (_failed != null) _failed(this, args);
         }
         /// <summary>
         /// 删除关键词
@@ -222,9 +222,8 @@ namespace Melrorix.Windows
                 }
                 return;
             }
-            // Failures are only read when a listener is attached. With no listener, no uuid is
-            // blanked and every keyword is deleted locally.
-            if (_failed != null)
+            // Failures are read whether or not a listener is attached, so failed uuids are always
+            // blanked.
             {
                 if (_resHeader != null && _resHeader.failures != null)
                 {
@@ -279,7 +278,7 @@ namespace Melrorix.Windows
             }
             ResHeaderError resHeaderError = new ResHeaderError();
             args.ErrMessage = fail.code + ":" + resHeaderError.GetMessage(fail.code);
-            _failed(this, args);
+            if (_failed != null) _failed(this, args);
         }
 
         /// <summary>
