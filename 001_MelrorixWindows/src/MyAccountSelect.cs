@@ -249,8 +249,15 @@ namespace Melrorix.Windows
                 userIds.Add(user_userid);
                 accountids.Add(user_AccountID.ToString());
             }
-            // This stops at the first account that is still downloading. Accounts earlier in the
-            // selection have already lost their local data, and no user records are deleted.
+            // Nothing is deleted while any selected account is still downloading.
+            foreach (var user in usersmodel)
+            {
+                if (UserService.GetDownUserDics(user))
+                {
+                    MyControlDelegate.MyMessageDialogShowDialog(this, AppErrors.System_Title_Pompt, user.Name + " 账户正在下载,不能被删除", DialogType.MESSAGE, MessageBoxButtons.OK);
+                    return;
+                }
+            }
             foreach (var user in usersmodel)
             {
                 var userName = user.Name;
