@@ -83,6 +83,7 @@ namespace Melrorix.Windows
             this.tbUsername.TabIndex = 2;
             this.tbPassword.Location = new System.Drawing.Point(120, 0x8f);
             this.tbPassword.Name = "tbPassword";
+            this.tbPassword.PasswordChar = '*';
             this.tbPassword.Size = new System.Drawing.Size(0xf6, 0x15);
             this.tbPassword.TabIndex = 2;
             this.btnCommit.BackGroundColor = System.Drawing.Color.FromArgb(210, 0xe4, 0xee);
