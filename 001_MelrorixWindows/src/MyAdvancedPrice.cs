@@ -114,7 +114,7 @@ namespace Melrorix.Windows
                                     ",IsGroupPriceTag=(case 0 when IsGroupPriceBackup then 0 else 1 end)" +
                                     ",priceTag=1" +
                                     ",tag=(case tag when 1 then 1 else 2 end)" +
-                                    ",localState=(case localState when 504 then 0 end)");
+                                    ",localState=(case localState when 504 then 0 else localState end)");
 
                     bool isWHERE = false;
 
