@@ -278,9 +278,9 @@ namespace Melrorix.Windows
         /// <returns></returns>
         private int keywordContainParamNameCount(List<MKeyWord> matchingKeywords, string paramName)
         {
-            // A keyword counts only when both its VisitUrl and its MobileVisitUrl contain the
-            // parameter name. The URL-type checkboxes are not consulted here.
-            return matchingKeywords.FindAll(m => isExistParamName(m.VisitUrl, paramName) && isExistParamName(m.MobileVisitUrl, paramName)).Count;
+            // A keyword counts when any checked URL type contains the parameter name, and is
+            // counted once even if both do.
+            return matchingKeywords.FindAll(m => cbVisitUrl.Checked && isExistParamName(m.VisitUrl, paramName) || cbMobileVisitUrl.Checked && isExistParamName(m.MobileVisitUrl, paramName)).Count;
         }
 
         /// <summary>
