@@ -550,6 +550,7 @@ namespace Melrorix.Windows.MyClass.BatchLogic
             string strLine;
 
             string[] arrLine;
+            using (sr)
             while ((strLine = sr.ReadLine()) != null)
             {
                 arrLine = strLine.Split('\t');
