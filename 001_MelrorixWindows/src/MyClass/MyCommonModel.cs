@@ -62,7 +62,7 @@ namespace Melrorix.Windows.MyClass
                 // The plan before this row is kept so a plan change alone forces a new group
                 // lookup, even when the group name repeats.
                 MPlan oldPlan = tempPlan;
-                if (info.PlanName != tempPlan.CpcPlanName)
+                if (info.PlanName != null && info.PlanName != tempPlan.CpcPlanName)
                 {
                     MPlan plan;
                     plans.TryGetValue(info.PlanName, out plan);
@@ -74,8 +74,8 @@ namespace Melrorix.Windows.MyClass
 
                 if (info.PlanName != oldPlan.CpcPlanName || info.GroupName != tempGroup.GroupName)
                 {
-                    // A null GroupName would throw here, because Dictionary keys cannot be null.
-                    if (groups.ContainsKey(info.GroupName))
+                    // A null GroupName is skipped here, because Dictionary keys cannot be null.
+                    if (info.GroupName != null && groups.ContainsKey(info.GroupName))
                     {
                         List<MGroup> grps;
                         groups.TryGetValue(info.GroupName, out grps);
