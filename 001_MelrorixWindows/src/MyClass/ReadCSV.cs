@@ -453,10 +453,8 @@ namespace Melrorix.Windows.MyClass
                             }
                             if (aLeg > 14)
                             {
-                                // Convert.ToInt32 throws on empty or non-numeric text, unlike the
-                                // tolerant MyTools conversions used for the other fields, so one
-                                // bad status cell aborts the whole read.
-                                aPlan.Status = (StatusAll)Convert.ToInt32(aValue[aPosArr[14]]);
+                                // Uses the same tolerant MyTools conversion as the other fields.
+                                aPlan.Status = (StatusAll)MyTools.MyToInt32(aValue[aPosArr[14]]);
                             }
                             // The IDs are collected in the order of the file rows, duplicates
                             // included, and are returned through the ref parameter.
