@@ -386,6 +386,7 @@ namespace Melrorix.Windows.MyClass
                                     dicIndex.Add("GroupName", intIndex);
                                     break;
                                 case "推广单元出价":
+                                case "推广单元默认最高出价":
                                     dicIndex.Add("GroupMaxPrice", intIndex);
                                     break;
                                 case "推广单元启用/暂停信息":
@@ -398,6 +399,7 @@ namespace Melrorix.Windows.MyClass
                                     dicIndex.Add("GroupExactNegWords", intIndex);
                                     break;
                                 case "关键词名称":
+                                case "关键词":
                                     dicIndex.Add("KeywordName", intIndex);
                                     break;
                                 case "关键词状态":
@@ -440,9 +442,11 @@ namespace Melrorix.Windows.MyClass
                                     dicIndex.Add("IdeaPause", intIndex);
                                     break;
                                 case "创意默认显示URL":
+                                case "显示URL":
                                     dicIndex.Add("IdeaShowUrl", intIndex);
                                     break;
                                 case "创意默认访问URL":
+                                case "访问URL":
                                     dicIndex.Add("IdeaVisitUrl", intIndex);
                                     break;
                                 case "创意移动访问URL":
