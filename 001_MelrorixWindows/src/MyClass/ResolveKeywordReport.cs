@@ -49,7 +49,7 @@ namespace Melrorix.Windows.MyClass
                             RClick = Convert.ToInt32(arry[8]),
                             RCtr = Convert.ToInt64(arry[10].Trim(new char[] { '\0' })),
                             RCost = Convert.ToDouble(arry[6]),
-                            RCpc = Convert.ToInt64(arry[7].Trim(new char[] { '\0' })),
+                            RCpc = Convert.ToDouble(arry[7].Trim(new char[] { '\0' })),
                             RImpression = Convert.ToInt32(arry[9])
 
                         };
