@@ -49,7 +49,7 @@ namespace Melrorix.Windows.MyClass
                             RClick = Convert.ToInt32(arry[6]),
                             RCtr = Convert.ToInt64(arry[8].Trim(new char[] { '\0' })),
                             RCost = Convert.ToDouble(arry[4]),
-                            RCpc = Convert.ToInt64(arry[5].Trim(new char[] { '\0' })),
+                            RCpc = Convert.ToDouble(arry[5].Trim(new char[] { '\0' })),
                             RImpression = Convert.ToInt32(arry[7])
                         };
                         MReportDay model = rList.Find((m) => { return m.ReportDayuuid.Equals(fc.ReportDayuuid); });
