@@ -38,7 +38,7 @@ namespace Melrorix.Windows.MyClass
 
             if (local != null && config != null && config.versions != null && config.versions.Count > 0)
             {
-                if (!local.VersionCode.Equals(config.versions[0].VersionCode))
+                if (!string.Equals(local.VersionCode, config.versions[0].VersionCode))
                 {
                     version = config.versions[0];
                     a = true;
@@ -158,7 +158,6 @@ namespace Melrorix.Windows.MyClass
                 using (WebClient client = new WebClient())
                 {
                     client.Proxy = null;
-                    client.OpenRead(_urlLoadingSmallAccount);
                     json = client.DownloadString(_urlLoadingSmallAccount);
                     key.Type = DBType.Melrorix;
                     SqlWhere where = new SqlWhere();
