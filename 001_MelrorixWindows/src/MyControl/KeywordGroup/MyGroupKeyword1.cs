@@ -61,24 +61,31 @@ namespace Melrorix.Windows.MyControl.KeywordGroup
                     KeywordGroupItem1 item = (KeywordGroupItem1)c;
                     if (!string.IsNullOrEmpty(item.Value))
                     {
-                        // Core words with the same text become one group, and only the first keeps
-                        // an Index, so i counts distinct core words rather than items.
+                        // Core words with the same text become one group, which keeps the
+                        // smallest item Index among them.
                         GKWord group = groupName.Find(M => M.GroupName == item.Value);
                         if (group == null)
                         {
                             group = new GKWord();
                             group.GroupName = item.Value;
-                            group.Index = i++;
+                            group.Index = item.Index;
                             groupName.Add(group);
+                        }
+                        else if (item.Index < group.Index)
+                        {
+                            group.Index = item.Index;
                         }
                     }
                 }
             }
 
-            // Group order follows first appearance in panel_group.Controls, and Index is
-            // reassigned from 1 in that order, so this sort leaves the order unchanged and does
-            // not follow the KeywordGroupItem1.Index set by dragging.
+            // Groups are sorted by the KeywordGroupItem1.Index set by dragging, and Index is then
+            // reassigned from 1 in that order.
             groupName.Sort((A, B) => A.Index.CompareTo(B.Index));
+            foreach (GKWord g in groupName)
+            {
+                g.Index = i++;
+            }
 
 
             List<string> kws = new List<string>();
