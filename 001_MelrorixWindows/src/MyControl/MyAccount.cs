@@ -568,7 +568,7 @@ namespace Melrorix.Windows.MyControl
                 if (myPlan == null) return;
                 // Expand raises BeforeExpand, which runs SetBeforeExpand behind the modal progress
                 // dialog. On a plan's first expansion that loads its groups into MyNodesGroup,
-                // after myGroup was already looked up above.
+                // so myGroup is looked up again below.
                 if (myPlan.IsExpanded == false)
                 {
                     myPlan.Expand();
@@ -580,6 +580,7 @@ namespace Melrorix.Windows.MyControl
                     treeView_plan.SelectedNode = myPlan;
                     return;
                 }
+                myGroup = MyNodesAll[CurrentAccountuuid].MyNodesGroup[CurrentGroupuuid];
                 if (myGroup == null) return;
                 treeView_plan.SelectedNode = myGroup;
             });
@@ -1140,7 +1141,7 @@ namespace Melrorix.Windows.MyControl
                 treeView_plan.BeginUpdate();
                 foreach (string p in planuuids)
                 {
-                    if (MyNodesAll[accuuid].MyNodesPlan.ContainsKey(p) == false) return;
+                    if (MyNodesAll[accuuid].MyNodesPlan.ContainsKey(p) == false) continue;
                     MyTreeNode node = MyNodesAll[accuuid].MyNodesPlan[p];
                     if (node.Nodes != null && node.Nodes.Count > 0)
                     {
