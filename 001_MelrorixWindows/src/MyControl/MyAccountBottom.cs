@@ -109,7 +109,7 @@ namespace Melrorix.Windows.MyControl
         private void messageMenu_Click(object sender, EventArgs e)
         {
             var m = sender as ToolStripMenuItem;
-            OpenLink(m.Tag.ToString());
+            OpenLink(m.Tag as string);
         }
 
         private void linkLabel_More_Click(object sender, EventArgs e)
