@@ -110,7 +110,14 @@ namespace Melrorix.Windows.MyControl
         }
         public void Loading()
         {
-            this.TV_AccountSummary.Nodes.Clear();
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new delegateDisplayoff(() => this.TV_AccountSummary.Nodes.Clear()));
+            }
+            else
+            {
+                this.TV_AccountSummary.Nodes.Clear();
+            }
             // Reloads the account only when none is cached or AccountId has changed since it was
             // fetched, reusing the same key object with its Key updated.
             if (_account == null || _account.AccountID != _accountid)
