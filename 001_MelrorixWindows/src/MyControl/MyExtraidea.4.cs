@@ -34,7 +34,7 @@ namespace Melrorix.Windows.MyControl {
             // The allowance is MaxLength minus the prefix length. For example, MaxLength 200 with
             // a 7-character prefix allows 193.
             if (count > myTextBox.MaxLength - CpcConstants.HTTPHEAD_LENTGH) {
-                myTextBox.Text = myTextBox.Text.StartsWith(CpcConstants.HTTP_URL_PROTOCOL) ? Encoding.Default.GetString(byteLength, 0, myTextBox.MaxLength) : Encoding.Default.GetString(byteLength, 0, myTextBox.MaxLength - CpcConstants.HTTPHEAD_LENTGH);
+                myTextBox.Text = myTextBox.Text.StartsWith(CpcConstants.HTTP_URL_PROTOCOL) ? myTextBox.Text.Substring(0, CpcConstants.HTTPHEAD_LENTGH) + Encoding.Default.GetString(byteLength, 0, myTextBox.MaxLength - CpcConstants.HTTPHEAD_LENTGH) : Encoding.Default.GetString(byteLength, 0, myTextBox.MaxLength - CpcConstants.HTTPHEAD_LENTGH);
                 count = myTextBox.MaxLength - CpcConstants.HTTPHEAD_LENTGH;
             }
             if (count <= myTextBox.MaxLength - CpcConstants.HTTPHEAD_LENTGH) {
