@@ -286,7 +286,7 @@ namespace Melrorix.Windows.MyControl
             MyControlDelegate.Control_Text(textBox_subchain5Url, isSubchain5UrlDifferent ? iDifferent : extraidea.SubchainList.Cast<MExtraideaSubchain>().SingleOrDefault(sc => sc.Rank == 5).Url);
 
             // Only the first picture entry is shown. A null URL is shown as an empty box.
-            MyControlDelegate.Control_Text(textBox_picUrl, isPicUrlUrlDifferent ? iDifferent : extraidea.PicList[0].PicUrl != null ? extraidea.PicList[0].PicUrl : "");
+            MyControlDelegate.Control_Text(textBox_picUrl, isPicUrlUrlDifferent ? iDifferent : extraidea.PicList.Count > 0 && extraidea.PicList[0].PicUrl != null ? extraidea.PicList[0].PicUrl : "");
 
             // BeginInvoke runs this on the UI thread later, so it reads selectedUuids as it is at
             // that time.
