@@ -205,10 +205,13 @@ namespace Melrorix.Windows.MyControl
                     {
                         MyItem _tmpMyItem =
                             comboBox_plan.SelectedItem as MyItem;
-                        // Assumes the combo box has a selected item. With no plans loaded,
-                        // SelectedItem is null and this line throws.
-                        _Model.PlanName = _tmpMyItem.Text;
-                        _Model.Planuuid = _tmpMyItem.Uuid;
+                        // With no plans loaded, SelectedItem is null and the plan fields stay
+                        // empty.
+                        if (_tmpMyItem != null)
+                        {
+                            _Model.PlanName = _tmpMyItem.Text;
+                            _Model.Planuuid = _tmpMyItem.Uuid;
+                        }
                     }
                     else
                     {
@@ -522,9 +525,12 @@ namespace Melrorix.Windows.MyControl
             if (RB_PromotionPlan.Checked)
             {
                 MyItem _tmpMyItem = comboBox_plan.SelectedItem as MyItem;
-                model.PlanName = _tmpMyItem.Text;
-                model.Planuuid = _tmpMyItem.Uuid;
-                model.PlanId = MyTools.MyToInt64(_tmpMyItem.Value);
+                if (_tmpMyItem != null)
+                {
+                    model.PlanName = _tmpMyItem.Text;
+                    model.Planuuid = _tmpMyItem.Uuid;
+                    model.PlanId = MyTools.MyToInt64(_tmpMyItem.Value);
+                }
             }
             else if (values.Length > 0)
             {
