@@ -28,7 +28,10 @@ namespace Melrorix.Windows.MyControl
 			{
 				myDGV_idea.BeginInvoke(new MyDelegate(delegate
 				{
-					myDGV_idea.Rows[e.RowIndex].Visible = ((e.RowIndex == 0) ? (myDGV_idea.RowCount > 1) : false);
+					if (e.RowIndex < myDGV_idea.RowCount)
+					{
+						myDGV_idea.Rows[e.RowIndex].Visible = ((e.RowIndex == 0) ? (myDGV_idea.RowCount > 1) : false);
+					}
 				}));
 				return;
 			}
@@ -172,9 +175,8 @@ namespace Melrorix.Windows.MyControl
 				return;
 			}
 			bool isNeedDV = true;
-			// Validation runs only when repeat tags are given. If one list is null and the other
-			// is not, the Count check throws.
-			if ((aRepTags == null && bRepTags == null) || (aRepTags.Count == 0 && bRepTags.Count == 0))
+			// Validation runs only when repeat tags are given. A null list counts as empty.
+			if ((aRepTags == null || aRepTags.Count == 0) && (bRepTags == null || bRepTags.Count == 0))
 			{
 				isNeedDV = false;
 			}
@@ -188,7 +190,7 @@ namespace Melrorix.Windows.MyControl
 					BIdea.Update(aDbkey, updates, InsertAsyncCallback);
 					if (isNeedDV)
 					{
-						BIdea.DataValidation(aDbkey, groupuuids.ToArray(), aRepTags.ToArray(), bRepTags.ToArray(), columns);
+						BIdea.DataValidation(aDbkey, groupuuids.ToArray(), (aRepTags ?? new List<string>()).ToArray(), (bRepTags ?? new List<string>()).ToArray(), columns);
 					}
 					// The scroll position taken before the update is restored so the user keeps
 					// their place after refresh.
@@ -209,7 +211,8 @@ namespace Melrorix.Windows.MyControl
 							{
 								// aRepTags is changed in place by appending bRepTags, so the
 								// caller's list grows.
-								aRepTags.AddRange(bRepTags);
+								if (bRepTags != null)
+									aRepTags.AddRange(bRepTags);
 								version = BIdea.GetIdeaUuidsByRepeatTags(aDbkey, aRepTags.ToArray());
 							}
 							else if (bRepTags != null)
@@ -244,7 +247,7 @@ namespace Melrorix.Windows.MyControl
 				BIdea.Update(aDbkey, updates, null);
 				if (isNeedDV)
 				{
-					BIdea.DataValidation(aDbkey, groupuuids.ToArray(), aRepTags.ToArray(), bRepTags.ToArray(), columns);
+					BIdea.DataValidation(aDbkey, groupuuids.ToArray(), (aRepTags ?? new List<string>()).ToArray(), (bRepTags ?? new List<string>()).ToArray(), columns);
 				}
 				MyApplication.C_Account.NodesGroupUpdate(aDbkey, BAccount.CurrentAccount.Accountuuid, groupuuids);
 				this.BeginInvoke(new MyControlDelegate.DisplayHandler(() =>
@@ -254,7 +257,8 @@ namespace Melrorix.Windows.MyControl
 						List<string> version2 = new List<string>();
 						if (aRepTags != null)
 						{
-							aRepTags.AddRange(bRepTags);
+							if (bRepTags != null)
+								aRepTags.AddRange(bRepTags);
 							version2 = BIdea.GetIdeaUuidsByRepeatTags(aDbkey, aRepTags.ToArray());
 						}
 						else if (bRepTags != null)
