@@ -955,9 +955,9 @@ namespace Melrorix.Windows.MyControl
         private void textBox_Leave(object sender, EventArgs e)
         {
             TextBox textbox = sender as TextBox;
-            // An unnamed text box is a grid editor. With more than one keyword selected, its edit
-            // is discarded.
-            if (string.IsNullOrEmpty(textbox.Name))
+            // An unnamed text box or the named grid editor is a grid editor. With more than one
+            // keyword selected, its edit is discarded.
+            if (string.IsNullOrEmpty(textbox.Name) || (textbox == this.editTextBox && this.selectedUuids.Count > 1))
             {
                 if (this.selectedUuids.Count > 1)
                 {
