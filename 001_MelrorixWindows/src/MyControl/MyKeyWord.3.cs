@@ -162,7 +162,7 @@ namespace Melrorix.Windows.MyControl
                     BOther.UpdateTagCount(aDbkey, gids);
                     MyApplication.C_Account.NodesGroupUpdate(aDbkey, BAccount.CurrentAccount.Accountuuid, gids);
                 }
-                myDGV_keywords.FirstDisplayedScrollingRowIndex = CurrentRowIndex;
+                this.BeginInvoke(new MyDelegate(() => { myDGV_keywords.FirstDisplayedScrollingRowIndex = CurrentRowIndex; }));
                 UpdateButtonState();
                 UpdateTabErrorInfo();
                 groupUuids.Clear();
