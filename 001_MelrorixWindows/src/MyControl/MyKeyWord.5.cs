@@ -439,9 +439,9 @@ namespace Melrorix.Windows.MyControl
                         button_pause.Visible = !allPause;
 
                         // The buttons need some keyword that is not stopped. With no editor rights
-                        // the loop never clears notAllStop, so both stay disabled.
-                        button_complete.Enabled = !notAllStop && !allUnPause;
-                        button_pause.Enabled = !notAllStop && !allPause;
+                        // the loop never sets notAllStop, so both stay disabled.
+                        button_complete.Enabled = notAllStop && !allUnPause;
+                        button_pause.Enabled = notAllStop && !allPause;
 
                         if (SelectedRowIDsMap.Count > 0)
                         {
