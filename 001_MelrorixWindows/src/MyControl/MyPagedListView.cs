@@ -187,9 +187,9 @@ namespace Melrorix.Windows.MyControl
                 foreach (PropertyInfo pi in _propertyDic.Values)
                 {
                     // Each property value is read and turned to text twice per row; a null
-                    // property value throws here, so every property of T must be non-null.
-                    dic.Add(pi.Name, pi.GetValue(_dataSource[i], null).ToString());
-                    lst.Add(pi.GetValue(_dataSource[i], null).ToString());
+                    // property value becomes empty text.
+                    dic.Add(pi.Name, Convert.ToString(pi.GetValue(_dataSource[i], null)));
+                    lst.Add(Convert.ToString(pi.GetValue(_dataSource[i], null)));
                 }
                 ListViewItem item = new ListViewItem(lst.ToArray());
 
