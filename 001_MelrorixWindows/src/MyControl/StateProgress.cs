@@ -61,15 +61,15 @@ namespace Melrorix.Windows.MyControl
                 Invoke(new MyControlDelegate.DisplayHandler(delegate()
                 {
                     // Centred horizontally over iControl, with its top at half iControl's height.
-                    // For example, a 600x400 control and this 293-wide panel give (153, 200).
-                    Location = new Point((iControl.Width - this.Width) / 2, iControl.Height / 2);
+                    // For example, a 600x400 control at (0, 0) and this 293-wide panel give (153, 200).
+                    Location = new Point(iControl.Left + (iControl.Width - this.Width) / 2, iControl.Top + iControl.Height / 2);
                     Show();
                 }));
                 
             }
             else
             {
-                Location = new Point((iControl.Width - this.Width) / 2, iControl.Height / 2);
+                Location = new Point(iControl.Left + (iControl.Width - this.Width) / 2, iControl.Top + iControl.Height / 2);
                 Show();
             }
             MyControlDelegate.Control_Refresh(this);
