@@ -952,6 +952,14 @@ namespace Melrorix.Windows
             {
                 return;
             }
+            if (_startDown == 1)
+            {
+                BAccountDown.StartCancel = 1;
+                if (aThread != null && aThread.ThreadState == ThreadState.Running)
+                {
+                    aThread.Abort();
+                }
+            }
             BUser.DownUserDicsRemove(BUser.GetUserByAccountId(this.aModelUser.AccountID));
         }
 
