@@ -33,6 +33,7 @@ namespace Melrorix.Windows
         private MyExcelVersion excelVersion;
         private FileInfo fInfo;
         private DBKey aDbkey;
+        private bool exportSucceeded;
 
         private Melrorix.Present.AccountPresenter _accPresenter;
         public MyExportAccount()
@@ -170,9 +171,13 @@ namespace Melrorix.Windows
                         showInfo = new MyShowInfo(DowrkImp);
                     }
 
+                    exportSucceeded = false;
                     showInfo.ShowDialog(this);
-                    m_Warning.Message = "导出完成";
-                    m_Warning.ShowDialog();
+                    if (exportSucceeded)
+                    {
+                        m_Warning.Message = "导出完成";
+                        m_Warning.ShowDialog();
+                    }
 
                     //如果临时文件还存在的话进行删除
                     if (fInfo != null && fInfo.Exists)
@@ -187,70 +192,48 @@ namespace Melrorix.Windows
         //简单导出
         private void DoworkSimple()
         {
-            // The file is written as UTF-16 with a byte-order mark and overwrites any existing
-            // file. After Retry the file is reopened and written from the start; a second failure
-            // is not caught in this method.
             export = new Melrorix.Windows.MyClass.SimpleExport(expModel);
-            try
-            {
-                using (System.IO.StreamWriter sw = new System.IO.StreamWriter(expFilePath, false, System.Text.Encoding.Unicode))
-                {
-                    export.Export(sw);
-                }
-            }
-            catch (System.Exception e)
-            {
-                if (System.Windows.Forms.MessageBox.Show(e.Message + "\r\n请关闭打开文件重试", "提示信息", System.Windows.Forms.MessageBoxButtons.RetryCancel) == System.Windows.Forms.DialogResult.Retry)
-                {
-                    using (System.IO.StreamWriter sw = new System.IO.StreamWriter(expFilePath, false, System.Text.Encoding.Unicode))
-                    {
-                        export.Export(sw);
-                    }
-                }
-            }
+            WriteExport();
         }
 
         // 基础导出
         private void Dowork()
         {
             export = new Melrorix.Windows.MyClass.BasicExport(expModel);
-            try
-            {
-                using (System.IO.StreamWriter sw = new System.IO.StreamWriter(expFilePath, false, System.Text.Encoding.Unicode))
-                {
-                    export.Export(sw);
-                }
-            }
-            catch (System.Exception e)
-            {
-                if (System.Windows.Forms.MessageBox.Show(e.Message + "\r\n请关闭打开文件重试", "提示信息", System.Windows.Forms.MessageBoxButtons.RetryCancel) == System.Windows.Forms.DialogResult.Retry)
-                {
-                    using (System.IO.StreamWriter sw = new System.IO.StreamWriter(expFilePath, false, System.Text.Encoding.Unicode))
-                    {
-                        export.Export(sw);
-                    }
-                }
-            }
+            WriteExport();
         }
 
         //全部导出
         private void DowrkAll()
         {
             export = new Melrorix.Windows.MyClass.AllExport(expModel);
-            try
+            WriteExport();
+        }
+
+        /// <summary>
+        /// Writes the chosen export as UTF-16 with a byte-order mark, overwriting any existing
+        /// file. A write that fails is offered again (Retry reopens the file and writes it from the
+        /// start) until it succeeds or the user picks Cancel; only a write that succeeded counts
+        /// as a finished export.
+        /// </summary>
+        private void WriteExport()
+        {
+            while (true)
             {
-                using (System.IO.StreamWriter sw = new System.IO.StreamWriter(expFilePath, false, System.Text.Encoding.Unicode))
-                {
-                    export.Export(sw);
-                }
-            }
-            catch (System.Exception e)
-            {
-                if (System.Windows.Forms.MessageBox.Show(e.Message + "\r\n请关闭打开文件重试", "提示信息", System.Windows.Forms.MessageBoxButtons.RetryCancel) == System.Windows.Forms.DialogResult.Retry)
+                try
                 {
                     using (System.IO.StreamWriter sw = new System.IO.StreamWriter(expFilePath, false, System.Text.Encoding.Unicode))
                     {
                         export.Export(sw);
+                    }
+                    exportSucceeded = true;
+                    return;
+                }
+                catch (System.Exception e)
+                {
+                    if (System.Windows.Forms.MessageBox.Show(e.Message + "\r\n请关闭打开文件重试", "提示信息", System.Windows.Forms.MessageBoxButtons.RetryCancel) != System.Windows.Forms.DialogResult.Retry)
+                    {
+                        return;
                     }
                 }
             }
@@ -281,8 +264,25 @@ namespace Melrorix.Windows
             }
 
             // The workbook is built under DownTemp and only then copied over the chosen path,
-            // replacing any existing file there.
-            fInfo.CopyTo(this.expFilePath, true);
+            // replacing any existing file there. A copy that fails is offered again, as the other
+            // exports offer their write, until it succeeds or the user picks Cancel; only a copy
+            // that succeeded counts as a finished export.
+            while (true)
+            {
+                try
+                {
+                    fInfo.CopyTo(this.expFilePath, true);
+                    exportSucceeded = true;
+                    return;
+                }
+                catch (System.Exception e)
+                {
+                    if (System.Windows.Forms.MessageBox.Show(e.Message + "\r\n请关闭打开文件重试", "提示信息", System.Windows.Forms.MessageBoxButtons.RetryCancel) != System.Windows.Forms.DialogResult.Retry)
+                    {
+                        return;
+                    }
+                }
+            }
         }
 
         private void GetExcelFile(MyExcel myexcel, DataTable dtPlan, DataTable dtGroup, DataTable dtIdea, DataTable dtKey, DataTable dtPcExtraidea, DataTable dtMobileExtraidea)
@@ -407,11 +407,13 @@ namespace Melrorix.Windows
                             dataRow["子链" + subchain.Rank + "访问URL（选填）"] = subchain.Url;
                         }
 
-                        // Only the first picture is exported, and every extension is expected to
-                        // carry at least one; an empty PicList throws here.
-                        dataRow["当前图片预览URL（选填）"] = extraidea.PicList[0].PicCdnUrl;
-                        dataRow["修改后的图片（选填）"] = string.IsNullOrEmpty(extraidea.PicList[0].Pic) ? "" : BAccount.getLocalPath(extraidea.PicList[0].Pic);
-                        dataRow["图片访问URL（选填）"] = extraidea.PicList[0].PicUrl;
+                        // Only the first picture is exported; an extension with none leaves its picture cells empty.
+                        if (extraidea.PicList.Count > 0)
+                        {
+                            dataRow["当前图片预览URL（选填）"] = extraidea.PicList[0].PicCdnUrl;
+                            dataRow["修改后的图片（选填）"] = string.IsNullOrEmpty(extraidea.PicList[0].Pic) ? "" : BAccount.getLocalPath(extraidea.PicList[0].Pic);
+                            dataRow["图片访问URL（选填）"] = extraidea.PicList[0].PicUrl;
+                        }
 
                         dtPcExtraidea.Rows.Add(dataRow);
 
@@ -437,9 +439,12 @@ namespace Melrorix.Windows
                                 dataRow["子链" + subchain.Rank + "移动访问URL（选填）"] = subchain.Url;
                             }
                         }
-                        dataRow["当前移动图片预览URL（选填）"] = extraidea.PicList[0].PicCdnUrl;
-                        dataRow["修改后的移动图片（选填）"] = string.IsNullOrEmpty(extraidea.PicList[0].Pic) ? "" : BAccount.getLocalPath(extraidea.PicList[0].Pic);
-                        dataRow["图片移动访问URL（选填）"] = extraidea.PicList[0].PicUrl;
+                        if (extraidea.PicList.Count > 0)
+                        {
+                            dataRow["当前移动图片预览URL（选填）"] = extraidea.PicList[0].PicCdnUrl;
+                            dataRow["修改后的移动图片（选填）"] = string.IsNullOrEmpty(extraidea.PicList[0].Pic) ? "" : BAccount.getLocalPath(extraidea.PicList[0].Pic);
+                            dataRow["图片移动访问URL（选填）"] = extraidea.PicList[0].PicUrl;
+                        }
 
                         dtMobileExtraidea.Rows.Add(dataRow);
 
