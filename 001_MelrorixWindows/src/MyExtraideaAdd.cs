@@ -284,9 +284,9 @@ namespace Melrorix.Windows
                 {
                     textbox.Text = textbox.Text.StartsWith(CpcConstants.HTTP_URL_PROTOCOL)
                         ?
-                        textbox.Text.Substring(0, textbox.MaxLength)
+                        StringUtils.Substring(textbox.Text, textbox.MaxLength)
                         :
-                        textbox.Text.Substring(0, textbox.MaxLength - CpcConstants.HTTPHEAD_LENTGH);
+                        StringUtils.Substring(textbox.Text, textbox.MaxLength - CpcConstants.HTTPHEAD_LENTGH);
 
                     textLength = textbox.MaxLength - CpcConstants.HTTPSHEAD_LENTGH;
                     description = String.Format("还可以输入{0}个字节", 0);
@@ -460,6 +460,7 @@ namespace Melrorix.Windows
             textBox_Subchain5Url.Text = BizUrlUtils.validateDomain(textBox_Subchain5Url.Text.Trim());
             textBox_PicUrl.Text = BizUrlUtils.validateDomain(textBox_PicUrl.Text.Trim());
 
+            this.extraidea.Extraideauuid = BExtraidea.NewUUID(aDbkey);
             // All five sub-chains are always created, even empty ones. Rank 1 to 5 matches the box
             // order.
             extraidea.SubchainList = new List<MExtraideaSubchain>{
@@ -520,7 +521,6 @@ namespace Melrorix.Windows
 
 
             MGroup group = this.combox_Group.SelectedItem as MGroup;
-            this.extraidea.Extraideauuid = BExtraidea.NewUUID(aDbkey);
             this.extraidea.Groupuuid = group.Groupuuid;
             this.extraidea.GroupId = group.GroupID;
             this.extraidea.CpcPlanId = group.CpcPlanId;
