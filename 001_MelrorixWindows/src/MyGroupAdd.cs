@@ -158,6 +158,11 @@ namespace Melrorix.Windows
             }
             string planID = MyTools.MyToString(comboBox_plan.SelectedValue);
             var planInfo = BPlan.GetPlanByID(aDbkey, planID);
+            if (planInfo == null)
+            {
+                label_Warning.Text = "请选择推广计划";
+                return false;
+            }
             if (planInfo != null && planInfo.Tag == OnlineType.Delete)
             {
                 label_Warning.Text = "推广计划已删除";
