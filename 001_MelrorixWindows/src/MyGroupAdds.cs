@@ -319,7 +319,7 @@ namespace Melrorix.Windows
             //界面数据增加到主控页面的注意事项：
             //1、由于是增加了多个推广组，所以在把数据添加进入索引的时候，要插入到List的最前面，
             //2、但是索引和界面的推广组并不是一样的，索引记录的是操作后的所有的推广组，而界面记录的只是用户选择的计划下的cpc推广组，暂时从索引第一个开始判断。
-            if (tAddGroup.Count>0 && BIdea.ideaIndexList != null)
+            if (tAddGroup.Count>0 && BGroup.groupIndexList != null)
             {
                 #region 增加界面数据
                 // Each group goes to index 0 in turn, so the last added ends up first. Adding A,
