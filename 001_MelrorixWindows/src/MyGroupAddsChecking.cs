@@ -87,7 +87,7 @@ namespace Melrorix.Windows
                     // GroupExists errors. Entries with a null Groupuuid never match, so none of
                     // them is flagged.
                     var aMyModelT = aEs.Find(M => (M.Planuuid + "|" + M.Groupuuid == _key) && M.Groupuuid != null);
-                    if (aMyModelT == null)
+                    if (aMyModelT == null && !_gnames.Contains(aMyModel.PlanName + "|" + aMyModel.GroupName))
                         aEs.Add(aMyModel);
                     else
                     {
@@ -139,7 +139,7 @@ namespace Melrorix.Windows
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             //设置 窗体 DialogResult
-            DialogResult = DialogResult.OK;
+            DialogResult = e.Error == null ? DialogResult.OK : DialogResult.Cancel;
             //关闭
             MyTools.FormClose(this);
         }
