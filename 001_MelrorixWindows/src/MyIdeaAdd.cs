@@ -556,7 +556,7 @@ namespace Melrorix.Windows
             {
                 textBox_MobileShowUrl.Focus();
             }
-            else if (combox_Plan.SelectedIndex <= 0 || combox_Group.SelectedIndex <= 0)
+            if (combox_Plan.SelectedIndex <= 0 || combox_Group.SelectedIndex <= 0)
             {
                 label_Warning.Text = AppErrors.MyIdeaAdd_SelPlanAndGroup_Ver;// "请选择计划或创意组";
                 combox_Plan.Focus();
