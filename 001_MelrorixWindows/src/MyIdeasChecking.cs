@@ -422,7 +422,7 @@ namespace Melrorix.Windows
 
                         List<MGroup> grpInPlan = null;
 
-                        grpNameDict.TryGetValue(model.GroupName, out grpInPlan);
+                        if (model.GroupName != null) grpNameDict.TryGetValue(model.GroupName, out grpInPlan);
 
                         if (grpInPlan != null)
                         {
@@ -516,9 +516,9 @@ namespace Melrorix.Windows
 
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Always closes with OK. The caller reads the four result lists, which hold only the
-            // lines processed before any cancellation.
-            DialogResult = DialogResult.OK;
+            // Closes with OK, or with Cancel when the work failed. The caller reads the four result
+            // lists, which hold only the lines processed before any cancellation.
+            DialogResult = e.Error != null ? DialogResult.Cancel : DialogResult.OK;
 
             MyTools.FormClose(this);
         }
@@ -572,6 +572,10 @@ namespace Melrorix.Windows
                 // Plan and group checks run only for lines whose plan or group was not resolved in
                 // DoWork. Apart from their empty and length checks, they queue the missing plan or
                 // group in _newGroup_List.
+                if (model.Reason == null || model.Reason == "")
+                {
+                    matchGroupName(model);
+                }
                 if (model.Reason == null || model.Reason == "")
                 {
                     matchPlanName(model);
