@@ -799,7 +799,7 @@ namespace Melrorix.Windows
                 // The finally runs on every path out of the try, including each early return on
                 // cancellation and the catch below. So a cancelled or failed run still writes
                 // whatever result tables were collected and adds a row to the history.
-                ShowListView(result, dsExport);
+                this.Invoke(new MethodInvoker(() => ShowListView(result, dsExport)));
             }
         }
 
@@ -1130,8 +1130,8 @@ namespace Melrorix.Windows
                 ImportResultDTO result = new
                 ImportResultDTO()
                 {
-                    Account = _currentAccount.AccountName,
-                    AccountID = _currentAccount.AccountID.ToString(),
+                    Account = _currentAccount == null ? string.Empty : _currentAccount.AccountName,
+                    AccountID = _currentAccount == null ? Convert.ToString(this.cmbAccount.SelectedValue) : _currentAccount.AccountID.ToString(),
                     FailedReason = ex.Message,
                     FileName = string.Empty,
                     Index = Convert.ToString(_myPagedList.DataSource == null
