@@ -388,7 +388,7 @@ namespace Melrorix.Windows
                 MKeyWord theKeywordToU = null;
                 if (!keywordToReplace.TryGetValue(model.UuID.ToString(), out theKeywordToU))
                 {
-                    break;
+                    continue;
                 }
                 theKeywordToU.Cpc = model.KeyWordName;
                 theKeywordToU.IsGroupPrice = model.IsGroupPrice;
