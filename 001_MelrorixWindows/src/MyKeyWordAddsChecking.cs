@@ -356,7 +356,10 @@ namespace Melrorix.Windows
                             model.PlanUuid = planUuid;
 
                             List<MGroup> grps = null;
-                            grpNameDict.TryGetValue(model.GroupName, out grps);
+                            if (model.GroupName != null)
+                            {
+                                grpNameDict.TryGetValue(model.GroupName, out grps);
+                            }
                             if (grps != null)
                             {
                                 MGroup group = grps.Find(grp => grp.Planuuid == model.PlanUuid);
@@ -446,7 +449,7 @@ namespace Melrorix.Windows
         /// </summary>
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            DialogResult = DialogResult.OK;
+            DialogResult = (e.Error == null && !e.Cancelled) ? DialogResult.OK : DialogResult.Cancel;
             MyTools.FormClose(this); // 验证已完成，不显示，自动关闭。(汇报了错误信息，发现有哪些未通过)
         }
 
@@ -791,9 +794,19 @@ namespace Melrorix.Windows
                 }
                 if ((keyWord == null))
                 {
-                    if (_groupInfo != null)
+                    MGroup priceGroup = _groupInfo;
+                    if (grpNameDict != null)
                     {
-                        model.Price = _groupInfo.MaxPrice.ToString();
+                        priceGroup = null;
+                        List<MGroup> priceGrps;
+                        if (model.GroupName != null && grpNameDict.TryGetValue(model.GroupName, out priceGrps) && priceGrps != null)
+                        {
+                            priceGroup = priceGrps.Find(grp => grp.Groupuuid == model.GroupUuid);
+                        }
+                    }
+                    if (priceGroup != null)
+                    {
+                        model.Price = priceGroup.MaxPrice.ToString();
                         model.IsGroupPrice = true;
                     }
                     else
