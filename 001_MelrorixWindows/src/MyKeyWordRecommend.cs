@@ -505,7 +505,16 @@ namespace Melrorix.Windows
                 }
                 // Seeds are split on both ASCII and full-width commas, and empty entries are
                 // dropped. At most 5 seeds are allowed.
-                string[] keyWords = myTextBox_KeywordSeed.Text.Trim().Split(new string[] { ",", "，" }, StringSplitOptions.RemoveEmptyEntries);
+                if (!this.IsHandleCreated)
+                    return;
+                string seedText = string.Empty;
+                this.Invoke(new MyDelegate(() =>
+                {
+                    seedText = myTextBox_KeywordSeed.Text.Trim();
+                }));
+                if (seedText == toolText)
+                    seedText = string.Empty;
+                string[] keyWords = seedText.Split(new string[] { ",", "，" }, StringSplitOptions.RemoveEmptyEntries);
                 List<string> keylistSource = new List<string>();
                 keylistSource.AddRange(keyWords);
                 if (keylistSource.Count > 5)
