@@ -510,7 +510,7 @@ namespace Melrorix.Windows
                     }
                 }
             }
-            if (cptOfflines != null && cptOfflines.Count > 0)
+            if (cptOfflines != null && cptTypesOnline != null && cptTypesOffline != null)
             {
                 cptTypesOffline = cptOfflines.ToArray();
             }
