@@ -140,6 +140,7 @@ namespace Melrorix.Windows
 
         private void myButton_SaveContinue_Click(object sender, EventArgs e)
         {
+            label_ErrorPrompt.Text = "";
             SaveKeyword();
             // Every failure path in SaveKeyword leaves a message in label_ErrorPrompt, so an empty
             // label is taken as a successful save.
@@ -194,7 +195,7 @@ namespace Melrorix.Windows
             {
                 // Blank lines are skipped, and keywords already taken in this batch are skipped
                 // ignoring case.
-                if (string.IsNullOrEmpty(item.Trim()) || used.Contains(item.Trim().ToLower()))
+                if (string.IsNullOrEmpty(item.Trim()) || used.Contains(RENNOTIA.Common.MyTools.ReplaceSpace(item.Trim()).ToLower()))
                 {
                     continue;
                 }
@@ -487,7 +488,8 @@ namespace Melrorix.Windows
         private void richTextBox_Keyword_TextChanged(object sender, EventArgs e)
         {
             // Traditional Chinese is converted to simplified; reassigning Text moves the caret,
-            // which is why it is put back at the end below.
+            // which is why its earlier position is restored below.
+            int caret = richTextBox_Keyword.SelectionStart;
             richTextBox_Keyword.Text = RENNOTIA.Common.MyConvert.ConvertCHTToCHS(richTextBox_Keyword.Text);
             Melrorix.MyControl.MyBaseTextBox box = sender as Melrorix.MyControl.MyBaseTextBox;
             int count = 0;
@@ -534,7 +536,7 @@ namespace Melrorix.Windows
                 this.myButton_SaveContinue.Enabled = true;
                 this.label_ErrorPrompt.Text = "";
             }
-            this.richTextBox_Keyword.Select(richTextBox_Keyword.Text.Length, 0);
+            this.richTextBox_Keyword.Select(Math.Min(caret, richTextBox_Keyword.Text.Length), 0);
         }
 
         /// <summary>
