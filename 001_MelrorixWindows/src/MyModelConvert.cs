@@ -114,9 +114,8 @@ namespace Melrorix.Windows
                 exIdeaCpc.cpcExtraIdeaDeviceTypeSpecified = true;
                 exIdeaCpc.pause = item.Pause;
                 exIdeaCpc.pauseSpecified = true;
-                // SubchainList is dereferenced without a null check, so an extended ad with a null
-                // SubchainList throws here.
-                if (item.SubchainList.Count > 0)
+                // A null SubchainList is treated the same as an empty one.
+                if (item.SubchainList != null && item.SubchainList.Count > 0)
                 {
                     var exIdeaSubchainList = new System.Collections.Generic.List<ExIdeaSubChainType>();
                     foreach (var subchainItem in item.SubchainList)
@@ -574,9 +573,9 @@ namespace Melrorix.Windows
                 int countExtraidea = extraideaList.Count;
                 for (int i = 0; i < countExtraidea; i++)
                 {
-                    // PicList[0] is indexed without a check. An extended ad with no pictures
-                    // throws here.
-                    extraideaList[i].PicList[0].PicCdnUrl = MyConvert.ConvertCHTToCHS(extraideaList[i].PicList[0].PicCdnUrl);
+                    // Only the first picture is converted, when there is one.
+                    if (extraideaList[i].PicList.Count > 0)
+                        extraideaList[i].PicList[0].PicCdnUrl = MyConvert.ConvertCHTToCHS(extraideaList[i].PicList[0].PicCdnUrl);
                     int countSubchainList = extraideaList[i].SubchainList == null ? 0 : extraideaList[i].SubchainList.Count;
                     for (int l = 0; l < countSubchainList; l++)
                     {
@@ -593,7 +592,8 @@ namespace Melrorix.Windows
         /// </summary>
         public static MExtraidea ConvertExtraidea(MExtraidea extraidea)
         {
-            extraidea.PicList[0].PicCdnUrl = MyConvert.ConvertCHTToCHS(extraidea.PicList[0].PicCdnUrl);
+            if (extraidea.PicList.Count > 0)
+                extraidea.PicList[0].PicCdnUrl = MyConvert.ConvertCHTToCHS(extraidea.PicList[0].PicCdnUrl);
             int countSubchainList = extraidea.SubchainList == null ? 0 : extraidea.SubchainList.Count;
             for (int i = 0; i < countSubchainList; i++)
             {
