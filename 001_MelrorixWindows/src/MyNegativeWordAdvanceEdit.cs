@@ -76,7 +76,7 @@ namespace Melrorix.Windows
                 new MyMessageDialog("提示", "请选择否定关键词!", Melrorix.MyControl.DialogType.WARNING, System.Windows.Forms.MessageBoxButtons.OK).ShowDialog(this);
                 return;
             }
-            // Fetched once, while still empty, then reused for every later edit in this dialog.
+            // Fetched while empty, then reused until a confirmed edit empties it again.
             if (AllNegwordsTable.Rows.Count <= 0)
             {
                 AllNegwordsTable = RENNOTIA.Bll.BPlan.GetNegativeDataTablebyUuids(key, null);
@@ -98,6 +98,7 @@ namespace Melrorix.Windows
                 btSearch_Click(sender, e);
                 UpdatePlanState();
                 selectedDataTable.Clear();
+                AllNegwordsTable = new DataTable();
             }
         }
 
@@ -200,10 +201,11 @@ namespace Melrorix.Windows
                 //重新查询
                 btSearch_Click(sender, e);
                 UpdatePlanState();
+                // The queued rows are dropped only when the deletion was confirmed.
+                selectedDataTable.Clear();
+                AllNegwordsTable = new DataTable();
             }
             dlg.Close();
-            // The queued rows are dropped whether or not the deletion was confirmed.
-            selectedDataTable.Clear();
         }
         private void SearchTextBox_MouseDown(object sender, MouseEventArgs e)
         {
