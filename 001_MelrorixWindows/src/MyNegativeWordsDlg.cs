@@ -687,7 +687,7 @@ namespace Melrorix.Windows
                     // and last indexes differ and the line is a duplicate.
                     string value = "\r\n" + getLine(dd.Name) + "\r\n";
                     string tempval = "";
-                    bool isValidByKeyword = KeyWordsContain(value);
+                    bool isValidByKeyword = KeyWordsContain(getLine(dd.Name));
                     // The checks run in this order: duplicate inside this box, same word in the
                     // other box, existing keyword in the plans. The first hit shows its warning,
                     // disables OK and swallows the key.
@@ -816,7 +816,7 @@ namespace Melrorix.Windows
             {
                 string value = "\r\n" + getLine(dd.Name) + "\r\n";
                 string tempval = "";
-                bool isValidByKeyword = KeyWordsContain(value);
+                bool isValidByKeyword = KeyWordsContain(getLine(dd.Name));
                 if (dd.Name == textBox_negativeWords.Name)
                 {
                     tempval = "\r\n" + textBox_negativeWords.Text + "\r\n";
@@ -992,7 +992,7 @@ namespace Melrorix.Windows
                 string NegativeWord = myDGV_Negative.Rows[e.RowIndex].Cells["C_NegativeWord"].Value.ToString();
                 if (selectedDataTable.Rows.Contains(new object[]{Planuuid, NegativeWord}))
                 {
-                    DataRow[] rows = selectedDataTable.Select("Planuuid=" + Planuuid + " and NegativeWords='" + NegativeWord.Replace("'", "''") + "'");
+                    DataRow[] rows = selectedDataTable.Select("Planuuid='" + Planuuid.Replace("'", "''") + "' and NegativeWords='" + NegativeWord.Replace("'", "''") + "'");
                     if (rows != null)
                     {
                         int rowstype = rows.Length;
@@ -1417,7 +1417,7 @@ namespace Melrorix.Windows
                         if (selectedDataTable.Rows.Contains(new object[]{Planuuid, NegativeWord}))
                         {
 
-                            DataRow[] rows = selectedDataTable.Select("Planuuid=" + Planuuid + " and NegativeWords='" + NegativeWord.Replace("'", "''") + "'");
+                            DataRow[] rows = selectedDataTable.Select("Planuuid='" + Planuuid.Replace("'", "''") + "' and NegativeWords='" + NegativeWord.Replace("'", "''") + "'");
                             if (rows != null)
                             {
                                 int rowstype = rows.Length;
