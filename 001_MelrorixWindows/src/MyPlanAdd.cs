@@ -130,7 +130,7 @@ namespace Melrorix.Windows
 		private void MyPlanAdd_Load(object sender, System.EventArgs e)
 		{
 			this.modelPlan = new RENNOTIA.Model.MPlan();
-			bool flag = RENNOTIA.Bll.BUser.CurrentUser == null;
+			bool flag = RENNOTIA.Bll.BUser.CurrentUser == null || RENNOTIA.Bll.BAccount.CurrentAccount == null;
 			if (!flag)
 			{
 				RENNOTIA.Model.MAccount currentAccount = RENNOTIA.Bll.BAccount.CurrentAccount;
@@ -238,7 +238,7 @@ namespace Melrorix.Windows
 			{
 				this.modelPlan.Schedule = showSetTime.ListPlanScheduleType;
 			}
-			this.Lbl_Period_List2.Text = RENNOTIA.Bll.ModelService.PlanValue.ScheduleStates(this.modelPlan.Schedule.ToArray());
+			this.Lbl_Period_List2.Text = RENNOTIA.Bll.ModelService.PlanValue.ScheduleStates((this.modelPlan.Schedule != null) ? this.modelPlan.Schedule.ToArray() : new RENNOTIA.Model.MPlan.MSchedule[0]);
 		}
 
 		private void button_budgetOfflineTime_Click(object sender, System.EventArgs e)
@@ -324,7 +324,8 @@ namespace Melrorix.Windows
 					{
 						// The text is parsed and printed back before matching, so leading zeros
 						// are dropped first: "0080" becomes "80" and passes.
-						bool flag4 = string.IsNullOrEmpty(this.textBox_budget.Text.Trim()) || !this.reg.IsMatch(Convert.ToDouble(this.textBox_budget.Text.Trim()).ToString());
+						double budgetValue;
+						bool flag4 = string.IsNullOrEmpty(this.textBox_budget.Text.Trim()) || !double.TryParse(this.textBox_budget.Text.Trim(), out budgetValue) || !this.reg.IsMatch(budgetValue.ToString());
 						if (flag4)
 						{
 							this.label_Warning.Text = Melrorix.Language.AppErrors.MyPlanAdd_MoneyRange_Ver;
@@ -458,7 +459,8 @@ namespace Melrorix.Windows
 		{
 			// Leaving the budget empty or at 0 switches back to no limit instead of showing a
 			// range error.
-			bool flag = this.textBox_budget.Text.Trim().Equals(string.Empty) || Convert.ToDouble(this.textBox_budget.Text.Trim()).Equals(0.0);
+			double budgetValue;
+			bool flag = this.textBox_budget.Text.Trim().Equals(string.Empty) || (double.TryParse(this.textBox_budget.Text.Trim(), out budgetValue) && budgetValue.Equals(0.0));
 			if (flag)
 			{
 				this.checkBox_NoLimited.Checked = true;
