@@ -314,6 +314,10 @@ namespace Melrorix.Windows
                     continue;
                 }
 
+                if (!cbIsCopy.Checked && entity.Tag == MelrorixEnum.OnlineType.Delete)
+                {
+                    continue;
+                }
                 MIdea modelIdea = new MIdea();
                 RENNOTIA.Bll.ModelService.IdeaValue.Copy(entity, ref modelIdea);
                 if (radioPre.Checked)
@@ -479,6 +483,10 @@ namespace Melrorix.Windows
                 {
                     continue;
                 }
+                if (!cbIsCopy.Checked && entity.Tag == MelrorixEnum.OnlineType.Delete)
+                {
+                    continue;
+                }
 
                 if (this.radioPre.Checked)   //在现有文字前加上
                 {
@@ -602,9 +610,12 @@ namespace Melrorix.Windows
                         BExtraidea.Update(aDBKey, extraideas, null);
                         // After an edit, cache entries are dropped by the selected uuids directly,
                         // because extraideas have no repeat-tag lookup here.
-                        foreach (string uuid in this._selectedExtraideaUuidList)
+                        lock (BExtraidea.bindingDataKey)
                         {
-                            BExtraidea.bindingDataKey.Remove(uuid);
+                            foreach (string uuid in this._selectedExtraideaUuidList)
+                            {
+                                BExtraidea.bindingDataKey.Remove(uuid);
+                            }
                         }
                     }
                     this.Invoke(new MyDelegate(() =>
@@ -645,6 +656,10 @@ namespace Melrorix.Windows
             foreach (MGroup entity in GroupsToUpdate)
             {
                 if (entity.Tag == MelrorixEnum.OnlineType.CutDelete)
+                {
+                    continue;
+                }
+                if (!cbIsCopy.Checked && entity.Tag == MelrorixEnum.OnlineType.Delete)
                 {
                     continue;
                 }
@@ -750,6 +765,10 @@ namespace Melrorix.Windows
             foreach (MPlan entity in PlansToUpdate)
             {
                 if (entity.Tag == MelrorixEnum.OnlineType.CutDelete)
+                {
+                    continue;
+                }
+                if (!cbIsCopy.Checked && entity.Tag == MelrorixEnum.OnlineType.Delete)
                 {
                     continue;
                 }
