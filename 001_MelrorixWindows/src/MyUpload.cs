@@ -217,7 +217,17 @@ namespace Melrorix.Windows
                 srcData = ComData.CSVFileToArray(csvFilePath);//读取csv方法
                 // Join blocks until the database update ends, so the CSV is deleted only after it
                 // is read, and dicError is complete before the rows below are shown.
-                var thread = new Thread(ReadCSVUpdateDB);
+                var thread = new Thread(o =>
+                {
+                    try
+                    {
+                        ReadCSVUpdateDB(o);
+                    }
+                    catch (Exception)
+                    {
+                        // ReadCSVUpdateDB has already logged the error and set IsUserCancel.
+                    }
+                });
                 thread.Start(srcData);
                 thread.Join();
                 File.Delete(csvFilePath);
