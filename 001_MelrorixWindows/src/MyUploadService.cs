@@ -253,8 +253,8 @@ namespace Melrorix.Windows
                              // The lookup key must be built exactly as when the dictionary was
                              // filled: group ID followed by the half-width, trimmed keyword. A
                              // returned keyword with no local match throws KeyNotFoundException
-                             // here, which the catch below only logs, so no keyword in this call
-                             // gets saved.
+                             // here, which the catch below logs and passes up, so no keyword in
+                             // this call gets saved.
                              MKeyWord okey = dickeys[keywordArray[i].cpcGrpId.ToString() + MyConvert.ConvertFullToHalf(keywordArray[i].cpc).Trim()];
                              if (okey != null)
                              {
@@ -297,12 +297,12 @@ namespace Melrorix.Windows
                          }
                      }
                      // Only the keywords that were matched are saved. This call sits inside the
-                     // try, so any failure is logged and not passed up to the caller.
+                     // try, so any failure is logged and then passed up to the caller.
                      RENNOTIA.Bll.BKeyWord.Update(dbkey, keyList, null);
                  }
              }
              catch (Exception ex)
-             {MyLog.DalSqlite.Print.Debug("上传完成，更新本地数据出错", ex);}
+             {MyLog.DalSqlite.Print.Debug("上传完成，更新本地数据出错", ex); throw;}
              finally
              {dickeys = null;}
          }
@@ -315,7 +315,7 @@ namespace Melrorix.Windows
              Dictionary<string, MIdea> dicIdea = new Dictionary<string, MIdea>();
              try
              {
-                 // Throws if two ideas share an Ideauuid. The catch below only logs that, and then
+                 // Throws if two ideas share an Ideauuid. The catch below logs it and passes it up, and then
                  // no idea in this call is updated.
                  dicIdea = ideas.ToDictionary(i => i.Ideauuid);
                   MIdea tempIdea;
@@ -369,6 +369,7 @@ namespace Melrorix.Windows
              catch (Exception ex)
              {
                  MyLog.DalSqlite.Print.Debug("上传完成，更新本地数据出错", ex);
+                 throw;
              }
              finally
              {dicIdea = null;ideas = null;}
@@ -437,7 +438,7 @@ namespace Melrorix.Windows
                      }
                  }
              }
-             // Unlike the keyword and idea methods, an exception here reaches the caller and
+             // As in the keyword and idea methods, an exception here reaches the caller and
              // nothing is saved.
              RENNOTIA.Bll.BExtraidea.Update(dbkey, extraIdeaList, null);
          }
