@@ -74,6 +74,8 @@ namespace Melrorix.Windows
                         args.ItemName = _cpcPlanType[i].cpcPlanName;
                         args.FailCount = 1;
                         args.ErrMessage = "31:" + MyExceptionErrorCode.GetErrorMessage(31);
+                        if (_failed != null)
+                            _failed(this, args);
                     }
                     _cpcPlanType = null;
                 }
@@ -127,7 +129,8 @@ namespace Melrorix.Windows
                         args.ItemName = _cpcPlanType[i].cpcPlanName;
                         args.FailCount = 1;
                         args.ErrMessage = "31:" + MyExceptionErrorCode.GetErrorMessage(31);
-                        _failed(this, args);
+                        if (_failed != null)
+                            _failed(this, args);
                     }
                     _cpcPlanType = null;
                 }
@@ -175,7 +178,8 @@ namespace Melrorix.Windows
                     args.FailCount = 1;
                     ResHeaderError resHeaderError = new ResHeaderError();
                     args.ErrMessage = "31:" + resHeaderError.GetMessage(31L);
-                    _failed(this, args);
+                    if (_failed != null)
+                        _failed(this, args);
                 }
                 return;
             }
