@@ -84,6 +84,7 @@ namespace Melrorix.Windows.Recommend
                 // The grid binds directly to _keywordsToAdd, so edits to Checked and Price made in
                 // the grid change these same objects, which GetSelectedKeywords, delete and save
                 // then read.
+                this.myDataGirdView1.DataSource = null;
                 this.myDataGirdView1.DataSource = _keywordsToAdd;
             }
             else
