@@ -32,10 +32,10 @@ namespace Melrorix.Windows.Recommend
         private MyKRQueryEventHandler queryEventHandler;
         public event MyKRQueryEventHandler QueryEvent
         {
-            // The handler is wrapped in a new delegate. Remove still works because delegate
-            // equality compares target and method.
-            add { queryEventHandler += new MyKRQueryEventHandler(value); }
-            remove { queryEventHandler -= new MyKRQueryEventHandler(value); }
+            // The handler is stored as given. Remove works because delegate equality compares
+            // target and method.
+            add { queryEventHandler += value; }
+            remove { queryEventHandler -= value; }
         }
         #endregion Event
 
