@@ -239,8 +239,9 @@ namespace Melrorix.Windows
         /// <param name="obj"></param>
         public void DownReport(object obj)
         {
-            ThreadNum++;
+            Interlocked.Increment(ref ThreadNum);
 
+        RetryDown:
             if (this.IsCancel)
             {
                 return;
@@ -332,12 +333,10 @@ namespace Melrorix.Windows
                 MyLog.Windows.Print.Error("生成报表错误：", me);
 
                 // Error 1025008 starts the whole download again for the same report type by
-                // calling this method recursively. ThreadNum is decremented first because the
-                // recursive call increments it again.
+                // jumping back to the start of this method, without counting the thread again.
                 if (1025008.Equals(me.ErrorCode))
                 {
-                    ThreadNum--;
-                    DownReport(obj);
+                    goto RetryDown;
                 }
                 else
                 {
@@ -363,9 +362,10 @@ namespace Melrorix.Windows
             // Only the success path reaches this decrement. A thread that returned from a catch
             // block leaves its count in place, so the counter never reaches zero and CompleteEvent
             // does nothing for that run.
-            ThreadNum--;
-
-            CompleteEvent();
+            if (Interlocked.Decrement(ref ThreadNum) == 0)
+            {
+                CompleteEvent();
+            }
         }
 
         /// <summary>
@@ -439,8 +439,8 @@ namespace Melrorix.Windows
 
         private void CompleteEvent()
         {
-            // Every finishing thread calls this method, but only the one that brings the counter
-            // to zero continues into export or update.
+            // Only the finishing thread that brings the counter to zero calls this method and
+            // continues into export or update.
             if (0.Equals(ThreadNum))
             {
                 // This call runs synchronously, so the dialog is visible and switched to the
