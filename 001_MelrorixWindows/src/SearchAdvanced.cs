@@ -17,6 +17,7 @@ namespace Melrorix.Windows
         /// </summary>
         public SearchAdvanced()
         {
+            InitializeComponent();
         }
     }
 
