@@ -145,6 +145,7 @@ namespace Melrorix.Windows
         private void checkedListBox_where_SelectedIndexChanged(object sender, EventArgs e)
         {
             var tetxValue = new List<string>();
+            label_value.Text = string.Empty;
             foreach (var item in checkedListBox_where.CheckedItems)
             {
                 label_value.Text += item.ToString() + " ";
