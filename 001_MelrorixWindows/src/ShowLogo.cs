@@ -125,7 +125,7 @@ namespace Melrorix.Windows
         {
             bool updateResult = false;
             // Runs on the UI thread that started the worker, so dialogs can be shown here.
-            UpdateType updateType = (UpdateType)e.Result;
+            UpdateType updateType = e.Error == null ? (UpdateType)e.Result : UpdateType.None;
             switch (updateType)
             {
                 case UpdateType.Update:
