@@ -84,12 +84,17 @@ namespace Melrorix.Windows
         }
 
         /// <summary>
-        /// Runs after DoWork ends, on the thread that started the worker. The completion callback
-        /// runs before Close.
+        /// Runs after DoWork ends, on the thread that started the worker. On success the completion
+        /// callback runs before Close.
         /// </summary>
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (iRunWorkerCompleted != null)
+            if (e.Error != null)
+            {
+                this.DialogResult = DialogResult.Abort;
+                MessageBox.Show(this, e.Error.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            else if (iRunWorkerCompleted != null)
             {
                 iRunWorkerCompleted();
             }
