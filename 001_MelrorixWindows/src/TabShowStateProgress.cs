@@ -165,12 +165,12 @@ namespace Melrorix.Windows
         }
 
         /// <summary>
-        /// The caller's completion callback runs first, and the wait window closes only after it
-        /// returns.
+        /// When the job succeeds, the caller's completion callback runs first, and the wait window
+        /// closes only after it returns. When the job fails, the window closes and the error is shown.
         /// </summary>
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (iRunWorkerCompleted != null)
+            if ((e.Error == null) && (iRunWorkerCompleted != null))
             {
                 iRunWorkerCompleted();
             }
@@ -185,6 +185,10 @@ namespace Melrorix.Windows
             else
             {
                 MyHide();
+            }
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
