@@ -111,11 +111,11 @@ namespace Setup1
                 }
             }
 
-            // AutoRun is replaced by the shortcut result here. WriteSystemConfig must run
-            // afterwards so that it stores this value.
+            // AutoRun stays on only if the user chose it and the shortcut was created here.
+            // WriteSystemConfig must run afterwards so that it stores this value.
             if (DeskTop || StarMenu || AutoRun || TaskBar)
             {
-                AutoRun = LinkManager.Link.CreateDeskTop();
+                AutoRun = LinkManager.Link.CreateDeskTop() && AutoRun;
             }
 
             WriteSystemConfig();
