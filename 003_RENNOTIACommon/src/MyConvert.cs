@@ -413,7 +413,7 @@ namespace RENNOTIA.Common
 
         public static bool IsContainFull(string input)
         {
-            string pattern = "[\x0000-\x00ff]";
+            string pattern = "[^\x0000-\x00ff]";
             return Regex.IsMatch(input, pattern);
         }
 
