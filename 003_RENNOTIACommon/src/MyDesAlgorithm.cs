@@ -110,7 +110,7 @@ namespace RENNOTIA.Common
                             }
                         }
 
-                        returnStr = pagePrviewContent.Remove(nLastIndexDiv, endPos_div - nLastIndexDiv + "</div>".Length + 1);
+                        returnStr = pagePrviewContent.Remove(nLastIndexDiv, endPos_div - nLastIndexDiv + "</div>".Length);
                     }
 
                 }
