@@ -32,7 +32,7 @@ namespace RENNOTIA.Common
             try
             {
                 if (!Regex.IsMatch(aZipedFiledName, @"^(([a-zA-Z]:)|(\\{2}\w+)\$?)(\\(\w[\w   ]*.*))")) return;
-                ZipOutputStream oZipStream = new ZipOutputStream(File.Open(aZipedFiledName, FileMode.OpenOrCreate));
+                ZipOutputStream oZipStream = new ZipOutputStream(File.Open(aZipedFiledName, FileMode.Create));
 
                 if (!String.IsNullOrEmpty(aPassword)) oZipStream.Password = aPassword;
 
@@ -71,7 +71,7 @@ namespace RENNOTIA.Common
             }
             catch (Exception)
             {
-
+                throw;
             }
 
         }
