@@ -33,9 +33,8 @@ namespace RENNOTIA.Common
                     return "压缩文件的路径有误!";
                 }
 
-                // OpenOrCreate does not truncate, so an existing longer file could keep trailing
-                // bytes after the new archive.
-                using (ZipOutputStream s = new ZipOutputStream(File.Open(Zipedfiledname, FileMode.OpenOrCreate)))
+                // Create truncates an existing file, so no trailing bytes from an older file remain.
+                using (ZipOutputStream s = new ZipOutputStream(File.Open(Zipedfiledname, FileMode.Create)))
                 {
                     if (password != null && password.Length > 0)
                         s.Password = password;
@@ -118,7 +117,8 @@ namespace RENNOTIA.Common
             {
                 // When the archive is missing this deletes a file at the target directory path; if
                 // no such file exists, nothing happens.
-                System.IO.File.Delete(UnZipDir);
+                if (System.IO.File.Exists(UnZipDir))
+                    System.IO.File.Delete(UnZipDir);
                 return false;
             }
 
@@ -153,9 +153,9 @@ namespace RENNOTIA.Common
                             continue;
                         }
 
-                        // Entries are written straight under the target folder; subfolders named
-                        // in an entry are not created, so nested entries need those folders to
-                        // exist already.
+                        // Entries are written under the target folder; subfolders named in an
+                        // entry are created as needed.
+                        Directory.CreateDirectory(Path.GetDirectoryName(entryPath));
                         using (FileStream streamWriter = File.Create(entryPath))
                         {
                             int size = 1024;
@@ -197,7 +197,8 @@ namespace RENNOTIA.Common
 
             if (!System.IO.File.Exists(zipfilename))
             {
-                System.IO.File.Delete(UnZipDir);
+                if (System.IO.File.Exists(UnZipDir))
+                    System.IO.File.Delete(UnZipDir);
                 return string.Empty;
             }
 
@@ -230,6 +231,7 @@ namespace RENNOTIA.Common
                             continue;
                         }
 
+                        Directory.CreateDirectory(Path.GetDirectoryName(entryPath));
                         using (FileStream streamWriter = File.Create(entryPath))
                         {
                             int size = 1024;
