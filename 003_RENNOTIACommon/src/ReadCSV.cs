@@ -63,6 +63,12 @@ namespace RENNOTIA.Common
                 end = text.IndexOf("\",", text.IndexOf("\"") + 1) - start;
                 nextLen = start + end + 2;
             }
+            else if (text == "\t" || text.StartsWith("\t,"))
+            {
+                // An empty quoted field: nothing to return, skip it and its comma.
+                end = 0;
+                nextLen = Math.Min(2, text.Length);
+            }
             else if (text.StartsWith("\t"))
             {
                 // This case handles a field that begins with an escaped quote; end is an absolute
