@@ -57,6 +57,8 @@ namespace RENNOTIA.BizConst.Validator.Businessvalidator
             String strTemp = content;
             // Here the markers only steer the matching; text is cut from the unchanged content,
             // and the positions still agree because "：{" and "@@" are both two characters long.
+            strTemp = Regex.Replace(strTemp, ":{", "@@");
+            strTemp = Regex.Replace(strTemp, ":}", "＠＠");
             strTemp = Regex.Replace(strTemp, "：{", "@@");
             strTemp = Regex.Replace(strTemp, "：}", "＠＠");
 
