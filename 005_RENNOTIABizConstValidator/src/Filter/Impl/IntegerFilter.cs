@@ -26,9 +26,13 @@ namespace RENNOTIA.BizConst.Validator.Filter.Impl
             // integers.
             if (isNumber(value))
             {
-                // A digit string beyond int range passes the regex but makes Convert.ToInt32 throw
-                // OverflowException.
-                num = Convert.ToInt32(value);
+                // A digit string beyond int range passes the regex and is reported as out of
+                // number range.
+                if (!int.TryParse(value, out num))
+                {
+                    errorList.Add(Constants.CpcConstants.OUT_NUMBER_ERROR);
+                    return;
+                }
             }
             else
             {
