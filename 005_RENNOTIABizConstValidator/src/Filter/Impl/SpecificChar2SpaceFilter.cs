@@ -38,7 +38,7 @@ namespace RENNOTIA.BizConst.Validator.Filter.Impl
         {
             for (int i = 0; i < charSet.Length; i++)
             {
-                while (str.Contains(charSet[i]))
+                while (charSet[i] != " " && str.Contains(charSet[i]))
                 {
                     str = str.Replace(charSet[i].ToString(), " ");
                 }
