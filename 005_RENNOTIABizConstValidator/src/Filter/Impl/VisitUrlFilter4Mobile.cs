@@ -14,6 +14,10 @@ namespace RENNOTIA.BizConst.Validator.Filter.Impl
         public void match(string url, List<string> errorList)
         {
             base.match(url, errorList);
+            if (url == null)
+            {
+                return;
+            }
 
             char[] cs = url.ToCharArray();
             for (int i = 0; i < cs.Length; i++)
