@@ -35,10 +35,12 @@ namespace RENNOTIA.BizConst.Validator.Pipe
 
         private string _Outstring { get; set; }
 
+        private bool _filtered;
+
         public string Outstring
         {
-            // Every read reruns validation and adds repeat errors to the shared list.
-            get { doFilter(); return _Outstring; }
+            // The first read runs validation; later reads return the stored result.
+            get { if (!_filtered) doFilter(); return _Outstring; }
             set { _Outstring = value; }
         }
 
@@ -53,6 +55,7 @@ namespace RENNOTIA.BizConst.Validator.Pipe
         public override void doFilter()
         {
             filterTree.match(this._Instring, errorList);
+            this._filtered = true;
 
             // Validation never alters the text, so the output is the input.
             this._Outstring = this._Instring;
