@@ -61,10 +61,10 @@ namespace RENNOTIA.BizConst.utils.charprocess
             }
             // Separators are turned back into readable characters after encoding, so only the
             // other characters stay percent-encoded.
-            orgUrl = StringUtils.replace(orgUrl, "%3A", ":", -1);
-            orgUrl = StringUtils.replace(orgUrl, "%2F", "/", -1);
-            orgUrl = StringUtils.replace(orgUrl, "%3F", "?", -1);
-            orgUrl = StringUtils.replace(orgUrl, "%3D", "=", -1);
+            orgUrl = StringUtils.replace(orgUrl, "%3a", ":", -1);
+            orgUrl = StringUtils.replace(orgUrl, "%2f", "/", -1);
+            orgUrl = StringUtils.replace(orgUrl, "%3f", "?", -1);
+            orgUrl = StringUtils.replace(orgUrl, "%3d", "=", -1);
             orgUrl = StringUtils.replace(orgUrl, "%26", "&", -1);
 
             return orgUrl;
