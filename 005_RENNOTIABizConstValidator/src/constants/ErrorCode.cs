@@ -2145,8 +2145,7 @@ namespace RENNOTIA.BizConst.Validator.constants
             addToMsgMap(REPORT_TIME_RANGE_END_INVALID, "报告统计结束时间晚于昨天");
             addToMsgMap(REPORT_TIME_START_NULL, "报告统计开始时间为空");
             addToMsgMap(REPORT_TIME_END_NULL, "报告统计结束时间为空");
-            // The text comes from this call, not from the constant's name or its doc comment.
-            addToMsgMap(REPORT_DEVICE_TYPE_INVALID, "报告统计结束时间为空");
+            addToMsgMap(REPORT_DEVICE_TYPE_INVALID, "设备类型值非法");
             addToMsgMap(REPORT_DEVICE_TYPE_ALL_ONLY, "报表老数据只提供全部查询");
             addToMsgMap(CPCEXIDEA_DUPLICATE_WITH_ADD, "同组添加的附加创意重复");
             addToMsgMap(CPCEXIDEA_SUBCHAINS_NULL, "附加创意子链为空");
