@@ -188,7 +188,16 @@ namespace Melrorix.Update.Update
                 responseStream.Dispose();
                 request.Abort();
 
-                if (_success && File.Exists(filename)) return true;
+                // A stream that ends before the announced length (the server went away mid-download)
+                // is a failed download, not a package to unpack.
+                bool complete = File.Exists(filename) && (totalBytes < 0 || new FileInfo(filename).Length == totalBytes);
+                if (_success && complete) return true;
+                if (_success && ErrorEvent != null)
+                {
+                    _success = false;
+                    updateFram(false);
+                    ErrorEvent(this, new EventArgs());
+                }
             }
             catch (Exception ex)
             {
@@ -256,6 +265,14 @@ namespace Melrorix.Update.Update
             catch (Exception e) 
             {
                 Console.WriteLine(e.Message);
+                _success = false;
+                AsyncState failedState = result.AsyncState as AsyncState;
+                if (failedState != null && failedState.CompleteHandle != null) failedState.CompleteHandle.Set();
+                if (ErrorEvent != null)
+                {
+                    updateFram(false);
+                    ErrorEvent(this, new EventArgs());
+                }
             }
         }
 
