@@ -52,6 +52,10 @@ namespace RENNOTIA.API.Melrorix
                 {
                     OnHttpRequestException(ex);
                 }
+                else
+                {
+                    throw;
+                }
             }
             finally
             {
