@@ -139,8 +139,8 @@ namespace RENNOTIA.API.Melrorix.Servers
       BeginFileDownLoadBySelectType(aMyAuthHeader, aPlanIds, dtType);
     }
     /// <summary>
-    /// Only starts the chain; results arrive through AsyncDownCallback. Exceptions here are only
-    /// logged and no Failed event is raised.
+    /// Only starts the chain; results arrive through AsyncDownCallback. Exceptions here are logged
+    /// and reported as Failed.
     /// </summary>
     public void BeginFileDownLoadBySelectType(MyAuthHeader aMyAuthHeader, long[] aPlanIds, Model.DataDownLoadType dtType)
     {
@@ -183,6 +183,7 @@ namespace RENNOTIA.API.Melrorix.Servers
       catch (Exception ex)
       {
         MyLog.Windows.Print.Error(ex.Message);
+        this.AsyncDownCallbackMethod(null, Model.EnumState.Failed, Model.EnumProgressType.获取文件ID尝试);
       }
     }
     private void getAccountFileCompleted(object sender, getAccountFileCompletedEventArgs e)
@@ -285,6 +286,7 @@ namespace RENNOTIA.API.Melrorix.Servers
         timeOut.Reset();
         timeOut.Stop();
         MyLog.APIMelrorix.Print.Error("获取下载文件路径异常:", ex);
+        this.AsyncDownCallbackMethod(null, Model.EnumState.Failed, Model.EnumProgressType.检查公共物料数据生成状态);
       }
     }
 
@@ -507,6 +509,7 @@ namespace RENNOTIA.API.Melrorix.Servers
         }
         else
         {
+          this.downloadErrorAppears = true;
           MyLog.APIMelrorix.Print.Info("结束 下载文件  filename：" + aFileName);
           this.AsyncDownCallbackMethod(null, Model.EnumState.Failed, Model.EnumProgressType.解压文件);
           return;
@@ -595,9 +598,11 @@ namespace RENNOTIA.API.Melrorix.Servers
         this.AsyncDownCallbackMethod(null, Model.EnumState.Cancel, Model.EnumProgressType.UserCancel);
         return;
       }
-      // GetDownloadZipFileName returns null on failure. Replace would then throw on this thread
-      // with no catch.
+      // GetDownloadZipFileName returns null on failure, having already reported it, so the chain
+      // stops here.
       string FileName = GetDownloadZipFileName();
+      if (FileName == null)
+        return;
       string outpath = FileName.Replace(".zip", "");
       DownloadZipFile(aResult, FileName);
       if(downloadErrorAppears == true)
