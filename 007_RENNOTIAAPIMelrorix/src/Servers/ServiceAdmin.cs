@@ -152,9 +152,8 @@ namespace RENNOTIA.API.Melrorix.Servers
             aModelUser = new List<MUser>();
             PageType pType = null;
             // The loop ends once the collected count reaches the total the server reported. If a
-            // page comes back empty while the count is still short, the loop keeps asking for
-            // later pages. A role other than Agent, SubAgent or Admin makes no call, leaves
-            // totalCount at 201, and never ends.
+            // page comes back empty while the count is still short, the loop stops. A role other
+            // than Agent, SubAgent or Admin makes no call, so the loop also stops.
             while (aModelUser.Count < totalCount)
             {
                 AdminService.AccountType[] aTypes = null;
@@ -193,6 +192,10 @@ namespace RENNOTIA.API.Melrorix.Servers
                         aUser.Role = aMyAuthHeader.MyRole;
                         aModelUser.Add(aUser);
                     }
+                }
+                if (aTypes == null || aTypes.Length == 0)
+                {
+                    break;
                 }
                 // Moves past the page number the server echoed, for example echoed 0 becomes 1 for
                 // the next request.
