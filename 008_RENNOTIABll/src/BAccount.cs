@@ -465,6 +465,7 @@ namespace RENNOTIA.Bll
             foreach (Model.MReportDay r in report)
             {
                 Model.MAccount account = GetAccountByAccountId(key, r.AccountID);
+                if (account == null) { continue; }
                 account.RClick = r.RClick;
                 account.RCost = r.RCost;
                 account.RCpc = r.RCpc;
