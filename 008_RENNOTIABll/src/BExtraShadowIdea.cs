@@ -175,9 +175,9 @@ namespace RENNOTIA.Bll
 
         public static void DeleteByGroupuuids(DBKey key, string[] cpcGroupuuids, AsyncCallback DeleteAsyncCallbackEvnet)
         {
-            // Group uuids are joined without quotes, unlike plan uuids above, so only values that
-            // read as SQL literals work here.
-            StringBuilder stData = new StringBuilder(" where Groupuuid in (").Append(string.Join(",", cpcGroupuuids)).Append(")");
+            // Group uuids are quoted like plan uuids above, with single quotes doubled so each
+            // value stays inside its SQL literal.
+            StringBuilder stData = new StringBuilder(" where Groupuuid in ('").Append(string.Join("','", cpcGroupuuids.Select(g => g == null ? g : g.Replace("'", "''")))).Append("')");
             Setting.iExtraShadowIdea.Delete(key, stData.ToString(), DeleteAsyncCallbackEvnet);
         }
         public static void DeleteByCpcPlanId(DBKey key, string[] cpcPlanIds, AsyncCallback DeleteAsyncCallbackEvnet)
