@@ -1090,7 +1090,8 @@ namespace RENNOTIA.Bll
                 sql.Append(",MatchTypeTag=(case " + matchtype + " when MatchTypeBackup then " + (int)MelrorixEnum.ColumnState.UnChanged + " else "
                     + (int)MelrorixEnum.ColumnState.Changed + " end)");
 
-                // As with the URLs, rows already set to this match type are left alone.
+                // As with the URLs, rows already set to this match type are left alone unless
+                // another requested value differs.
                 SqlWhere where = new SqlWhere();
                 where.ColumnName = Model.EKeyWord.MatchType.ToString();
                 where.Search = Model.SearchSign.UnEqual;
@@ -1131,6 +1132,17 @@ namespace RENNOTIA.Bll
             // The uuid condition is shared by both statements. The second statement deliberately
             // omits the value-difference conditions so that every selected row has its Tag
             // recomputed.
+            if (wheres.Count > 0)
+            {
+                for (int i = 1; i < wheres.Count; i++)
+                {
+                    wheres[i].Connection = ConnectionSign.Or;
+                }
+                SqlWhere diffWhere = new SqlWhere();
+                diffWhere.Search = SearchSign.None;
+                diffWhere.Wheres = wheres;
+                wheres = new List<SqlWhere>() { diffWhere };
+            }
             SqlWhere uuidSQl = new SqlWhere();
             uuidSQl.ColumnName = Model.EKeyWord.KeyWorduuid.ToString();
             uuidSQl.Search = Model.SearchSign.Contain;
@@ -1897,6 +1909,7 @@ namespace RENNOTIA.Bll
                 {
                     planName = keyImp.PlanName;
                     plans = BPlan.GetPlansByName(key, new string[] { planName });
+                    groupName = null;
                 }
                 if (plans == null || plans.Count < 1)
                 {
@@ -1963,11 +1976,11 @@ namespace RENNOTIA.Bll
 
                 if (plans != null)
                 {
-                    // The negative-word check runs only when both the phrase and exact lists are
+                    // The negative-word check runs when either the phrase or the exact list is
                     // non-empty.
-                    if (plan.NegativeWords != null && plan.NegativeWords.Length > 0 && plan.ExactNegativeWords != null && plan.ExactNegativeWords.Length > 0)
+                    if ((plan.NegativeWords != null && plan.NegativeWords.Length > 0) || (plan.ExactNegativeWords != null && plan.ExactNegativeWords.Length > 0))
                     {
-                        if (Array.IndexOf<string>(plan.NegativeWords, keyImp.Keyword) >= 0 || Array.IndexOf<string>(plan.ExactNegativeWords, keyImp.Keyword) >= 0)
+                        if ((plan.NegativeWords != null && Array.IndexOf<string>(plan.NegativeWords, keyImp.Keyword) >= 0) || (plan.ExactNegativeWords != null && Array.IndexOf<string>(plan.ExactNegativeWords, keyImp.Keyword) >= 0))
                         {
                             imp.FailedReason = imp.FailedReason + "关键词已经属于该组下的否定词/精确否定词" + ";";
                             blImportResult = false;
@@ -2119,9 +2132,9 @@ namespace RENNOTIA.Bll
 
                             if (plan != null)
                             {
-                                if (plan.NegativeWords != null && plan.NegativeWords.Length > 0 && plan.ExactNegativeWords != null && plan.ExactNegativeWords.Length > 0)
+                                if ((plan.NegativeWords != null && plan.NegativeWords.Length > 0) || (plan.ExactNegativeWords != null && plan.ExactNegativeWords.Length > 0))
                                 {
-                                    if (Array.IndexOf<string>(plan.NegativeWords, keyImp.Keyword) >= 0 || Array.IndexOf<string>(plan.ExactNegativeWords, keyImp.Keyword) >= 0)
+                                    if ((plan.NegativeWords != null && Array.IndexOf<string>(plan.NegativeWords, keyImp.Keyword) >= 0) || (plan.ExactNegativeWords != null && Array.IndexOf<string>(plan.ExactNegativeWords, keyImp.Keyword) >= 0))
                                     {
                                         imp.FailedReason = imp.FailedReason + "关键词已经属于该组下的否定词/精确否定词" + ";";
                                         blImportResult = false;
