@@ -529,7 +529,7 @@ namespace RENNOTIA.Bll
 			aStreamWriter.WriteLine("显示以下时间范围内的统计报告：" + aBeginDatetime.ToString("yyyy/MM/dd") + " - " + aEndDatetime.ToString("yyyy/MM/dd"));
 			StringBuilder stringBuilder2 = new StringBuilder(128);
 			// The header column count must match the cells written per row. That is account 1,
-			// plan 5, group 4, keyword 9, idea 9 and metrics 5.
+			// plan 5, group 4, keyword 10, idea 9 and metrics 5.
 			stringBuilder2.Append(BReportDay.getValue("账号"));
 			stringBuilder2.Append(BReportDay.getValue("推广计划"));
 			stringBuilder2.Append(BReportDay.getValue("推广计划状态"));
@@ -632,10 +632,10 @@ namespace RENNOTIA.Bll
 				stringBuilder.Append(BReportDay.getValue(ModelService.GroupValue.PauseStr(mGroup.Pause)));
 				stringBuilder.Append(BReportDay.getValue(ModelService.GroupValue.StatusStr(mGroup.Tag, Convert.ToInt32(mGroup.Status))));
 			}
-			// Nine cells, from keyword text through the can-show flag.
+			// Ten cells, from keyword text through the can-show flag.
 			if (!keywords.Exists((MKeyWord k) => k.CpcId.Equals(aCpcID)))
 			{
-				for (int i = 0; i < 9; i++)
+				for (int i = 0; i < 10; i++)
 				{
 					stringBuilder.Append(BReportDay.getValue(string.Empty));
 				}
@@ -702,10 +702,10 @@ namespace RENNOTIA.Bll
 			double rimpression = reportday.RImpression;
 			stringBuilder.Append(BReportDay.getValue(rimpression.ToString("0.00")));
 			double num2 = reportday.RCtr;
-			stringBuilder.Append(BReportDay.getValue((num2 / (double)num).ToString("0.00")).TrimEnd(new char[]
+			stringBuilder.Append(BReportDay.getValue((num2 / (double)num).ToString("0.00") + "%").TrimEnd(new char[]
 			{
 				','
-			}) + "%");
+			}));
 			aStreamWriter.WriteLine(stringBuilder.ToString());
 		}
 
