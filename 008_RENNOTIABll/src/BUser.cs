@@ -553,7 +553,8 @@ namespace RENNOTIA.Bll
             table.PrimaryKey = new DataColumn[] { table.Columns[EUser.Useruuid.ToString()] };
             table.Columns.Add(EUser.Nickname.ToString());
             table.Columns.Add(EUser.Password.ToString());
-            table.Columns.Add(EUser.Useruuid.ToString());
+            if (!table.Columns.Contains(EUser.Useruuid.ToString()))
+                table.Columns.Add(EUser.Useruuid.ToString());
             table.Columns.Add(EUser.AccountID.ToString());
             table.Columns.Add(EUser.Name.ToString());
             table.Columns.Add(EUser.Address.ToString());
