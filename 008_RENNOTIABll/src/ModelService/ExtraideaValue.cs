@@ -33,9 +33,12 @@ namespace RENNOTIA.Bll.ModelService
             {
                 return MelrorixEnum.ErrorCode.ExtraideaSubchainIsNull;
             }
-            extraidea.SubchainList.Count(r => r.Rank == 1);
-            extraidea.SubchainList.Count(r => r.Rank == 2);
-            extraidea.SubchainList.Count(r => r.Rank == 3);
+            if (extraidea.SubchainList.Count(r => r.Rank == 1) != 1
+                || extraidea.SubchainList.Count(r => r.Rank == 2) != 1
+                || extraidea.SubchainList.Count(r => r.Rank == 3) != 1)
+            {
+                return MelrorixEnum.ErrorCode.ExtraideaSubchainRankInvalide;
+            }
 
             // Each of ranks 1 to 3 must appear at most once, and must be present, before the names
             // are read.
