@@ -325,9 +325,9 @@ namespace RENNOTIA.DalSqlite
             try
             {
                 MyLog.DalSqlite.Print.Debug("Begin GetList");
-                // The filter, sort and group text is appended as given. The caller supplies
+                // The filter, group and sort text is appended as given. The caller supplies
                 // complete SQL fragments, including the WHERE keyword.
-                stb = new StringBuilder("SELECT * FROM [Extraidea] ").Append(wheres).Append(MyTools.SortToString(sorts)).Append(MyTools.GroupToString(group));
+                stb = new StringBuilder("SELECT * FROM [Extraidea] ").Append(wheres).Append(MyTools.GroupToString(group)).Append(MyTools.SortToString(sorts)).Append(" ").Append(MyTools.LimitToString(limit));
                 SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
                 using (SQLiteDataReader reader = ManagerSqlite.GetSQLiteDataReader(key, stb.ToString(),null))
                 {
@@ -371,8 +371,8 @@ namespace RENNOTIA.DalSqlite
                 {
                     while (reader != null && reader.Read())
                     {
-                        // Each picture row gets its own one-item list, so a creative has at most
-                        // one picture here.
+                        // Each picture row starts a one-item list. Later rows for the same
+                        // creative join the list already stored.
                         List<MExtraideaPic> planPic = new List<MExtraideaPic>();
                         MExtraideaPic model = new MExtraideaPic();
                         model.Extraideauuid = MyConvert.ToString(reader["Extraideauuid"]);
@@ -386,9 +386,14 @@ namespace RENNOTIA.DalSqlite
                         model.PicUrlTag = ((ColumnState)MyConvert.ToShort(reader["PicUrlTag"]));
                         model.PicCdnUrl = MyConvert.ToString(reader["PicCdnUrl"]);
                         planPic.Add(model);
-                        // A second picture row for the same creative makes Add throw. That aborts
-                        // the whole read into the catch below.
-                        dictPic.Add(planPic[0].Extraideauuid, planPic);
+                        if (dictPic.ContainsKey(model.Extraideauuid))
+                        {
+                            dictPic[model.Extraideauuid].Add(model);
+                        }
+                        else
+                        {
+                            dictPic.Add(planPic[0].Extraideauuid, planPic);
+                        }
                     }
                 }
                 //获取推广创意跳出链
@@ -499,8 +504,8 @@ namespace RENNOTIA.DalSqlite
                 }
                 stb.Append(" FROM [ExtraIdea] ");
                 stb.Append(wheres);
-                stb.Append(MyTools.SortToString(sorts));
                 stb.Append(MyTools.GroupToString(group));
+                stb.Append(MyTools.SortToString(sorts));
                 stb.Append(MyTools.LimitToString(limit));
 
                 // Each flag says whether a field is read. They all start true when no column set
@@ -1577,8 +1582,8 @@ namespace RENNOTIA.DalSqlite
                             stbPic.Append(tempPicPicCdnUrl + "=@" + tempPicPicCdnUrl + ",");
                             lstPicParameter.Add(new SQLiteParameter() { ParameterName = tempPicPicCdnUrl, Value = model.PicList[0].PicCdnUrl });
                         }
-                        // This drops the trailing comma. With no picture flag set, the statement
-                        // is left with SET directly before WHERE.
+                        // This drops the trailing comma. With no picture flag set, the picture
+                        // statement is dropped below.
                         if (stbPic.ToString().EndsWith(","))
                         {
                             stbPic.Remove(stbPic.Length - 1, 1);
@@ -1587,8 +1592,15 @@ namespace RENNOTIA.DalSqlite
                         #region
                         // The picture row is found by creative uuid, so every picture of that
                         // creative gets these values.
-                        stbPic.Append(" WHERE " + tempExtraideauuid + "=@" + tempExtraideauuid);
-                        stbPic.Append(";");
+                        if (stbPic.ToString().EndsWith("SET "))
+                        {
+                            stbPic.Length = 0;
+                        }
+                        else
+                        {
+                            stbPic.Append(" WHERE " + tempExtraideauuid + "=@" + tempExtraideauuid);
+                            stbPic.Append(";");
+                        }
 
                         stbPic.Append("UPDATE [Extraidea] SET ");
                         // One @Extraideauuid parameter serves both the picture WHERE and the
@@ -1699,18 +1711,27 @@ namespace RENNOTIA.DalSqlite
                             stbPic.Append(tempSubchainAuditFailedReason + "=@" + tempSubchainAuditFailedReason + ",");
                             lstPicParameter.Add(new SQLiteParameter() { ParameterName = tempSubchainAuditFailedReason, Value = model.SubchainAuditFailedReason });
                         }
-                        // With no creative flag set, the second statement is left with SET
-                        // directly before WHERE.
+                        // With no creative flag set, the second statement is dropped.
                         if (stbPic.ToString().EndsWith(","))
                         {
                             stbPic.Remove(stbPic.Length - 1, 1);
                         }
-                        stbPic.Append(" WHERE " + tempExtraideauuid + "=@" + tempExtraideauuid);
-                        stbPic.Append(";");
+                        if (stbPic.ToString().EndsWith("SET "))
+                        {
+                            stbPic.Length -= "UPDATE [Extraidea] SET ".Length;
+                        }
+                        else
+                        {
+                            stbPic.Append(" WHERE " + tempExtraideauuid + "=@" + tempExtraideauuid);
+                            stbPic.Append(";");
+                        }
                         #endregion
                         // This runs through ManagerSqlite by key, not on a command bound to the
                         // transaction object above.
-                        ManagerSqlite.ExecuteNonQuery(key, stbPic.ToString(), lstPicParameter.ToArray());
+                        if (stbPic.Length > 0)
+                        {
+                            ManagerSqlite.ExecuteNonQuery(key, stbPic.ToString(), lstPicParameter.ToArray());
+                        }
                         if (UpdateAsyncCallbackEvent != null)
                         {
                             ++asyncResult.CurrentNumber;
@@ -1746,6 +1767,12 @@ namespace RENNOTIA.DalSqlite
                 {
                     MyLog.DalSqlite.Print.Debug("Rollback Update Extraidea", ex);
                     trans.Rollback();
+
+                    asyncResult.State = MyAsyncCallbackModel.StateType.Failure;
+                    if (UpdateAsyncCallbackEvent != null)
+                    {
+                        UpdateAsyncCallbackEvent.Invoke(new MyAsyncResult(asyncResult));
+                    }
                 }
                 finally
                 {
@@ -1930,9 +1957,12 @@ namespace RENNOTIA.DalSqlite
             try
             {
                 // The column text is put into the SELECT as given, while the filter is
-                // parameterised. Sorts, group and limit are not applied.
+                // parameterised.
                 stb.Append("SELECT " + column + " FROM [Extraidea]");
                 MyTools.GetWhere(wheres, ref stb, ref parameters);
+                stb.Append(MyTools.GroupToString(group));
+                stb.Append(MyTools.SortToString(sorts));
+                stb.Append(MyTools.LimitToString(limit));
                 return ManagerSqlite.ExecuteScalar(key, stb.ToString(), parameters.ToArray());
             }
             catch (Exception ex)
