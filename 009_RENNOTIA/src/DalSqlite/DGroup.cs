@@ -40,7 +40,7 @@ namespace RENNOTIA.DalSqlite
         /// </summary>
         public DataTable GetTable(DBKey key, List<SqlWhere> wheres,List<SqlSort> sorts, SqlGroup group,SqlLimit limit,string gname, params EGroup[] columns)
         {
-            // Builds "SELECT <cols> FROM [Group]" plus the shared WHERE, ORDER BY, GROUP BY and
+            // Builds "SELECT <cols> FROM [Group]" plus the shared WHERE, GROUP BY, ORDER BY and
             // LIMIT parts, then runs it as a DataTable. Filter values travel as parameters
             // collected by MyTools.GetWhere.
             StringBuilder strSql = new StringBuilder();
@@ -69,8 +69,8 @@ namespace RENNOTIA.DalSqlite
             strSql.Append(" FROM [Group] ");            
 
             MyTools.GetWhere(wheres, ref strSql, ref lstSqlParameter);            
-            strSql.Append(MyTools.SortToString(gname,sorts));
             strSql.Append(MyTools.GroupToString(group));
+            strSql.Append(MyTools.SortToString(gname,sorts));
             strSql.Append(MyTools.LimitToString(limit));
             
             return ManagerSqlite.GetTable(key, strSql.ToString(), lstSqlParameter.ToArray());
@@ -125,8 +125,8 @@ namespace RENNOTIA.DalSqlite
             // The "Group" argument makes the WHERE builder qualify filter columns with the group
             // table, keeping them unambiguous across the join.
             MyTools.GetWhere("Group", wheres, ref strSql, ref lstSqlParameter); 
-            strSql.Append(MyTools.SortToString(gname,sorts));
             strSql.Append(MyTools.GroupToString(group));           
+            strSql.Append(MyTools.SortToString(gname,sorts));
             strSql.Append(MyTools.LimitToString(limit));            
             return ManagerSqlite.GetTable(key,strSql.ToString(), lstSqlParameter.ToArray());      
         }       
@@ -166,8 +166,8 @@ namespace RENNOTIA.DalSqlite
             // Unlike GetTable, sorting here uses the unprefixed SortToString overload.
             MyTools.GetWhere(wheres, ref strSql, ref lstSqlParameter);
             
-            strSql.Append(MyTools.SortToString(sorts));
             strSql.Append(MyTools.GroupToString(group));
+            strSql.Append(MyTools.SortToString(sorts));
             strSql.Append(MyTools.LimitToString(limit));
 
             // Each flag says whether its column is present in the result. A reader lookup by a
@@ -344,8 +344,8 @@ namespace RENNOTIA.DalSqlite
 
             MyTools.GetWhere(wheres, ref strSql, ref lstSqlParameter);
             
-            strSql.Append(MyTools.SortToString(sorts));
             strSql.Append(MyTools.GroupToString(group));
+            strSql.Append(MyTools.SortToString(sorts));
             strSql.Append(MyTools.LimitToString(limit));
 
             // Same rule as in GetList: a column is read only if it was selected, or if no column
@@ -979,7 +979,10 @@ namespace RENNOTIA.DalSqlite
 
                         // Each statement goes through ManagerSqlite with the same key, so it is
                         // meant to join the transaction opened on that key's connection above.
-                        ManagerSqlite.ExecuteNonQuery(key, strSql.ToString(), lstSQLiteParameter.ToArray());
+                        if (lstSQLiteParameter.Count > 1)
+                        {
+                            ManagerSqlite.ExecuteNonQuery(key, strSql.ToString(), lstSQLiteParameter.ToArray());
+                        }
 
                         // Progress is reported after every row, not every 5000 as in Insert.
                         if (UpdateAsyncCallbackEvnet != null)
@@ -1098,7 +1101,7 @@ namespace RENNOTIA.DalSqlite
         public object ExecuteScalar(DBKey key, string column, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit)
         {
             // Returns the first column of the first row for the given column expression and
-            // filters. The sorts, group and limit arguments are not applied. Null is returned both
+            // filters, with the group, sorts and limit appended. Null is returned both
             // on error and, as with ADO.NET ExecuteScalar, when no row matches.
             MyLog.DalSqlite.Print.Debug("Begin ExecuteScalar Group");
             
@@ -1111,6 +1114,9 @@ namespace RENNOTIA.DalSqlite
                 // COUNT(1).
                 strSql.Append("SELECT " + column + " FROM [Group]");
                 MyTools.GetWhere(wheres, ref strSql, ref lstSqlParameter);
+                strSql.Append(MyTools.GroupToString(group));
+                strSql.Append(MyTools.SortToString(sorts));
+                strSql.Append(MyTools.LimitToString(limit));
                 return ManagerSqlite.ExecuteScalar(key, strSql.ToString(), lstSqlParameter.ToArray());
             }
             catch (Exception exc)
@@ -1504,7 +1510,8 @@ namespace RENNOTIA.DalSqlite
                         command.Connection = conn;
                         command.CommandText = strSql.ToString();
                         command.Prepare();
-                        SQLiteDataReader rdr = command.ExecuteReader();
+                        using (SQLiteDataReader rdr = command.ExecuteReader())
+                        {
                         // The transaction is committed before the rows are read. The query only
                         // reads, so the commit changes no data.
                         trans.Commit();
@@ -1512,6 +1519,7 @@ namespace RENNOTIA.DalSqlite
                         {
                             objList.Add(MyConvert.ToInt(rdr[column.ToString()]));
                         }                        
+                        }
                     }
                 }
                 catch (Exception exc)
