@@ -56,8 +56,8 @@ namespace RENNOTIA.DalSqlite
             // The where helper adds its values as parameters to ls. The same list is passed to the
             // query, so the clause and its values stay paired.
             MyTools.GetWhere(wheres, ref sb, ref ls);
-            sb.Append(MyTools.SortToString(sorts));
             sb.Append(MyTools.GroupToString(group));
+            sb.Append(MyTools.SortToString(sorts));
             sb.Append(MyTools.LimitToString(limit));
             return ManagerSqlite.GetTable(key, sb.ToString(), ls.ToArray());
         }
@@ -102,8 +102,8 @@ namespace RENNOTIA.DalSqlite
             // qualified. Without it, names such as Status would be ambiguous across the joined
             // tables.
             MyTools.GetWhere("Idea", wheres, ref sb, ref ls);
-            sb.Append(MyTools.SortToString("Idea", sorts));
             sb.Append(MyTools.GroupToString(group));
+            sb.Append(MyTools.SortToString("Idea", sorts));
             sb.Append(MyTools.LimitToString(limit));
             return ManagerSqlite.GetTable(key, sb.ToString(), ls.ToArray());
         }
@@ -136,8 +136,8 @@ namespace RENNOTIA.DalSqlite
             sb.Append(" FROM [Idea] ");
 
             MyTools.GetWhere(wheres, ref sb, ref ls);
-            sb.Append(MyTools.SortToString(sorts));
             sb.Append(MyTools.GroupToString(group));
+            sb.Append(MyTools.SortToString(sorts));
             sb.Append(MyTools.LimitToString(limit));
 
             // With no columns given, every member is read. Otherwise only the members listed are
@@ -561,8 +561,8 @@ namespace RENNOTIA.DalSqlite
             sb.Append(" FROM [Idea] ");
 
             MyTools.GetWhere(wheres, ref sb, ref ls);
-            sb.Append(MyTools.SortToString(sorts));
             sb.Append(MyTools.GroupToString(group));
+            sb.Append(MyTools.SortToString(sorts));
             sb.Append(MyTools.LimitToString(limit));
 
             bool flag = (columns == null || columns.Length == 0);
@@ -961,8 +961,8 @@ namespace RENNOTIA.DalSqlite
             sb.Append("SELECT Ideauuid FROM [Idea] ");
 
             MyTools.GetWhere(wheres, ref sb, ref ls);
-            sb.Append(MyTools.SortToString(sorts));
             sb.Append(MyTools.GroupToString(group));
+            sb.Append(MyTools.SortToString(sorts));
             sb.Append(MyTools.LimitToString(limit));
             List<string> ldl = new List<string>();
             using (IDataReader reader = ManagerSqlite.GetSQLiteDataReader(key, sb.ToString(), ls.ToArray()))
@@ -1627,7 +1627,10 @@ namespace RENNOTIA.DalSqlite
                         // Rows are matched only by Ideauuid. A model whose uuid matches no stored
                         // row updates nothing, and no error is raised.
                         sb.Append(" WHERE " + EIdea.Ideauuid.ToString() + "=@" + EIdea.Ideauuid.ToString());
-                        ManagerSqlite.ExecuteNonQuery(key, sb.ToString(), ls.ToArray());
+                        if (ls.Count > 1)
+                        {
+                            ManagerSqlite.ExecuteNonQuery(key, sb.ToString(), ls.ToArray());
+                        }
                         if (UpdateAsyncCallbackEvnet != null)
                         {
                             result.CurrentNumber++;
@@ -1771,6 +1774,9 @@ namespace RENNOTIA.DalSqlite
                 // such as count(1) or max(IdeaID). Only the where values are bound as parameters.
                 sb.Append("SELECT " + column + " FROM [Idea]");
                 MyTools.GetWhere(wheres, ref sb, ref ls);
+                sb.Append(MyTools.GroupToString(group));
+                sb.Append(MyTools.SortToString(sorts));
+                sb.Append(MyTools.LimitToString(limit));
                 return ManagerSqlite.ExecuteScalar(key, sb.ToString(), ls.ToArray());
             }
             catch (Exception err)
