@@ -23,7 +23,7 @@ namespace RENNOTIA.DalSqlite
     {
         #region <<获取表>>
         /// <summary>
-        /// Builds a SELECT on the KeyWord table from optional columns, where, sort, group and limit
+        /// Builds a SELECT on the KeyWord table from optional columns, where, group, sort and limit
         /// parts, in that order. No columns, or a null array, selects every column.
         /// </summary>
         public DataTable GetTable(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit, params EKeyWord[] columns)
@@ -51,10 +51,10 @@ namespace RENNOTIA.DalSqlite
             sb.Append(" FROM [KeyWord] ");
             //Where
             MyTools.GetWhere(wheres, ref sb, ref parameters);
-            //Sort
-            sb.Append(MyTools.SortToString(sorts));
             //Group
             sb.Append(MyTools.GroupToString(group));
+            //Sort
+            sb.Append(MyTools.SortToString(sorts));
             //limit
             sb.Append(MyTools.LimitToString(limit));
 
@@ -97,10 +97,10 @@ namespace RENNOTIA.DalSqlite
 
             //Where
             MyTools.GetWhere("Keyword", wheres, ref sb, ref parameters);
-            //Sort
-            sb.Append(MyTools.SortToString("Keyword", sorts));
             //Group
             sb.Append(MyTools.GroupToString(group));
+            //Sort
+            sb.Append(MyTools.SortToString("Keyword", sorts));
             //limit
             sb.Append(MyTools.LimitToString(limit));
 
@@ -170,10 +170,10 @@ namespace RENNOTIA.DalSqlite
             sb.Append(" FROM [KeyWord] ");
             //Where
             MyTools.GetWhere(wheres, ref sb, ref parameters);
-            //Sort
-            sb.Append(MyTools.SortToString(sorts));
             //Group
             sb.Append(MyTools.GroupToString(group));
+            //Sort
+            sb.Append(MyTools.SortToString(sorts));
             //limit
             sb.Append(MyTools.LimitToString(limit));
 
@@ -548,10 +548,10 @@ namespace RENNOTIA.DalSqlite
             sb.Append("SELECT KeyWorduuid FROM [KeyWord] ");
             //Where
             MyTools.GetWhere(wheres, ref sb, ref parameters);
-            //Sort
-            sb.Append(MyTools.SortToString(sorts));
             //Group
             sb.Append(MyTools.GroupToString(group));
+            //Sort
+            sb.Append(MyTools.SortToString(sorts));
             //limit
             sb.Append(MyTools.LimitToString(limit));
 
@@ -596,10 +596,10 @@ namespace RENNOTIA.DalSqlite
             sb.Append(" FROM [KeyWord] ");
             //Where
             MyTools.GetWhere(wheres, ref sb, ref parameters);
-            //Sort
-            sb.Append(MyTools.SortToString(sorts));
             //Group
             sb.Append(MyTools.GroupToString(group));
+            //Sort
+            sb.Append(MyTools.SortToString(sorts));
             //limit
             sb.Append(MyTools.LimitToString(limit));
 
@@ -1705,7 +1705,10 @@ namespace RENNOTIA.DalSqlite
                         sb.Remove(sb.Length - 1, 1);
                     }
                     sb.Append(" WHERE " + EKeyWord.KeyWorduuid.ToString() + "=@" + EKeyWord.KeyWorduuid.ToString());
-                    ManagerSqlite.ExecuteNonQuery(key, sb.ToString(), parameters.ToArray());
+                    if (parameters.Count > 1)
+                    {
+                        ManagerSqlite.ExecuteNonQuery(key, sb.ToString(), parameters.ToArray());
+                    }
                     if (UpdateAsyncCallbackEvnet != null)
                     {
                         asyncCallbackResult.CurrentNumber += 1;
@@ -1848,6 +1851,9 @@ namespace RENNOTIA.DalSqlite
                 // expression.
                 sb.Append("SELECT " + column + " FROM [KeyWord]");
                 MyTools.GetWhere(wheres, ref sb, ref parameters);
+                sb.Append(MyTools.GroupToString(group));
+                sb.Append(MyTools.SortToString(sorts));
+                sb.Append(MyTools.LimitToString(limit));
 
                 return ManagerSqlite.ExecuteScalar(key, sb.ToString(), parameters.ToArray());
             }
@@ -1947,13 +1953,13 @@ namespace RENNOTIA.DalSqlite
         }
         /// <summary>
         /// Counts the matched keywords per Groupuuid of each model. Only KeyWorduuid and the given
-        /// column are loaded, and the count is keyed by the model's Groupuuid.
+        /// column, plus Groupuuid, are loaded, and the count is keyed by the model's Groupuuid.
         /// </summary>
         public Dictionary<string, int> GetCountGroupByColumn2(DBKey key, EKeyWord column, List<SqlWhere> wheres)
         {
 
             Dictionary<string, int> rst = new Dictionary<string, int>();
-            List<MKeyWord> mKeyWordTmps = GetList(key, wheres, null, null, null, EKeyWord.KeyWorduuid, column);
+            List<MKeyWord> mKeyWordTmps = GetList(key, wheres, null, null, null, EKeyWord.KeyWorduuid, EKeyWord.Groupuuid, column);
             foreach (MKeyWord mGroupTmp in mKeyWordTmps)
             {
                 if (rst.ContainsKey(mGroupTmp.Groupuuid))
@@ -2347,11 +2353,13 @@ namespace RENNOTIA.DalSqlite
                         command.Connection = connection;
                         command.CommandText = strbulder.ToString();
                         command.Prepare();
-                        SQLiteDataReader reader = command.ExecuteReader();
+                        using (SQLiteDataReader reader = command.ExecuteReader())
+                        {
                         transaction.Commit();
                         while(reader.Read())
                         {
                             columnvalues.Add(MyConvert.ToInt(reader[column.ToString()]));
+                        }
                         }
                     }
                 }
