@@ -125,8 +125,8 @@ namespace RENNOTIA.DalSqlite
         {
             HashSet<string> set = new HashSet<string>();
             string cmdText = "select groupuuid from [Group] where " + EGroup.LocalState.ToString() + " > 0";
-            // This reader is not wrapped in using, unlike the readers in the methods above.
-            SQLiteDataReader reader = ManagerSqlite.GetSQLiteDataReader(key, cmdText, null);
+            // This reader is wrapped in using, like the readers in the methods above.
+            using (SQLiteDataReader reader = ManagerSqlite.GetSQLiteDataReader(key, cmdText, null))
             if (reader != null)
             {
                 while (reader.Read())
@@ -291,7 +291,7 @@ namespace RENNOTIA.DalSqlite
             HashSet<string> set = new HashSet<string>();
             StringBuilder builder = new StringBuilder();
             builder.Append("select groupuuid from [Group] where  tagcount > 0");
-            SQLiteDataReader reader = ManagerSqlite.GetSQLiteDataReader(key, builder.ToString(), null);
+            using (SQLiteDataReader reader = ManagerSqlite.GetSQLiteDataReader(key, builder.ToString(), null))
             if (reader != null)
             {
                 while (reader.Read())
@@ -317,7 +317,8 @@ namespace RENNOTIA.DalSqlite
                     SQLiteConnection connection = ManagerConnection.GetSQLiteConnection(key);
                     // A transaction is begun on the connection from ManagerConnection, and each
                     // update goes through ManagerSqlite with the same key.
-                    SQLiteTransaction tran = connection.BeginTransaction();
+                    using (SQLiteTransaction tran = connection.BeginTransaction())
+                    {
                     foreach (string str in grpuuids)
                     {
                         string cmdText = "update [Group] set localstatecount = (select count(1) from [KeyWord] where Groupuuid=@groupuuid and LocalState != 0)+(select count(1) from [Idea] where Groupuuid=@groupuuid and LocalState != 0)+(select count(1) from [Extraidea] where Groupuuid=@groupuuid and LocalState != 0) where Groupuuid=@groupuuid";
@@ -326,6 +327,7 @@ namespace RENNOTIA.DalSqlite
                     // Commit is reached only if every update succeeded. On an exception the
                     // transaction is not committed, and the exception is only logged.
                     tran.Commit();
+                    }
                 }
             }
             catch (Exception exception)
@@ -344,13 +346,15 @@ namespace RENNOTIA.DalSqlite
                 if (grpuuids != null)
                 {
                     SQLiteConnection connection = ManagerConnection.GetSQLiteConnection(key);
-                    SQLiteTransaction tran = connection.BeginTransaction();
+                    using (SQLiteTransaction tran = connection.BeginTransaction())
+                    {
                     foreach (string str in grpuuids)
                     {
                         string cmdText = "update [Group] set tagcount = (select count(1) from [KeyWord] where Groupuuid=@groupuuid and Tag != 0)+(select count(1) from [Idea] where Groupuuid=@groupuuid and Tag != 0)+(select count(1) from [Extraidea] where Groupuuid=@groupuuid and Tag != 0) where Groupuuid=@groupuuid";
                         ManagerSqlite.ExecuteNonQuery(key, cmdText, new SQLiteParameter[] { new SQLiteParameter("@groupuuid", str ?? string.Empty) });
                     }
                     tran.Commit();
+                    }
                 }
             }
             catch (Exception exception)
@@ -369,7 +373,8 @@ namespace RENNOTIA.DalSqlite
             if (grpuuids != null)
             {
                 SQLiteConnection connection = ManagerConnection.GetSQLiteConnection(key);
-                SQLiteTransaction tran = connection.BeginTransaction();
+                using (SQLiteTransaction tran = connection.BeginTransaction())
+                {
                 foreach (string str in grpuuids)
                 {
                     // The tag counter is rewritten before the local-state counter for the same
@@ -381,6 +386,7 @@ namespace RENNOTIA.DalSqlite
                     ManagerSqlite.ExecuteNonQuery(key, localStateSql, new SQLiteParameter[] { new SQLiteParameter("@groupuuid", str ?? string.Empty) });
                 }
                 tran.Commit();
+                }
             }
         }
     }
