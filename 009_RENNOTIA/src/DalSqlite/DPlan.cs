@@ -49,11 +49,11 @@ namespace RENNOTIA.DalSqlite
                 }
             }
             sb.Append(" FROM [Plan] ");
-            // The WHERE text and its bound parameters are produced together. The sort, group and
+            // The WHERE text and its bound parameters are produced together. The group, sort and
             // limit clauses are then appended in that order.
             MyTools.GetWhere(wheres,ref sb,ref parameters);
-            sb.Append(MyTools.SortToString(sorts));
             sb.Append(MyTools.GroupToString(group));
+            sb.Append(MyTools.SortToString(sorts));
             sb.Append(MyTools.LimitToString(limit));
             return ManagerSqlite.GetTable(key, sb.ToString(), parameters.ToArray());
         }
@@ -86,8 +86,8 @@ namespace RENNOTIA.DalSqlite
             }
             sql.Append(" FROM [Plan] ");
             MyTools.GetWhere(wheres, ref sql, ref parameters);
-            sql.Append(MyTools.SortToString(sorts));
             sql.Append(MyTools.GroupToString(group));
+            sql.Append(MyTools.SortToString(sorts));
             sql.Append(MyTools.LimitToString(limit));
             // Each flag starts true when no columns were requested and false otherwise. The switch
             // below turns on the flags for the requested columns, and a flag decides whether its
@@ -477,8 +477,8 @@ namespace RENNOTIA.DalSqlite
             }
             sql.Append(" FROM [Plan] ");
             MyTools.GetWhere(wheres, ref sql, ref parameters);
-            sql.Append(MyTools.SortToString(sorts));
             sql.Append(MyTools.GroupToString(group));
+            sql.Append(MyTools.SortToString(sorts));
             sql.Append(MyTools.LimitToString(limit));
             bool planuuid = columns == null || columns.Length == 0;
             bool accountuuid = columns == null || columns.Length == 0;
@@ -1542,7 +1542,10 @@ namespace RENNOTIA.DalSqlite
                     // Each model updates exactly the row whose Planuuid matches. A Planuuid that
                     // matches no row changes nothing and raises no error.
                     sql.Append(" WHERE " + EPlan.Planuuid.ToString() + "=@" + EPlan.Planuuid.ToString());
-                    ManagerSqlite.ExecuteNonQuery(key, sql.ToString(), parameters.ToArray());
+                    if (parameters.Count > 1)
+                    {
+                        ManagerSqlite.ExecuteNonQuery(key, sql.ToString(), parameters.ToArray());
+                    }
                     if (UpdateAsyncCallbackEvnet != null)
                     {
                         result.CurrentNumber++;
@@ -1642,6 +1645,9 @@ namespace RENNOTIA.DalSqlite
             {
                 sql.Append("SELECT " + column + " FROM [Plan]");
                 MyTools.GetWhere(wheres, ref sql, ref parameters);
+                sql.Append(MyTools.GroupToString(group));
+                sql.Append(MyTools.SortToString(sorts));
+                sql.Append(MyTools.LimitToString(limit));
                 // This returns the scalar result of the first row only.
                 return ManagerSqlite.ExecuteScalar(key, sql.ToString(), parameters.ToArray());
             }
@@ -1676,7 +1682,7 @@ namespace RENNOTIA.DalSqlite
                         // returns rows to tag 0 when no column tag is 1 and the tag is not one of
                         // 1, 3, 6 or 7. Those four values are left untouched by both statements.
                         sql.AppendLine("update plan set tag=2 where  tag=0 and (BudgetTag=1 or ExcludeIpsTag=1 or RegionsTag=1 or NegativeWordsTag=1 or ExactNegativeWordsTag=1 or ShowProbTag=1 or PauseTag=1 or JoinUnionTag=1 or CpcPlanNameTag=1 or OfflineTimeTag=1 or ScheduleTag=1);");
-                        sql.AppendLine("update plan set tag=0 where  tag!=1 and tag !=6 and  tag !=3 and tag !=7 and BudgetTag=0 and ExcludeIpsTag=0 and RegionsTag=0 and NegativeWanddsTag=0 and ExactNegativeWanddsTag=0 and ShowProbTag=0 and PauseTag=0 and JoinUnionTag=0 and CpcPlanNameTag=0 and OfflineTimeTag=0 and ScheduleTag=0;");
+                        sql.AppendLine("update plan set tag=0 where  tag!=1 and tag !=6 and  tag !=3 and tag !=7 and BudgetTag=0 and ExcludeIpsTag=0 and RegionsTag=0 and NegativeWordsTag=0 and ExactNegativeWordsTag=0 and ShowProbTag=0 and PauseTag=0 and JoinUnionTag=0 and CpcPlanNameTag=0 and OfflineTimeTag=0 and ScheduleTag=0;");
                         break;
                     case EValidationcolumn.localstate:
                         // Stale duplicate marks are cleared first and then recomputed. This way a
@@ -1875,13 +1881,15 @@ namespace RENNOTIA.DalSqlite
                         comm.CommandText = sb.ToString();
                         comm.Parameters.AddRange(parameters.ToArray());
                         comm.Prepare();
-                        SQLiteDataReader sdr = comm.ExecuteReader();
+                        using (SQLiteDataReader sdr = comm.ExecuteReader())
+                        {
                         myTrans.Commit();
                         while (sdr.Read())
                         {
                             // Each value goes through MyConvert.ToInt, so this is meant for
                             // integer-like columns such as tags or states.
                             hs.Add(MyConvert.ToInt(sdr[column.ToString()]));
+                        }
                         }
                     }
                 }
