@@ -56,10 +56,10 @@ namespace RENNOTIA.DalSqlite
             // sqlString and sqlParamList through ref. The parameter array passed below is only
             // complete after this call.
             MyTools.GetWhere(wheres, ref sqlString, ref sqlParamList);
-            // Clauses are appended in the order WHERE, sort, group, limit. Whatever text the
+            // Clauses are appended in the order WHERE, group, sort, limit. Whatever text the
             // MyTools helpers return is placed in exactly that sequence.
-            sqlString.Append(MyTools.SortToString(sorts));
             sqlString.Append(MyTools.GroupToString(group));
+            sqlString.Append(MyTools.SortToString(sorts));
             sqlString.Append(MyTools.LimitToString(limit));
 
             return ManagerSqlite.GetTable(key, sqlString.ToString(), sqlParamList.ToArray());
@@ -93,8 +93,8 @@ namespace RENNOTIA.DalSqlite
             }
             sqlString.Append(" FROM [ReportDay] ");
             MyTools.GetWhere(wheres, ref sqlString, ref sqlParamList);
-            sqlString.Append(MyTools.SortToString(sorts));
             sqlString.Append(MyTools.GroupToString(group));
+            sqlString.Append(MyTools.SortToString(sorts));
             sqlString.Append(MyTools.LimitToString(limit));
 
             // One flag per column records whether it is present in the result set. Reading a
@@ -360,8 +360,8 @@ namespace RENNOTIA.DalSqlite
             }
             sqlString.Append(" FROM [ReportDay] ");
             MyTools.GetWhere(wheres, ref sqlString, ref sqlParamList);
-            sqlString.Append(MyTools.SortToString(sorts));
             sqlString.Append(MyTools.GroupToString(group));
+            sqlString.Append(MyTools.SortToString(sorts));
             sqlString.Append(MyTools.LimitToString(limit));
 
             bool _ReportDayuuid = false;
@@ -641,6 +641,8 @@ namespace RENNOTIA.DalSqlite
                     sqlString.Append(EReportDay.IdeaDes2.ToString() + ",");
                     sqlString.Append(EReportDay.IdeaVisitUrl.ToString() + ",");
                     sqlString.Append(EReportDay.IdeaShowUrl.ToString() + ",");
+                    sqlString.Append(EReportDay.IdeaShowUrl4Mobile.ToString() + ",");
+                    sqlString.Append(EReportDay.IdeaVisitUrl4Mobile.ToString() + ",");
                     sqlString.Append(EReportDay.RAvgRank.ToString() + ",");
                     sqlString.Append(EReportDay.RKeyCount.ToString() + ",");
                     sqlString.Append(EReportDay.RTs.ToString());
@@ -668,6 +670,8 @@ namespace RENNOTIA.DalSqlite
                     sqlString.Append("@" + EReportDay.IdeaDes2.ToString() + ",");
                     sqlString.Append("@" + EReportDay.IdeaVisitUrl.ToString() + ",");
                     sqlString.Append("@" + EReportDay.IdeaShowUrl.ToString() + ",");
+                    sqlString.Append("@" + EReportDay.IdeaShowUrl4Mobile.ToString() + ",");
+                    sqlString.Append("@" + EReportDay.IdeaVisitUrl4Mobile.ToString() + ",");
                     sqlString.Append("@" + EReportDay.RAvgRank.ToString() + ",");
                     sqlString.Append("@" + EReportDay.RKeyCount.ToString() + ",");
                     sqlString.Append("@" + EReportDay.RTs.ToString());
@@ -697,8 +701,7 @@ namespace RENNOTIA.DalSqlite
                     sqlParamList.Add(new SQLiteParameter() { ParameterName = EReportDay.IdeaDes1.ToString(), Value = model.IdeaDes1 });
                     sqlParamList.Add(new SQLiteParameter() { ParameterName = EReportDay.IdeaDes2.ToString(), Value = model.IdeaDes2 });
                     sqlParamList.Add(new SQLiteParameter() { ParameterName = EReportDay.IdeaVisitUrl.ToString(), Value = model.IdeaVisitUrl });
-                    // The mobile URL parameters are added to the list, but no placeholder in the
-                    // SQL refers to them.
+                    // The mobile URL parameters are bound to their placeholders by name.
                     sqlParamList.Add(new SQLiteParameter() { ParameterName = EReportDay.IdeaShowUrl4Mobile.ToString(), Value = model.IdeaShowUrl4Mobile });
                     sqlParamList.Add(new SQLiteParameter() { ParameterName = EReportDay.IdeaVisitUrl4Mobile.ToString(), Value = model.IdeaVisitUrl4Mobile });
                     sqlParamList.Add(new SQLiteParameter() { ParameterName = EReportDay.IdeaShowUrl.ToString(), Value = model.IdeaShowUrl });
@@ -920,7 +923,10 @@ namespace RENNOTIA.DalSqlite
                     // updates nothing and is still counted as progress.
                     sqlString.Append(" WHERE " + EReportDay.ReportDayuuid.ToString() + "=@" + EReportDay.ReportDayuuid.ToString());
 
-                    ManagerSqlite.ExecuteNonQuery(key, sqlString.ToString(), sqlParamList.ToArray());
+                    if (sqlParamList.Count > 1)
+                    {
+                        ManagerSqlite.ExecuteNonQuery(key, sqlString.ToString(), sqlParamList.ToArray());
+                    }
 
                     if (UpdateAsyncCallbackEvnet != null)
                     {
@@ -1032,9 +1038,10 @@ namespace RENNOTIA.DalSqlite
             try
             {
                 sqlString.Append("SELECT " + column + " FROM [ReportDay]");
-                // Only the conditions are applied. The sorts, group and limit arguments are
-                // accepted but not used when building the SQL.
                 MyTools.GetWhere(wheres, ref sqlString, ref sqlParamList);
+                sqlString.Append(MyTools.GroupToString(group));
+                sqlString.Append(MyTools.SortToString(sorts));
+                sqlString.Append(MyTools.LimitToString(limit));
 
                 return ManagerSqlite.ExecuteScalar(key, sqlString.ToString(), sqlParamList.ToArray());
             }
@@ -1160,11 +1167,9 @@ namespace RENNOTIA.DalSqlite
                     m.RClick = RENNOTIA.Common.MyTools.MyToInt32(reader["RClick"]);
                     m.RImpression = RENNOTIA.Common.MyTools.MyToInt32(reader["RImpression"]);
                     m.RCtr = RENNOTIA.Common.MyTools.MyToDouble(reader["RCtr"]);
-                    // RAvgRank and RKeyCount pass through a 32-bit integer conversion before they
-                    // become doubles. Any fractional part is therefore handled by MyToInt32 before
-                    // the double is formed, e.g. an average rank of 2.6 is not carried over as
-                    // 2.6.
-                    m.RAvgRank = Convert.ToDouble(RENNOTIA.Common.MyTools.MyToInt32(reader["RAvgRank"]));
+                    // RKeyCount passes through a 32-bit integer conversion before it becomes a
+                    // double. RAvgRank is read as a double, so an average rank of 2.6 is kept.
+                    m.RAvgRank = RENNOTIA.Common.MyTools.MyToDouble(reader["RAvgRank"]);
                     m.RKeyCount = Convert.ToDouble(RENNOTIA.Common.MyTools.MyToInt32(reader["RKeyCount"]));
                     m.RTs = RENNOTIA.Common.MyTools.MyToDouble(reader["RTs"]);
 
