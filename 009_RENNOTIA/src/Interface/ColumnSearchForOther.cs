@@ -29,7 +29,7 @@ namespace RENNOTIA.Interface
         {
             TypeCode code = Convert.GetTypeCode(value);
             if (code >= TypeCode.Boolean && code <= TypeCode.Decimal && code != TypeCode.Char)
-                return value.ToString();
+                return Convert.ToString(value, CultureInfo.InvariantCulture);
             string text = value.ToString();
             double number;
             if (double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out number)
@@ -92,7 +92,8 @@ namespace RENNOTIA.Interface
                             str += " " + parameter.WhereName.ToString() + " BetWeen " + FormatValue(parameter.ListValue[0]) +
                                   " And " + FormatValue(parameter.ListValue[1]);
                         else
-                            str += " " + parameter.WhereName.ToString() + " BetWeen " + FormatValue(parameter.ListValue[0]);
+                            str += " " + parameter.WhereName.ToString() + " BetWeen " + FormatValue(parameter.ListValue[0]) +
+                                  " And " + FormatValue(parameter.ListValue[0]);
                         break;
 
                     case ColumnSearchCondition.MoreOrEq:
@@ -147,7 +148,7 @@ namespace RENNOTIA.Interface
             List<string> lstSqlWhere = new List<string>();
             if (parameter != null)
             {
-                if (parameter.ListValue.Count > MaxParaLstCount)
+                if (parameter.ListValue != null && parameter.ListValue.Count > MaxParaLstCount)
                 {
                     List<NonJoinParameterType> lsth = OneToList(parameter);
                     if (lsth != null)
