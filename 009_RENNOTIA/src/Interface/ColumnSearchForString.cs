@@ -60,7 +60,7 @@ namespace RENNOTIA.Interface
                             str += " " + parameter.WhereName.ToString() + " BetWeen '" + EscapeValue(parameter.ListValue[0]) +
                                   "' And '" + EscapeValue(parameter.ListValue[1]) + "'";
                         else
-                            str += " " + parameter.WhereName.ToString() + " BetWeen '" + EscapeValue(parameter.ListValue[0]) + "'";
+                            str += " " + parameter.WhereName.ToString() + " = '" + EscapeValue(parameter.ListValue[0]) + "'";
                         break;
 
                     case ColumnSearchCondition.MoreOrEq: 
@@ -112,7 +112,7 @@ namespace RENNOTIA.Interface
             List<string> lstSqlWhere = new List<string>();
             if (parameter != null)
             {
-                if (parameter.ListValue.Count > MaxParaLstCount)
+                if (parameter.ListValue != null && parameter.ListValue.Count > MaxParaLstCount)
                 {
                     List<NonJoinParameterType> lsth = OneToList(parameter);
                     if (lsth != null)
