@@ -172,7 +172,7 @@ namespace RENNOTIA.Interface
                         foreach (var val in jelem.LstJoinValue)
                         {
                             sqlStrWhere += " " + jelem.JoinName + " LIKE ";
-                            sqlStrWhere += "%" + val.ToString() + "% or";
+                            sqlStrWhere += "'%" + EscapeSqlString(val) + "%' or";
                         }
                     }
 
@@ -198,12 +198,11 @@ namespace RENNOTIA.Interface
                         foreach (var val in jelem.LstJoinValue)
                         {
                             sqlStrWhere += " " + jelem.JoinName + " NOT LIKE ";
-                            sqlStrWhere += "%" + val.ToString() + "% and";
+                            sqlStrWhere += "'%" + EscapeSqlString(val) + "%' and";
                         }
                     }
 
-                    // TrimEnd strips any trailing 'a', 'n' and 'd' characters, which can also cut
-                    // the end of the last literal when it is unquoted.
+                    // TrimEnd strips any trailing 'a', 'n' and 'd' characters.
                     sqlStrWhere = sqlStrWhere.TrimEnd("and".ToCharArray());
                     sqlStrWhere += " )";
                     break;
@@ -267,7 +266,8 @@ namespace RENNOTIA.Interface
                     childField = childField.TrimEnd(" And ".ToCharArray());
 
                     childField = " (select " + jpara.WhereName.ToString()
-                        + " from " + jpara.JoinTabName.ToString() + " where " + childField + " ) ";
+                        + " from " + jpara.JoinTabName.ToString()
+                        + (string.IsNullOrEmpty(childField) ? string.Empty : " where " + childField) + " ) ";
 
                     sqlStrWhere += childField;
 
@@ -337,8 +337,11 @@ namespace RENNOTIA.Interface
 
                 for (int index = 0; index < cnt; index++)
                 {
-                    // Assumes every element's LstJoinValue is non-null; a null list throws here.
-                    if (jpara.lstJoinElemt[index].LstJoinValue.Count > MaxmumParaCountPerPack)
+                    // Elements with no value list are skipped; NOTLIKE terms are joined with "and",
+                    // so their values are never split into batches whose results are unioned.
+                    var elem = jpara.lstJoinElemt[index];
+                    if (elem.LstJoinValue != null && elem.JoinCondition != ColumnSearchCondition.NotLike
+                        && elem.LstJoinValue.Count > MaxmumParaCountPerPack)
                     {
                         RetValue = index;
 
