@@ -583,6 +583,7 @@ namespace RENNOTIA.Model
 
         #region INotifyPropertyChanged 成员
 
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
