@@ -381,9 +381,9 @@ namespace RENNOTIA.Model
         }
         public double MobilePriceRate
         {
-            // The notice for this property is raised under the name "ChargePortions". Listeners
-            // must watch that name to see MobilePriceRate change.
-            set { this._isenabled_mobilepricerate = true; if (value != this._mobilePriceRate) { this._mobilePriceRate = value; NotifyPropertyChanged("ChargePortions"); } }
+            // The notice for this property is raised under the name "ChargePortions" and under
+            // "MobilePriceRate". Listeners may watch either name to see MobilePriceRate change.
+            set { this._isenabled_mobilepricerate = true; if (value != this._mobilePriceRate) { this._mobilePriceRate = value; NotifyPropertyChanged("ChargePortions"); NotifyPropertyChanged("MobilePriceRate"); } }
             get { return _mobilePriceRate; }
         }
         public string[] ExcludeIps
