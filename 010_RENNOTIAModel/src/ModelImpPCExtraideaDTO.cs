@@ -215,7 +215,7 @@ namespace RENNOTIA.Model
             // because duplicates were rejected just above. Empty slots 4 and 5 were never added,
             // so they count zero. For example, four-byte names in all five slots total 20 bytes.
             // Under a two-byte ANSI code page, names like "{优惠}" count 4 bytes each.
-            int adIndexNameTotalByteCount = dic.Select((m) => (System.Text.Encoding.Default.GetBytes(m.Key ?? "").Length)).Sum();
+            int adIndexNameTotalByteCount = dic.Select((m) => (System.Text.Encoding.Default.GetBytes((m.Key ?? "").Replace("{", "").Replace("}", "")).Length)).Sum();
 
             if (adIndexNameTotalByteCount > 44)
             {
@@ -269,11 +269,11 @@ namespace RENNOTIA.Model
             {
                 return false;
             }
-            if (!dic.Keys.Contains(SubchainName1))
+            if (SubchainName1 != null && !dic.Keys.Contains(SubchainName1))
             {
                 dic.Add(SubchainName1, 1);
             }
-            else
+            else if (SubchainName1 != null)
             {
                 dic[SubchainName1] = dic[SubchainName1] + 1;
             }
@@ -287,11 +287,11 @@ namespace RENNOTIA.Model
             {
                 return false;
             }
-            if (!dic.Keys.Contains(SubchainName2))
+            if (SubchainName2 != null && !dic.Keys.Contains(SubchainName2))
             {
                 dic.Add(SubchainName2, 1);
             }
-            else
+            else if (SubchainName2 != null)
             {
                 dic[SubchainName2] = dic[SubchainName2] + 1;
             }
@@ -305,11 +305,11 @@ namespace RENNOTIA.Model
             {
                 return false;
             }
-            if (!dic.Keys.Contains(SubchainName3))
+            if (SubchainName3 != null && !dic.Keys.Contains(SubchainName3))
             {
                 dic.Add(SubchainName3, 1);
             }
-            else
+            else if (SubchainName3 != null)
             {
                 dic[SubchainName3] = dic[SubchainName3] + 1;
             }
@@ -637,7 +637,15 @@ namespace RENNOTIA.Model
                     errMsg.Add("图片不存在");
                     return false;
                 }
-                System.Drawing.Image image = System.Drawing.Image.FromFile(pic);
+                System.Drawing.Image image = null;
+                try
+                {
+                    image = System.Drawing.Image.FromFile(pic);
+                }
+                catch (System.OutOfMemoryException)
+                {
+                    // Not a readable image; image stays null and is rejected below.
+                }
 
 
                 System.IO.FileInfo picFile = new System.IO.FileInfo(pic);
@@ -648,9 +656,11 @@ namespace RENNOTIA.Model
                     // case. The extension is read from the file name, not from the image data.
                     if (image.Height != 128 || image.Width != 128 || (picFile.Length > 55 * 1024 || !picFile.Extension.ToLower().Equals(".jpg") && !picFile.Extension.ToLower().Equals(".jpeg") && !picFile.Extension.ToLower().Equals(".png")))
                     {
+                        image.Dispose();
                         errMsg.Add("图片不符合要求，图片要求128*128像素，小于55k，格式jpg、jpeg、png");
                         return false;
                     }
+                    image.Dispose();
 
                 }
                 else
@@ -684,7 +694,15 @@ namespace RENNOTIA.Model
                         errMsg.Add("图片不存在");
                         return false;
                     }
-                    System.Drawing.Image image = System.Drawing.Image.FromFile(pic);
+                    System.Drawing.Image image = null;
+                    try
+                    {
+                        image = System.Drawing.Image.FromFile(pic);
+                    }
+                    catch (System.OutOfMemoryException)
+                    {
+                        // Not a readable image; image stays null and is rejected below.
+                    }
 
 
                     System.IO.FileInfo picFile = new System.IO.FileInfo(pic);
@@ -694,9 +712,11 @@ namespace RENNOTIA.Model
                         // most 56320 bytes, and a jpg, jpeg or png extension.
                         if (image.Height != 128 || image.Width != 128 || (picFile.Length > 55 * 1024 || !picFile.Extension.ToLower().Equals(".jpg") && !picFile.Extension.ToLower().Equals(".jpeg") && !picFile.Extension.ToLower().Equals(".png")))
                         {
+                            image.Dispose();
                             errMsg.Add("图片不符合要求，图片要求128*128像素，小于55k，格式jpg、jpeg、png");
                             return false;
                         }
+                        image.Dispose();
 
                     }
                     else
