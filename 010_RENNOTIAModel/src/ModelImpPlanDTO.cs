@@ -98,9 +98,13 @@ namespace RENNOTIA.Model
                     }
                     catch
                     {
-                        // Unparseable text, and a null budget, end up as 0 here and so pass as
-                        // unlimited rather than failing; a null PlanBudget throws at Contains
-                        // first and is reported by the outer catch.
+                        // Unparseable or out-of-range text is passed on to the outer catch and
+                        // reported there, while an empty cell means no limit; a null PlanBudget
+                        // throws at Contains first and is reported by the outer catch.
+                        if (PlanBudget.Trim().Length > 0)
+                        {
+                            throw;
+                        }
                         budget = 0;
                     }
                 }
