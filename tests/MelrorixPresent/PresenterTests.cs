@@ -182,6 +182,8 @@ namespace Tests.Present
                 return k.KeyWorduuid;
             };
             insert("蓝鞋");
+            // The replace ends by refreshing the group nodes of the stored current account.
+            new RENNOTIA.DalSqlite.DAccount().Insert(key, new List<MAccount> { account }, null);
             var selected = new List<string> { insert("红鞋"), insert("红帽") };
             MyApplication.C_KeyWord = new MyKeyWord();
             MyApplication.C_Account = new MyAccount();
