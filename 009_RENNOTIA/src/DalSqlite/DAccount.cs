@@ -50,11 +50,10 @@ namespace RENNOTIA.DalSqlite
            // Filters may add bound parameters through the shared list, so it has to be passed
            // along with the builder.
            MyTools.GetWhere(wheres, ref sbSql, ref param);
-           // The clauses are appended as sort, then group, then limit. This only yields valid SQL
-           // if SortToString returns empty whenever a group is given, because SQLite needs GROUP
+           // The clauses are appended as group, then sort, then limit, because SQLite needs GROUP
            // BY before ORDER BY.
-           sbSql.Append(MyTools.SortToString(sorts));
            sbSql.Append(MyTools.GroupToString(group));
+           sbSql.Append(MyTools.SortToString(sorts));
            sbSql.Append(MyTools.LimitToString(limit));
            return ManagerSqlite.GetTable(key, sbSql.ToString(), param.ToArray());
        }
@@ -86,8 +85,8 @@ namespace RENNOTIA.DalSqlite
            }
            sbSql.Append(" FROM [Account] ");
            MyTools.GetWhere(wheres, ref sbSql, ref param);
-           sbSql.Append(MyTools.SortToString(sorts));
            sbSql.Append(MyTools.GroupToString(group));
+           sbSql.Append(MyTools.SortToString(sorts));
            sbSql.Append(MyTools.LimitToString(limit));
 
            // Every flag starts true when no columns are named, matching the "*" select. Otherwise
@@ -452,8 +451,8 @@ namespace RENNOTIA.DalSqlite
            }
            sbSql.Append(" FROM [Account] ");
            MyTools.GetWhere(wheres, ref sbSql, ref param);
-           sbSql.Append(MyTools.SortToString(sorts));
            sbSql.Append(MyTools.GroupToString(group));
+           sbSql.Append(MyTools.SortToString(sorts));
            sbSql.Append(MyTools.LimitToString(limit));
 
            bool isEnabled_Accountuuid = (columns == null || columns.Length == 0);
@@ -1257,6 +1256,9 @@ namespace RENNOTIA.DalSqlite
            {
                sbSql.Append("SELECT " + column + " FROM [Account]");
                MyTools.GetWhere(wheres, ref sbSql, ref param);
+               sbSql.Append(MyTools.GroupToString(group));
+               sbSql.Append(MyTools.SortToString(sorts));
+               sbSql.Append(MyTools.LimitToString(limit));
                return ManagerSqlite.ExecuteScalar(key, sbSql.ToString(), param.ToArray());
            }
            catch (Exception ex)

@@ -267,7 +267,7 @@ namespace RENNOTIA.DalSqlite
     }
 
     /// <summary>
-    /// Builds a SELECT from the chosen columns, then appends filter, sort, group and limit in that
+    /// Builds a SELECT from the chosen columns, then appends filter, group, sort and limit in that
     /// fixed order. A null or empty column list selects every column and fills every field.
     /// Otherwise only the fields for the requested columns are filled, and the rest keep the
     /// defaults of a new MShadowIdea.
@@ -301,10 +301,10 @@ namespace RENNOTIA.DalSqlite
         // Filter values go into pars as parameters, and the reader below receives them together
         // with the SQL text.
         MyTools.GetWhere(wheres, ref sb, ref pars);
-        // The SQL is appended as sort, then group, then limit. This order must hold for whatever
+        // The SQL is appended as group, then sort, then limit. This order must hold for whatever
         // text each helper returns.
-        sb.Append(MyTools.SortToString(sorts));
         sb.Append(MyTools.GroupToString(group));
+        sb.Append(MyTools.SortToString(sorts));
         sb.Append(MyTools.LimitToString(limit));
 
         {

@@ -54,8 +54,8 @@ namespace RENNOTIA.DalSqlite
             }
             sbSql.Append(" FROM [User] ");
             MyTools.GetWhere(wheres, ref sbSql, ref parameters);
-            sbSql.Append(MyTools.SortToString(sorts));
             sbSql.Append(MyTools.GroupToString(group));
+            sbSql.Append(MyTools.SortToString(sorts));
             sbSql.Append(MyTools.LimitToString(limit));
             return ManagerSqlite.GetTable(key, sbSql.ToString(), parameters.ToArray());
         }
@@ -87,8 +87,8 @@ namespace RENNOTIA.DalSqlite
             sbSql.Append(" FROM [User] ");
 
             MyTools.GetWhere(wheres, ref sbSql, ref parameters);
-            sbSql.Append(MyTools.SortToString(sorts));
             sbSql.Append(MyTools.GroupToString(group));
+            sbSql.Append(MyTools.SortToString(sorts));
             sbSql.Append(MyTools.LimitToString(limit));
             // One flag per column records whether it is in the result set. A column that was not
             // selected is never read, because reading a name missing from the reader would throw.
@@ -264,8 +264,8 @@ namespace RENNOTIA.DalSqlite
             sbSql.Append(" FROM [User] ");
 
             MyTools.GetWhere(wheres, ref sbSql, ref parameters);
-            sbSql.Append(MyTools.SortToString(sorts));
             sbSql.Append(MyTools.GroupToString(group));
+            sbSql.Append(MyTools.SortToString(sorts));
             sbSql.Append(MyTools.LimitToString(limit));
             // These flags have the same meaning as in GetList. Only columns present in the reader
             // are read.
@@ -814,6 +814,9 @@ namespace RENNOTIA.DalSqlite
                 sbSql.Append("SELECT " + column + " FROM [User] ");
 
                 MyTools.GetWhere(wheres, ref sbSql, ref parameters);
+                sbSql.Append(MyTools.GroupToString(group));
+                sbSql.Append(MyTools.SortToString(sorts));
+                sbSql.Append(MyTools.LimitToString(limit));
                 // The filter values travel as parameters, while column is part of the SQL text.
                 return ManagerSqlite.ExecuteScalar(key, sbSql.ToString(), parameters.ToArray());
             }
