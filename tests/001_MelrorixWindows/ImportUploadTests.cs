@@ -358,10 +358,9 @@ namespace Tests.Windows
                 }
                 deleter.Delete();
 
-                // The failure at "[1]" names the second keyword; it stays locally. Unheard, the
-                // failures are not read and every keyword of the batch is deleted locally.
+                // The failure at "[1]" names the second keyword; heard or not, it stays locally.
                 Assert.Equal(listening ? new[] { "百合" } : new string[0], failed.Select(f => f.ItemName));
-                Assert.Equal(listening ? new[] { unknown.KeyWorduuid } : new string[0],
+                Assert.Equal(new[] { unknown.KeyWorduuid },
                     BKeyWord.GetKeywordByKeyworduuids(key, new List<string> { good.KeyWorduuid, unknown.KeyWorduuid }).Select(k => k.KeyWorduuid));
             }
             finally
