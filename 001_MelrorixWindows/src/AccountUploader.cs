@@ -82,7 +82,7 @@ namespace Melrorix.Windows
                     failArgs.ItemName = _account.AccountName;
                     failArgs.FailCount = 1;
                     failArgs.ErrMessage = MyClass.MyExceptionErrorCode.GetErrorMessage(31);
-                    OnFailed(this, failArgs);
+                    if (OnFailed != null) OnFailed(this, failArgs);
                     accountApi = null;
                 }
                 // An exception is reported once with error 31 and is never retried.
