@@ -369,6 +369,38 @@ namespace Tests.Windows
             }
         }
 
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void GroupDeleteWithOneFailureStillDeletesTheOtherLocally(bool listening)
+        {
+            DBKey key = BllDb.NewKey();
+            MUser user = BUser.CurrentUser;
+            BUser.CurrentUser = new MUser { Name = "demo", Password = "demo123", Role = MyRole.User, LoginTime = DateTime.Now, AccountID = long.Parse(key.Key) };
+            try
+            {
+                var good = new MGroup { Groupuuid = "g0", Planuuid = "p1", CpcPlanId = 2001, GroupName = "百合" + Guid.NewGuid().ToString("N").Substring(0, 6), MaxPrice = 1.3, Tag = OnlineType.Add };
+                var unknown = new MGroup { Groupuuid = "g1", Planuuid = "p1", CpcPlanId = 2001, GroupID = 987654321, GroupName = "玫瑰", MaxPrice = 1.3 };
+                BGroup.Insert(key, good, null);
+                BGroup.Insert(key, unknown, null);
+                new GroupUploaderCreator(new List<MGroup> { good }, new List<MKeyWord>(), new List<MIdea>(), new List<MExtraidea>()).CreateUploader(true).Add();
+
+                var deleter = new GroupUploader(new List<MGroup> { good, unknown }, false);
+                if (listening)
+                {
+                    deleter.OnFailed += (s, e) => { };
+                }
+                deleter.Delete();
+
+                Assert.Null(BGroup.GetGroupByID(key, good.Groupuuid));
+                Assert.NotNull(BGroup.GetGroupByID(key, unknown.Groupuuid));
+            }
+            finally
+            {
+                BUser.CurrentUser = user;
+            }
+        }
+
         [Fact]
         public void NewGroupGoesUpAndItsKeywordsFollowUnderItsId()
         {
