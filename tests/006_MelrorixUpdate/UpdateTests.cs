@@ -13,6 +13,7 @@ namespace Tests.MelrorixUpdate
         [Theory]
         [InlineData("1.0.0", "2.0.0", true)]
         [InlineData("2.0.0", "2.0.0", false)]
+        [InlineData(null, "2.0.0", true)]
         public void VersionCheck_OffersUpdateOnlyWhenServedVersionDiffers(string installed, string served, bool expected)
         {
             config served_ = new config();
