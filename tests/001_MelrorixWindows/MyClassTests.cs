@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
+using System.Windows.Forms;
 using Melrorix.Windows;
 using Melrorix.Windows.MyClass;
 using Melrorix.Windows.MyControl;
@@ -278,6 +280,23 @@ namespace Tests.Windows
             Assert.Equal("d2", rows[5][Array.IndexOf(rows[0], "描述二")]);
             // A plan without a schedule runs all day.
             Assert.Equal("全部投放", rows[2][Array.IndexOf(rows[0], "暂停投放时段")]);
+        }
+    }
+
+    public class ExtraideaUrlBoxTests
+    {
+        [Fact]
+        public void AChineseSublinkUrlOverItsAllowanceIsCutAfterItsPrefix()
+        {
+            using (var extraidea = new MyExtraidea())
+            {
+                var box = (TextBox)typeof(MyExtraidea).GetField("textBox_subchain1Url", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(extraidea);
+                // 510 two-byte characters: 1020 bytes, over the 1017 allowed and under MaxLength 1024.
+                box.Text = "http://" + new string('花', 510);
+
+                Assert.StartsWith("http://花花", box.Text);
+                Assert.True(Encoding.Default.GetByteCount(box.Text.Substring(7)) <= 1017);
+            }
         }
     }
 }
