@@ -126,6 +126,20 @@ namespace Tests.Windows
         }
 
         [Fact]
+        public void TheDeclaredExportTitlesImport()
+        {
+            // The titles of the platform's own export for the group bid, keyword and idea URL columns.
+            string header = Header.Replace("推广单元出价", "推广单元默认最高出价").Replace("关键词名称", "关键词").Replace("创意默认访问URL", "访问URL").Replace("创意默认显示URL", "显示URL");
+
+            Assert.True(Import(header, Row, out _, out _));
+
+            MPlan plan = BPlan.GetPlansByName(key, new[] { "夏季_导入" }).Single();
+            MGroup group = BGroup.GetGroupsByName(key, new[] { "鞋" }, plan.Planuuid).Single();
+            Assert.Equal(1.5, group.MaxPrice);
+            Assert.Equal("http://www.shop.com/a", BIdea.GetIdeaByGroupuuid(key, group.Groupuuid).Single().VisitUrl);
+        }
+
+        [Fact]
         public void FileWithoutGroupKeywordAndIdeaColumnsIsRefused()
         {
             var ex = Assert.Throws<Exception>(() => Import("推广计划名称,推广单元名称,关键词名称", "夏季,鞋,跑鞋", out _, out _));
