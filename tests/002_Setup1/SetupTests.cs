@@ -58,8 +58,10 @@ namespace Tests.Setup1Tests
             Program.Install();
         }
 
-        [Fact]
-        public void InstallAndComplete_WriteProgramSettingsAndDesktopLink()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void InstallAndComplete_WriteProgramSettingsAndDesktopLink(bool autoRun)
         {
             string root = Path.Combine(Path.GetTempPath(), "melrorix-setup-" + Guid.NewGuid().ToString("N"));
             string desktop = Environment.GetEnvironmentVariable("XDG_DESKTOP_DIR");
@@ -67,7 +69,7 @@ namespace Tests.Setup1Tests
             StepFactory.SystemPath = Path.Combine(root, "MelrorixEditor");
             StepFactory.StarMenu = false;
             StepFactory.Run = false;
-            StepFactory.AutoRun = true;
+            StepFactory.AutoRun = autoRun;
             StepFactory.Language = "中文";
             try
             {
@@ -82,7 +84,7 @@ namespace Tests.Setup1Tests
             Assert.True(File.Exists(Path.Combine(StepFactory.SystemPath, "Setup1.exe")));
             string setting = File.ReadAllText(Path.Combine(StepFactory.SystemPath, "Setting.xml"));
             Assert.Contains("<Language>zh_CHS</Language>", setting);
-            Assert.Contains("<AutoRun>true</AutoRun>", setting);
+            Assert.Contains(autoRun ? "<AutoRun>true</AutoRun>" : "<AutoRun>false</AutoRun>", setting);
             Assert.Contains(Path.Combine(StepFactory.SystemPath, "talvatra.exe"), File.ReadAllText(Path.Combine(root, "Desktop", "talvatra.desktop")));
             Directory.Delete(root, true);
         }
