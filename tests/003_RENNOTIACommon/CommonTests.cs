@@ -373,6 +373,19 @@ namespace Tests.Common
         }
 
         [Fact]
+        public void MyZipCode_UnMakeZipFile_creates_the_entries_subfolders()
+        {
+            string src = Path.Combine(dir, "src");
+            Directory.CreateDirectory(Path.Combine(src, "sub"));
+            File.WriteAllText(Path.Combine(src, "sub", "b.txt"), "beta");
+            string zip = Path.Combine(dir, "out.zip");
+            MyFileCompress.CreateZip(src, zip);
+
+            Assert.True(MyZipCode.UnMakeZipFile(zip, Path.Combine(dir, "unzipped"), null, false));
+            Assert.Equal("beta", File.ReadAllText(Path.Combine(dir, "unzipped", "sub", "b.txt")));
+        }
+
+        [Fact]
         public void UnMakeZipFile_skips_entries_that_leave_the_folder()
         {
             string zip = Path.Combine(dir, "evil.zip");
