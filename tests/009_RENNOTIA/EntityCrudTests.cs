@@ -82,6 +82,15 @@ namespace Tests.Dal
         }
 
         [Fact]
+        public void GroupUpdateWithAnUnchangedModelStillStoresTheOthers()
+        {
+            IGroup dal = new DGroup();
+            dal.Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g1", Planuuid = "p1", GroupName = "shoes", MaxPrice = 1.5 } }, null);
+            dal.Update(key, new List<MGroup> { new MGroup { Groupuuid = "g1" }, new MGroup { Groupuuid = "g1", MaxPrice = 2.5 } }, null);
+            Assert.Equal(2.5, dal.GetList(key, DalDb.Where("Groupuuid", "g1"), null, null, null).Single().MaxPrice);
+        }
+
+        [Fact]
         public void KeyWord()
         {
             IKeyWord dal = new DKeyWord();
