@@ -155,6 +155,21 @@ namespace Tests.Dal
         }
 
         [Fact]
+        public void ExtraideaWithTwoPicturesIsReadWithBoth()
+        {
+            IExtraidea dal = new DExtraidea();
+            var model = new MExtraidea
+            {
+                Planuuid = "p1", Groupuuid = "g1", DeviceType = 0,
+                SubchainList = new List<MExtraideaSubchain>(),
+                PicList = new List<MExtraideaPic> { new MExtraideaPic { Pic = "a.png" }, new MExtraideaPic { Pic = "b.png" } },
+            };
+            string uuid = dal.Insert(key, new List<MExtraidea> { model }, null).Single().Extraideauuid;
+            MExtraidea got = dal.GetList(key, " where Extraideauuid='" + uuid + "'", null, null, null).Single();
+            Assert.Equal(new[] { "a.png", "b.png" }, got.PicList.Select(p => p.Pic).OrderBy(p => p));
+        }
+
+        [Fact]
         public void ReportDay()
         {
             IReportDay dal = new DReportDay();
