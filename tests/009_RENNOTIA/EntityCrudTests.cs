@@ -187,6 +187,16 @@ namespace Tests.Dal
         }
 
         [Fact]
+        public void ReportDayKeepsItsMobileUrls()
+        {
+            IReportDay dal = new DReportDay();
+            dal.Insert(key, new List<MReportDay> { new MReportDay { ReportDayuuid = "r1", IdeaShowUrl4Mobile = "m.a.example", IdeaVisitUrl4Mobile = "http://m.a.example/v" } }, null);
+            MReportDay got = dal.GetCustomQuery(key, "select * from ReportDay").Single();
+            Assert.Equal("m.a.example", got.IdeaShowUrl4Mobile);
+            Assert.Equal("http://m.a.example/v", got.IdeaVisitUrl4Mobile);
+        }
+
+        [Fact]
         public void User()
         {
             IUser dal = new DUser();
