@@ -1027,6 +1027,10 @@ namespace RENNOTIA.Bll
             foreach (var item in report)
             {
                 MGroup group = GetGroupByGroupId(key, item.GroupID);
+                if (group == null)
+                {
+                    continue;
+                }
                 group.RClick = item.RClick;
                 group.RCost = item.RCost;
                 group.RCpc = item.RCpc;
