@@ -203,7 +203,7 @@ namespace RENNOTIA.Bll
         /// <param name="DeleteAsyncCallbackEvnet"></param>
         public static void DeleteByGroupuuids(DBKey key, string[] cpcGroupuuids, AsyncCallback DeleteAsyncCallbackEvnet)
         {
-            StringBuilder sbWhere = new StringBuilder(" where Groupuuid in (").Append(string.Join(",", cpcGroupuuids)).Append(")");
+            StringBuilder sbWhere = new StringBuilder(" where Groupuuid in ('").Append(JoinQuoted(cpcGroupuuids)).Append("')");
             Setting.iExtraidea.Delete(key, sbWhere.ToString(), DeleteAsyncCallbackEvnet);
         }
 
