@@ -385,10 +385,10 @@ namespace RENNOTIA.Model
                 }
             }
             // The total is taken over distinct names only, which is sound because duplicates were
-            // rejected just above. Braces are not stripped here, unlike the per-name check.
+            // rejected just above. Braces are stripped here, as in the per-name check.
             // Example: names of 4 and 6 bytes give 10, which passes the 8 to 32 rule for several
             // names.
-            int bytesCount = subchainDictionary.Select(m => Encoding.Default.GetBytes(m.Key ?? "").Length).Sum();
+            int bytesCount = subchainDictionary.Select(m => Encoding.Default.GetBytes((m.Key ?? "").Replace("{", "").Replace("}", "")).Length).Sum();
             // With a single name the total must be 8 to 16 bytes. With two or more it must be 8 to
             // 32. With no text sub-links, only an image, no total is enforced.
             if (subchainDictionary.Count == 1)
@@ -918,7 +918,15 @@ namespace RENNOTIA.Model
                     errMsg.Add("图片不存在");
                     return false;
                 }
-                System.Drawing.Image img = System.Drawing.Image.FromFile(pic);
+                System.Drawing.Image img = null;
+                try
+                {
+                    img = System.Drawing.Image.FromFile(pic);
+                }
+                catch (System.OutOfMemoryException)
+                {
+                    // Not a readable image; img stays null and is rejected below.
+                }
                 FileInfo picFileInfo = new FileInfo(pic);
                 if (img != null)
                 {
@@ -926,9 +934,11 @@ namespace RENNOTIA.Model
                     // comparison is case-insensitive, so ".PNG" passes.
                     if (!((img.Height == 128 && img.Width == 128) && picFileInfo.Length <= 56320 && (picFileInfo.Extension.ToLower().Equals(".jpg") || picFileInfo.Extension.ToLower().Equals(".jpeg") || picFileInfo.Extension.ToLower().Equals(".png"))))
                     {
+                        img.Dispose();
                         errMsg.Add("图片不符合要求，图片要求128*128像素，小于55k，格式jpg、jpeg、png");
                         return false;
                     }
+                    img.Dispose();
                 }
                 else
                 {
@@ -971,15 +981,25 @@ namespace RENNOTIA.Model
                         errMsg.Add("图片不存在");
                         return false;
                     }
-                    System.Drawing.Image img = System.Drawing.Image.FromFile(pic);
+                    System.Drawing.Image img = null;
+                    try
+                    {
+                        img = System.Drawing.Image.FromFile(pic);
+                    }
+                    catch (System.OutOfMemoryException)
+                    {
+                        // Not a readable image; img stays null and is rejected below.
+                    }
                     FileInfo picFileInfo = new FileInfo(pic);
                     if (img != null)
                     {
                         if (!((img.Height == 128 && img.Width == 128) && picFileInfo.Length <= 56320 && (picFileInfo.Extension.ToLower().Equals(".jpg") || picFileInfo.Extension.ToLower().Equals(".jpeg") || picFileInfo.Extension.ToLower().Equals(".png"))))
                         {
+                            img.Dispose();
                             errMsg.Add("图片不符合要求，图片要求128*128像素，小于55k，格式jpg、jpeg、png");
                             return false;
                         }
+                        img.Dispose();
                     }
                     else
                     {
