@@ -52,6 +52,30 @@ namespace Tests.Bll
             Assert.Contains("30", written);
             Assert.DoesNotContain("99", written);
         }
+
+        [Fact]
+        public void SummaryAllRowWithoutKeywordHasTheHeadersCellsAndThePercentInItsCell()
+        {
+            BPlan.Insert(key, new MPlan { Planuuid = BPlan.NewUUID(key), Accountuuid = "a1", CpcPlanId = 2001, CpcPlanName = "夏季", Budget = 100, MobilePriceRate = 1 });
+            AddRow(new DateTime(2024, 3, 1), 10, 2);
+
+            var ms = new MemoryStream();
+            var sw = new StreamWriter(ms);
+            BReportDay.WriteTypeSumarizeAll(key, "demo", new DateTime(2024, 3, 1), new DateTime(2024, 3, 31), new List<string> { "2001" }, sw, EnumWriteType.CSV);
+            sw.Flush();
+            string[] lines = System.Text.Encoding.UTF8.GetString(ms.ToArray()).Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            Assert.Equal(lines[1].TrimEnd(',').Split(',').Length, lines[2].Split(',').Length);
+            Assert.EndsWith(",\"2.00%\"", lines[2]);
+        }
+
+        [Fact]
+        public void AccountReportSkipsARowWhoseAccountIsNotStored()
+        {
+            long id = long.Parse(key.Key);
+            new RENNOTIA.DalSqlite.DAccount().Insert(key, new List<MAccount> { new MAccount { Accountuuid = "a1", AccountID = id, AccountName = "花店", domains = new string[0], Regions = new int[0], ExcludeIps = new string[0] } }, null);
+            BAccount.UpdateReport(key, new List<MReportDay> { new MReportDay { AccountID = id + 1, RClick = 9 }, new MReportDay { AccountID = id, RClick = 5 } });
+            Assert.Equal(5, BAccount.GetAccountByAccountId(key, id).RClick);
+        }
     }
 
     /// <summary>
