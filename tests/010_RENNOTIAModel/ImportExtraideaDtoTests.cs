@@ -18,13 +18,18 @@ namespace Tests.RENNOTIAModel
         private static readonly string PicDir = Path.Combine(Path.GetTempPath(), "imp010_" + Guid.NewGuid().ToString("N"));
         private static readonly object PicLock = new object();
 
-        /// <summary>"OK" is a 128×128 png, "WIDE" a 128×64 png, "MISSING" a path with no file; other text stands as it is.</summary>
+        /// <summary>"OK" is a 128×128 png, "WIDE" a 128×64 png, "TEXT" a png file holding text, "MISSING" a path with no file; other text stands as it is.</summary>
         private static string Picture(string kind)
         {
-            if (kind != "OK" && kind != "WIDE" && kind != "MISSING") return kind;
+            if (kind != "OK" && kind != "WIDE" && kind != "TEXT" && kind != "MISSING") return kind;
             string path = Path.Combine(PicDir, kind + ".png");
             lock (PicLock)
             {
+                if (kind == "TEXT" && !File.Exists(path))
+                {
+                    Directory.CreateDirectory(PicDir);
+                    File.WriteAllText(path, "not a picture");
+                }
                 if (kind != "MISSING" && !File.Exists(path))
                 {
                     Directory.CreateDirectory(PicDir);
@@ -151,6 +156,7 @@ namespace Tests.RENNOTIAModel
         [InlineData("Orchids", "www.other.com/4", "", "", "", "访问URL与注册推广的URL的主域名不一致")]
         [InlineData("", "", "MISSING", "www.shop.com/p", "", "图片不存在")]
         [InlineData("", "", "WIDE", "www.shop.com/p", "", "图片不符合要求，图片要求128*128像素，小于55k，格式jpg、jpeg、png")]
+        [InlineData("", "", "TEXT", "www.shop.com/p", "", "图片不符合要求，图片要求128*128像素，小于55k，格式jpg、jpeg、png")]
         [InlineData("", "", "OK", "www.other.com/p", "", "图片访问URL主域名与推广主域名不一致")]
         [InlineData("Orchids", "www.shop.com/4", "OK", "www.shop.com/p", "http://www.shop.com/p", null)]
         public void PcExtraideaRowUrlsAndPicture(string name4, string url4, string pic, string picUrl, string expectedPicUrl, string expected)
@@ -175,6 +181,7 @@ namespace Tests.RENNOTIAModel
 
         [Theory]
         [InlineData("", "", "", "", "", "", null)]
+        [InlineData(null, "", "", "", "", "", null)]
         [InlineData("Roses", "www.shop.com/1", "删除", "删除", "删除", "删除", null)]
         [InlineData("删除", "", "", "", "", "", "子链1不能删除")]
         [InlineData("Seventeen letters", "", "", "", "", "", "子链1名称长度必须<=16个字节")]
