@@ -44,6 +44,22 @@ namespace Tests.Bll
         }
 
         [Fact]
+        public void ImportedKeywordGoesUnderItsOwnPlansGroupWhenTheGroupNameRepeats()
+        {
+            new RENNOTIA.DalSqlite.DAccount().Insert(key, new List<MAccount> { new MAccount { Accountuuid = "a1", AccountID = long.Parse(key.Key), AccountName = "花店", domains = new[] { "shop.com" }, Regions = new int[0], ExcludeIps = new string[0] } }, null);
+            AddGroup(AddPlan("春季"), "鞋", 1);
+            MGroup summer = AddGroup(AddPlan("夏季"), "鞋", 1);
+            var imp = new ImportResultDTO { AccountID = key.Key };
+            var rows = new List<ModelImpKeywordDTO>
+            {
+                new ModelImpKeywordDTO { PlanName = "春季", GroupName = "鞋", Keyword = "跑鞋", MatchType = "精确", NavigateUrl = "", MobileNavigateUrl = "", KeywordPrice = "1" },
+                new ModelImpKeywordDTO { PlanName = "夏季", GroupName = "鞋", Keyword = "凉鞋", MatchType = "精确", NavigateUrl = "", MobileNavigateUrl = "", KeywordPrice = "1" }
+            };
+            BKeyWord.ImportKeywordFromExcel(key, rows, ref imp, new System.ComponentModel.BackgroundWorker());
+            Assert.Equal("凉鞋", BKeyWord.GetKeywordsByPlanUuid(key, summer.Planuuid, new[] { summer.Groupuuid })[summer.Groupuuid].Single().Cpc);
+        }
+
+        [Fact]
         public void PlanIsAddedFoundAndDeleted()
         {
             MPlan plan = AddPlan("夏季");
