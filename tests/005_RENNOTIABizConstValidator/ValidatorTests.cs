@@ -178,6 +178,7 @@ namespace Tests.BizConstValidator
         [InlineData(" 100 ", "")]
         [InlineData("100.5", "CPCPLAN_BUDGET_NOT_INTEGER")]
         [InlineData("10", "CPCPLAN_BUDGET_OUT_RANGE")]
+        [InlineData("12345678901", "CPCPLAN_BUDGET_OUT_RANGE")]
         public void Plan_budget_text_must_be_a_whole_number_in_bounds(string budget, string expected)
         {
             var set = new HashSet<int>();
