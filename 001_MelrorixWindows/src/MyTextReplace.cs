@@ -670,9 +670,12 @@ namespace Melrorix.Windows
                             BExtraidea.Update(aDBKey, updateExtraideas, null);
                             // In-place edits purge the cache only for the selected uuids, since
                             // sublink sets carry no repeat tags here.
-                            foreach (string item_basic in _selectedExtraideaUuidList)
+                            lock (BExtraidea.bindingDataKey)
                             {
-                                BExtraidea.bindingDataKey.Remove(item_basic);
+                                foreach (string item_basic in _selectedExtraideaUuidList)
+                                {
+                                    BExtraidea.bindingDataKey.Remove(item_basic);
+                                }
                             }
                         }
                         Invoke(new MyDelegate(delegate
