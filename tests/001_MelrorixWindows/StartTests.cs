@@ -196,6 +196,62 @@ namespace Tests.Windows
             });
         }
 
+        [Fact]
+        public void PrefixOverIdeasLeavesALocallyDeletedOneDeleted()
+        {
+            KeepingMyApplication(() =>
+            {
+                DBKey key = Tests.Bll.BllDb.NewKey();
+                var account = new MAccount { Accountuuid = "a1", AccountID = long.Parse(key.Key), AccountName = "花店", domains = new[] { "http://www.shop.com" }, Regions = new int[0], ExcludeIps = new string[0] };
+                new RENNOTIA.DalSqlite.DAccount().Insert(key, new List<MAccount> { account }, null);
+                BUser.CurrentUser = new MUser { AccountID = account.AccountID, Name = "u" + key.Key };
+                BPlan.Insert(key, new MPlan { Planuuid = "p1", Accountuuid = "a1", CpcPlanId = 11, CpcPlanName = "鲜花", MobilePriceRate = 1 });
+                BGroup.Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g1", Planuuid = "p1", CpcPlanId = 11, GroupID = 22, GroupName = "玫瑰" } }, null);
+                Func<long, string, MelrorixEnum.OnlineType, string> add = (id, title, tag) =>
+                {
+                    var idea = new MIdea { Ideauuid = BIdea.NewUUID(key), Planuuid = "p1", Groupuuid = "g1", CpcPlanId = 11, GroupID = 22, IdeaID = id, Tag = tag, Title = title, Description1 = "新鲜花束 当天送达", Description2 = "满百包邮", VisitUrl = "http://www.shop.com/" + id, ShowUrl = "www.shop.com", MobileVisitUrl = "", MobileShowUrl = "", TitleBackup = title };
+                    BIdea.Insert(key, idea, null);
+                    return idea.Ideauuid;
+                };
+                string kept = add(901, "玫瑰花同城速递", MelrorixEnum.OnlineType.Default);
+                string deleted = add(902, "百合花同城速递", MelrorixEnum.OnlineType.Delete);
+                using (MyMainForm mainForm = new MyMainForm())
+                {
+                    mainForm.Show();
+                    BAccount.CurrentAccount = account;
+                    SynchronizationContext context = SynchronizationContext.Current;
+                    SynchronizationContext.SetSynchronizationContext(new FormContext(mainForm));
+                    try
+                    {
+                        // 前后缀 of 特价 before the titles of both, 确定 pressed in the box that asks first.
+                        using (var preSuffix = new MyPreSuffix(new List<string> { kept, deleted }, MelrorixEnum.AdvancedEditMaterialType.Idea))
+                        using (var press = new System.Windows.Forms.Timer { Interval = 200 })
+                        {
+                            Field<TextBox>(preSuffix, "tbAdd").Text = "特价";
+                            press.Tick += (s, e) =>
+                            {
+                                foreach (Form box in Application.OpenForms.OfType<Melrorix.MyControl.MyMessageDialog>().Where(f => f.Modal).ToList())
+                                    box.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
+                            };
+                            press.Start();
+                            preSuffix.Shown += (s, e) => preSuffix.BeginInvoke((MethodInvoker)preSuffix.IdeaPreSuffix);
+                            preSuffix.ShowDialog();
+                        }
+                    }
+                    finally
+                    {
+                        SynchronizationContext.SetSynchronizationContext(context);
+                    }
+                }
+
+                Dictionary<string, MIdea> ideas = BIdea.GetIdeaByGroupuuid(key, "g1").ToDictionary(i => i.Ideauuid);
+                Assert.Equal("特价玫瑰花同城速递", ideas[kept].Title);
+                Assert.Equal(MelrorixEnum.OnlineType.Update, ideas[kept].Tag);
+                Assert.Equal("百合花同城速递", ideas[deleted].Title);
+                Assert.Equal(MelrorixEnum.OnlineType.Delete, ideas[deleted].Tag);
+            });
+        }
+
         /// <summary>The main form registers its parts in MyApplication: the other tests get theirs back.</summary>
         private static void KeepingMyApplication(Action test)
         {
