@@ -252,6 +252,41 @@ namespace Tests.Windows
             });
         }
 
+        [Fact]
+        public void AdvancedPriceKeepsTheKeywordsOtherLocalStates()
+        {
+            DBKey key = Tests.Bll.BllDb.NewKey();
+            Func<MelrorixEnum.ErrorCode, string> add = state =>
+            {
+                var k = new MKeyWord { KeyWorduuid = BKeyWord.NewUUID(key), Planuuid = "p1", Groupuuid = "g1", Cpc = "玫瑰" + (int)state, MatchType = MelrorixEnum.MatchType.Widely, Price = 1, LocalState = state };
+                BKeyWord.Insert(key, k, null);
+                return k.KeyWorduuid;
+            };
+            string wrongPrice = add(MelrorixEnum.ErrorCode.KeywordPriceError);
+            string wrongUrl = add(MelrorixEnum.ErrorCode.KeywordVisitUrlNotDamain);
+
+            // 高级出价 of 2.5 for both, 确定 pressed in the box that asks first; then what MyKeyWord runs.
+            using (var price = new MyAdvancedPrice(new List<string> { wrongPrice, wrongUrl }))
+            using (var press = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                Field<Control>(price, "tb_SetNum").Text = "2.5";
+                press.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.OfType<Melrorix.MyControl.MyMessageDialog>().Where(f => f.Modal).ToList())
+                        box.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK || b.DialogResult == DialogResult.Yes).PerformClick();
+                };
+                press.Start();
+                price.Shown += (s, e) => price.BeginInvoke((MethodInvoker)(() => typeof(MyAdvancedPrice).GetMethod("btnCommit_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(price, new object[] { null, EventArgs.Empty })));
+                Assert.Equal(DialogResult.OK, price.ShowDialog());
+                BKeyWord.advancedUpdate(key, price.UpdateKeywordsSql + " and keyworduuid in ('" + wrongPrice + "','" + wrongUrl + "')");
+            }
+
+            Dictionary<string, MKeyWord> keywords = BKeyWord.GetKeywordByKeyworduuids(key, new List<string> { wrongPrice, wrongUrl }).ToDictionary(k => k.KeyWorduuid);
+            Assert.Equal(2.5, keywords[wrongPrice].Price);
+            Assert.Equal(MelrorixEnum.ErrorCode.Succeed, keywords[wrongPrice].LocalState);
+            Assert.Equal(MelrorixEnum.ErrorCode.KeywordVisitUrlNotDamain, keywords[wrongUrl].LocalState);
+        }
+
         /// <summary>The main form registers its parts in MyApplication: the other tests get theirs back.</summary>
         private static void KeepingMyApplication(Action test)
         {
