@@ -287,6 +287,32 @@ namespace Tests.Windows
             Assert.Equal(MelrorixEnum.ErrorCode.KeywordVisitUrlNotDamain, keywords[wrongUrl].LocalState);
         }
 
+        [Fact]
+        public void IdeaCheckFlagsALineWithOnlyAKnownPlanAndChecksTheRest()
+        {
+            KeepingMyApplication(() =>
+            {
+                DBKey key = Tests.Bll.BllDb.NewKey();
+                var account = new MAccount { Accountuuid = "a1", AccountID = long.Parse(key.Key), AccountName = "花店", domains = new[] { "http://www.shop.com" }, Regions = new int[0], ExcludeIps = new string[0] };
+                new RENNOTIA.DalSqlite.DAccount().Insert(key, new List<MAccount> { account }, null);
+                BUser.CurrentUser = new MUser { AccountID = account.AccountID, Name = "u" + key.Key };
+                BAccount.CurrentAccount = account;
+                BPlan.Insert(key, new MPlan { Planuuid = "p1", Accountuuid = "a1", CpcPlanId = 11, CpcPlanName = "鲜花", MobilePriceRate = 1 });
+                BGroup.Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g1", Planuuid = "p1", CpcPlanId = 11, GroupID = 22, GroupName = "玫瑰" } }, null);
+                // 批量添加 with no chosen group: a line naming only the plan, then a whole one.
+                using (var check = new MyIdeasChecking(null, null, new[] { "鲜花", "鲜花♥玫瑰♥郁金香花束同城特价♥郁金香花束 当天送达 新鲜♥节日特价♥http://www.shop.com/tulip♥www.shop.com" }))
+                {
+                    IntPtr created = check.Handle;
+                    SynchronizationContext context = SynchronizationContext.Current;
+                    SynchronizationContext.SetSynchronizationContext(new FormContext(check));
+                    try { Assert.Equal(DialogResult.OK, check.ShowDialog()); }
+                    finally { SynchronizationContext.SetSynchronizationContext(context); }
+                    Assert.Equal("鲜花", check.Error_List.Single().PlanName);
+                    Assert.Equal("郁金香花束同城特价", check.Ideas_Add_List.Single().IdeaName);
+                }
+            });
+        }
+
         /// <summary>The main form registers its parts in MyApplication: the other tests get theirs back.</summary>
         private static void KeepingMyApplication(Action test)
         {
