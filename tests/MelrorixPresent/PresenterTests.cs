@@ -111,6 +111,24 @@ namespace Tests.Present
             }
         }
 
+        [Fact]
+        public void AddPlanDialogWarnsOfABudgetOfOnlyADot()
+        {
+            MyApplication.C_Plan = new MyPlan();
+            MyApplication.C_Account = new MyAccount();
+            using (var form = new MyPlanAdd())
+            {
+                form.Show();
+                Find<TextBox>(form, "textBox_cpcPlanName").Text = "秋季";
+                Find<CheckBox>(form, "checkBox_NoLimited").Checked = false;
+                Find<TextBox>(form, "textBox_budget").Text = ".";
+                Find<Button>(form, "mybutton_add").PerformClick();
+
+                Assert.Equal(AppErrors.MyPlanAdd_MoneyRange_Ver, Find<Label>(form, "label_Warning").Text);
+                Assert.Empty(BPlan.GetPlanByAccountuuid(key, account.Accountuuid));
+            }
+        }
+
         [Theory]
         [InlineData("hats", true)]
         [InlineData("shoes", false)]
