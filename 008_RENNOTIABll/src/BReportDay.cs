@@ -21,12 +21,12 @@ namespace RENNOTIA.Bll
 
 		public static List<MReportDay> GetListIndex(DBKey key, SqlSort sort)
 		{
-			List<SqlSort> list = new List<SqlSort>();
+			List<SqlSort> sorts = new List<SqlSort>();
 			if (sort != null)
 			{
-				list.Add(sort);
+				sorts.Add(sort);
 			}
-			return Setting.iReportDay.GetList(key, null, list, null, null, new EReportDay[]
+			return Setting.iReportDay.GetList(key, null, sorts, null, null, new EReportDay[]
 			{
 				EReportDay.RIndex
 			});
@@ -34,7 +34,7 @@ namespace RENNOTIA.Bll
 
 		public static List<MReportDay> GetListByIndex(DBKey key, string[] indexs)
 		{
-			SqlWhere item = new SqlWhere
+			SqlWhere byIndex = new SqlWhere
 			{
 				ColumnName = EReportDay.RIndex.ToString(),
 				Search = SearchSign.Contain,
@@ -42,18 +42,18 @@ namespace RENNOTIA.Bll
 			};
 			return Setting.iReportDay.GetList(key, new List<SqlWhere>
 			{
-				item
+				byIndex
 			}, null, null, null, new EReportDay[0]);
 		}
 
 		public static DataTable GetTableIndex(DBKey key, SqlSort sort)
 		{
-			List<SqlSort> list = new List<SqlSort>();
+			List<SqlSort> sorts = new List<SqlSort>();
 			if (sort != null)
 			{
-				list.Add(sort);
+				sorts.Add(sort);
 			}
-			DataTable table = Setting.iReportDay.GetTable(key, null, list, null, null, new EReportDay[]
+			DataTable table = Setting.iReportDay.GetTable(key, null, sorts, null, null, new EReportDay[]
 			{
 				EReportDay.RIndex
 			});
@@ -92,7 +92,7 @@ namespace RENNOTIA.Bll
 
 		public static DataTable GetTableByIndex(DBKey key, string[] indexs)
 		{
-			SqlWhere item = new SqlWhere
+			SqlWhere byIndex = new SqlWhere
 			{
 				ColumnName = EReportDay.RIndex.ToString(),
 				Search = SearchSign.Contain,
@@ -100,7 +100,7 @@ namespace RENNOTIA.Bll
 			};
 			return Setting.iReportDay.GetTable(key, new List<SqlWhere>
 			{
-				item
+				byIndex
 			}, null, null, null, new EReportDay[0]);
 		}
 
@@ -145,7 +145,7 @@ namespace RENNOTIA.Bll
 
 		public static void Delete(DBKey key, string[] indexs, AsyncCallback DeleteAsyncCallbackEvnet)
 		{
-			SqlWhere item = new SqlWhere
+			SqlWhere byIndex = new SqlWhere
 			{
 				ColumnName = EReportDay.RIndex.ToString(),
 				Search = SearchSign.Contain,
@@ -153,7 +153,7 @@ namespace RENNOTIA.Bll
 			};
 			Setting.iReportDay.Delete(key, new List<SqlWhere>
 			{
-				item
+				byIndex
 			}, DeleteAsyncCallbackEvnet);
 		}
 
@@ -242,31 +242,31 @@ namespace RENNOTIA.Bll
 			// built. The private writers depend on the public entry point having set it.
 			BReportDay.WriteType = aWriteType;
 			aStreamWriter.WriteLine("显示以下时间范围内的统计报告：" + aBeginDatetime.ToString("yyyy/MM/dd") + " - " + aEndDatetime.ToString("yyyy/MM/dd"));
-			StringBuilder stringBuilder = new StringBuilder(128);
-			stringBuilder.Append(BReportDay.getValue("日期"));
-			stringBuilder.Append(BReportDay.getValue("账号"));
-			stringBuilder.Append(BReportDay.getValue("推广计划"));
-			stringBuilder.Append(BReportDay.getValue("推广组"));
-			stringBuilder.Append(BReportDay.getValue("创意标题"));
-			stringBuilder.Append(BReportDay.getValue("创意描述1"));
-			stringBuilder.Append(BReportDay.getValue("创意描述2"));
-			stringBuilder.Append(BReportDay.getValue("访问url"));
-			stringBuilder.Append(BReportDay.getValue("展示url"));
-			stringBuilder.Append(BReportDay.getValue("移动访问url"));
-			stringBuilder.Append(BReportDay.getValue("移动展示url"));
-			stringBuilder.Append(BReportDay.getValue("关键词"));
-			stringBuilder.Append(BReportDay.getValue("消耗"));
-			stringBuilder.Append(BReportDay.getValue("点击价格"));
-			stringBuilder.Append(BReportDay.getValue("点击数"));
-			stringBuilder.Append(BReportDay.getValue("展示数"));
-			stringBuilder.Append(BReportDay.getValue("点击率"));
-			aStreamWriter.WriteLine(stringBuilder.ToString());
+			StringBuilder header = new StringBuilder(128);
+			header.Append(BReportDay.getValue("日期"));
+			header.Append(BReportDay.getValue("账号"));
+			header.Append(BReportDay.getValue("推广计划"));
+			header.Append(BReportDay.getValue("推广组"));
+			header.Append(BReportDay.getValue("创意标题"));
+			header.Append(BReportDay.getValue("创意描述1"));
+			header.Append(BReportDay.getValue("创意描述2"));
+			header.Append(BReportDay.getValue("访问url"));
+			header.Append(BReportDay.getValue("展示url"));
+			header.Append(BReportDay.getValue("移动访问url"));
+			header.Append(BReportDay.getValue("移动展示url"));
+			header.Append(BReportDay.getValue("关键词"));
+			header.Append(BReportDay.getValue("消耗"));
+			header.Append(BReportDay.getValue("点击价格"));
+			header.Append(BReportDay.getValue("点击数"));
+			header.Append(BReportDay.getValue("展示数"));
+			header.Append(BReportDay.getValue("点击率"));
+			aStreamWriter.WriteLine(header.ToString());
 			List<MPlan> planByIDs = BPlan.GetPlanByIDs(key, aPlanIDs);
 			// These lists only grow while the plans are walked. A plan's rows are therefore
 			// checked against the groups of every plan written so far, not just its own.
-			List<MGroup> list = new List<MGroup>();
-			List<MKeyWord> list2 = new List<MKeyWord>();
-			List<MIdea> list3 = new List<MIdea>();
+			List<MGroup> groups = new List<MGroup>();
+			List<MKeyWord> keywords = new List<MKeyWord>();
+			List<MIdea> ideas = new List<MIdea>();
 			using (List<MPlan>.Enumerator enumerator = planByIDs.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
@@ -284,12 +284,12 @@ namespace RENNOTIA.Bll
 						// rows, which saves three lookups per empty plan.
 						if (reportByDatePlan != null && reportByDatePlan.Count >= 1)
 						{
-							list.AddRange(BGroup.GetGroupByPlanuuid(key, Plan.Planuuid));
-							list2.AddRange(BKeyWord.GetKeywordsByPlan(key, Plan));
-							list3.AddRange(BIdea.GetIdeaByPlanuuid(key, Plan.Planuuid));
+							groups.AddRange(BGroup.GetGroupByPlanuuid(key, Plan.Planuuid));
+							keywords.AddRange(BKeyWord.GetKeywordsByPlan(key, Plan));
+							ideas.AddRange(BIdea.GetIdeaByPlanuuid(key, Plan.Planuuid));
 							foreach (MReportDay Report in reportByDatePlan)
 							{
-								BReportDay.WriteTypeDay(Report, aStreamWriter, Plan, list, list2, list3, false);
+								BReportDay.WriteTypeDay(Report, aStreamWriter, Plan, groups, keywords, ideas, false);
 							}
 						}
 					}
@@ -321,46 +321,33 @@ namespace RENNOTIA.Bll
 			}
 			// A PlanID or GroupID of 0 marks a row totalled above that level. Such a row counts as
 			// existing, so it never gets the deleted marker.
-			long num = Convert.ToInt64(reportDay.PlanID);
-			bool flag = false;
-			bool flag2 = false;
-			if (0L.Equals(num) || aPlan.CpcPlanId.Equals(num))
-			{
-				flag = true;
-			}
-			long aGroupID = Convert.ToInt64(reportDay.GroupID);
-			if (0L.Equals(aGroupID) || groups.Exists((MGroup g) => g.GroupID.Equals(aGroupID)))
-			{
-				flag2 = true;
-			}
-			StringBuilder stringBuilder = new StringBuilder(128);
-			string text = reportDay.RDateTime.ToString("yyyy/MM/dd");
-			stringBuilder.Append(BReportDay.getValue(text));
-			stringBuilder.Append(BReportDay.getValue(reportDay.AccountName));
-			stringBuilder.Append(BReportDay.getValue(reportDay.PlanName) + BReportDay.GetDeleteStr(flag));
-			stringBuilder.Append(BReportDay.getValue(reportDay.GroupName + BReportDay.GetDeleteStr(flag2)));
-			stringBuilder.Append(BReportDay.getValue(reportDay.IdeaTitle));
-			stringBuilder.Append(BReportDay.getValue(reportDay.IdeaDes1));
-			stringBuilder.Append(BReportDay.getValue(reportDay.IdeaDes2));
-			stringBuilder.Append(BReportDay.getValue(reportDay.IdeaVisitUrl));
-			stringBuilder.Append(BReportDay.getValue(reportDay.IdeaShowUrl));
-			stringBuilder.Append(BReportDay.getValue(reportDay.IdeaShowUrl4Mobile));
-			stringBuilder.Append(BReportDay.getValue(reportDay.IdeaShowUrl4Mobile));
-			stringBuilder.Append(BReportDay.getValue(reportDay.KeywordName));
+			long planID = reportDay.PlanID;
+			bool planExists = 0L.Equals(planID) || aPlan.CpcPlanId.Equals(planID);
+			long aGroupID = reportDay.GroupID;
+			bool groupExists = 0L.Equals(aGroupID) || groups.Exists((MGroup g) => g.GroupID.Equals(aGroupID));
+			StringBuilder line = new StringBuilder(128);
+			line.Append(BReportDay.getValue(reportDay.RDateTime.ToString("yyyy/MM/dd")));
+			line.Append(BReportDay.getValue(reportDay.AccountName));
+			line.Append(BReportDay.getValue(reportDay.PlanName) + BReportDay.GetDeleteStr(planExists));
+			line.Append(BReportDay.getValue(reportDay.GroupName + BReportDay.GetDeleteStr(groupExists)));
+			line.Append(BReportDay.getValue(reportDay.IdeaTitle));
+			line.Append(BReportDay.getValue(reportDay.IdeaDes1));
+			line.Append(BReportDay.getValue(reportDay.IdeaDes2));
+			line.Append(BReportDay.getValue(reportDay.IdeaVisitUrl));
+			line.Append(BReportDay.getValue(reportDay.IdeaShowUrl));
+			line.Append(BReportDay.getValue(reportDay.IdeaShowUrl4Mobile));
+			line.Append(BReportDay.getValue(reportDay.IdeaShowUrl4Mobile));
+			line.Append(BReportDay.getValue(reportDay.KeywordName));
 			// The stored click rate is divided by this scale before the percent sign is added. For
 			// example, a stored value of 500000 prints as 0.50%.
-			int num2 = 1000000;
-			double value = Convert.ToDouble(reportDay.RCost);
-			stringBuilder.Append(BReportDay.getValue(value.ToString("0.00")));
-			double value2 = Convert.ToDouble(reportDay.RCpc);
-			stringBuilder.Append(BReportDay.getValue(value2.ToString("0.00")));
-			double value3 = Convert.ToDouble(reportDay.RClick);
-			stringBuilder.Append(BReportDay.getValue(value3.ToString("0.00")));
-			double value4 = Convert.ToDouble(reportDay.RImpression);
-			stringBuilder.Append(BReportDay.getValue(value4.ToString("0.00")));
-			double num3 = Convert.ToDouble(reportDay.RCtr);
-			stringBuilder.Append(BReportDay.getValue((num3 / (double)num2).ToString("0.00") + "%"));
-			aStreamWriter.WriteLine(stringBuilder.ToString());
+			int ctrScale = 1000000;
+			line.Append(BReportDay.getValue(reportDay.RCost.ToString("0.00")));
+			line.Append(BReportDay.getValue(reportDay.RCpc.ToString("0.00")));
+			line.Append(BReportDay.getValue(Convert.ToDouble(reportDay.RClick).ToString("0.00")));
+			line.Append(BReportDay.getValue(Convert.ToDouble(reportDay.RImpression).ToString("0.00")));
+			double ctr = Convert.ToDouble(reportDay.RCtr);
+			line.Append(BReportDay.getValue((ctr / (double)ctrScale).ToString("0.00") + "%"));
+			aStreamWriter.WriteLine(line.ToString());
 		}
 
 		/// <summary>
@@ -372,61 +359,61 @@ namespace RENNOTIA.Bll
 			BReportDay.WriteType = aWriteType;
 			// The grouping clause is added only when plan IDs are given. Without it the query
 			// folds the whole range into a single totals row.
-			bool flag = PlanIDs != null && PlanIDs.Count > 0;
+			bool hasPlanIDs = PlanIDs != null && PlanIDs.Count > 0;
 			// Only IDs that parse as long reach the SQL text.
-			string value = BReportDay.GetSafePlanIDs(PlanIDs);
-			StringBuilder stringBuilder = new StringBuilder();
+			string safePlanIDs = BReportDay.GetSafePlanIDs(PlanIDs);
+			StringBuilder sql = new StringBuilder();
 			// SQLite total() returns 0.0 rather than NULL when there are no rows. Dividing by a
 			// zero total gives NULL, so RCpc and RCtr are NULL when there are no clicks or no
 			// impressions. Both are scaled by 1000000. For example, cost 12.5 over 5 clicks gives
 			// RCpc 2500000, and 5 clicks over 1000 impressions gives RCtr 5000.
-			stringBuilder.Append("select {0} total(RCost) as RCost,total(RCost) * 1000000 / total(RClick) as RCpc,total(RClick) as RClick,total(RImpression) as RImpression,total(RClick) * 1000000 / total(RImpression) as RCtr,total(RAvgRank)/count(1) as RAvgRank,total(RKeyCount) as RKeyCount,total(RTs)/count(1) as RTs,{1} as Num ");
+			sql.Append("select {0} total(RCost) as RCost,total(RCost) * 1000000 / total(RClick) as RCpc,total(RClick) as RClick,total(RImpression) as RImpression,total(RClick) * 1000000 / total(RImpression) as RCtr,total(RAvgRank)/count(1) as RAvgRank,total(RKeyCount) as RKeyCount,total(RTs)/count(1) as RTs,{1} as Num ");
 			// BETWEEN includes both ends. Dates are compared as "yyyy-MM-dd HH:mm:ss" text, so a
 			// bare end date stops at its own midnight.
-			stringBuilder.Append("from ReportDay where  RDateTime BETWEEN " + BReportDay.getDatetimeToString(StarDatetime) + " and " + BReportDay.getDatetimeToString(EndDatetime));
-			if (flag)
+			sql.Append("from ReportDay where  RDateTime BETWEEN " + BReportDay.getDatetimeToString(StarDatetime) + " and " + BReportDay.getDatetimeToString(EndDatetime));
+			if (hasPlanIDs)
 			{
 				// The 0 pulls in rows not tied to a plan. The per-plan filter below drops them
 				// again, because it requires PlanID != 0.
-				stringBuilder.Append(" and PlanID in (0," + value + ") GROUP BY AccountID,PlanID,GroupID,KeywordID,IdeaID");
+				sql.Append(" and PlanID in (0," + safePlanIDs + ") GROUP BY AccountID,PlanID,GroupID,KeywordID,IdeaID");
 			}
 			// {0} adds the five ID columns to the select list, and {1} fills the Num column.
-			string cmdText = string.Format(stringBuilder.ToString(), "AccountID,PlanID,GroupID,KeywordID,IdeaID,", "count(PlanID)");
+			string cmdText = string.Format(sql.ToString(), "AccountID,PlanID,GroupID,KeywordID,IdeaID,", "count(PlanID)");
 			List<MyReportall> modelReportAll = Setting.iReportDay.GetModelReportAll(key, cmdText);
 			aStreamWriter.WriteLine("显示以下时间范围内的统计报告：" + StarDatetime.ToString("yyyy/MM/dd") + " - " + EndDatetime.ToString("yyyy/MM/dd"));
-			StringBuilder stringBuilder2 = new StringBuilder(128);
-			stringBuilder2.Append(BReportDay.getValue("账号"));
-			stringBuilder2.Append(BReportDay.getValue("推广计划"));
-			stringBuilder2.Append(BReportDay.getValue("推广组"));
-			stringBuilder2.Append(BReportDay.getValue("关键词"));
-			stringBuilder2.Append(BReportDay.getValue("创意标题"));
-			stringBuilder2.Append(BReportDay.getValue("消耗"));
-			stringBuilder2.Append(BReportDay.getValue("点击价格"));
-			stringBuilder2.Append(BReportDay.getValue("点击数"));
-			stringBuilder2.Append(BReportDay.getValue("展示数"));
-			stringBuilder2.Append(BReportDay.getValue("点击率"));
-			aStreamWriter.WriteLine(stringBuilder2.ToString());
+			StringBuilder header = new StringBuilder(128);
+			header.Append(BReportDay.getValue("账号"));
+			header.Append(BReportDay.getValue("推广计划"));
+			header.Append(BReportDay.getValue("推广组"));
+			header.Append(BReportDay.getValue("关键词"));
+			header.Append(BReportDay.getValue("创意标题"));
+			header.Append(BReportDay.getValue("消耗"));
+			header.Append(BReportDay.getValue("点击价格"));
+			header.Append(BReportDay.getValue("点击数"));
+			header.Append(BReportDay.getValue("展示数"));
+			header.Append(BReportDay.getValue("点击率"));
+			aStreamWriter.WriteLine(header.ToString());
 			List<MPlan> planByIDs = BPlan.GetPlanByIDs(key, PlanIDs);
 			using (List<MPlan>.Enumerator enumerator = planByIDs.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
 					MPlan Plan = enumerator.Current;
-					List<MyReportall> list = new List<MyReportall>();
+					List<MyReportall> planReports = new List<MyReportall>();
 					if (modelReportAll != null && modelReportAll.Count > 0)
 					{
 						// Only the aggregated rows whose PlanID equals this plan's CpcPlanId are
 						// written under it.
-						list = modelReportAll.FindAll((MyReportall m) => m.PlanID != 0L && m.PlanID.Equals(Plan.CpcPlanId));
+						planReports = modelReportAll.FindAll((MyReportall m) => m.PlanID != 0L && m.PlanID.Equals(Plan.CpcPlanId));
 					}
-					if (list != null && list.Count >= 1)
+					if (planReports != null && planReports.Count >= 1)
 					{
-						List<MGroup> list2 = BGroup.GetGroupByPlanuuid(key, Plan.Planuuid);
-						List<MKeyWord> list3 = BKeyWord.GetKeywordsByPlan(key, Plan);
-						List<MIdea> list4 = BIdea.GetIdeaByPlanuuid(key, Plan.Planuuid);
-						foreach (MyReportall Reportall in list)
+						List<MGroup> groups = BGroup.GetGroupByPlanuuid(key, Plan.Planuuid);
+						List<MKeyWord> keywords = BKeyWord.GetKeywordsByPlan(key, Plan);
+						List<MIdea> ideas = BIdea.GetIdeaByPlanuuid(key, Plan.Planuuid);
+						foreach (MyReportall Reportall in planReports)
 						{
-							BReportDay.WriteTypeSumarize(Reportall, aStreamWriter, aAccountName, Plan, list2, list3, list4);
+							BReportDay.WriteTypeSumarize(Reportall, aStreamWriter, aAccountName, Plan, groups, keywords, ideas);
 						}
 					}
 				}
@@ -442,10 +429,10 @@ namespace RENNOTIA.Bll
 		{
 			string cpcPlanName = plan.CpcPlanName;
 			long aGroupID = reportday.GroupID;
-			string value;
+			string groupName;
 			if (groups.Exists((MGroup group) => group.GroupID.Equals(aGroupID)))
 			{
-				value = groups.Find((MGroup group) => group.GroupID.Equals(aGroupID)).GroupName;
+				groupName = groups.Find((MGroup group) => group.GroupID.Equals(aGroupID)).GroupName;
 			}
 			else
 			{
@@ -453,13 +440,13 @@ namespace RENNOTIA.Bll
 				{
 					return;
 				}
-				value = string.Empty;
+				groupName = string.Empty;
 			}
 			long aCpcID = reportday.KeywordID;
-			string value2;
+			string keywordText;
 			if (keywords.Exists((MKeyWord key) => key.CpcId.Equals(aCpcID)))
 			{
-				value2 = keywords.Find((MKeyWord key) => key.CpcId.Equals(aCpcID)).Cpc;
+				keywordText = keywords.Find((MKeyWord key) => key.CpcId.Equals(aCpcID)).Cpc;
 			}
 			else
 			{
@@ -467,13 +454,13 @@ namespace RENNOTIA.Bll
 				{
 					return;
 				}
-				value2 = string.Empty;
+				keywordText = string.Empty;
 			}
 			long aIdeaID = reportday.IdeaID;
-			string value3;
+			string ideaTitle;
 			if (ideas.Exists((MIdea idea) => idea.IdeaID.Equals(aIdeaID)))
 			{
-				value3 = ideas.Find((MIdea idea) => idea.IdeaID.Equals(aIdeaID)).Title;
+				ideaTitle = ideas.Find((MIdea idea) => idea.IdeaID.Equals(aIdeaID)).Title;
 			}
 			else
 			{
@@ -481,29 +468,29 @@ namespace RENNOTIA.Bll
 				{
 					return;
 				}
-				value3 = string.Empty;
+				ideaTitle = string.Empty;
 			}
-			StringBuilder stringBuilder = new StringBuilder(128);
-			stringBuilder.Append(BReportDay.getValue(aAccountName));
-			stringBuilder.Append(BReportDay.getValue(cpcPlanName));
-			stringBuilder.Append(BReportDay.getValue(value));
-			stringBuilder.Append(BReportDay.getValue(value2));
-			stringBuilder.Append(BReportDay.getValue(value3));
+			StringBuilder line = new StringBuilder(128);
+			line.Append(BReportDay.getValue(aAccountName));
+			line.Append(BReportDay.getValue(cpcPlanName));
+			line.Append(BReportDay.getValue(groupName));
+			line.Append(BReportDay.getValue(keywordText));
+			line.Append(BReportDay.getValue(ideaTitle));
 			// RCtr from the query is clicks * 1000000 / impressions. Dividing by 10000 gives a
 			// percent: 5000 becomes 0.50%.
-			int num = 10000;
+			int ctrScale = 10000;
 			double rcost = reportday.RCost;
-			stringBuilder.Append(BReportDay.getValue(rcost.ToString("0.00")));
+			line.Append(BReportDay.getValue(rcost.ToString("0.00")));
 			double rcpc = reportday.RCpc;
 			// This undoes the 1000000 factor from the query, so 2500000 prints as 2.50.
-			stringBuilder.Append(BReportDay.getValue((rcpc / 1000000.0).ToString("0.00")));
+			line.Append(BReportDay.getValue((rcpc / 1000000.0).ToString("0.00")));
 			double rclick = reportday.RClick;
-			stringBuilder.Append(BReportDay.getValue(rclick.ToString("0.00")));
+			line.Append(BReportDay.getValue(rclick.ToString("0.00")));
 			double rimpression = reportday.RImpression;
-			stringBuilder.Append(BReportDay.getValue(rimpression.ToString("0.00")));
-			double num2 = reportday.RCtr;
-			stringBuilder.Append(BReportDay.getValue((num2 / (double)num).ToString("0.00") + "%"));
-			aStreamWriter.WriteLine(stringBuilder.ToString());
+			line.Append(BReportDay.getValue(rimpression.ToString("0.00")));
+			double rctr = reportday.RCtr;
+			line.Append(BReportDay.getValue((rctr / (double)ctrScale).ToString("0.00") + "%"));
+			aStreamWriter.WriteLine(line.ToString());
 		}
 
 		/// <summary>
@@ -514,75 +501,75 @@ namespace RENNOTIA.Bll
 		public static void WriteTypeSumarizeAll(DBKey key, string aAccountName, DateTime aBeginDatetime, DateTime aEndDatetime, List<string> aPlanIDs, StreamWriter aStreamWriter, EnumWriteType aWriteType)
 		{
 			BReportDay.WriteType = aWriteType;
-			bool flag = aPlanIDs != null && aPlanIDs.Count > 0;
-			string value = BReportDay.GetSafePlanIDs(aPlanIDs);
-			StringBuilder stringBuilder = new StringBuilder();
-			stringBuilder.Append("select {0} total(RCost) as RCost,total(RCost) * 1000000 / total(RClick) as RCpc,total(RClick) as RClick,total(RImpression) as RImpression,total(RClick) * 1000000 / total(RImpression) as RCtr,total(RAvgRank)/count(1) as RAvgRank,total(RKeyCount) as RKeyCount,total(RTs)/count(1) as RTs,{1} as Num ");
-			stringBuilder.Append("from ReportDay where  RDateTime BETWEEN " + BReportDay.getDatetimeToString(aBeginDatetime) + " and " + BReportDay.getDatetimeToString(aEndDatetime));
-			if (flag)
+			bool hasPlanIDs = aPlanIDs != null && aPlanIDs.Count > 0;
+			string safePlanIDs = BReportDay.GetSafePlanIDs(aPlanIDs);
+			StringBuilder sql = new StringBuilder();
+			sql.Append("select {0} total(RCost) as RCost,total(RCost) * 1000000 / total(RClick) as RCpc,total(RClick) as RClick,total(RImpression) as RImpression,total(RClick) * 1000000 / total(RImpression) as RCtr,total(RAvgRank)/count(1) as RAvgRank,total(RKeyCount) as RKeyCount,total(RTs)/count(1) as RTs,{1} as Num ");
+			sql.Append("from ReportDay where  RDateTime BETWEEN " + BReportDay.getDatetimeToString(aBeginDatetime) + " and " + BReportDay.getDatetimeToString(aEndDatetime));
+			if (hasPlanIDs)
 			{
 				// Unlike the plain summary, PlanID 0 is not added to the list here.
-				stringBuilder.Append(" and PlanID in (" + value + ") GROUP BY AccountID,PlanID,GroupID,KeywordID,IdeaID");
+				sql.Append(" and PlanID in (" + safePlanIDs + ") GROUP BY AccountID,PlanID,GroupID,KeywordID,IdeaID");
 			}
-			string cmdText = string.Format(stringBuilder.ToString(), "AccountID,PlanID,GroupID,KeywordID,IdeaID,", "count(PlanID)");
+			string cmdText = string.Format(sql.ToString(), "AccountID,PlanID,GroupID,KeywordID,IdeaID,", "count(PlanID)");
 			List<MyReportall> modelReportAll = Setting.iReportDay.GetModelReportAll(key, cmdText);
 			aStreamWriter.WriteLine("显示以下时间范围内的统计报告：" + aBeginDatetime.ToString("yyyy/MM/dd") + " - " + aEndDatetime.ToString("yyyy/MM/dd"));
-			StringBuilder stringBuilder2 = new StringBuilder(128);
+			StringBuilder header = new StringBuilder(128);
 			// The header column count must match the cells written per row. That is account 1,
 			// plan 5, group 4, keyword 10, idea 9 and metrics 5.
-			stringBuilder2.Append(BReportDay.getValue("账号"));
-			stringBuilder2.Append(BReportDay.getValue("推广计划"));
-			stringBuilder2.Append(BReportDay.getValue("推广计划状态"));
-			stringBuilder2.Append(BReportDay.getValue("推广计划启用/暂停"));
-			stringBuilder2.Append(BReportDay.getValue("推广计划每日预算"));
-			stringBuilder2.Append(BReportDay.getValue("内容关联"));
-			stringBuilder2.Append(BReportDay.getValue("推广组"));
-			stringBuilder2.Append(BReportDay.getValue("推广组出价"));
-			stringBuilder2.Append(BReportDay.getValue("推广组启用/暂停"));
-			stringBuilder2.Append(BReportDay.getValue("推广组状态"));
-			stringBuilder2.Append(BReportDay.getValue("关键词"));
-			stringBuilder2.Append(BReportDay.getValue("关键词状态"));
-			stringBuilder2.Append(BReportDay.getValue("关键词启用/暂停"));
-			stringBuilder2.Append(BReportDay.getValue("关键词质量度"));
-			stringBuilder2.Append(BReportDay.getValue("关键词移动质量度"));
-			stringBuilder2.Append(BReportDay.getValue("关键词匹配方式"));
-			stringBuilder2.Append(BReportDay.getValue("关键词出价"));
-			stringBuilder2.Append(BReportDay.getValue("关键词访问URL"));
-			stringBuilder2.Append(BReportDay.getValue("关键词移动访问URL"));
-			stringBuilder2.Append(BReportDay.getValue("能否展现"));
-			stringBuilder2.Append(BReportDay.getValue("创意标题"));
-			stringBuilder2.Append(BReportDay.getValue("创意描述1"));
-			stringBuilder2.Append(BReportDay.getValue("创意描述2"));
-			stringBuilder2.Append(BReportDay.getValue("创意启用/暂停"));
-			stringBuilder2.Append(BReportDay.getValue("创意显示URL"));
-			stringBuilder2.Append(BReportDay.getValue("创意访问URL"));
-			stringBuilder2.Append(BReportDay.getValue("创意移动显示URL"));
-			stringBuilder2.Append(BReportDay.getValue("创意移动访问URL"));
-			stringBuilder2.Append(BReportDay.getValue("创意状态"));
-			stringBuilder2.Append(BReportDay.getValue("消耗"));
-			stringBuilder2.Append(BReportDay.getValue("点击价格"));
-			stringBuilder2.Append(BReportDay.getValue("点击数"));
-			stringBuilder2.Append(BReportDay.getValue("展示数"));
-			stringBuilder2.Append(BReportDay.getValue("点击率"));
-			aStreamWriter.WriteLine(stringBuilder2.ToString());
+			header.Append(BReportDay.getValue("账号"));
+			header.Append(BReportDay.getValue("推广计划"));
+			header.Append(BReportDay.getValue("推广计划状态"));
+			header.Append(BReportDay.getValue("推广计划启用/暂停"));
+			header.Append(BReportDay.getValue("推广计划每日预算"));
+			header.Append(BReportDay.getValue("内容关联"));
+			header.Append(BReportDay.getValue("推广组"));
+			header.Append(BReportDay.getValue("推广组出价"));
+			header.Append(BReportDay.getValue("推广组启用/暂停"));
+			header.Append(BReportDay.getValue("推广组状态"));
+			header.Append(BReportDay.getValue("关键词"));
+			header.Append(BReportDay.getValue("关键词状态"));
+			header.Append(BReportDay.getValue("关键词启用/暂停"));
+			header.Append(BReportDay.getValue("关键词质量度"));
+			header.Append(BReportDay.getValue("关键词移动质量度"));
+			header.Append(BReportDay.getValue("关键词匹配方式"));
+			header.Append(BReportDay.getValue("关键词出价"));
+			header.Append(BReportDay.getValue("关键词访问URL"));
+			header.Append(BReportDay.getValue("关键词移动访问URL"));
+			header.Append(BReportDay.getValue("能否展现"));
+			header.Append(BReportDay.getValue("创意标题"));
+			header.Append(BReportDay.getValue("创意描述1"));
+			header.Append(BReportDay.getValue("创意描述2"));
+			header.Append(BReportDay.getValue("创意启用/暂停"));
+			header.Append(BReportDay.getValue("创意显示URL"));
+			header.Append(BReportDay.getValue("创意访问URL"));
+			header.Append(BReportDay.getValue("创意移动显示URL"));
+			header.Append(BReportDay.getValue("创意移动访问URL"));
+			header.Append(BReportDay.getValue("创意状态"));
+			header.Append(BReportDay.getValue("消耗"));
+			header.Append(BReportDay.getValue("点击价格"));
+			header.Append(BReportDay.getValue("点击数"));
+			header.Append(BReportDay.getValue("展示数"));
+			header.Append(BReportDay.getValue("点击率"));
+			aStreamWriter.WriteLine(header.ToString());
 			List<MPlan> planByIDs = BPlan.GetPlanByIDs(key, aPlanIDs);
 			using (List<MPlan>.Enumerator enumerator = planByIDs.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
 					MPlan Plan = enumerator.Current;
-					List<MyReportall> list = new List<MyReportall>();
+					List<MyReportall> planReports = new List<MyReportall>();
 					// modelReportAll is used without a null check here, unlike in
 					// WriteTypeSumarize.
-					list = modelReportAll.FindAll((MyReportall r) => r.PlanID != 0L && r.PlanID.Equals(Plan.CpcPlanId));
-					if (list != null && list.Count >= 1)
+					planReports = modelReportAll.FindAll((MyReportall r) => r.PlanID != 0L && r.PlanID.Equals(Plan.CpcPlanId));
+					if (planReports != null && planReports.Count >= 1)
 					{
-						List<MGroup> list2 = BGroup.GetGroupByPlanuuid(key, Plan.Planuuid);
-						List<MKeyWord> list3 = BKeyWord.GetKeywordsByPlan(key, Plan);
-						List<MIdea> list4 = BIdea.GetIdeaByPlanuuid(key, Plan.Planuuid);
-						foreach (MyReportall Reportall in list)
+						List<MGroup> groups = BGroup.GetGroupByPlanuuid(key, Plan.Planuuid);
+						List<MKeyWord> keywords = BKeyWord.GetKeywordsByPlan(key, Plan);
+						List<MIdea> ideas = BIdea.GetIdeaByPlanuuid(key, Plan.Planuuid);
+						foreach (MyReportall Reportall in planReports)
 						{
-							BReportDay.WriteTypeSumarizeAll(Reportall, aStreamWriter, aAccountName, Plan, list2, list3, list4);
+							BReportDay.WriteTypeSumarizeAll(Reportall, aStreamWriter, aAccountName, Plan, groups, keywords, ideas);
 						}
 					}
 				}
@@ -598,57 +585,57 @@ namespace RENNOTIA.Bll
 			long aGroupID = reportday.GroupID;
 			long aCpcID = reportday.KeywordID;
 			long aIdeaID = reportday.IdeaID;
-			StringBuilder stringBuilder = new StringBuilder(128);
-			stringBuilder.Append(BReportDay.getValue(aAccountName));
+			StringBuilder line = new StringBuilder(128);
+			line.Append(BReportDay.getValue(aAccountName));
 			// A plan with an empty Planuuid gets five blank plan cells instead of its settings.
 			if (string.IsNullOrEmpty(plan.Planuuid))
 			{
 				for (int i = 0; i < 5; i++)
 				{
-					stringBuilder.Append(BReportDay.getValue(string.Empty));
+					line.Append(BReportDay.getValue(string.Empty));
 				}
 			}
 			else
 			{
-				stringBuilder.Append(BReportDay.getValue(plan.CpcPlanName));
-				stringBuilder.Append(BReportDay.getValue(ModelService.PlanValue.StatusStr(plan.Status, plan.Tag)));
-				stringBuilder.Append(BReportDay.getValue(ModelService.PlanValue.PauseStr(plan.Pause)));
-				stringBuilder.Append(BReportDay.getValue(ModelService.PlanValue.BudgetValue(Convert.ToInt64(plan.Budget))));
-				stringBuilder.Append(BReportDay.getValue(ModelService.PlanValue.JoinUnionStr(plan.JoinUnion)));
+				line.Append(BReportDay.getValue(plan.CpcPlanName));
+				line.Append(BReportDay.getValue(ModelService.PlanValue.StatusStr(plan.Status, plan.Tag)));
+				line.Append(BReportDay.getValue(ModelService.PlanValue.PauseStr(plan.Pause)));
+				line.Append(BReportDay.getValue(ModelService.PlanValue.BudgetValue(Convert.ToInt64(plan.Budget))));
+				line.Append(BReportDay.getValue(ModelService.PlanValue.JoinUnionStr(plan.JoinUnion)));
 			}
 			// Four cells: name, bid, pause state and status.
 			if (!groups.Exists((MGroup g) => g.GroupID.Equals(aGroupID)))
 			{
 				for (int i = 0; i < 4; i++)
 				{
-					stringBuilder.Append(BReportDay.getValue(string.Empty));
+					line.Append(BReportDay.getValue(string.Empty));
 				}
 			}
 			else
 			{
 				MGroup mGroup = groups.Find((MGroup g) => g.GroupID.Equals(aGroupID));
-				stringBuilder.Append(BReportDay.getValue(mGroup.GroupName));
-				stringBuilder.Append(BReportDay.getValue(ModelService.GroupValue.MaxPriceStr(mGroup.MaxPrice)));
-				stringBuilder.Append(BReportDay.getValue(ModelService.GroupValue.PauseStr(mGroup.Pause)));
-				stringBuilder.Append(BReportDay.getValue(ModelService.GroupValue.StatusStr(mGroup.Tag, Convert.ToInt32(mGroup.Status))));
+				line.Append(BReportDay.getValue(mGroup.GroupName));
+				line.Append(BReportDay.getValue(ModelService.GroupValue.MaxPriceStr(mGroup.MaxPrice)));
+				line.Append(BReportDay.getValue(ModelService.GroupValue.PauseStr(mGroup.Pause)));
+				line.Append(BReportDay.getValue(ModelService.GroupValue.StatusStr(mGroup.Tag, Convert.ToInt32(mGroup.Status))));
 			}
 			// Ten cells, from keyword text through the can-show flag.
 			if (!keywords.Exists((MKeyWord k) => k.CpcId.Equals(aCpcID)))
 			{
 				for (int i = 0; i < 10; i++)
 				{
-					stringBuilder.Append(BReportDay.getValue(string.Empty));
+					line.Append(BReportDay.getValue(string.Empty));
 				}
 			}
 			else
 			{
 				MKeyWord mKeyWord = keywords.Find((MKeyWord k) => k.CpcId.Equals(aCpcID));
-				stringBuilder.Append(BReportDay.getValue(mKeyWord.Cpc));
-				stringBuilder.Append(BReportDay.getValue(ModelService.KeywordValue.StatusStr(mKeyWord.Tag, Convert.ToInt32(mKeyWord.Status))));
-				stringBuilder.Append(BReportDay.getValue(ModelService.KeywordValue.PauseValue(mKeyWord.Pause)));
-				stringBuilder.Append(BReportDay.getValue(mKeyWord.CpcQuality.ToString("0.0")));
-				stringBuilder.Append(BReportDay.getValue(mKeyWord.CpcMobileQuality.ToString("0.0")));
-				stringBuilder.Append(BReportDay.getValue(ModelService.KeywordValue.MatchTypeValue(mKeyWord.MatchType)));
+				line.Append(BReportDay.getValue(mKeyWord.Cpc));
+				line.Append(BReportDay.getValue(ModelService.KeywordValue.StatusStr(mKeyWord.Tag, Convert.ToInt32(mKeyWord.Status))));
+				line.Append(BReportDay.getValue(ModelService.KeywordValue.PauseValue(mKeyWord.Pause)));
+				line.Append(BReportDay.getValue(mKeyWord.CpcQuality.ToString("0.0")));
+				line.Append(BReportDay.getValue(mKeyWord.CpcMobileQuality.ToString("0.0")));
+				line.Append(BReportDay.getValue(ModelService.KeywordValue.MatchTypeValue(mKeyWord.MatchType)));
 				string priceText = string.Empty;
 				// A keyword that uses its group's price shows the group bid in angle brackets, for
 				// example <1.20>. The group is matched by Groupuuid, and if none is found the cell
@@ -666,47 +653,47 @@ namespace RENNOTIA.Bll
 					double price = mKeyWord.Price;
 					priceText = price.ToString("0.00");
 				}
-				stringBuilder.Append(BReportDay.getValue(priceText));
-				stringBuilder.Append(BReportDay.getValue(mKeyWord.VisitUrl));
-				stringBuilder.Append(BReportDay.getValue(mKeyWord.MobileVisitUrl));
-				stringBuilder.Append(BReportDay.getValue(ModelService.KeywordValue.IsShowValue(mKeyWord.IsShow)));
+				line.Append(BReportDay.getValue(priceText));
+				line.Append(BReportDay.getValue(mKeyWord.VisitUrl));
+				line.Append(BReportDay.getValue(mKeyWord.MobileVisitUrl));
+				line.Append(BReportDay.getValue(ModelService.KeywordValue.IsShowValue(mKeyWord.IsShow)));
 			}
 			// Nine cells, from title through status.
 			if (!ideas.Exists((MIdea i) => i.IdeaID.Equals(aIdeaID)))
 			{
 				for (int i = 0; i < 9; i++)
 				{
-					stringBuilder.Append(BReportDay.getValue(string.Empty));
+					line.Append(BReportDay.getValue(string.Empty));
 				}
 			}
 			else
 			{
 				MIdea mIdea = ideas.Find((MIdea i) => i.IdeaID.Equals(aIdeaID));
-				stringBuilder.Append(BReportDay.getValue(mIdea.Title));
-				stringBuilder.Append(BReportDay.getValue(mIdea.Description1));
-				stringBuilder.Append(BReportDay.getValue(mIdea.Description2));
-				stringBuilder.Append(BReportDay.getValue(ModelService.IdeaValue.PauseStr(mIdea.Pause)));
-				stringBuilder.Append(BReportDay.getValue(mIdea.ShowUrl));
-				stringBuilder.Append(BReportDay.getValue(mIdea.VisitUrl));
-				stringBuilder.Append(BReportDay.getValue(mIdea.MobileShowUrl));
-				stringBuilder.Append(BReportDay.getValue(mIdea.MobileVisitUrl));
-				stringBuilder.Append(BReportDay.getValue(ModelService.IdeaValue.StatusStr(mIdea.Tag, Convert.ToInt32(mIdea.Status))));
+				line.Append(BReportDay.getValue(mIdea.Title));
+				line.Append(BReportDay.getValue(mIdea.Description1));
+				line.Append(BReportDay.getValue(mIdea.Description2));
+				line.Append(BReportDay.getValue(ModelService.IdeaValue.PauseStr(mIdea.Pause)));
+				line.Append(BReportDay.getValue(mIdea.ShowUrl));
+				line.Append(BReportDay.getValue(mIdea.VisitUrl));
+				line.Append(BReportDay.getValue(mIdea.MobileShowUrl));
+				line.Append(BReportDay.getValue(mIdea.MobileVisitUrl));
+				line.Append(BReportDay.getValue(ModelService.IdeaValue.StatusStr(mIdea.Tag, Convert.ToInt32(mIdea.Status))));
 			}
-			int num = 10000;
+			int ctrScale = 10000;
 			double rcost = reportday.RCost;
-			stringBuilder.Append(BReportDay.getValue(rcost.ToString("0.00")));
+			line.Append(BReportDay.getValue(rcost.ToString("0.00")));
 			double rcpc = reportday.RCpc;
-			stringBuilder.Append(BReportDay.getValue((rcpc / 1000000.0).ToString("0.00")));
+			line.Append(BReportDay.getValue((rcpc / 1000000.0).ToString("0.00")));
 			double rclick = reportday.RClick;
-			stringBuilder.Append(BReportDay.getValue(rclick.ToString("0.00")));
+			line.Append(BReportDay.getValue(rclick.ToString("0.00")));
 			double rimpression = reportday.RImpression;
-			stringBuilder.Append(BReportDay.getValue(rimpression.ToString("0.00")));
-			double num2 = reportday.RCtr;
-			stringBuilder.Append(BReportDay.getValue((num2 / (double)num).ToString("0.00") + "%").TrimEnd(new char[]
+			line.Append(BReportDay.getValue(rimpression.ToString("0.00")));
+			double rctr = reportday.RCtr;
+			line.Append(BReportDay.getValue((rctr / (double)ctrScale).ToString("0.00") + "%").TrimEnd(new char[]
 			{
 				','
 			}));
-			aStreamWriter.WriteLine(stringBuilder.ToString());
+			aStreamWriter.WriteLine(line.ToString());
 		}
 
 		/// <summary>
@@ -754,12 +741,12 @@ namespace RENNOTIA.Bll
 		/// </summary>
 		public static void UpdateReportDay(DBKey key, DateTime beginDate, DateTime endDate)
 		{
-			StringBuilder stringBuilder = new StringBuilder();
-			stringBuilder.Append("select {0} total(RCost) as RCost,total(RCost) * 1000000 / total(RClick) as RCpc,total(RClick) as RClick,total(RImpression) as RImpression,total(RClick) * 1000000 / total(RImpression) as RCtr,total(RAvgRank)/count(1) as RAvgRank,total(RKeyCount) as RKeyCount,total(RTs)/count(1) as RTs,{1} as Num ");
+			StringBuilder sqlFormat = new StringBuilder();
+			sqlFormat.Append("select {0} total(RCost) as RCost,total(RCost) * 1000000 / total(RClick) as RCpc,total(RClick) as RClick,total(RImpression) as RImpression,total(RClick) * 1000000 / total(RImpression) as RCtr,total(RAvgRank)/count(1) as RAvgRank,total(RKeyCount) as RKeyCount,total(RTs)/count(1) as RTs,{1} as Num ");
 			// {2} is the numeric RType of the level. {3} excludes rows with a zero ID at that
 			// level. {4} groups by that level's ID, which is returned as MyID.
-			stringBuilder.Append("from ReportDay where  RDateTime BETWEEN " + BReportDay.getDatetimeToString(beginDate) + " and " + BReportDay.getDatetimeToString(endDate) + " and RType={2} {3} {4};");
-			string cmdText = string.Format(stringBuilder.ToString(), new object[]
+			sqlFormat.Append("from ReportDay where  RDateTime BETWEEN " + BReportDay.getDatetimeToString(beginDate) + " and " + BReportDay.getDatetimeToString(endDate) + " and RType={2} {3} {4};");
+			string accountSql = string.Format(sqlFormat.ToString(), new object[]
 			{
 				"AccountID as MyID,",
 				"count(AccountID)",
@@ -767,7 +754,7 @@ namespace RENNOTIA.Bll
 				string.Empty,
 				"GROUP BY AccountID"
 			});
-			string cmdText2 = string.Format(stringBuilder.ToString(), new object[]
+			string planSql = string.Format(sqlFormat.ToString(), new object[]
 			{
 				"PlanID as MyID,",
 				"count(PlanID)",
@@ -775,7 +762,7 @@ namespace RENNOTIA.Bll
 				"and PlanID!=0",
 				"GROUP BY PlanID"
 			});
-			string cmdText3 = string.Format(stringBuilder.ToString(), new object[]
+			string groupSql = string.Format(sqlFormat.ToString(), new object[]
 			{
 				"GroupID as MyID,",
 				"count(GroupID)",
@@ -783,7 +770,7 @@ namespace RENNOTIA.Bll
 				"and GroupID!=0",
 				"GROUP BY GroupID"
 			});
-			string cmdText4 = string.Format(stringBuilder.ToString(), new object[]
+			string keywordSql = string.Format(sqlFormat.ToString(), new object[]
 			{
 				"KeywordID as MyID,",
 				"count(KeywordID)",
@@ -791,7 +778,7 @@ namespace RENNOTIA.Bll
 				"and KeywordID!=0",
 				"GROUP BY KeywordID"
 			});
-			string cmdText5 = string.Format(stringBuilder.ToString(), new object[]
+			string ideaSql = string.Format(sqlFormat.ToString(), new object[]
 			{
 				"IdeaID as MyID,",
 				"count(IdeaID)",
@@ -801,11 +788,11 @@ namespace RENNOTIA.Bll
 			});
 			// All five aggregates are read before any reset. The reads come from ReportDay, so the
 			// resets below do not affect them.
-			List<MyReportModel> modelReportOther = Setting.iReportDay.GetModelReportOther(key, cmdText);
-			List<MyReportModel> modelReportOther2 = Setting.iReportDay.GetModelReportOther(key, cmdText2);
-			List<MyReportModel> modelReportOther3 = Setting.iReportDay.GetModelReportOther(key, cmdText3);
-			List<MyReportModel> modelReportOther4 = Setting.iReportDay.GetModelReportOther(key, cmdText4);
-			List<MyReportModel> modelReportOther5 = Setting.iReportDay.GetModelReportOther(key, cmdText5);
+			List<MyReportModel> accountTotals = Setting.iReportDay.GetModelReportOther(key, accountSql);
+			List<MyReportModel> planTotals = Setting.iReportDay.GetModelReportOther(key, planSql);
+			List<MyReportModel> groupTotals = Setting.iReportDay.GetModelReportOther(key, groupSql);
+			List<MyReportModel> keywordTotals = Setting.iReportDay.GetModelReportOther(key, keywordSql);
+			List<MyReportModel> ideaTotals = Setting.iReportDay.GetModelReportOther(key, ideaSql);
 			// Each reset has no WHERE clause, so every row of the table is zeroed. Items with no
 			// report data in the range therefore end at zero, not with stale totals.
 			Setting.iReportDay.ExecuteCustomNonQuery(key, new List<string>
@@ -830,33 +817,33 @@ namespace RENNOTIA.Bll
 			});
 			// Account, plan and group updates are sent as one batch. Keywords and ideas are each
 			// sent in their own batch afterwards.
-			List<string> list = new List<string>();
-			foreach (MyReportModel Model in modelReportOther)
+			List<string> updates = new List<string>();
+			foreach (MyReportModel Model in accountTotals)
 			{
-				list.Add(BReportDay.GetModelReportOther(ItemType.Account, Model));
+				updates.Add(BReportDay.GetModelReportOther(ItemType.Account, Model));
 			}
-			foreach (MyReportModel Model in modelReportOther2)
+			foreach (MyReportModel Model in planTotals)
 			{
-				list.Add(BReportDay.GetModelReportOther(ItemType.Plan, Model));
+				updates.Add(BReportDay.GetModelReportOther(ItemType.Plan, Model));
 			}
-			foreach (MyReportModel Model in modelReportOther3)
+			foreach (MyReportModel Model in groupTotals)
 			{
-				list.Add(BReportDay.GetModelReportOther(ItemType.Group, Model));
+				updates.Add(BReportDay.GetModelReportOther(ItemType.Group, Model));
 			}
-			Setting.iReportDay.ExecuteCustomNonQuery(key, list);
-			list.Clear();
-			foreach (MyReportModel Model in modelReportOther4)
+			Setting.iReportDay.ExecuteCustomNonQuery(key, updates);
+			updates.Clear();
+			foreach (MyReportModel Model in keywordTotals)
 			{
-				list.Add(BReportDay.GetModelReportOther(ItemType.KeyWord, Model));
+				updates.Add(BReportDay.GetModelReportOther(ItemType.KeyWord, Model));
 			}
-			Setting.iReportDay.ExecuteCustomNonQuery(key, list);
-			list.Clear();
-			foreach (MyReportModel Model in modelReportOther5)
+			Setting.iReportDay.ExecuteCustomNonQuery(key, updates);
+			updates.Clear();
+			foreach (MyReportModel Model in ideaTotals)
 			{
-				list.Add(BReportDay.GetModelReportOther(ItemType.Idea, Model));
+				updates.Add(BReportDay.GetModelReportOther(ItemType.Idea, Model));
 			}
-			Setting.iReportDay.ExecuteCustomNonQuery(key, list);
-			list.Clear();
+			Setting.iReportDay.ExecuteCustomNonQuery(key, updates);
+			updates.Clear();
 		}
 
 		/// <summary>
@@ -870,17 +857,17 @@ namespace RENNOTIA.Bll
 
 		private static string GetReportInitSql(ItemType aItemType)
 		{
-			StringBuilder stringBuilder = new StringBuilder();
-			stringBuilder.AppendFormat("UPDATE [{0}] SET ", aItemType.ToString());
-			stringBuilder.Append("RCost = 0.0, ");
-			stringBuilder.Append("RClick = 0, ");
-			stringBuilder.Append("RCpc = 0.0, ");
-			stringBuilder.Append("RImpression = 0, ");
-			stringBuilder.Append("RCtr = 0.0, ");
-			stringBuilder.Append("RAvgRank = 0.0, ");
-			stringBuilder.Append("RKeyCount = 0, ");
-			stringBuilder.Append("RTs = 0.0 ");
-			return stringBuilder.ToString();
+			StringBuilder sql = new StringBuilder();
+			sql.AppendFormat("UPDATE [{0}] SET ", aItemType.ToString());
+			sql.Append("RCost = 0.0, ");
+			sql.Append("RClick = 0, ");
+			sql.Append("RCpc = 0.0, ");
+			sql.Append("RImpression = 0, ");
+			sql.Append("RCtr = 0.0, ");
+			sql.Append("RAvgRank = 0.0, ");
+			sql.Append("RKeyCount = 0, ");
+			sql.Append("RTs = 0.0 ");
+			return sql.ToString();
 		}
 
 		/// <summary>
@@ -891,43 +878,43 @@ namespace RENNOTIA.Bll
 		private static string GetModelReportOther(ItemType aItemType, MyReportModel model)
 		{
 			string aItemName = string.Empty;
-			string text = string.Empty;
+			string whereClause = string.Empty;
 			switch (aItemType)
 			{
 			case ItemType.Plan:
 				aItemName = "Plan";
-				text = "where CpcPlanId=" + MyTools.SqlIntGetValue(model.MyID);
+				whereClause = "where CpcPlanId=" + MyTools.SqlIntGetValue(model.MyID);
 				break;
 			case ItemType.Group:
 				aItemName = "Group";
-				text = "where GroupID=" + MyTools.SqlIntGetValue(model.MyID);
+				whereClause = "where GroupID=" + MyTools.SqlIntGetValue(model.MyID);
 				break;
 			case ItemType.KeyWord:
 				// The table is named KeyWord, which differs from ItemType.KeyWord.ToString().
 				aItemName = "KeyWord";
-				text = "where CpcId=" + MyTools.SqlIntGetValue(model.MyID);
+				whereClause = "where CpcId=" + MyTools.SqlIntGetValue(model.MyID);
 				break;
 			case ItemType.Idea:
 				aItemName = "Idea";
-				text = "where IdeaID=" + MyTools.SqlIntGetValue(model.MyID);
+				whereClause = "where IdeaID=" + MyTools.SqlIntGetValue(model.MyID);
 				break;
 			case ItemType.Account:
 				aItemName = "Account";
-				text = "where AccountID=" + MyTools.SqlIntGetValue(model.MyID);
+				whereClause = "where AccountID=" + MyTools.SqlIntGetValue(model.MyID);
 				break;
 			}
-			StringBuilder stringBuilder = new StringBuilder();
-			stringBuilder.Append(string.Format("UPDATE [{0}] SET ", aItemName) + " ");
-			stringBuilder.Append("RCost=" + MyTools.SqlDoubleGetValue(model.RCost) + ",");
-			stringBuilder.Append("RClick=" + MyTools.SqlIntGetValue((long)model.RClick) + ",");
-			stringBuilder.Append("RCpc=" + MyTools.SqlDoubleGetValue(model.RCpc) + ",");
-			stringBuilder.Append("RImpression=" + MyTools.SqlIntGetValue((long)model.RImpression) + ",");
-			stringBuilder.Append("RCtr=" + MyTools.SqlDoubleGetValue(model.RCtr) + ",");
-			stringBuilder.Append("RAvgRank=" + MyTools.SqlDoubleGetValue(model.RAvgRank) + ",");
-			stringBuilder.Append("RKeyCount=" + MyTools.SqlDoubleGetValue(model.RKeyCount) + ",");
-			stringBuilder.Append("RTs=" + MyTools.SqlDoubleGetValue(model.RTs) + " ");
-			stringBuilder.Append(text + ";");
-			return stringBuilder.ToString();
+			StringBuilder sql = new StringBuilder();
+			sql.Append(string.Format("UPDATE [{0}] SET ", aItemName) + " ");
+			sql.Append("RCost=" + MyTools.SqlDoubleGetValue(model.RCost) + ",");
+			sql.Append("RClick=" + MyTools.SqlIntGetValue((long)model.RClick) + ",");
+			sql.Append("RCpc=" + MyTools.SqlDoubleGetValue(model.RCpc) + ",");
+			sql.Append("RImpression=" + MyTools.SqlIntGetValue((long)model.RImpression) + ",");
+			sql.Append("RCtr=" + MyTools.SqlDoubleGetValue(model.RCtr) + ",");
+			sql.Append("RAvgRank=" + MyTools.SqlDoubleGetValue(model.RAvgRank) + ",");
+			sql.Append("RKeyCount=" + MyTools.SqlDoubleGetValue(model.RKeyCount) + ",");
+			sql.Append("RTs=" + MyTools.SqlDoubleGetValue(model.RTs) + " ");
+			sql.Append(whereClause + ";");
+			return sql.ToString();
 		}
 
 		public static string NewUUID(DBKey key)
