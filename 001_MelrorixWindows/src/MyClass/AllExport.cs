@@ -144,42 +144,42 @@ namespace Melrorix.Windows.MyClass
                 // The indexer throws KeyNotFoundException if a selected plan has no entry in
                 // Groupuuids. Every plan in Planuuids must therefore have a group list, even an
                 // empty one.
-                List<string> list2 = _m.Groupuuids[plan.Planuuid];
-                List<RENNOTIA.Model.MGroup> groupList = RENNOTIA.Bll.BGroup.GetGroupByIDs(aDbkey, list2);
+                List<string> groupUuids = _m.Groupuuids[plan.Planuuid];
+                List<RENNOTIA.Model.MGroup> groupList = RENNOTIA.Bll.BGroup.GetGroupByIDs(aDbkey, groupUuids);
                 // Keywords, ideas and extra ideas are each fetched once per plan for all of its
                 // selected groups, then split by group uuid inside the loop.
-                Dictionary<string, List<RENNOTIA.Model.MKeyWord>> keywordDict = RENNOTIA.Bll.BKeyWord.GetKeywordsByPlanUuid(aDbkey, plan.Planuuid, list2.ToArray());
-                Dictionary<string, List<RENNOTIA.Model.MIdea>> ideaDict = RENNOTIA.Bll.BIdea.GetIdeasByPlanUuid(aDbkey, plan.Planuuid, list2.ToArray());
+                Dictionary<string, List<RENNOTIA.Model.MKeyWord>> keywordDict = RENNOTIA.Bll.BKeyWord.GetKeywordsByPlanUuid(aDbkey, plan.Planuuid, groupUuids.ToArray());
+                Dictionary<string, List<RENNOTIA.Model.MIdea>> ideaDict = RENNOTIA.Bll.BIdea.GetIdeasByPlanUuid(aDbkey, plan.Planuuid, groupUuids.ToArray());
                 Dictionary<string, List<RENNOTIA.Model.MExtraidea>> extraideaDict = RENNOTIA.Bll.BExtraidea.GetExtraideasByPlanUuid(aDbkey, plan.Planuuid, _m.Groupuuids[plan.Planuuid].ToArray());
                 foreach (RENNOTIA.Model.MGroup group in groupList)
                 {
                     sw.WriteLine(this.GetGroup(plan, scheduleToString, group));
-                    List<RENNOTIA.Model.MKeyWord> list4 = null;
+                    List<RENNOTIA.Model.MKeyWord> keywords = null;
                     // A group with no keywords is missing from the dictionary. An empty list lets
                     // its group row still be written and the loop continue.
-                    if (!keywordDict.TryGetValue(group.Groupuuid, out list4))
+                    if (!keywordDict.TryGetValue(group.Groupuuid, out keywords))
                     {
-                        list4 = new List<RENNOTIA.Model.MKeyWord>();
+                        keywords = new List<RENNOTIA.Model.MKeyWord>();
                     }
-                    List<RENNOTIA.Model.MIdea> list5 = null;
-                    if (!ideaDict.TryGetValue(group.Groupuuid, out list5))
+                    List<RENNOTIA.Model.MIdea> ideas = null;
+                    if (!ideaDict.TryGetValue(group.Groupuuid, out ideas))
                     {
-                        list5 = new List<RENNOTIA.Model.MIdea>();
+                        ideas = new List<RENNOTIA.Model.MIdea>();
                     }
-                    foreach (RENNOTIA.Model.MKeyWord key in list4)
+                    foreach (RENNOTIA.Model.MKeyWord key in keywords)
                     {
                         sw.WriteLine(this.GetKeyword(plan, scheduleToString, group, key));
                     }
-                    foreach (RENNOTIA.Model.MIdea idea in list5)
+                    foreach (RENNOTIA.Model.MIdea idea in ideas)
                     {
                         sw.WriteLine(this.GetIdea(plan, scheduleToString, group, idea));
                     }
-                    List<RENNOTIA.Model.MExtraidea> list6 = null;
-                    if (!extraideaDict.TryGetValue(group.Groupuuid, out list6))
+                    List<RENNOTIA.Model.MExtraidea> extraideas = null;
+                    if (!extraideaDict.TryGetValue(group.Groupuuid, out extraideas))
                     {
-                        list6 = new List<RENNOTIA.Model.MExtraidea>();
+                        extraideas = new List<RENNOTIA.Model.MExtraidea>();
                     }
-                    foreach (RENNOTIA.Model.MExtraidea extraidea in list6)
+                    foreach (RENNOTIA.Model.MExtraidea extraidea in extraideas)
                     {
                         sw.WriteLine(this.GetExtraIdeas(plan, scheduleToString, group, extraidea));
                     }
@@ -282,7 +282,7 @@ namespace Melrorix.Windows.MyClass
             extraidea = RENNOTIA.Bll.ModelService.ExtraideaValue.CompleteChainAndPic(extraidea);
             // A DeviceType of 1 fills the computer sub-link and picture columns. Any other value
             // leaves those empty and fills the mobile columns instead.
-            if (extraidea.DeviceType == 1)
+            if (extraidea.DeviceType == (int)RENNOTIA.Model.MelrorixEnum.DeviceType.Pc)
             {
                 for (int i = 0; i < RENNOTIA.Model.MExtraidea.PC_CHAIN_COUNT; i++)
                 {
