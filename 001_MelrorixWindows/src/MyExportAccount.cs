@@ -336,7 +336,7 @@ namespace Melrorix.Windows
                 var dicKeys = keyMaxRows == 0 ? new Dictionary<string, List<MKeyWord>>() : BKeyWord.GetKeywordsByPlanUuid(this.aDbkey, plan.Planuuid, model.Groupuuids[plan.Planuuid].ToArray());
                 var dicIdeas = ideaMaxRows == 0 ? new Dictionary<string, List<MIdea>>() : BIdea.GetIdeasByPlanUuid(this.aDbkey, plan.Planuuid, model.Groupuuids[plan.Planuuid].ToArray());
                 var pcextraideas = pcextraMaxRows == 0 ? new Dictionary<string, List<MExtraidea>>() : BExtraidea.GetExtraideasByPlanUuid(this.aDbkey, plan.Planuuid, model.Groupuuids[plan.Planuuid].ToArray(), MelrorixEnum.DeviceType.Pc);
-                var mobiileextraideas = mobileextraMaxRows == 0 ? new Dictionary<string, List<MExtraidea>>() : BExtraidea.GetExtraideasByPlanUuid(this.aDbkey, plan.Planuuid, model.Groupuuids[plan.Planuuid].ToArray(), MelrorixEnum.DeviceType.Mobile);
+                var mobileextraideas = mobileextraMaxRows == 0 ? new Dictionary<string, List<MExtraidea>>() : BExtraidea.GetExtraideasByPlanUuid(this.aDbkey, plan.Planuuid, model.Groupuuids[plan.Planuuid].ToArray(), MelrorixEnum.DeviceType.Mobile);
 
                 foreach (var group in groups)
                 {
@@ -361,7 +361,7 @@ namespace Melrorix.Windows
                     }
 
                     List<MExtraidea> mobileextraidea = null;
-                    if (!mobiileextraideas.TryGetValue(group.Groupuuid, out mobileextraidea))
+                    if (!mobileextraideas.TryGetValue(group.Groupuuid, out mobileextraidea))
                     {
                         mobileextraidea = new List<MExtraidea>();
                     }
@@ -374,18 +374,18 @@ namespace Melrorix.Windows
                         {
                             break;
                         }
-                        DataRow dataRow3 = dtIdea.NewRow();
-                        dataRow3["创意ID（必填）"] = idea.IdeaID.ToString();
-                        dataRow3["推广计划名称（必填）"] = plan.CpcPlanName;
-                        dataRow3["推广组（必填）"] = group.GroupName;
-                        dataRow3["标题（必填）"] = idea.Title;
-                        dataRow3["描述1（必填）"] = idea.Description1;
-                        dataRow3["描述2（选填）"] = idea.Description2;
-                        dataRow3["默认访问url（必填）"] = idea.VisitUrl;
-                        dataRow3["默认显示url（选填）"] = idea.ShowUrl;
-                        dataRow3["移动访问url（选填）"] = idea.MobileVisitUrl;
-                        dataRow3["移动显示url（选填）"] = idea.MobileShowUrl;
-                        dtIdea.Rows.Add(dataRow3);
+                        DataRow ideaRow = dtIdea.NewRow();
+                        ideaRow["创意ID（必填）"] = idea.IdeaID.ToString();
+                        ideaRow["推广计划名称（必填）"] = plan.CpcPlanName;
+                        ideaRow["推广组（必填）"] = group.GroupName;
+                        ideaRow["标题（必填）"] = idea.Title;
+                        ideaRow["描述1（必填）"] = idea.Description1;
+                        ideaRow["描述2（选填）"] = idea.Description2;
+                        ideaRow["默认访问url（必填）"] = idea.VisitUrl;
+                        ideaRow["默认显示url（选填）"] = idea.ShowUrl;
+                        ideaRow["移动访问url（选填）"] = idea.MobileVisitUrl;
+                        ideaRow["移动显示url（选填）"] = idea.MobileShowUrl;
+                        dtIdea.Rows.Add(ideaRow);
                         ideaMaxRows--;
                     }
                     foreach (var extraidea in pcextraidea)
@@ -456,45 +456,45 @@ namespace Melrorix.Windows
                         {
                             break;
                         }
-                        DataRow dataRow2 = dtKey.NewRow();
-                        dataRow2["推广计划名称（必填）"] = plan.CpcPlanName;
-                        dataRow2["推广组（必填）"] = group.GroupName;
-                        dataRow2["关键词（必填）"] = key.Cpc;
-                        dataRow2["匹配方式（必填）"] = KeywordValue.MatchTypeValue(key.MatchType);
-                        dataRow2["默认访问url（选填）"] = key.VisitUrl;
-                        dataRow2["移动访问url（选填）"] = key.MobileVisitUrl;
+                        DataRow keyRow = dtKey.NewRow();
+                        keyRow["推广计划名称（必填）"] = plan.CpcPlanName;
+                        keyRow["推广组（必填）"] = group.GroupName;
+                        keyRow["关键词（必填）"] = key.Cpc;
+                        keyRow["匹配方式（必填）"] = KeywordValue.MatchTypeValue(key.MatchType);
+                        keyRow["默认访问url（选填）"] = key.VisitUrl;
+                        keyRow["移动访问url（选填）"] = key.MobileVisitUrl;
                         // A keyword on group pricing shows the group's max price in angle
                         // brackets, so a group price of 1.5 gives "<1.50>". A keyword with its own
                         // price of 2.3 gives "2.30". The next column repeats the choice as 是/否.
-                        dataRow2["出价（选填）"] = (key.IsGroupPrice ? "<" + group.MaxPrice.ToString("0.00") + ">" : key.Price.ToString("0.00"));
-                        dataRow2["是否使用组出价（必填）"] = (key.IsGroupPrice ? "是" : "否");
+                        keyRow["出价（选填）"] = (key.IsGroupPrice ? "<" + group.MaxPrice.ToString("0.00") + ">" : key.Price.ToString("0.00"));
+                        keyRow["是否使用组出价（必填）"] = (key.IsGroupPrice ? "是" : "否");
 
-                        dtKey.Rows.Add(dataRow2);
+                        dtKey.Rows.Add(keyRow);
 
                         keyMaxRows--;
                     }
                     // Group and plan rows are never capped, so on a 2003 workbook they still list
                     // every selected group even after its ideas or keywords were cut off.
-                    DataRow dataRow4 = dtGroup.NewRow();
-                    dataRow4["推广计划名称（必填）"] = plan.CpcPlanName;
-                    dataRow4["推广组（必填）"] = group.GroupName;
-                    dataRow4["推广组出价（必填）"] = GroupValue.MaxPriceStr(group.MaxPrice);
+                    DataRow groupRow = dtGroup.NewRow();
+                    groupRow["推广计划名称（必填）"] = plan.CpcPlanName;
+                    groupRow["推广组（必填）"] = group.GroupName;
+                    groupRow["推广组出价（必填）"] = GroupValue.MaxPriceStr(group.MaxPrice);
 
-                    dtGroup.Rows.Add(dataRow4);
+                    dtGroup.Rows.Add(groupRow);
                 }
 
-                DataRow dataRow5 = dtPlan.NewRow();
+                DataRow planRow = dtPlan.NewRow();
                 // Small accounts have their city-level regions rolled up to provinces; other
                 // accounts list their regions as they are.
-                string text = ((!MelrorixEnum.MySmallAccount.isSmallAccount(plan.AccountID, "region_city")) ? RegionService.GetAreaToString(plan.Regions) : RegionService.SmallAccountCitiesToProvince(plan.Regions));
-                dataRow5["推广计划名称（必填）"] = plan.CpcPlanName;
-                dataRow5["推广计划每日预算（选填）"] = PlanValue.BudgetValue(plan.Budget.MyToInt64());
+                string regions = ((!MelrorixEnum.MySmallAccount.isSmallAccount(plan.AccountID, "region_city")) ? RegionService.GetAreaToString(plan.Regions) : RegionService.SmallAccountCitiesToProvince(plan.Regions));
+                planRow["推广计划名称（必填）"] = plan.CpcPlanName;
+                planRow["推广计划每日预算（选填）"] = PlanValue.BudgetValue(plan.Budget.MyToInt64());
                 // When the plan follows the account's regions, the sheet shows the fixed
                 // AppSetting text instead of the plan's own list.
-                dataRow5["推广计划投放地区（选填）"] = Convert.ToBoolean(plan.IsAccountRegions) ? AppSetting.UseAccountRegions : text;
-                dataRow5["是否内容关联（选填）"] = PlanValue.JoinUnionStr(plan.JoinUnion);
-                dataRow5["移动出价比例（选填）"] = plan.MobilePriceRate;
-                dtPlan.Rows.Add(dataRow5);
+                planRow["推广计划投放地区（选填）"] = Convert.ToBoolean(plan.IsAccountRegions) ? AppSetting.UseAccountRegions : regions;
+                planRow["是否内容关联（选填）"] = PlanValue.JoinUnionStr(plan.JoinUnion);
+                planRow["移动出价比例（选填）"] = plan.MobilePriceRate;
+                dtPlan.Rows.Add(planRow);
             }
         }
 
