@@ -435,14 +435,14 @@ namespace RENNOTIA.Common
             // The available width is the parent width minus the label's offset inside it; a label
             // starting 20 px into a 300 px panel may use 280 px per line.
             string text = lb.Text;
-            int top = parent.Width - (lb.Left - parent.Left);
+            int maxWidth = parent.Width - (lb.Left - parent.Left);
             // Measurement depends on the parent's Graphics, so the parent needs a window handle,
             // which is why it should already sit on the form.
             Graphics myGraphics = parent.CreateGraphics();
             SizeF stringSize = myGraphics.MeasureString(text, lb.Font);
 
             // 单行长度小于最大长度
-            if (stringSize.Width <= top)
+            if (stringSize.Width <= maxWidth)
             {
                 lb.Size = new Size((int)(stringSize.Width), lb.Height);
                 return;
@@ -456,7 +456,7 @@ namespace RENNOTIA.Common
                 // Characters are added one at a time; once a line reaches the width, the break is
                 // recorded before the previous character and the new line starts with the current
                 // one.
-                if (myGraphics.MeasureString(tempCutText, lb.Font).Width >= top)
+                if (myGraphics.MeasureString(tempCutText, lb.Font).Width >= maxWidth)
                 {
                     spos.Add(i - 1);
                     tempCutText = text[i].ToString();
@@ -474,7 +474,7 @@ namespace RENNOTIA.Common
                 text = text.Insert(spos[i], Environment.NewLine);
             }
             //设置Label高度
-            lb.Size = new Size(top, lb.Height * (spos.Count + 1));
+            lb.Size = new Size(maxWidth, lb.Height * (spos.Count + 1));
             lb.Text = text;
 
         }
