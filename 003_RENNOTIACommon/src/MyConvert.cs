@@ -407,8 +407,7 @@ namespace RENNOTIA.Common
         {
             // Whitespace runs and runs of U+00FF become a single space, then the ends are trimmed.
             string pattern = "\\s+|\\u00ff+";
-            string temp = System.Text.RegularExpressions.Regex.Replace(inputString, pattern, " ").Trim();
-            return temp;
+            return System.Text.RegularExpressions.Regex.Replace(inputString, pattern, " ").Trim();
         }
 
         public static bool IsContainFull(string input)
