@@ -36,29 +36,29 @@ namespace Melrorix.Windows.MyControl
 		/// Reverts the selected plans: locally added ones are deleted with their ideas, keywords
 		/// and groups, and recovered ones are saved again, then the account tree is refreshed.
 		/// </summary>
-		private void re()
+		private void RestorePlans()
 		{
-			List<MPlan> list2 = BPlan.GetPlanByUuids(this.aDbKey, this.selectedUuids);
-			List<MPlan> list3 = new List<MPlan>();
-			List<string> list4 = new List<string>();
-			List<string> list5 = new List<string>();
-			foreach (MPlan current in list2)
+			List<MPlan> plans = BPlan.GetPlanByUuids(this.aDbKey, this.selectedUuids);
+			List<MPlan> recoveredPlans = new List<MPlan>();
+			List<string> addedUuids = new List<string>();
+			List<string> recoveredUuids = new List<string>();
+			foreach (MPlan current in plans)
 			{
 				switch (current.Tag)
 				{
 				case MelrorixEnum.OnlineType.Add:
 				case MelrorixEnum.OnlineType.CutAdd:
-					list4.Add(current.Planuuid);
+					addedUuids.Add(current.Planuuid);
 					this.isDeleteLoadData = true;
 					break;
 				case MelrorixEnum.OnlineType.Update:
 				case MelrorixEnum.OnlineType.Delete:
 					// A uuid that appears more than once is saved only once, though every copy
 					// still gets its tag changed.
-					if (!list5.Contains(current.Planuuid))
+					if (!recoveredUuids.Contains(current.Planuuid))
 					{
-						list5.Add(current.Planuuid);
-						list3.Add(current);
+						recoveredUuids.Add(current.Planuuid);
+						recoveredPlans.Add(current);
 					}
 					current.Tag = MelrorixEnum.OnlineType.Default;
 					// The plan takes back its downloaded values, and is checked again.
@@ -75,22 +75,22 @@ namespace Melrorix.Windows.MyControl
 					this.isDeleteLoadData = false;
 					break;
 				}
-				this.DissetRepeat(list5, current);
+				this.DissetRepeat(recoveredUuids, current);
 			}
 			// Ideas, keywords and groups are deleted before the plans themselves, so none of them
 			// is left under a missing plan.
-			BIdea.DeleteByCpcPlanuuid(this.aDbKey, list4.ToArray(), null);
-			BShadowIdea.DeleteByCpcPlanuuid(this.aDbKey, list4.ToArray(), null);
-			BExtraidea.DeleteByCpcPlanuuid(this.aDbKey, list4.ToArray(), null);
-			BShadowIdea.DeleteByCpcPlanuuid(this.aDbKey, list4.ToArray(), null);
-			BKeyWord.DeleteByCpcPlanuuid(this.aDbKey, list4.ToArray(), null);
-			BGroup.DeleteByCpcPlanuuid(this.aDbKey, list4.ToArray(), null);
+			BIdea.DeleteByCpcPlanuuid(this.aDbKey, addedUuids.ToArray(), null);
+			BShadowIdea.DeleteByCpcPlanuuid(this.aDbKey, addedUuids.ToArray(), null);
+			BExtraidea.DeleteByCpcPlanuuid(this.aDbKey, addedUuids.ToArray(), null);
+			BShadowIdea.DeleteByCpcPlanuuid(this.aDbKey, addedUuids.ToArray(), null);
+			BKeyWord.DeleteByCpcPlanuuid(this.aDbKey, addedUuids.ToArray(), null);
+			BGroup.DeleteByCpcPlanuuid(this.aDbKey, addedUuids.ToArray(), null);
 			// This saves the reverted plans and their Default tag set in the loop.
-			BPlan.Update(this.aDbKey, list3, null);
-			BPlan.DeleteByPlanuuids(this.aDbKey, list4.ToArray());
+			BPlan.Update(this.aDbKey, recoveredPlans, null);
+			BPlan.DeleteByPlanuuids(this.aDbKey, addedUuids.ToArray());
 			// The tree drops deleted plans and updates the recovered ones.
-			MyApplication.C_Account.NodesPlanRemove(this.aDbKey, BUser.CurrentUser.Useruuid, list4);
-			MyApplication.C_Account.NodesPlanUpdate(this.aDbKey, BUser.CurrentUser.Useruuid, list5);
+			MyApplication.C_Account.NodesPlanRemove(this.aDbKey, BUser.CurrentUser.Useruuid, addedUuids);
+			MyApplication.C_Account.NodesPlanUpdate(this.aDbKey, BUser.CurrentUser.Useruuid, recoveredUuids);
 		}
 	}
 }

@@ -134,7 +134,7 @@ namespace Melrorix.Windows.MyControl
         private void button_restore_Click(object sender, EventArgs e)
         {
             if (selectedUuids == null || selectedUuids.Count == 0) return;
-            re();
+            RestorePlans();
             if (isDeleteLoadData)
             {
                 Loading();
