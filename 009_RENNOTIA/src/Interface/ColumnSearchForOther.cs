@@ -45,43 +45,43 @@ namespace RENNOTIA.Interface
         private string GetSqlWhere(NonJoinParameterType parameter)
         {
             string str = string.Empty;
-            string tmp = string.Empty;
+            string nullTest = string.Empty;
             if ((parameter.ListValue != null) && (parameter.ListValue.Count > 0) && parameter.WhereName != null)
             {
                 switch (parameter.Condition)
                 {
                     case ColumnSearchCondition.In:
-                        tmp = string.Empty;
+                        nullTest = string.Empty;
                         str = str + " " + parameter.WhereName + " IN(";
-                        foreach (object obj2 in parameter.ListValue)
+                        foreach (object value in parameter.ListValue)
                         {
                             // A value spelled "null" in any case becomes an IS NULL test OR'ed
                             // after the list. Several such values still add only one test.
-                            if (obj2.ToString().ToLower() == "null")
+                            if (value.ToString().ToLower() == "null")
                             {
-                                tmp = " or " + parameter.WhereName.ToString() + " is NULL ";
+                                nullTest = " or " + parameter.WhereName.ToString() + " is NULL ";
                             }
                             else
                             {
-                                str = str + FormatValue(obj2) + ",";
+                                str = str + FormatValue(value) + ",";
                             }
                         }
                         // Drops the comma after the last value. If every value was "null", the
                         // list is left as an empty IN().
                         str = str.TrimEnd(",".ToCharArray());
-                        str = str + ")" + tmp;                        
+                        str = str + ")" + nullTest;                        
                         break;
 
                     case ColumnSearchCondition.Equal:
-                        tmp = string.Empty;
+                        nullTest = string.Empty;
                         object val = parameter.ListValue[0];
                         // Only the first value is used; "null" becomes an IS NULL test instead of
                         // "= null".
                         if (val.ToString().ToLower() == "null")
-                            tmp = parameter.WhereName.ToString() + " is NULL ";
+                            nullTest = parameter.WhereName.ToString() + " is NULL ";
                         else
                             str += " " + parameter.WhereName.ToString() + " = " + FormatValue(parameter.ListValue[0]);
-                        str += tmp;
+                        str += nullTest;
                         break;
 
                     case ColumnSearchCondition.Xes: 
@@ -107,12 +107,12 @@ namespace RENNOTIA.Interface
                         break;
                     case ColumnSearchCondition.Like: 
                         str += " (";
-                        foreach (object obj3 in parameter.ListValue)
+                        foreach (object value in parameter.ListValue)
                         {
                             str = str + " " + parameter.WhereName + " LIKE ";
                             // Each value is wrapped in % and put in double quotes, with inner
                             // double quotes doubled; the terms are joined by or.
-                            str = str + "\"%" + obj3.ToString().Replace("\"", "\"\"") + "%\" or";
+                            str = str + "\"%" + value.ToString().Replace("\"", "\"\"") + "%\" or";
                         }
                         // TrimEnd removes trailing 'o' and 'r' characters, not the word as a
                         // whole. The closing quote stops it here.
@@ -121,10 +121,10 @@ namespace RENNOTIA.Interface
                         break;
                     case ColumnSearchCondition.NotLike:
                         str += " (";
-                        foreach (object obj3 in parameter.ListValue)
+                        foreach (object value in parameter.ListValue)
                         {
                             str = str + " " + parameter.WhereName + " NOT LIKE ";
-                            str = str + "\"%" + obj3.ToString().Replace("\"", "\"\"") + "%\" and";
+                            str = str + "\"%" + value.ToString().Replace("\"", "\"\"") + "%\" and";
                         }
                         // Removes trailing 'a', 'n' and 'd' characters, which here is the final
                         // "and".
@@ -150,12 +150,12 @@ namespace RENNOTIA.Interface
             {
                 if (parameter.ListValue != null && parameter.ListValue.Count > MaxParaLstCount)
                 {
-                    List<NonJoinParameterType> lsth = OneToList(parameter);
-                    if (lsth != null)
+                    List<NonJoinParameterType> chunks = OneToList(parameter);
+                    if (chunks != null)
                     {
-                        foreach (NonJoinParameterType th in lsth)
+                        foreach (NonJoinParameterType chunk in chunks)
                         {
-                            lstSqlWhere.Add(GetSqlWhere(th));
+                            lstSqlWhere.Add(GetSqlWhere(chunk));
                         }                        
                     }
                     
@@ -174,9 +174,9 @@ namespace RENNOTIA.Interface
                 int count = njpara.ListValue.Count; 
                 // Example: 120 values give 3 chunks; the first chunk holds the 20 left over and
                 // the others hold 50 each. An exact multiple such as 100 gives two chunks of 50.
-                int splitTimes = count % MaxParaLstCount > 0 ? (count / MaxParaLstCount) + 1 : count / MaxParaLstCount;
-                int FirstTimes = count % MaxParaLstCount > 0 ? count % MaxParaLstCount : MaxParaLstCount;
-                for (int i = 0; i < splitTimes; i++)
+                int chunkCount = count % MaxParaLstCount > 0 ? (count / MaxParaLstCount) + 1 : count / MaxParaLstCount;
+                int firstChunkSize = count % MaxParaLstCount > 0 ? count % MaxParaLstCount : MaxParaLstCount;
+                for (int i = 0; i < chunkCount; i++)
                 {
                     // Each chunk is a clone with a fresh list, so the caller's ListValue is never
                     // changed.
@@ -184,14 +184,14 @@ namespace RENNOTIA.Interface
                     newPara.ListValue = new List<object>();
                     if (i == 0)
                     {
-                        newPara.ListValue.AddRange(njpara.ListValue.GetRange(0, FirstTimes));
+                        newPara.ListValue.AddRange(njpara.ListValue.GetRange(0, firstChunkSize));
                         lst.Add(newPara);
                     }
                     else
                     {
                         // Chunk i starts after the first chunk plus i-1 full chunks. With 120
                         // values, chunk 2 starts at 70.
-                        newPara.ListValue.AddRange(njpara.ListValue.GetRange((i - 1) * MaxParaLstCount + FirstTimes, MaxParaLstCount));
+                        newPara.ListValue.AddRange(njpara.ListValue.GetRange((i - 1) * MaxParaLstCount + firstChunkSize, MaxParaLstCount));
                         lst.Add(newPara);
                     }
 
