@@ -37,9 +37,9 @@ namespace RENNOTIA.Interface
                 {
                     case ColumnSearchCondition.In:
                          str = str + " " + parameter.WhereName + " IN(";
-                        foreach (object obj2 in parameter.ListValue)
+                        foreach (object value in parameter.ListValue)
                         {
-                            str = str + "'" + EscapeValue(obj2) + "',";
+                            str = str + "'" + EscapeValue(value) + "',";
                         }
                         str = str.TrimEnd(",".ToCharArray());
                         str += ")";
@@ -72,10 +72,10 @@ namespace RENNOTIA.Interface
 
                     case ColumnSearchCondition.Like: 
                         str += " (";
-                        foreach (object obj3 in parameter.ListValue)
+                        foreach (object value in parameter.ListValue)
                         {
                             str = str + " " + parameter.WhereName + " LIKE ";
-                            str = str + "'%" + EscapeValue(obj3) + "%' or";
+                            str = str + "'%" + EscapeValue(value) + "%' or";
                         }
                         // TrimEnd removes trailing 'o' and 'r' characters; the closing quote stops
                         // it at the final "or".
@@ -84,10 +84,10 @@ namespace RENNOTIA.Interface
                         break;
                     case ColumnSearchCondition.NotLike:
                         str += " (";
-                        foreach (object obj3 in parameter.ListValue)
+                        foreach (object value in parameter.ListValue)
                         {
                           str = str + " " + parameter.WhereName + " NOT LIKE ";
-                            str = str + "'%" + EscapeValue(obj3) + "%' and";
+                            str = str + "'%" + EscapeValue(value) + "%' and";
                         }
                         // Removes trailing 'a', 'n' and 'd' characters, which here is the final
                         // "and".
@@ -114,12 +114,12 @@ namespace RENNOTIA.Interface
             {
                 if (parameter.ListValue != null && parameter.ListValue.Count > MaxParaLstCount)
                 {
-                    List<NonJoinParameterType> lsth = OneToList(parameter);
-                    if (lsth != null)
+                    List<NonJoinParameterType> chunks = OneToList(parameter);
+                    if (chunks != null)
                     {
-                        foreach (NonJoinParameterType th in lsth)
+                        foreach (NonJoinParameterType chunk in chunks)
                         {
-                            lstSqlWhere.Add(GetSqlWhere(th));
+                            lstSqlWhere.Add(GetSqlWhere(chunk));
                         }                        
                     }
                     
@@ -138,22 +138,22 @@ namespace RENNOTIA.Interface
                 int count = njpara.ListValue.Count; 
                 // Example: 75 values give two chunks, the first with 25 values and the second with
                 // 50.
-                int splitTimes = count % MaxParaLstCount > 0 ? (count / MaxParaLstCount) + 1 : count / MaxParaLstCount;
-                int FirstTimes = count % MaxParaLstCount > 0 ? count % MaxParaLstCount : MaxParaLstCount;
-                for (int i = 0; i < splitTimes; i++)
+                int chunkCount = count % MaxParaLstCount > 0 ? (count / MaxParaLstCount) + 1 : count / MaxParaLstCount;
+                int firstChunkSize = count % MaxParaLstCount > 0 ? count % MaxParaLstCount : MaxParaLstCount;
+                for (int i = 0; i < chunkCount; i++)
                 {
                     NonJoinParameterType newPara = njpara.Clone();
                     newPara.ListValue = new List<object>();
                     if (i == 0)
                     {
-                        newPara.ListValue.AddRange(njpara.ListValue.GetRange(0, FirstTimes));
+                        newPara.ListValue.AddRange(njpara.ListValue.GetRange(0, firstChunkSize));
                         lst.Add(newPara);
                     }
                     else
                     {
                         // Later chunks follow the short first chunk. With 75 values, chunk 1
                         // covers positions 25 to 74.
-                        newPara.ListValue.AddRange(njpara.ListValue.GetRange((i - 1) * MaxParaLstCount + FirstTimes, MaxParaLstCount));
+                        newPara.ListValue.AddRange(njpara.ListValue.GetRange((i - 1) * MaxParaLstCount + firstChunkSize, MaxParaLstCount));
                         lst.Add(newPara);
                     }
 
