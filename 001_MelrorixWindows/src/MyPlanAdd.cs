@@ -130,8 +130,7 @@ namespace Melrorix.Windows
 		private void MyPlanAdd_Load(object sender, System.EventArgs e)
 		{
 			this.modelPlan = new RENNOTIA.Model.MPlan();
-			bool flag = RENNOTIA.Bll.BUser.CurrentUser == null || RENNOTIA.Bll.BAccount.CurrentAccount == null;
-			if (!flag)
+			if (RENNOTIA.Bll.BUser.CurrentUser != null && RENNOTIA.Bll.BAccount.CurrentAccount != null)
 			{
 				RENNOTIA.Model.MAccount currentAccount = RENNOTIA.Bll.BAccount.CurrentAccount;
 				this.aDbkey = new RENNOTIA.Model.DBKey
@@ -144,18 +143,15 @@ namespace Melrorix.Windows
 				this.list = RENNOTIA.Bll.BPlan.GetPlanByAccountuuid(this.aDbkey, currentAccount.Accountuuid);
 				// Once the account holds 300 plans, both save buttons are disabled and the warning
 				// stays up.
-				bool flag2 = this.list.Count >= 300;
-				if (flag2)
+				if (this.list.Count >= 300)
 				{
 					this.label_Warning.Text = Melrorix.Language.AppErrors.MyPlanAdd_NotAddPlan_Ver;
 					this.myButton_save.Enabled = false;
 					this.mybutton_add.Enabled = false;
 				}
-				bool flag3 = RENNOTIA.Bll.BUser.CurrentUser == null;
-				if (!flag3)
+				if (RENNOTIA.Bll.BUser.CurrentUser != null)
 				{
-					bool flag4 = currentAccount == null;
-					if (!flag4)
+					if (currentAccount != null)
 					{
 						// A new plan starts on all regions and follows the account's own region
 						// setting.
@@ -166,13 +162,12 @@ namespace Melrorix.Windows
 						this.modelPlan.IsAccountRegions = 1;
 						this.Lbl_Area_List2.Text = RENNOTIA.Bll.ModelService.PlanValue.RegionsState(true, this.modelPlan.Regions);
 						// A null schedule is shown as an empty one.
-						RENNOTIA.Model.MPlan.MSchedule[] array = new RENNOTIA.Model.MPlan.MSchedule[0];
-						bool flag5 = this.modelPlan.Schedule != null;
-						if (flag5)
+						RENNOTIA.Model.MPlan.MSchedule[] schedules = new RENNOTIA.Model.MPlan.MSchedule[0];
+						if (this.modelPlan.Schedule != null)
 						{
-							array = this.modelPlan.Schedule.ToArray();
+							schedules = this.modelPlan.Schedule.ToArray();
 						}
-						this.Lbl_Period_List2.Text = RENNOTIA.Bll.ModelService.PlanValue.ScheduleStates(array);
+						this.Lbl_Period_List2.Text = RENNOTIA.Bll.ModelService.PlanValue.ScheduleStates(schedules);
 					}
 				}
 			}
@@ -180,8 +175,7 @@ namespace Melrorix.Windows
 
 		private void _planPresenter_OnPlanAdded(object sender, RENNOTIA.Model.Common.MyPlanAddArgs e)
 		{
-			bool flag = MyApplication.C_Plan.Planuuids != null;
-			if (flag)
+			if (MyApplication.C_Plan.Planuuids != null)
 			{
 				// The plan uuid list is appended only if it already exists, while the account tree
 				// always gets the new uuid.
@@ -222,8 +216,7 @@ namespace Melrorix.Windows
 		private void button_schedule_Click(object sender, System.EventArgs e)
 		{
 			ShowSetTime showSetTime;
-			bool flag = this.modelPlan.Schedule != null;
-			if (flag)
+			if (this.modelPlan.Schedule != null)
 			{
 				showSetTime = new ShowSetTime();
 				showSetTime.ListPlanScheduleType = this.modelPlan.Schedule;
@@ -232,9 +225,7 @@ namespace Melrorix.Windows
 			{
 				showSetTime = new ShowSetTime(true);
 			}
-			DialogResult dialogResult = showSetTime.ShowDialog(this);
-			bool flag2 = DialogResult.OK == dialogResult;
-			if (flag2)
+			if (DialogResult.OK == showSetTime.ShowDialog(this))
 			{
 				this.modelPlan.Schedule = showSetTime.ListPlanScheduleType;
 			}
@@ -251,8 +242,7 @@ namespace Melrorix.Windows
 			// when it returns OK.
 			ShowRegions showRegions = new ShowRegions(!Convert.ToBoolean(this.modelPlan.IsAccountRegions));
 			showRegions.Values = this.modelPlan.Regions;
-			bool flag = showRegions.ShowDialog(this) == DialogResult.OK;
-			if (flag)
+			if (showRegions.ShowDialog(this) == DialogResult.OK)
 			{
 				this.modelPlan.IsAccountRegions = Convert.ToInt16(showRegions.IsAccountRegions);
 				this.modelPlan.Regions = showRegions.Values;
@@ -266,33 +256,29 @@ namespace Melrorix.Windows
 			myNegativeWordsDlg.CurrentPlans.Add(this.modelPlan);
 			myNegativeWordsDlg.textBox_negativeWords.Lines = this.modelPlan.NegativeWords ?? new string[0];
 			myNegativeWordsDlg.textBox_exactNegativeWords.Lines = this.modelPlan.ExactNegativeWords ?? new string[0];
-			bool flag = myNegativeWordsDlg.ShowDialog(this) == DialogResult.OK;
-			if (flag)
+			if (myNegativeWordsDlg.ShowDialog(this) == DialogResult.OK)
 			{
 				this.modelPlan.NegativeWords = myNegativeWordsDlg.NegativeWords;
 				this.modelPlan.ExactNegativeWords = myNegativeWordsDlg.ExactNegativeWords;
-				int num = 0;
-				int num2 = 0;
-				bool flag2 = this.modelPlan.NegativeWords != null;
-				if (flag2)
+				int broadCount = 0;
+				int exactCount = 0;
+				if (this.modelPlan.NegativeWords != null)
 				{
-					num = this.modelPlan.NegativeWords.Length;
+					broadCount = this.modelPlan.NegativeWords.Length;
 				}
-				bool flag3 = this.modelPlan.ExactNegativeWords != null;
-				if (flag3)
+				if (this.modelPlan.ExactNegativeWords != null)
 				{
-					num2 = this.modelPlan.ExactNegativeWords.Length;
+					exactCount = this.modelPlan.ExactNegativeWords.Length;
 				}
 				// Shows the two counts as broad plus exact, with a null list counted as 0. Three
 				// broad and two exact words show as "3+2".
-				this.Lbl_Negative_Keyword2.Text = num.ToString() + "+" + num2.ToString();
+				this.Lbl_Negative_Keyword2.Text = broadCount.ToString() + "+" + exactCount.ToString();
 			}
 		}
 
 		private void button_add_Click(object sender, System.EventArgs e)
 		{
-			bool flag = this.Add();
-			if (flag)
+			if (this.Add())
 			{
 				this.DialogResult = DialogResult.OK;
 				MyTools.FormClose(this);
@@ -301,45 +287,40 @@ namespace Melrorix.Windows
 
 		private bool Add()
 		{
-			bool result = false;
-			bool flag = RENNOTIA.Bll.BUser.CurrentUser == null;
-			bool result2;
-			if (flag)
+			bool added = false;
+			bool result;
+			if (RENNOTIA.Bll.BUser.CurrentUser == null)
 			{
 				this.label_Warning.Text = "请先获取账户信息";
-				result2 = false;
+				result = false;
 			}
 			else
 			{
-				bool flag2 = string.IsNullOrEmpty(this.textBox_cpcPlanName.Text.Trim());
-				if (flag2)
+				if (string.IsNullOrEmpty(this.textBox_cpcPlanName.Text.Trim()))
 				{
 					this.label_Warning.Text = Melrorix.Language.AppErrors.MyPlanAdd_WritePlanName_Ver;
-					result2 = false;
+					result = false;
 				}
 				else
 				{
-					bool flag3 = !this.checkBox_NoLimited.Checked;
-					if (flag3)
+					if (!this.checkBox_NoLimited.Checked)
 					{
 						// The text is parsed and printed back before matching, so leading zeros
 						// are dropped first: "0080" becomes "80" and passes.
 						double budgetValue;
-						bool flag4 = string.IsNullOrEmpty(this.textBox_budget.Text.Trim()) || !double.TryParse(this.textBox_budget.Text.Trim(), out budgetValue) || !this.reg.IsMatch(budgetValue.ToString());
-						if (flag4)
+						if (string.IsNullOrEmpty(this.textBox_budget.Text.Trim()) || !double.TryParse(this.textBox_budget.Text.Trim(), out budgetValue) || !this.reg.IsMatch(budgetValue.ToString()))
 						{
 							this.label_Warning.Text = Melrorix.Language.AppErrors.MyPlanAdd_MoneyRange_Ver;
 							return false;
 						}
 					}
-					double num;
+					double priceRate;
 					// The lower bound sits just under 0.1 so that an entered 0.1 still passes
 					// after parsing; anything from about 0.0999 up to 100 is accepted.
-					bool flag5 = !double.TryParse(this.numericUpDown4Portion.Text, out num) || num > 100.0 || num < 0.099899999797344208;
-					if (flag5)
+					if (!double.TryParse(this.numericUpDown4Portion.Text, out priceRate) || priceRate > 100.0 || priceRate < 0.099899999797344208)
 					{
 						this.label_Warning.Text = Melrorix.Language.AppErrors.MyPlanAdd_MobilePriceRateRange_Ver;
-						result2 = false;
+						result = false;
 					}
 					else
 					{
@@ -347,8 +328,7 @@ namespace Melrorix.Windows
 						this.modelPlan.Accountuuid = RENNOTIA.Bll.BAccount.CurrentAccount.Accountuuid;
 						this.modelPlan.CpcPlanId = 0L;
 						this.modelPlan.CpcPlanName = MyTools.ReplaceSpace(this.textBox_cpcPlanName.Text.Trim());
-						bool flag6 = this.checkBox_NoLimited.Checked;
-						if (flag6)
+						if (this.checkBox_NoLimited.Checked)
 						{
 							// A budget of 0 stands for no daily limit.
 							this.modelPlan.Budget = 0.0;
@@ -368,16 +348,14 @@ namespace Melrorix.Windows
 						// The queued entry is this same modelPlan object, so a retry after a
 						// failed save still finds it even though Planuuid was just regenerated,
 						// and the plan is queued only once.
-						bool flag7 = !this.PlansToAdd.Exists((RENNOTIA.Model.MPlan p) => p.Planuuid == this.modelPlan.Planuuid);
-						if (flag7)
+						if (!this.PlansToAdd.Exists((RENNOTIA.Model.MPlan p) => p.Planuuid == this.modelPlan.Planuuid))
 						{
 							this.PlansToAdd.Add(this.modelPlan);
 						}
 						// PlansToAdd is filled before this call, and planIndexList is touched only
 						// when the call reports success.
-						result = this._planPresenter.AddPlans();
-						bool flag8 = result && RENNOTIA.Bll.BPlan.planIndexList != null;
-						if (flag8)
+						added = this._planPresenter.AddPlans();
+						if (added && RENNOTIA.Bll.BPlan.planIndexList != null)
 						{
 							lock (RENNOTIA.Bll.BPlan.planIndexList)
 							{
@@ -386,8 +364,7 @@ namespace Melrorix.Windows
 							}
 							// BeginInvoke needs a created window handle, and it runs the count
 							// refresh on the grid's own UI thread.
-							bool flag10 = MyApplication.C_Plan.myDGV_plans.IsHandleCreated;
-							if (flag10)
+							if (MyApplication.C_Plan.myDGV_plans.IsHandleCreated)
 							{
 								MyApplication.C_Plan.myDGV_plans.BeginInvoke(new MyDelegate(delegate
 								{
@@ -395,17 +372,16 @@ namespace Melrorix.Windows
 								}));
 							}
 						}
-						result2 = result;
+						result = added;
 					}
 				}
 			}
-			return result2;
+			return result;
 		}
 
 		private void myButton_save_Click(object sender, System.EventArgs e)
 		{
-			bool flag = this.Add();
-			if (flag)
+			if (this.Add())
 			{
 				// Continue is set only by this button, so the caller can tell it apart from the
 				// plain save.
@@ -425,12 +401,11 @@ namespace Melrorix.Windows
 		{
 			// The limit is counted in bytes of Encoding.Default, not in characters. On a
 			// double-byte code page, 18 CJK characters already fill the 36 bytes.
-			int num = Encoding.Default.GetBytes(this.textBox_cpcPlanName.Text).Length;
-			num += Encoding.Default.GetBytes(e.KeyChar.ToString()).Length;
+			int byteCount = Encoding.Default.GetBytes(this.textBox_cpcPlanName.Text).Length;
+			byteCount += Encoding.Default.GetBytes(e.KeyChar.ToString()).Length;
 			// Backspace and delete must still get through at the limit, or a full name could not
 			// be shortened.
-			bool flag2 = num > 36 && e.KeyChar != '\b' && e.KeyChar != '\u007f';
-			if (flag2)
+			if (byteCount > 36 && e.KeyChar != '\b' && e.KeyChar != '\u007f')
 			{
 				e.Handled = true;
 			}
@@ -439,13 +414,12 @@ namespace Melrorix.Windows
 		private void textBox_cpcPlanName_TextChanged(object sender, System.EventArgs e)
 		{
 			byte[] bytes = Encoding.Default.GetBytes(this.textBox_cpcPlanName.Text);
-			int num = bytes.Length;
-			bool flag = num <= 36;
-			if (flag)
+			int byteCount = bytes.Length;
+			if (byteCount <= 36)
 			{
 				// The label text is used as a template, so it has to contain the literal "36".
 				// With 10 bytes typed, it shows 26.
-				this.label_name_lenght.Text = this.nameLabel.Replace("36", (36 - num).ToString());
+				this.label_name_lenght.Text = this.nameLabel.Replace("36", (36 - byteCount).ToString());
 			}
 			else
 			{
@@ -460,18 +434,15 @@ namespace Melrorix.Windows
 			// Leaving the budget empty or at 0 switches back to no limit instead of showing a
 			// range error.
 			double budgetValue;
-			bool flag = this.textBox_budget.Text.Trim().Equals(string.Empty) || (double.TryParse(this.textBox_budget.Text.Trim(), out budgetValue) && budgetValue.Equals(0.0));
-			if (flag)
+			if (this.textBox_budget.Text.Trim().Equals(string.Empty) || (double.TryParse(this.textBox_budget.Text.Trim(), out budgetValue) && budgetValue.Equals(0.0)))
 			{
 				this.checkBox_NoLimited.Checked = true;
 			}
 			else
 			{
-				bool enabled = this.textBox_budget.Enabled;
-				if (enabled)
+				if (this.textBox_budget.Enabled)
 				{
-					bool flag2 = !this.reg.IsMatch(this.textBox_budget.Text);
-					if (flag2)
+					if (!this.reg.IsMatch(this.textBox_budget.Text))
 					{
 						this.label_Warning.Text = Melrorix.Language.AppErrors.MyPlanAdd_MoneyRange_Ver;
 						this.textBox_budget.Focus();
@@ -484,8 +455,7 @@ namespace Melrorix.Windows
 
 		private void checkBox1_CheckedChanged(object sender, System.EventArgs e)
 		{
-			bool flagChecked = this.checkBox_NoLimited.Checked;
-			if (flagChecked)
+			if (this.checkBox_NoLimited.Checked)
 			{
 				// The box shows the no-limit text while disabled, and unchecking clears it for a
 				// fresh number.
@@ -494,8 +464,7 @@ namespace Melrorix.Windows
 				this.textBox_budget.Font = new Font(this.textBox_budget.Font.FontFamily.Name, this.textBox_budget.Font.Size, FontStyle.Italic);
 				this.textBox_budget.ForeColor = Color.Gray;
 				// Only the budget range warning is cleared, so a name warning on screen stays.
-				bool flag = this.label_Warning.Text == Melrorix.Language.AppErrors.MyPlanAdd_MoneyRange_Ver;
-				if (flag)
+				if (this.label_Warning.Text == Melrorix.Language.AppErrors.MyPlanAdd_MoneyRange_Ver)
 				{
 					this.label_Warning.Text = "";
 				}
@@ -511,12 +480,10 @@ namespace Melrorix.Windows
 
 		private void textBox_cpcPlanName_Leave(object sender, System.EventArgs e)
 		{
-			bool flag = this.list == null;
-			if (!flag)
+			if (this.list != null)
 			{
-				bool flag2 = true;
-				bool flag3 = string.IsNullOrEmpty(this.textBox_cpcPlanName.Text);
-				if (flag3)
+				bool nameIsNew = true;
+				if (string.IsNullOrEmpty(this.textBox_cpcPlanName.Text))
 				{
 					this.label_Warning.Text = Melrorix.Language.AppErrors.MyPlanAdd_WritePlanName_Ver;
 					this.textBox_cpcPlanName.Focus();
@@ -525,15 +492,13 @@ namespace Melrorix.Windows
 				{
 					// Names are compared after the same Trim and ReplaceSpace that Add applies
 					// before storing, so stored and typed forms match.
-					bool flag4 = this.list.Exists((RENNOTIA.Model.MPlan p) => p.CpcPlanName == MyTools.ReplaceSpace(this.textBox_cpcPlanName.Text.Trim()));
-					if (flag4)
+					if (this.list.Exists((RENNOTIA.Model.MPlan p) => p.CpcPlanName == MyTools.ReplaceSpace(this.textBox_cpcPlanName.Text.Trim())))
 					{
 						this.label_Warning.Text = Melrorix.Language.AppErrors.MyPlanAdd_PleaseChangePlanName_Ver;
 						this.textBox_cpcPlanName.Focus();
-						flag2 = false;
+						nameIsNew = false;
 					}
-					bool flag5 = flag2;
-					if (flag5)
+					if (nameIsNew)
 					{
 						this.label_Warning.Text = "";
 					}
@@ -544,15 +509,13 @@ namespace Melrorix.Windows
 		private void textBox_budget_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
 			// Only digits, one dot and backspace are accepted.
-			bool flag = (e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != '.' && e.KeyChar != '\b';
-			if (flag)
+			if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != '.' && e.KeyChar != '\b')
 			{
 				e.Handled = true;
 			}
 			else
 			{
-				bool flag2 = e.KeyChar == '.' && this.textBox_budget.Text.Contains(".");
-				if (flag2)
+				if (e.KeyChar == '.' && this.textBox_budget.Text.Contains("."))
 				{
 					e.Handled = true;
 				}
@@ -565,8 +528,7 @@ namespace Melrorix.Windows
 
 		private void Mouse_Up(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			bool flag = Convert.ToDouble(this.numericUpDown4Portion.Value) > 100.0 && Convert.ToDouble(this.numericUpDown4Portion.Value) < 0.1;
-			if (flag)
+			if (Convert.ToDouble(this.numericUpDown4Portion.Value) > 100.0 && Convert.ToDouble(this.numericUpDown4Portion.Value) < 0.1)
 			{
 				this.numericUpDown4Portion.Value = 1m;
 			}
@@ -574,8 +536,7 @@ namespace Melrorix.Windows
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
