@@ -82,7 +82,7 @@ namespace Melrorix.Windows.MyControl
 					switch (colKey)
 					{
 					case "Status":
-						((MyDataGridViewTextAndImageCell)myDGV_idea[e.ColumnIndex, e.RowIndex]).ShowImage = (MyConvert.ToInt(e.Value) == 41);
+						((MyDataGridViewTextAndImageCell)myDGV_idea[e.ColumnIndex, e.RowIndex]).ShowImage = (MyConvert.ToInt(e.Value) == (int)MelrorixEnum.StatusAll.IdeaAuditFailed);
 						break;
 					case "ShIdeaStatus":
 						((MyDataGridViewTextAndImageCell)myDGV_idea[e.ColumnIndex, e.RowIndex]).ShowImage = (string.Empty != e.Value.ToString());
@@ -103,12 +103,11 @@ namespace Melrorix.Windows.MyControl
 					MyDataGridViewImageDropDownCell ddlcell = myDGV_idea[e.ColumnIndex, e.RowIndex] as MyDataGridViewImageDropDownCell;
 					if (ddlcell != null)
 					{
-						string text = colKey;
-						if (text != null)
+						if (colKey != null)
 						{
-							if (text == "Pause")
+							if (colKey == "Pause")
 							{
-								((MyDataGridViewImageDropDownCell)myDGV_idea[e.ColumnIndex, e.RowIndex]).ShowImage = (selectedUuids != null && selectedUuids.Count == 1 && myDGV_idea[e.ColumnIndex, e.RowIndex].Selected);
+								ddlcell.ShowImage = (selectedUuids != null && selectedUuids.Count == 1 && myDGV_idea[e.ColumnIndex, e.RowIndex].Selected);
 							}
 						}
 					}
@@ -137,13 +136,13 @@ namespace Melrorix.Windows.MyControl
 				int getDataCount = 50;
 				// The window is 50 rows from the new scroll position, clamped to the list length.
 				// With NewValue 980 and 1000 ideas, indexes 980 to 999 are loaded.
-				int It_Length = (e.NewValue + getDataCount > BIdea.ideaIndexList.Count) ? BIdea.ideaIndexList.Count : ((e.NewValue + getDataCount));
-				List<string> tempHashtable = new List<string>();
-				for (int i = e.NewValue; i < It_Length; i++)
+				int endIndex = (e.NewValue + getDataCount > BIdea.ideaIndexList.Count) ? BIdea.ideaIndexList.Count : ((e.NewValue + getDataCount));
+				List<string> pageUuids = new List<string>();
+				for (int i = e.NewValue; i < endIndex; i++)
 				{
-					tempHashtable.Add(BIdea.ideaIndexList[i]);
+					pageUuids.Add(BIdea.ideaIndexList[i]);
 				}
-				DataTable tempDt = BIdea.GetTableALL(aDbkey, null, tempHashtable.ToArray());
+				DataTable tempDt = BIdea.GetTableALL(aDbkey, null, pageUuids.ToArray());
 				foreach (DataRow row in tempDt.Rows)
 				{
 					// Upsert keyed by Ideauuid: add when absent, overwrite when present.
@@ -206,22 +205,22 @@ namespace Melrorix.Windows.MyControl
 					{
 						if (isNeedDV)
 						{
-							List<string> version = new List<string>();
+							List<string> sameTagUuids = new List<string>();
 							if (aRepTags != null)
 							{
 								// aRepTags is changed in place by appending bRepTags, so the
 								// caller's list grows.
 								if (bRepTags != null)
 									aRepTags.AddRange(bRepTags);
-								version = BIdea.GetIdeaUuidsByRepeatTags(aDbkey, aRepTags.ToArray());
+								sameTagUuids = BIdea.GetIdeaUuidsByRepeatTags(aDbkey, aRepTags.ToArray());
 							}
 							else if (bRepTags != null)
 							{
-								version = BIdea.GetIdeaUuidsByRepeatTags(aDbkey, bRepTags.ToArray());
+								sameTagUuids = BIdea.GetIdeaUuidsByRepeatTags(aDbkey, bRepTags.ToArray());
 							}
 							lock (BIdea.bindingDataKey)
 							{
-								foreach (string ideaIndex in version)
+								foreach (string ideaIndex in sameTagUuids)
 								{
 									BIdea.bindingDataKey.Remove(ideaIndex);
 								}
@@ -254,20 +253,20 @@ namespace Melrorix.Windows.MyControl
 				{
 					if (isNeedDV)
 					{
-						List<string> version2 = new List<string>();
+						List<string> sameTagUuids = new List<string>();
 						if (aRepTags != null)
 						{
 							if (bRepTags != null)
 								aRepTags.AddRange(bRepTags);
-							version2 = BIdea.GetIdeaUuidsByRepeatTags(aDbkey, aRepTags.ToArray());
+							sameTagUuids = BIdea.GetIdeaUuidsByRepeatTags(aDbkey, aRepTags.ToArray());
 						}
 						else if (bRepTags != null)
 						{
-							version2 = BIdea.GetIdeaUuidsByRepeatTags(aDbkey, bRepTags.ToArray());
+							sameTagUuids = BIdea.GetIdeaUuidsByRepeatTags(aDbkey, bRepTags.ToArray());
 						}
 						lock (BIdea.bindingDataKey)
 						{
-							foreach (string ideaIndex in version2)
+							foreach (string ideaIndex in sameTagUuids)
 							{
 								BIdea.bindingDataKey.Remove(ideaIndex);
 							}
@@ -304,8 +303,7 @@ namespace Melrorix.Windows.MyControl
 			// clicked.
 			tempOrder = ((tempOrder == Order.Desc) ? Order.Asc : Order.Desc);
 			sqlSorts.Clear();
-			string text = myDGV_idea.Columns[e.ColumnIndex].DataPropertyName;
-			switch (text)
+			switch (myDGV_idea.Columns[e.ColumnIndex].DataPropertyName)
 			{
 			case "Tag":
 				sqlSorts.Add(new SqlSort
@@ -551,15 +549,14 @@ namespace Melrorix.Windows.MyControl
 				{
 					Point imageLocation = cell.ImageLocation;
 					Rectangle cellImageRect = new Rectangle(imageLocation, cell.Image.Size);
-					Point mouseLoaction = this.myDGV_idea.PointToClient(Control.MousePosition);
-					if (cellImageRect.Contains(mouseLoaction))
+					Point mouseLocation = this.myDGV_idea.PointToClient(Control.MousePosition);
+					if (cellImageRect.Contains(mouseLocation))
 					{
 						string ideaUuid = BIdea.ideaIndexList[e.RowIndex];
-						string text = myDGV_idea.Columns[e.ColumnIndex].Name;
-						string text2 = text;
-						if (text2 != null)
+						string columnName = myDGV_idea.Columns[e.ColumnIndex].Name;
+						if (columnName != null)
 						{
-							if (text2 == "C_ShadowIdea")
+							if (columnName == "C_ShadowIdea")
 							{
 								// The shadow fields are read from the cached row, which the image
 								// being visible implies is loaded.
@@ -567,13 +564,13 @@ namespace Melrorix.Windows.MyControl
 								view.ShowDialog();
 								return;
 							}
-							if (text2 == "C_Status")
+							if (columnName == "C_Status")
 							{
 								MyTipDialog tipDia = new MyTipDialog("审核未通过", BIdea.bindingDataKey[ideaUuid]["AuditFailedReason"].ToString());
 								tipDia.Show(Control.MousePosition);
 								return;
 							}
-							switch (text2)
+							switch (columnName)
 							{
 							case "C_MobileVisitUrl":
 							case "C_MobileShowUrl":
@@ -597,16 +594,16 @@ namespace Melrorix.Windows.MyControl
 				MyDataGridViewImageDropDownCell ddlcell = myDGV_idea[e.ColumnIndex, e.RowIndex] as MyDataGridViewImageDropDownCell;
 				if (ddlcell != null && ddlcell.Image != null)
 				{
-					Point imageLocation2 = ddlcell.ImageLocation;
-					Rectangle cellImageRect2 = new Rectangle(imageLocation2, ddlcell.Image.Size);
-					Point mouseLoaction2 = this.myDGV_idea.PointToClient(Control.MousePosition);
-					if (cellImageRect2.Contains(mouseLoaction2))
+					Point imageLocation = ddlcell.ImageLocation;
+					Rectangle cellImageRect = new Rectangle(imageLocation, ddlcell.Image.Size);
+					Point mouseLocation = this.myDGV_idea.PointToClient(Control.MousePosition);
+					if (cellImageRect.Contains(mouseLocation))
 					{
-						string ideaUuid2 = BIdea.ideaIndexList[e.RowIndex];
-						string text = myDGV_idea.Columns[e.ColumnIndex].Name;
-						if (text != null)
+						string ideaUuid = BIdea.ideaIndexList[e.RowIndex];
+						string columnName = myDGV_idea.Columns[e.ColumnIndex].Name;
+						if (columnName != null)
 						{
-							if (!(text == "C_Pause"))
+							if (!(columnName == "C_Pause"))
 							{
 								return;
 							}
