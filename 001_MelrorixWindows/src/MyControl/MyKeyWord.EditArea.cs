@@ -124,7 +124,7 @@ namespace Melrorix.Windows.MyControl
                     tag = (OnlineType)MyConvert.ToShort(valuerow["Tag"]);
                 }
 
-                // Keywords tagged counterApi get a read-only panel; every other tag keeps it
+                // Keywords tagged Delete get a read-only panel; every other tag keeps it
                 // enabled.
                 MyControlDelegate.Control_Enabled(this.panel_edit, tag != OnlineType.Delete);
                 checkBox_groupprice.Checked = isgrpprice;
@@ -628,10 +628,10 @@ namespace Melrorix.Windows.MyControl
         private void myDGV_Paint(object sender, PaintEventArgs e)
         {
             //重绘边框
-            Pen b = new Pen(Color.FromArgb(0xA1, 0xBE, 0xCE));
+            Pen borderPen = new Pen(Color.FromArgb(0xA1, 0xBE, 0xCE));
             // DrawRectangle outlines one pixel past width and height, so the -1 keeps the right
             // and bottom edges inside the grid.
-            e.Graphics.DrawRectangle(b, 0, 0, myDGV_keywords.Width - 1, myDGV_keywords.Height - 1);
+            e.Graphics.DrawRectangle(borderPen, 0, 0, myDGV_keywords.Width - 1, myDGV_keywords.Height - 1);
         }
         /// <summary>
         /// 自动调整显示行信息下方收缩按钮
@@ -806,16 +806,16 @@ namespace Melrorix.Windows.MyControl
         /// </summary>
         public List<long> GetAllCpcID()
         {
-            List<long> list = new List<long>();
-            List<MKeyWord> list2 = BKeyWord.GetListCpcIdsByUuids(aDbkey, BKeyWord.keywordIndexList.ToArray());
-            foreach (MKeyWord Model in list2)
+            List<long> cpcIds = new List<long>();
+            List<MKeyWord> keywords = BKeyWord.GetListCpcIdsByUuids(aDbkey, BKeyWord.keywordIndexList.ToArray());
+            foreach (MKeyWord keyword in keywords)
             {
-                if (Model.CpcId > 0)
+                if (keyword.CpcId > 0)
                 {
-                    list.Add(Model.CpcId);
+                    cpcIds.Add(keyword.CpcId);
                 }
             }
-            return list;
+            return cpcIds;
         }
 
         #region 添加复制到用户
@@ -883,12 +883,12 @@ namespace Melrorix.Windows.MyControl
         private void textBox_Enter(object sender, EventArgs e)
         {
             iEditOver = false;
-            var o = sender as TextBox;
-            if (o == null)
+            var textBox = sender as TextBox;
+            if (textBox == null)
             {
                 return;
             }
-            this._tempTxt = o.Text.Trim();
+            this._tempTxt = textBox.Text.Trim();
         }
 
         private void textBox_cpc_KeyPress(object sender, KeyPressEventArgs e)
