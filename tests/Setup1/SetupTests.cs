@@ -26,7 +26,7 @@ namespace Tests.Setup1Tests
         {
             string root = Path.Combine(Path.GetTempPath(), "melrorix-setup-" + Guid.NewGuid().ToString("N"));
             string testDir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
-            string build = Path.GetFullPath(Path.Combine(testDir, "..", "..", "..", "..", "002_Setup1", "bin", Path.GetFileName(Path.GetDirectoryName(testDir)), "net48"));
+            string build = Path.GetFullPath(Path.Combine(testDir, "..", "..", "..", "..", "Setup1", "bin", Path.GetFileName(Path.GetDirectoryName(testDir)), "net48"));
             foreach (string file in Directory.GetFiles(build, "*", SearchOption.AllDirectories))
             {
                 string to = Path.Combine(root, "setup", file.Substring(build.Length + 1));
