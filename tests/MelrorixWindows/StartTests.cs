@@ -1,0 +1,411 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Melrorix.Windows;
+using RENNOTIA.Bll;
+using RENNOTIA.DalSqlite.Common;
+using RENNOTIA.Model;
+using Tests.APIMelrorix;
+using Xunit;
+
+namespace Tests.Windows
+{
+    /// <summary>
+    /// The start in Program.Main's order on an empty machine: the logo (update check, local
+    /// databases), adding the account against the ad platform stand-in, the login, the main form.
+    /// </summary>
+    [Collection("AdPlatform")]
+    public class StartTests
+    {
+        private readonly AdPlatformFixture platform;
+
+        public StartTests(AdPlatformFixture platform) { this.platform = platform; }
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        [Fact]
+        public void FirstStartAddsTheAccountLogsInAndShowsItInTheMainForm()
+        {
+            KeepingMyApplication(Start);
+        }
+
+        [Fact]
+        public void RepeatedKeywordSearchInTheGroupListsOnlyTheKeywordsRepeatedThere()
+        {
+            KeepingMyApplication(() =>
+            {
+                DBKey key = Tests.Bll.BllDb.NewKey();
+                BUser.CurrentUser = new MUser { AccountID = long.Parse(key.Key), Name = "u" + key.Key };
+                BPlan.Insert(key, new MPlan { Planuuid = "p1", Accountuuid = "a1", CpcPlanName = "鲜花", MobilePriceRate = 1 });
+                BGroup.Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g1", Planuuid = "p1", GroupName = "玫瑰" }, new MGroup { Groupuuid = "g2", Planuuid = "p1", GroupName = "绿植" } }, null);
+                Func<string, string, string> add = (group, cpc) =>
+                {
+                    var k = new MKeyWord { KeyWorduuid = BKeyWord.NewUUID(key), Planuuid = "p1", Groupuuid = group, Cpc = cpc, MatchType = MelrorixEnum.MatchType.Widely };
+                    BKeyWord.Insert(key, k, null);
+                    return k.KeyWorduuid;
+                };
+                string rose = add("g1", "玫瑰花");
+                add("g1", "红玫瑰");
+                add("g2", "玫瑰花");
+                using (MyMainForm mainForm = new MyMainForm())
+                {
+                    mainForm.Show();
+                    // What 查找重复关键词 does once its dialog is closed with 在同一推广组内.
+                    MyApplication.SearchModel.Repeat = MelrorixEnum.SearchRepeat.Group;
+                    MyApplication.SetTabContent_Click(Melrorix.MyControl.MyControl.TabItem.Keyword);
+                    MyApplication.C_Search.SetCommboBoxSelected(MelrorixEnum.SearchConType.RepeatkeyWord);
+                    Assert.Empty(BKeyWord.keywordIndexList);
+
+                    string again = add("g1", "玫瑰花");
+                    MyApplication.C_KeyWord.Loading();
+                    Assert.Equal(new[] { rose, again }.OrderBy(u => u), BKeyWord.keywordIndexList.OrderBy(u => u));
+                }
+            });
+        }
+
+        [Fact]
+        public void AnAccountSwitchListsTheNewAccountsPlansOnThePlanTab()
+        {
+            KeepingMyApplication(() =>
+            {
+                MUser demo = AccountWithPlans("鲜花速递", "绿植租摆");
+                MUser other = AccountWithPlans("花店");
+                BUser.CurrentUser = demo;
+                using (MyMainForm mainForm = new MyMainForm())
+                {
+                    mainForm.Show();
+                    MyApplication.SetTabContent_Click(Melrorix.MyControl.MyControl.TabItem.Plan);
+                    Assert.Equal(2, MyApplication.C_Plan.myDGV_plans.RowCount);
+
+                    // What choosing the other account in the account combo does.
+                    BUser.CurrentUser = other;
+                    MyApplication.C_Search.SwitchAccount();
+                    Assert.Equal(1, MyApplication.C_Plan.myDGV_plans.RowCount);
+                    Assert.Equal("花店", MyApplication.C_Plan.myDGV_plans["C_CpcPlanName", 0].Value);
+                }
+            });
+        }
+
+        [Fact]
+        public void ListingOnePlanWhileTheThirdOfThreeIsSelectedKeepsTheGridWhole()
+        {
+            KeepingMyApplication(() =>
+            {
+                BUser.CurrentUser = AccountWithPlans("鲜花速递", "绿植租摆", "婚礼花艺");
+                using (MyMainForm mainForm = new MyMainForm())
+                {
+                    mainForm.Show();
+                    MyApplication.SetTabContent_Click(Melrorix.MyControl.MyControl.TabItem.Plan);
+                    DataGridView grid = MyApplication.C_Plan.myDGV_plans;
+                    grid.CurrentCell = grid["C_CpcPlanName", 2];
+                    Assert.True(grid.Rows[2].Selected);
+
+                    // What a click on the first plan in the account tree does.
+                    BPlan.CurrentPlan = BPlan.GetPlanByUuids(new DBKey { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() }, new List<string> { "p0" })[0];
+                    MyApplication.Loading();
+                    Assert.Equal(1, grid.RowCount);
+                    Assert.Equal("鲜花速递", grid["C_CpcPlanName", 0].Value);
+                }
+            });
+        }
+
+        /// <summary>An account of its own database with these plans (uuids p0, p1 ...); its user.</summary>
+        private static MUser AccountWithPlans(params string[] names)
+        {
+            DBKey key = Tests.Bll.BllDb.NewKey();
+            var account = new MAccount { Accountuuid = "a" + key.Key, AccountID = long.Parse(key.Key), AccountName = "u" + key.Key, domains = new string[0], Regions = new int[0], ExcludeIps = new string[0] };
+            new RENNOTIA.DalSqlite.DAccount().Insert(key, new List<MAccount> { account }, null);
+            for (int i = 0; i < names.Length; i++)
+                BPlan.Insert(key, new MPlan { Planuuid = "p" + i, Accountuuid = account.Accountuuid, CpcPlanName = names[i], MobilePriceRate = 1 });
+            return new MUser { AccountID = account.AccountID, Name = account.AccountName };
+        }
+
+        [Fact]
+        public void TextReplaceOverBatchAddedIdeasAndADownloadedOneSavesThemAll()
+        {
+            KeepingMyApplication(() =>
+            {
+                DBKey key = Tests.Bll.BllDb.NewKey();
+                var account = new MAccount { Accountuuid = "a1", AccountID = long.Parse(key.Key), AccountName = "花店", domains = new[] { "http://www.shop.com" }, Regions = new int[0], ExcludeIps = new string[0] };
+                new RENNOTIA.DalSqlite.DAccount().Insert(key, new List<MAccount> { account }, null);
+                BUser.CurrentUser = new MUser { AccountID = account.AccountID, Name = "u" + key.Key };
+                var plan = new MPlan { Planuuid = "p1", Accountuuid = "a1", CpcPlanId = 11, CpcPlanName = "鲜花", MobilePriceRate = 1 };
+                BPlan.Insert(key, plan);
+                var group = new MGroup { Groupuuid = "g1", Planuuid = "p1", CpcPlanId = 11, GroupID = 22, GroupName = "玫瑰" };
+                BGroup.Insert(key, new List<MGroup> { group }, null);
+                // A downloaded idea: its backups hold the platform's values.
+                BIdea.Insert(key, new MIdea
+                {
+                    Ideauuid = BIdea.NewUUID(key), Planuuid = "p1", Groupuuid = "g1", CpcPlanId = 11, GroupID = 22, IdeaID = 901,
+                    Title = "玫瑰花同城速递", Description1 = "新鲜玫瑰 当天送达", Description2 = "满百包邮", VisitUrl = "http://www.shop.com/rose", ShowUrl = "www.shop.com", MobileVisitUrl = "", MobileShowUrl = "",
+                    TitleBackup = "玫瑰花同城速递", Description1Backup = "新鲜玫瑰 当天送达", Description2Backup = "满百包邮", VisitUrlBackup = "http://www.shop.com/rose", ShowUrlBackup = "www.shop.com", MobileVisitUrlBackup = "", MobileShowUrlBackup = ""
+                }, null);
+                using (MyMainForm mainForm = new MyMainForm())
+                {
+                    mainForm.Show();
+                    BAccount.CurrentAccount = account;
+                    // The dialogs' workers report back to this thread (see FormContext).
+                    SynchronizationContext context = SynchronizationContext.Current;
+                    SynchronizationContext.SetSynchronizationContext(new FormContext(mainForm));
+                    try
+                    {
+                        // 批量添加 of two ideas to the chosen group: the check of 下一步, then 完成.
+                        using (MyIdeaAdds adds = new MyIdeaAdds())
+                        using (MyIdeasChecking check = new MyIdeasChecking(plan, group, new[]
+                        {
+                            "♥♥郁金香花束同城特价♥郁金香花束 当天送达 新鲜♥节日特价♥http://www.shop.com/tulip♥www.shop.com",
+                            "♥♥向日葵花束同城速递♥向日葵花束 当天送达 新鲜♥满百包邮♥http://www.shop.com/sun♥www.shop.com♥http://www.shop.com/m/sun♥www.shop.com"
+                        }))
+                        {
+                            Assert.Equal(DialogResult.OK, check.ShowDialog());
+                            Field<Melrorix.Windows.MyControl.MyIdeaAdds2>(adds, "myIdeaAddsNew2").Ideas_Add_List = check.Ideas_Add_List;
+                            typeof(MyIdeaAdds).GetMethod("EventUpdateOrAdd", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(adds, null);
+                        }
+                        Assert.Equal(3, BIdea.GetIdeaByGroupuuid(key, "g1").Count);
+
+                        // 文字替换 of 同城 in the titles of all three, 确定 pressed in the box that asks first.
+                        using (var replace = new MyTextReplace(BIdea.GetIdeaByGroupuuid(key, "g1").Select(i => i.Ideauuid).ToList(), MelrorixEnum.AdvancedEditMaterialType.Idea))
+                        using (var press = new System.Windows.Forms.Timer { Interval = 200 })
+                        {
+                            Field<TextBox>(replace, "tbFind").Text = "同城";
+                            Field<TextBox>(replace, "tbReplace").Text = "本地";
+                            press.Tick += (s, e) =>
+                            {
+                                foreach (Form box in Application.OpenForms.OfType<Melrorix.MyControl.MyMessageDialog>().Where(f => f.Modal).ToList())
+                                    box.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
+                            };
+                            press.Start();
+                            replace.Shown += (s, e) => replace.BeginInvoke((MethodInvoker)replace.IdeaReplace);
+                            replace.ShowDialog();
+                        }
+                    }
+                    finally
+                    {
+                        SynchronizationContext.SetSynchronizationContext(context);
+                    }
+                }
+
+                Assert.Equal(new[] { "向日葵花束本地速递", "玫瑰花本地速递", "郁金香花束本地特价" },
+                    BIdea.GetIdeaByGroupuuid(key, "g1").Select(i => i.Title).OrderBy(t => t, StringComparer.Ordinal));
+            });
+        }
+
+        [Fact]
+        public void PrefixOverIdeasLeavesALocallyDeletedOneDeleted()
+        {
+            KeepingMyApplication(() =>
+            {
+                DBKey key = Tests.Bll.BllDb.NewKey();
+                var account = new MAccount { Accountuuid = "a1", AccountID = long.Parse(key.Key), AccountName = "花店", domains = new[] { "http://www.shop.com" }, Regions = new int[0], ExcludeIps = new string[0] };
+                new RENNOTIA.DalSqlite.DAccount().Insert(key, new List<MAccount> { account }, null);
+                BUser.CurrentUser = new MUser { AccountID = account.AccountID, Name = "u" + key.Key };
+                BPlan.Insert(key, new MPlan { Planuuid = "p1", Accountuuid = "a1", CpcPlanId = 11, CpcPlanName = "鲜花", MobilePriceRate = 1 });
+                BGroup.Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g1", Planuuid = "p1", CpcPlanId = 11, GroupID = 22, GroupName = "玫瑰" } }, null);
+                Func<long, string, MelrorixEnum.OnlineType, string> add = (id, title, tag) =>
+                {
+                    var idea = new MIdea { Ideauuid = BIdea.NewUUID(key), Planuuid = "p1", Groupuuid = "g1", CpcPlanId = 11, GroupID = 22, IdeaID = id, Tag = tag, Title = title, Description1 = "新鲜花束 当天送达", Description2 = "满百包邮", VisitUrl = "http://www.shop.com/" + id, ShowUrl = "www.shop.com", MobileVisitUrl = "", MobileShowUrl = "", TitleBackup = title };
+                    BIdea.Insert(key, idea, null);
+                    return idea.Ideauuid;
+                };
+                string kept = add(901, "玫瑰花同城速递", MelrorixEnum.OnlineType.Default);
+                string deleted = add(902, "百合花同城速递", MelrorixEnum.OnlineType.Delete);
+                using (MyMainForm mainForm = new MyMainForm())
+                {
+                    mainForm.Show();
+                    BAccount.CurrentAccount = account;
+                    SynchronizationContext context = SynchronizationContext.Current;
+                    SynchronizationContext.SetSynchronizationContext(new FormContext(mainForm));
+                    try
+                    {
+                        // 前后缀 of 特价 before the titles of both, 确定 pressed in the box that asks first.
+                        using (var preSuffix = new MyPreSuffix(new List<string> { kept, deleted }, MelrorixEnum.AdvancedEditMaterialType.Idea))
+                        using (var press = new System.Windows.Forms.Timer { Interval = 200 })
+                        {
+                            Field<TextBox>(preSuffix, "tbAdd").Text = "特价";
+                            press.Tick += (s, e) =>
+                            {
+                                foreach (Form box in Application.OpenForms.OfType<Melrorix.MyControl.MyMessageDialog>().Where(f => f.Modal).ToList())
+                                    box.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
+                            };
+                            press.Start();
+                            preSuffix.Shown += (s, e) => preSuffix.BeginInvoke((MethodInvoker)preSuffix.IdeaPreSuffix);
+                            preSuffix.ShowDialog();
+                        }
+                    }
+                    finally
+                    {
+                        SynchronizationContext.SetSynchronizationContext(context);
+                    }
+                }
+
+                Dictionary<string, MIdea> ideas = BIdea.GetIdeaByGroupuuid(key, "g1").ToDictionary(i => i.Ideauuid);
+                Assert.Equal("特价玫瑰花同城速递", ideas[kept].Title);
+                Assert.Equal(MelrorixEnum.OnlineType.Update, ideas[kept].Tag);
+                Assert.Equal("百合花同城速递", ideas[deleted].Title);
+                Assert.Equal(MelrorixEnum.OnlineType.Delete, ideas[deleted].Tag);
+            });
+        }
+
+        [Fact]
+        public void AdvancedPriceKeepsTheKeywordsOtherLocalStates()
+        {
+            DBKey key = Tests.Bll.BllDb.NewKey();
+            Func<MelrorixEnum.ErrorCode, string> add = state =>
+            {
+                var k = new MKeyWord { KeyWorduuid = BKeyWord.NewUUID(key), Planuuid = "p1", Groupuuid = "g1", Cpc = "玫瑰" + (int)state, MatchType = MelrorixEnum.MatchType.Widely, Price = 1, LocalState = state };
+                BKeyWord.Insert(key, k, null);
+                return k.KeyWorduuid;
+            };
+            string wrongPrice = add(MelrorixEnum.ErrorCode.KeywordPriceError);
+            string wrongUrl = add(MelrorixEnum.ErrorCode.KeywordVisitUrlNotDamain);
+
+            // 高级出价 of 2.5 for both, 确定 pressed in the box that asks first; then what MyKeyWord runs.
+            using (var price = new MyAdvancedPrice(new List<string> { wrongPrice, wrongUrl }))
+            using (var press = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                Field<Control>(price, "tb_SetNum").Text = "2.5";
+                press.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.OfType<Melrorix.MyControl.MyMessageDialog>().Where(f => f.Modal).ToList())
+                        box.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK || b.DialogResult == DialogResult.Yes).PerformClick();
+                };
+                press.Start();
+                price.Shown += (s, e) => price.BeginInvoke((MethodInvoker)(() => typeof(MyAdvancedPrice).GetMethod("btnCommit_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(price, new object[] { null, EventArgs.Empty })));
+                Assert.Equal(DialogResult.OK, price.ShowDialog());
+                BKeyWord.advancedUpdate(key, price.UpdateKeywordsSql + " and keyworduuid in ('" + wrongPrice + "','" + wrongUrl + "')");
+            }
+
+            Dictionary<string, MKeyWord> keywords = BKeyWord.GetKeywordByKeyworduuids(key, new List<string> { wrongPrice, wrongUrl }).ToDictionary(k => k.KeyWorduuid);
+            Assert.Equal(2.5, keywords[wrongPrice].Price);
+            Assert.Equal(MelrorixEnum.ErrorCode.Succeed, keywords[wrongPrice].LocalState);
+            Assert.Equal(MelrorixEnum.ErrorCode.KeywordVisitUrlNotDamain, keywords[wrongUrl].LocalState);
+        }
+
+        [Fact]
+        public void IdeaCheckFlagsALineWithOnlyAKnownPlanAndChecksTheRest()
+        {
+            KeepingMyApplication(() =>
+            {
+                DBKey key = Tests.Bll.BllDb.NewKey();
+                var account = new MAccount { Accountuuid = "a1", AccountID = long.Parse(key.Key), AccountName = "花店", domains = new[] { "http://www.shop.com" }, Regions = new int[0], ExcludeIps = new string[0] };
+                new RENNOTIA.DalSqlite.DAccount().Insert(key, new List<MAccount> { account }, null);
+                BUser.CurrentUser = new MUser { AccountID = account.AccountID, Name = "u" + key.Key };
+                BAccount.CurrentAccount = account;
+                BPlan.Insert(key, new MPlan { Planuuid = "p1", Accountuuid = "a1", CpcPlanId = 11, CpcPlanName = "鲜花", MobilePriceRate = 1 });
+                BGroup.Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g1", Planuuid = "p1", CpcPlanId = 11, GroupID = 22, GroupName = "玫瑰" } }, null);
+                // 批量添加 with no chosen group: a line naming only the plan, then a whole one.
+                using (var check = new MyIdeasChecking(null, null, new[] { "鲜花", "鲜花♥玫瑰♥郁金香花束同城特价♥郁金香花束 当天送达 新鲜♥节日特价♥http://www.shop.com/tulip♥www.shop.com" }))
+                {
+                    IntPtr created = check.Handle;
+                    SynchronizationContext context = SynchronizationContext.Current;
+                    SynchronizationContext.SetSynchronizationContext(new FormContext(check));
+                    try { Assert.Equal(DialogResult.OK, check.ShowDialog()); }
+                    finally { SynchronizationContext.SetSynchronizationContext(context); }
+                    Assert.Equal("鲜花", check.Error_List.Single().PlanName);
+                    Assert.Equal("郁金香花束同城特价", check.Ideas_Add_List.Single().IdeaName);
+                }
+            });
+        }
+
+        /// <summary>The main form registers its parts in MyApplication: the other tests get theirs back.</summary>
+        private static void KeepingMyApplication(Action test)
+        {
+            FieldInfo[] statics = typeof(MyApplication).GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsInitOnly && !f.IsLiteral).ToArray();
+            object[] before = statics.Select(f => f.GetValue(null)).ToArray();
+            MUser user = BUser.CurrentUser;
+            MAccount account = BAccount.CurrentAccount;
+            MPlan plan = BPlan.CurrentPlan;
+            try
+            {
+                test();
+            }
+            finally
+            {
+                for (int i = 0; i < statics.Length; i++) statics[i].SetValue(null, before[i]);
+                BUser.CurrentUser = user;
+                BAccount.CurrentAccount = account;
+                BPlan.CurrentPlan = plan;
+            }
+        }
+
+        private void Start()
+        {
+            string unused = Tests.Dal.DalDb.Root;
+            // An empty machine: no user saved yet.
+            ManagerSqlite.ExecuteNonQuery(new DBKey { Type = DBType.Local, Key = "User" }, "DELETE FROM [User]");
+            BUser.CurrentUser = null;
+            // No update server answers here: the logo's check finds no new version.
+            Environment.SetEnvironmentVariable("MELRORIX_UPDATE_URL", platform.Host + "/none");
+
+            // A failure shows a message box: after a while every open window is closed, so the
+            // test fails instead of waiting.
+            using (var watchdog = new System.Windows.Forms.Timer { Interval = 30000 })
+            {
+                watchdog.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList()) f.Close(); };
+                watchdog.Start();
+                MyMainForm mainForm = new MyMainForm();
+                IntPtr created = mainForm.Handle;
+                // The logo's worker reports back to this thread (Mono's own context posts to the
+                // thread that first made one: in a test run, another test's).
+                SynchronizationContext context = SynchronizationContext.Current;
+                SynchronizationContext.SetSynchronizationContext(new FormContext(mainForm));
+                try { Start(mainForm); }
+                finally { SynchronizationContext.SetSynchronizationContext(context); }
+            }
+        }
+
+        private static void Start(MyMainForm mainForm)
+        {
+            using (ShowLogo logo = new ShowLogo())
+                Assert.Equal(DialogResult.Cancel, logo.ShowDialog());
+            Assert.Null(BUser.CurrentUser);
+
+            using (MyAccountAdd add = new MyAccountAdd())
+            {
+                add.Shown += (s, e) =>
+                {
+                    Field<TextBox>(add, "textBox_UserAccount").Text = "demo";
+                    Field<TextBox>(add, "textBox_UserPassword").Text = "demo123";
+                    Field<Button>(add, "btn_UserAdd").PerformClick();
+                };
+                add.ShowDialog();
+            }
+            BUser.LoadingUsers();
+            Assert.NotNull(BUser.CurrentUser);
+            Assert.Equal(1001, BUser.CurrentUser.AccountID);
+
+            using (MyUserLogin login = new MyUserLogin(BUser.LoginUserDicsGet(BUser.CurrentUser)))
+                Assert.Equal(DialogResult.OK, login.ShowDialog());
+
+            using (mainForm)
+            {
+                mainForm.Show();
+                Application.DoEvents();
+                Assert.True(mainForm.Visible);
+                Assert.Equal("demo", BAccount.CurrentAccount.AccountName);
+                Assert.Equal(880.5, BAccount.CurrentAccount.Balance);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Sends a BackgroundWorker's reports and completion to the given form's thread. Mono's own
+    /// WindowsFormsSynchronizationContext posts to a control of the thread that first made one
+    /// (in a test run, another test's thread, which pumps no messages), so a progress dialog
+    /// waiting for its worker's completion would never close.
+    /// </summary>
+    internal class FormContext : SynchronizationContext
+    {
+        private readonly Control control;
+        public FormContext(Control control) { this.control = control; }
+        public override void Post(SendOrPostCallback d, object state) { control.BeginInvoke(d, state); }
+        public override void Send(SendOrPostCallback d, object state) { control.Invoke(d, state); }
+        public override SynchronizationContext CreateCopy() { return this; }
+    }
+}
