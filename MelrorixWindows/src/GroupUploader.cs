@@ -189,19 +189,17 @@ namespace Melrorix.Windows
             }
             if (_resHeader != null && _resHeader.failures != null)
             {
+                MyLog.APIMelrorix.Print.Error("删除推广组失败:" + MyJson.SerializeObject(_resHeader.failures));
+                MyLog.APIMelrorix.Print.Debug("删除推广组失败。AuthHeader:" + MyJson.SerializeObject(_authHeader) + ";ResHeader:" + MyJson.SerializeObject(_resHeader));
+                foreach (MyFailure fail in _resHeader.failures)
                 {
-                    MyLog.APIMelrorix.Print.Error("删除推广组失败:" + MyJson.SerializeObject(_resHeader.failures));
-                    MyLog.APIMelrorix.Print.Debug("删除推广组失败。AuthHeader:" + MyJson.SerializeObject(_authHeader) + ";ResHeader:" + MyJson.SerializeObject(_resHeader));
-                    foreach (MyFailure fail in _resHeader.failures)
-                    {
-                        DeleteErrorHandler(deleteGroupIds,errorIds, failIndex, fail);
-                    }
-                    // Groups the API failed to delete are dropped from deleteGroupIds. The
-                    // remaining groups are then deleted locally below.
-                    for (int i = 0; i < errorIds.Count; i++)
-                    {
-                        deleteGroupIds.Remove(errorIds[i]);
-                    }
+                    DeleteErrorHandler(deleteGroupIds,errorIds, failIndex, fail);
+                }
+                // Groups the API failed to delete are dropped from deleteGroupIds. The
+                // remaining groups are then deleted locally below.
+                for (int i = 0; i < errorIds.Count; i++)
+                {
+                    deleteGroupIds.Remove(errorIds[i]);
                 }
                 if (deleteGroupIds.Count == 0)
                 {

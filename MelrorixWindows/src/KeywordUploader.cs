@@ -224,23 +224,21 @@ namespace Melrorix.Windows
             }
             // Failures are read whether or not a listener is attached, so failed uuids are always
             // blanked.
+            if (_resHeader != null && _resHeader.failures != null)
             {
-                if (_resHeader != null && _resHeader.failures != null)
+                foreach (MyFailure fail in _resHeader.failures)
                 {
-                    foreach (MyFailure fail in _resHeader.failures)
-                    {
-                        MyLog.APIMelrorix.Print.Error("删除关键词失败:" + MyJson.SerializeObject(_resHeader.failures));
-                        MyLog.APIMelrorix.Print.Debug("删除关键词失败。ResHeader:" + MyJson.SerializeObject(_resHeader));
-                        DeleteErrorHandler(kIds, errorIds, failIndex, fail);
-                    }
-                    // Failed entries are blanked, not removed, so the positions of later entries
-                    // stay valid while indexing.
-                    for (int i = 0; i < failIndex.Count; i++)
-                    {
-                        suuids[failIndex[i]] = string.Empty;
-                    }
-
+                    MyLog.APIMelrorix.Print.Error("删除关键词失败:" + MyJson.SerializeObject(_resHeader.failures));
+                    MyLog.APIMelrorix.Print.Debug("删除关键词失败。ResHeader:" + MyJson.SerializeObject(_resHeader));
+                    DeleteErrorHandler(kIds, errorIds, failIndex, fail);
                 }
+                // Failed entries are blanked, not removed, so the positions of later entries
+                // stay valid while indexing.
+                for (int i = 0; i < failIndex.Count; i++)
+                {
+                    suuids[failIndex[i]] = string.Empty;
+                }
+
             }
             // Dropping the blanked uuids leaves only keywords the service did not report as failed
             // for local deletion.
