@@ -769,8 +769,8 @@ namespace RENNOTIA.DalSqlite
                 {
                     while (reader != null && reader.Read())
                     {
-                        // There is one picture per creative, as in the plain GetList. A repeated
-                        // uuid throws on Add.
+                        // Each picture row starts a one-item list. Later rows for the same
+                        // creative join the list already stored.
                         List<MExtraideaPic> planPic = new List<MExtraideaPic>();
                         MExtraideaPic model = new MExtraideaPic();
                         if (tempPicextraideauuid)
@@ -816,7 +816,14 @@ namespace RENNOTIA.DalSqlite
                         planPic.Add(model);
                         // The key comes from the picture's own uuid. When picColumns leaves out
                         // Extraideauuid, the key is null and Add throws.
-                        dictPic.Add(planPic[0].Extraideauuid, planPic);
+                        if (dictPic.ContainsKey(model.Extraideauuid))
+                        {
+                            dictPic[model.Extraideauuid].Add(model);
+                        }
+                        else
+                        {
+                            dictPic.Add(planPic[0].Extraideauuid, planPic);
+                        }
                     }
                 }
                 //获取推广创意跳出链
