@@ -91,7 +91,8 @@ namespace Melrorix.Windows
 #if UPDATER
             StartUpdate();
 #else
-            MyApplication.C_MainForm.CheckUpdate();
+            if (myButton_Install.Name == "Success") Close();
+            else MyApplication.C_MainForm.CheckUpdate();
 #endif
         }
 

@@ -22,6 +22,20 @@ namespace Tests.MelrorixUpdate
             Assert.Equal(expected, UpdateConfig.hasNewVersion(served_, new Config { VersionCode = installed }));
         }
 
+        [Fact]
+        public void FinishAfterASuccessfulUpdateClosesTheProgramsUpdateDialog()
+        {
+            using (var form = new global::Melrorix.Windows.MyUpdateMainForm())
+            {
+                bool closed = false;
+                form.FormClosed += (s, e) => closed = true;
+                IntPtr created = form.Handle;
+                form._update_SuccessEvent(null, EventArgs.Empty);
+                form.GetType().GetMethod("myButton_Install_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.True(closed);
+            }
+        }
+
         /// <summary>
         /// The updater unpacks into its own folder, clearing it first; so it runs in a copy of
         /// this folder, in an AppDomain based there.
