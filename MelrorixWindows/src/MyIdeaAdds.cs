@@ -483,9 +483,9 @@ namespace Melrorix.Windows
         }
 
         MIdea tModel = null;
-        // A row whose ID is not in the local store stops the whole update loop, not just that row.
+        // A row whose ID is not in the local store is skipped; the rows after it are still saved.
         if (!ideaDic.TryGetValue(m.ID, out tModel))
-          break;
+          continue;
         tModel.Title = m.IdeaName;
         tModel.Description1 = m.DescOne;
         tModel.Description2 = m.DescTwo;

@@ -197,6 +197,56 @@ namespace Tests.Windows
         }
 
         [Fact]
+        public void BatchUpdateOfAnUnuploadedIdeaStillSavesTheUpdatesAfterIt()
+        {
+            KeepingMyApplication(() =>
+            {
+                DBKey key = Tests.Bll.BllDb.NewKey();
+                var account = new MAccount { Accountuuid = "a1", AccountID = long.Parse(key.Key), AccountName = "花店", domains = new[] { "http://www.shop.com" }, Regions = new int[0], ExcludeIps = new string[0] };
+                new RENNOTIA.DalSqlite.DAccount().Insert(key, new List<MAccount> { account }, null);
+                BUser.CurrentUser = new MUser { AccountID = account.AccountID, Name = "u" + key.Key };
+                var plan = new MPlan { Planuuid = "p1", Accountuuid = "a1", CpcPlanId = 11, CpcPlanName = "鲜花", MobilePriceRate = 1 };
+                BPlan.Insert(key, plan);
+                var group = new MGroup { Groupuuid = "g1", Planuuid = "p1", CpcPlanId = 11, GroupID = 22, GroupName = "玫瑰" };
+                BGroup.Insert(key, new List<MGroup> { group }, null);
+                // A locally added idea, not yet uploaded (no idea ID), and a downloaded one.
+                BIdea.Insert(key, new MIdea { Ideauuid = BIdea.NewUUID(key), Planuuid = "p1", Groupuuid = "g1", CpcPlanId = 11, GroupID = 22, Tag = MelrorixEnum.OnlineType.Add,
+                    Title = "郁金香花束特价", Description1 = "郁金香花束 当天送达", Description2 = "满百包邮", VisitUrl = "http://www.shop.com/tulip", ShowUrl = "www.shop.com", MobileVisitUrl = "", MobileShowUrl = "" }, null);
+                BIdea.Insert(key, new MIdea { Ideauuid = BIdea.NewUUID(key), Planuuid = "p1", Groupuuid = "g1", CpcPlanId = 11, GroupID = 22, IdeaID = 901,
+                    Title = "玫瑰花同城速递", Description1 = "新鲜玫瑰 当天送达", Description2 = "满百包邮", VisitUrl = "http://www.shop.com/rose", ShowUrl = "www.shop.com", MobileVisitUrl = "", MobileShowUrl = "" }, null);
+                using (MyMainForm mainForm = new MyMainForm())
+                {
+                    mainForm.Show();
+                    BAccount.CurrentAccount = account;
+                    SynchronizationContext context = SynchronizationContext.Current;
+                    SynchronizationContext.SetSynchronizationContext(new FormContext(mainForm));
+                    try
+                    {
+                        // 批量添加/修改 of both ideas with new mobile URLs: two update rows, the unuploaded idea's first.
+                        using (MyIdeaAdds adds = new MyIdeaAdds())
+                        using (MyIdeasChecking check = new MyIdeasChecking(plan, group, new[]
+                        {
+                            "♥♥郁金香花束特价♥郁金香花束 当天送达♥满百包邮♥http://www.shop.com/tulip♥www.shop.com♥http://www.shop.com/m/tulip♥www.shop.com",
+                            "♥♥玫瑰花同城速递♥新鲜玫瑰 当天送达♥满百包邮♥http://www.shop.com/rose♥www.shop.com♥http://www.shop.com/m/rose♥www.shop.com"
+                        }))
+                        {
+                            Assert.Equal(DialogResult.OK, check.ShowDialog());
+                            Assert.Equal(2, check.Ideas_Update_List.Count);
+                            Field<Melrorix.Windows.MyControl.MyIdeaAdds2>(adds, "myIdeaAddsNew2").Ideas_Update_List = check.Ideas_Update_List;
+                            typeof(MyIdeaAdds).GetMethod("EventUpdateOrAdd", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(adds, null);
+                        }
+                    }
+                    finally
+                    {
+                        SynchronizationContext.SetSynchronizationContext(context);
+                    }
+                }
+
+                Assert.Equal("http://www.shop.com/m/rose", BIdea.GetIdeaByGroupuuid(key, "g1").Single(i => i.IdeaID == 901).MobileVisitUrl);
+            });
+        }
+
+        [Fact]
         public void PrefixOverIdeasLeavesALocallyDeletedOneDeleted()
         {
             KeepingMyApplication(() =>
