@@ -17,6 +17,7 @@ using Melrorix.Windows.Properties;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.CpcService;
 using RENNOTIA.API.Melrorix.CpcIdeaService;
+using RENNOTIA.API.Melrorix.CpcGrpService;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
 using RENNOTIA.Log;
@@ -395,6 +396,10 @@ namespace Melrorix.Windows
                         long.TryParse(kvp[ETempateResult.cpcGrpId.ToString()], out groupid);
 
                         MGroup group = _groups.Find(o => o.Groupuuid == groupUuid);
+                        // The server's group id goes to the group and to its keywords, ideas and extra
+                        // ideas, so the keyword rows below find their keywords under it.
+                        MyUploadService.SetUploadedGroup(aDbkey, new[] { new CpcGrpType { cpcGrpId = groupid } }, new List<MGroup> { group },
+                            _keys.FindAll(o => o.Groupuuid == groupUuid), _ideas.FindAll(o => o.Groupuuid == groupUuid), _exideas.FindAll(o => o.Groupuuid == groupUuid));
                     }
                     watcher.Stop(); MyLog.TimeLog.Print.Debug(string.Format("转化推广组：{0}个,{1}毫秒", findGroups.Count, watcher.ElapsedMilliseconds));
                     watcher.Reset();

@@ -448,6 +448,35 @@ namespace Tests.Windows
             }
         }
 
+        [Fact]
+        public void BatchResultGivesTheNewGroupItsIdAndItsKeywordsFollow()
+        {
+            DBKey key = BllDb.NewKey();
+            var group = new MGroup { Groupuuid = "g0", Planuuid = "p1", CpcPlanId = 2001, GroupName = "百合", MaxPrice = 1.3, Tag = OnlineType.Add };
+            BGroup.Insert(key, group, null);
+            MKeyWord keyword = NewKeyword(key, 0, "百合花束");
+            // The batch result file's rows: the group and its keyword came through, with their new ids.
+            Func<string, string, string, Dictionary<string, string>> row = (objId, cpcId, cpc) =>
+            {
+                Dictionary<string, string> r = Enum.GetNames(typeof(ETempateResult)).ToDictionary(n => n, n => "");
+                r["objId"] = objId; r["cpcPlanId"] = "2001"; r["cpcPlanName"] = "鲜花"; r["cpcGrpId"] = "3005"; r["cpcGrpName"] = "百合";
+                r["cpcId"] = cpcId; r["cpc"] = cpc; r["cpcStatus"] = cpcId == "" ? "" : "0";
+                return r;
+            };
+            var rows = new List<Dictionary<string, string>> { row("g0G", "", ""), row(keyword.KeyWorduuid + "K", "7005", "百合花束") };
+            var account = new MAccount { AccountID = long.Parse(key.Key), AccountName = "花店" };
+            ThreadPool.GetMaxThreads(out int workers, out int ports);
+            using (var upload = new MyUpload(new List<MPlan>(), new List<MGroup> { group }, new List<MKeyWord> { keyword }, new List<MIdea>(), new List<MExtraidea>(), account))
+            {
+                upload.ReadCSVUpdateDB(rows);
+            }
+            ThreadPool.SetMaxThreads(workers, ports);
+
+            Assert.Equal(3005, BGroup.GetGroupByID(key, "g0").GroupID);
+            MKeyWord stored = BKeyWord.GetKeywordByKeyworduuids(key, new List<string> { keyword.KeyWorduuid }).Single();
+            Assert.Equal(new[] { 3005L, 7005L }, new[] { stored.GroupID, stored.CpcId });
+        }
+
         private static MKeyWord NewKeyword(DBKey key, long groupId, string cpc)
         {
             var kw = new MKeyWord
