@@ -76,6 +76,17 @@ namespace Tests.Windows
             Assert.Equal(expected, ReadCSVBase.GetReadLine(line));
         }
 
+        private class ListReader : ReadCSVBase
+        {
+            public List<string> Split(string line) { return getReadLineList(line); }
+        }
+
+        [Fact]
+        public void ListSplitKeepsTheEmptyFieldAfterALastComma()
+        {
+            Assert.Equal(new[] { "a", "b", "" }, new ListReader().Split("a,b,"));
+        }
+
         [Fact]
         public void PlanDayReportReadsColumnsByCaptionAndSkipsTheTotal()
         {

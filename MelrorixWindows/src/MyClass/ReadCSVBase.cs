@@ -100,12 +100,16 @@ namespace Melrorix.Windows.MyClass
             else
             {
                 text = text.Replace("\"\"", "\t");
+                // As in getReadLine, a line ending in a comma ends in an empty field.
+                bool lastEmpty = text.EndsWith(",");
                 while (!string.IsNullOrEmpty(text))
                 {
                     string child = getReadLineChild(ref text);
                     child = child.Replace("\t", "\"");
                     rlist.Add(child);
                 }
+                if (lastEmpty)
+                    rlist.Add(string.Empty);
                 return rlist;
             }
         }
