@@ -119,6 +119,10 @@ namespace RENNOTIA.Common
                                     {
                                         dttable.Columns.Add(cell.ToString());
                                     }
+                                    else
+                                    {
+                                        dttable.Columns.Add();//空表头也占一列，使列与单元格下标一致
+                                    }
                                 }
                             }
 
@@ -179,6 +183,10 @@ namespace RENNOTIA.Common
                                 if (cell != null)
                                 {
                                     dttable.Columns.Add(cell.ToString());
+                                }
+                                else
+                                {
+                                    dttable.Columns.Add();//空表头也占一列，使列与单元格下标一致
                                 }
                             }
                         }

@@ -5,6 +5,9 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using ICSharpCode.SharpZipLib.Zip;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
 using RENNOTIA.BizConst.Constants;
 using RENNOTIA.Common;
 using Xunit;
@@ -445,6 +448,27 @@ namespace Tests.Common
             Assert.Equal(new[] { "名称", "预算" }, read.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
             Assert.Equal(new[] { "计划一", "计划二" }, read.Rows.Cast<DataRow>().Select(r => r[0].ToString()));
             Assert.Equal("100", read.Rows[0][1].ToString());
+        }
+
+        [Theory]
+        [InlineData(MyExcelVersion.Excel03, "h.xls")]
+        [InlineData(MyExcelVersion.Excel07, "h.xlsx")]
+        public void Excel_read_keeps_columns_in_place_when_a_header_cell_is_empty(MyExcelVersion version, string name)
+        {
+            IWorkbook workbook = version == MyExcelVersion.Excel03 ? (IWorkbook)new HSSFWorkbook() : new XSSFWorkbook();
+            ISheet sheet = workbook.CreateSheet("计划");
+            IRow header = sheet.CreateRow(0), row = sheet.CreateRow(1);
+            header.CreateCell(0).SetCellValue("名称");
+            header.CreateCell(2).SetCellValue("预算");
+            row.CreateCell(0).SetCellValue("计划一");
+            row.CreateCell(2).SetCellValue("100");
+            string file = Path.Combine(dir, name);
+            using (FileStream stream = File.Create(file)) workbook.Write(stream);
+
+            DataTable read = new MyExcel().GetExcelData(file, version).Tables[0];
+
+            Assert.Equal(3, read.Columns.Count);
+            Assert.Equal("100", read.Rows[0][2].ToString());
         }
 
         [Fact]
