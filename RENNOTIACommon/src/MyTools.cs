@@ -744,12 +744,12 @@ namespace RENNOTIA.Common
         /// </remarks>
         private static string GetHostName(string url)
         {
-            // Any failure, such as a relative or badly formed URL that the Uri constructor
-            // rejects, gives an empty string. Callers that then search for "" will find a match at
-            // position 0.
+            // A URL without a scheme, such as "www.a.com", is read as http. Any other failure, such
+            // as a badly formed URL that the Uri constructor rejects, gives an empty string.
+            // Callers that then search for "" will find a match at position 0.
             try
             {
-                Uri u = new Uri(url);
+                Uri u = new Uri(url.Contains("://") ? url : CpcConstants.HTTP_URL_PROTOCOL + url);
                 string findValue = u.Host;
                 //去掉域名后缀
                 string[] strArray =  {".com.cn",".edu.cn",".net.cn",".org.cn",".co.jp",".gov.cn",".co.uk",".ac.cn"

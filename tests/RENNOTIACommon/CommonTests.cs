@@ -215,6 +215,7 @@ namespace Tests.Common
         [InlineData("http://www.example.com.cn", "http://shop.example.com.cn/x", true)]
         [InlineData("http://www.example.com", "http://www.other.com", false)]
         [InlineData("", "http://www.other.com", false)]
+        [InlineData("www.example.com", "http://www.other.com", false)]
         public void ValidateDomain_looks_for_the_accounts_domain(string domain, string url, bool expected)
         {
             Assert.Equal(expected, MyTools.ValidateDomain(domain, url));
