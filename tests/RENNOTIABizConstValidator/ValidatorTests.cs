@@ -195,6 +195,12 @@ namespace Tests.BizConstValidator
         }
 
         [Fact]
+        public void Plan_mobile_price_rate_keeps_its_fraction()
+        {
+            Assert.Equal(1.75, BusinessValidator.validatorCpcPlanMobilePriceRate(1.75, new List<string>()));
+        }
+
+        [Fact]
         public void Plan_device_type_outside_the_allowed_set_is_reported_as_a_device_error()
         {
             var set = new HashSet<int>();

@@ -888,7 +888,7 @@ namespace RENNOTIA.BizConst.Validator.Businessvalidator
         * @param mobilePriceRate
         * @return
         */
-        public static int validatorCpcPlanMobilePriceRate(double mobilePriceRate, List<string> errorList)
+        public static double validatorCpcPlanMobilePriceRate(double mobilePriceRate, List<string> errorList)
         {
 
             INumberValidatorFilter<double> filterPath = new doubleValidatorFilter(
@@ -900,9 +900,7 @@ namespace RENNOTIA.BizConst.Validator.Businessvalidator
             if (errorList.Count == 0)
             {
 
-                // The rate is checked as a double, but the cast drops the fraction, e.g. a valid
-                // 1.75 comes back as 1.
-                return (int)mobilePriceRate;
+                return mobilePriceRate;
             }
 
             return CpcConstants.NUMBER_ERROR_VALUE;
