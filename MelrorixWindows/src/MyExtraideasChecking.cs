@@ -33,7 +33,7 @@ namespace Melrorix.Windows
         private Dictionary<string, MPlan> planNameDict;
         private Dictionary<string, List<MGroup>> grpNameDict;
         private HashSet<string> affectedGroupUuidSet = new HashSet<string>();
-        private HashSet<Int32> repeatTagSet = new HashSet<Int32>();
+        private HashSet<string> repeatTagSet = new HashSet<string>();
 
         public MyExtraideasChecking(List<string> planuuids, List<string> groupuuids, List<string> inputLines, bool replaceAll)
         {
@@ -368,9 +368,9 @@ namespace Melrorix.Windows
                 extraidea.PauseTag = 0;
             }
             // Duplicate check runs only after device and state are set, so two rows that differ
-            // only in those columns are not treated as repeats. It serializes the whole object,
-            // and each row gets a new Extraideauuid from BExtraidea.NewUUID, so two rows compare
-            // equal only if the serialized bytes match.
+            // only in those columns are not treated as repeats. It serializes the whole object
+            // without the new Extraideauuid that each row gets from BExtraidea.NewUUID, so two rows
+            // compare equal when their values match.
             if (isRepeat(extraidea))
             {
                 l.Reason = "与输入的其它行重复";
@@ -477,28 +477,33 @@ namespace Melrorix.Windows
         #endregion
 
         /// <summary>
-        /// Returns true if an identical object was already seen in this run; otherwise records it
-        /// and returns false. The set lives for the life of the form, so rows from every target
-        /// group share it.
+        /// Returns true if an object with the same values, its uuid aside, was already seen in this
+        /// run; otherwise records it and returns false. The set lives for the life of the form, so
+        /// rows from every target group share it.
         /// </summary>
         private bool isRepeat(MExtraidea ei)
         {
             using (MemoryStream stream = new MemoryStream())
             {
                 BinaryFormatter bf = new BinaryFormatter();
+                // The uuid, new on every row, is blanked on the object, its sub-links and picture
+                // while it is serialized, and put back after.
+                string uuid = ei.Extraideauuid;
+                Action<string> setUuid = u => { ei.Extraideauuid = u; ei.SubchainList.ForEach(x => x.Extraideauuid = u); ei.PicList.ForEach(x => x.Extraideauuid = u); };
+                setUuid(null);
                 bf.Serialize(stream, ei);
+                setUuid(uuid);
                 stream.Position = 0;
                 Byte[] bytes = new BinaryReader(stream).ReadBytes(Convert.ToInt32(stream.Length));
                 string hashString = Convert.ToBase64String(bytes, 0, bytes.Length);
-                // Only the hash code of the Base64 text is stored, so two different rows with the
-                // same hash code are also reported as repeats.
-                if (repeatTagSet.Contains(hashString.GetHashCode()))
+                // The whole Base64 text is stored, so only rows with the same values match.
+                if (repeatTagSet.Contains(hashString))
                 {
                     return true;
                 }
                 else
                 {
-                    repeatTagSet.Add(hashString.GetHashCode());
+                    repeatTagSet.Add(hashString);
                     return false;
                 }
             }

@@ -363,6 +363,29 @@ namespace Tests.Windows
             });
         }
 
+        [Fact]
+        public void ExtraideaCheckFlagsTheSecondOfTwoSameLines()
+        {
+            KeepingMyApplication(() =>
+            {
+                DBKey key = Tests.Bll.BllDb.NewKey();
+                var account = new MAccount { Accountuuid = "a1", AccountID = long.Parse(key.Key), AccountName = "花店", domains = new[] { "http://www.shop.com" }, Regions = new int[0], ExcludeIps = new string[0] };
+                new RENNOTIA.DalSqlite.DAccount().Insert(key, new List<MAccount> { account }, null);
+                BUser.CurrentUser = new MUser { AccountID = account.AccountID, Name = "u" + key.Key };
+                BAccount.CurrentAccount = account;
+                BPlan.Insert(key, new MPlan { Planuuid = "p1", Accountuuid = "a1", CpcPlanId = 11, CpcPlanName = "鲜花", MobilePriceRate = 1 });
+                BGroup.Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g1", Planuuid = "p1", CpcPlanId = 11, GroupID = 22, GroupName = "玫瑰" } }, null);
+                // 批量添加 of extra ideas with plan and group named in the line: the same line twice.
+                string line = "鲜花♥玫瑰♥母亲节♥http://www.shop.com/m♥教师节♥http://www.shop.com/t♥春节花束♥http://www.shop.com/s♥♥♥♥♥♥♥启用♥计算机";
+                using (var check = new MyExtraideasChecking(null, null, new List<string> { line, line }, false))
+                {
+                    typeof(MyExtraideasChecking).GetMethod("backgroundWorker_DoWork", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(check, new object[] { null, null });
+                    Assert.Single(Field<List<MExtraidea>>(check, "extraideaAddList"));
+                    Assert.Equal("与输入的其它行重复", Field<List<Melrorix.Windows.MyClass.MyExtraideaModel>>(check, "errorList").Single().Reason);
+                }
+            });
+        }
+
         /// <summary>The main form registers its parts in MyApplication: the other tests get theirs back.</summary>
         private static void KeepingMyApplication(Action test)
         {
