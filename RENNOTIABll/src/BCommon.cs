@@ -168,6 +168,7 @@ namespace RENNOTIA.Bll
             MGroup newGroup;
             List<MKeyWord> keyList;
             List<MIdea> newIdeas;
+            List<MExtraidea> newExtraideas;
             foreach (var oldGroup in oldGroups)
             {
                 newGroup = GroupValue.Clone(oldGroup);
@@ -178,8 +179,8 @@ namespace RENNOTIA.Bll
                 {
                     newGroup.CpcPlanId = newPlanID;
                     newGroup.Planuuid = newPlanuuid;
-                    // GroupID is reset and a new Groupuuid is drawn before Insert, and the keyword
-                    // and idea cuts that follow use the values on newGroup after Insert.
+                    // GroupID is reset and a new Groupuuid is drawn before Insert, and the keyword,
+                    // idea and extra-idea cuts that follow use the values on newGroup after Insert.
                     newGroup.GroupID = 0;
                     newGroup.Groupuuid = BGroup.NewUUID(keyTarget);
                     if (newGroup.LocalState == ErrorCode.Succeed || oldGroup.LocalState == ErrorCode.GroupNameRepeat)
@@ -200,6 +201,7 @@ namespace RENNOTIA.Bll
                     }
                     keyList = BKeyWord.GetKeywordsByGroupId(keyOrigin, oldGroup);
                     newIdeas = BIdea.GetIdeaByGroupuuid(keyOrigin, oldGroup.Groupuuid);
+                    newExtraideas = BExtraidea.GetExtraideaByGroupuuid(keyOrigin, oldGroup.Groupuuid) as List<MExtraidea>;
 
                     newGroup.RepeatTag = GroupValue.GetGroupRepeatTag(newGroup.Planuuid, newGroup.GroupName);
                     BGroup.Insert(keyTarget, newGroup, null);
@@ -207,6 +209,7 @@ namespace RENNOTIA.Bll
                     // newGroup.Groupuuid in the target database.
                     KeyWordCut(keyOrigin, keyTarget, keyList, newPlanID, newPlanuuid, Convert.ToInt64(newGroup.GroupID), newGroup.Groupuuid);
                     IdeaCut(keyOrigin, keyTarget, newIdeas, newPlanID, newPlanuuid, Convert.ToInt64(newGroup.GroupID), newGroup.Groupuuid);
+                    ExtraideaCut(keyOrigin, keyTarget, newExtraideas, newPlanID, newPlanuuid, Convert.ToInt64(newGroup.GroupID), newGroup.Groupuuid);
                     resultsArr[CommonPaste.GroupIDs].Add(newGroup.Groupuuid);
                     lock (BGroup.bindingDataKey)
                     {

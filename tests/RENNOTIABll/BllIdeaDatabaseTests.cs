@@ -15,7 +15,9 @@ namespace Tests.Bll
     /// <summary>
     /// Ideas and extra ideas through BIdea and BExtraidea on their own SQLite account database,
     /// built, edited, deleted and restored the way the add forms and the grids of 001 do it.
+    /// A group's cut sets the current account: runs in the one collection whose tests set it.
     /// </summary>
+    [Collection("AdPlatform")]
     public class BllIdeaDatabaseTests
     {
         private static readonly string[] Domains = { "http://www.shop.com" };
@@ -232,6 +234,29 @@ namespace Tests.Bll
 
             BExtraidea.UpdateStateByIDs(key, new List<MExtraidea> { Extraidea(first.Extraideauuid) }, OnlineType.Delete, null);
             Assert.True(BExtraidea.isHaveTag(key, OnlineType.Delete, new List<string> { first.Extraideauuid }));
+        }
+
+        /// <summary>As a group's 剪切 and 粘贴 into another plan: its extra idea goes with it.</summary>
+        [Fact]
+        public void CutGroupTakesItsExtraideaToTheNewGroup()
+        {
+            MExtraidea x = AddExtraidea(OnlineType.Add, "Roses", "Lilies", "Tulips");
+            var plan = new MPlan { Planuuid = BPlan.NewUUID(key), Accountuuid = "a1", CpcPlanId = 12, CpcPlanName = "q", Budget = 100, MobilePriceRate = 1 };
+            BPlan.Insert(key, plan);
+            MAccount current = BAccount.CurrentAccount;
+            BAccount.CurrentAccount = new MAccount { Accountuuid = "a1", AccountID = long.Parse(key.Key), domains = Domains };
+            try
+            {
+                var moved = new List<MGroup>();
+                BCommon.GroupCut(key, key, new List<MGroup> { BGroup.GetGroupByID(key, group.Groupuuid) }, moved, plan.CpcPlanId, plan.Planuuid);
+                Assert.Null(Extraidea(x.Extraideauuid));
+                MExtraidea pasted = BExtraidea.GetExtraideaByGroupuuid(key, moved.Single().Groupuuid).Single();
+                Assert.Equal(new[] { "Roses", "Lilies", "Tulips", "", "" }, pasted.SubchainList.OrderBy(s => s.Rank).Select(s => s.Name ?? ""));
+            }
+            finally
+            {
+                BAccount.CurrentAccount = current;
+            }
         }
 
         /// <summary>As the tab's delete and restore: DataValidation recounts only the device types it is given.</summary>
