@@ -1451,7 +1451,7 @@ namespace RENNOTIA.Bll
                 {
                     item.Description1Tag = ColumnState.UnChanged;
                 }
-                else item.Description1Tag = ColumnState.UnChanged;
+                else item.Description1Tag = ColumnState.Changed;
                 if (item.Description2Backup == item.Description2)
                 {
                     item.Description2Tag = ColumnState.UnChanged;
@@ -1466,7 +1466,7 @@ namespace RENNOTIA.Bll
                 {
                     item.PauseTag = ColumnState.UnChanged;
                 }
-                else item.PauseTag = ColumnState.UnChanged;
+                else item.PauseTag = ColumnState.Changed;
 
                 if (item.VisitUrlBackup == item.VisitUrl)
                 {

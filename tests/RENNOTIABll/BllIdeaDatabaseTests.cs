@@ -175,6 +175,25 @@ namespace Tests.Bll
             Assert.Equal(OnlineType.Default, Idea(deleted.Ideauuid).Tag);
         }
 
+        [Fact]
+        public void ImportedFirstDescriptionOfAPausedIdeaStaysMarkedForUpload()
+        {
+            MIdea idea = AddIdea("http://www.shop.com", OnlineType.Default);
+            EditIdea(idea, i => { i.Pause = true; i.PauseTag = ColumnState.Changed; });
+
+            // As 修改物料's idea sheet: the row's text replaces the stored one, the tags are recomputed, the idea is saved.
+            MIdea imported = Idea(idea.Ideauuid);
+            imported.Description1 = "Delivered in two hours";
+            imported.Tag = IdeaValue.ValidateTag(imported);
+            BIdea.UpdateIdeasTag(new List<MIdea> { imported });
+            BIdea.Update(key, new List<MIdea> { imported }, null);
+
+            MIdea stored = Idea(idea.Ideauuid);
+            Assert.Equal(ColumnState.Changed, stored.Description1Tag);
+            Assert.Equal(ColumnState.Changed, stored.PauseTag);
+            Assert.Equal(OnlineType.Update, stored.Tag);
+        }
+
         /// <summary>As MyExtraideaAdd.Add: five sublinks (the unnamed ones empty), one picture slot, backups equal the values.</summary>
         private MExtraidea AddExtraidea(OnlineType tag, params string[] names)
         {
