@@ -61,8 +61,8 @@ namespace RENNOTIA.Model
         private long _rimpression;
         private double _rctr;
         /// <summary>
-        /// ShadowStatus and AuditFailedReason do not follow the pattern of the fields above. Their
-        /// setters mark no flag, so assigning them alone leaves every IsEnabled property unchanged.
+        /// ShadowStatus does not follow the pattern of the fields above. Its setter marks no flag,
+        /// so assigning it alone leaves every IsEnabled property unchanged.
         /// </summary>
         private MelrorixEnum.StatusAll _shadowStatus;
         private string _auditFailedReason;
@@ -771,9 +771,7 @@ namespace RENNOTIA.Model
             get { return _auditFailedReason; }
             set
             {
-                // Unlike the other value setters, this one does not set
-                // IsEnabled_AuditFailedReason. That flag changes only through its own property, so
-                // writing the reason alone leaves the flag false.
+                _isenable_auditfailedreason = true;
                 if (value != _auditFailedReason) { _auditFailedReason = value; NotifyPropertyChanged("AuditFailedReason"); }
             }
         }

@@ -126,6 +126,15 @@ namespace Tests.Dal
         }
 
         [Fact]
+        public void IdeaUpdateStoresTheAuditFailedReason()
+        {
+            IIdea dal = new DIdea();
+            dal.Insert(key, new List<MIdea> { new MIdea { Ideauuid = "i1", Planuuid = "p1", Groupuuid = "g1", Title = "Big sale", Description1 = "d1" } }, null);
+            dal.Update(key, new List<MIdea> { new MIdea { Ideauuid = "i1", AuditFailedReason = "标题含有违禁词" } }, null);
+            Assert.Equal("标题含有违禁词", dal.GetList(key, DalDb.Where("Ideauuid", "i1"), null, null, null).Single().AuditFailedReason);
+        }
+
+        [Fact]
         public void ExtraideaWithPicturesAndSubLinks()
         {
             IExtraidea dal = new DExtraidea();
