@@ -93,6 +93,31 @@ namespace Tests.Windows
         }
 
         [Fact]
+        public void AnAccountSwitchWithNoUserClearsTheAccountAndTheSameOneCanBeOpenedAgain()
+        {
+            KeepingMyApplication(() =>
+            {
+                MUser demo = AccountWithPlans("鲜花速递", "绿植租摆");
+                BUser.CurrentUser = demo;
+                using (MyMainForm mainForm = new MyMainForm())
+                {
+                    mainForm.Show();
+                    MyApplication.SetTabContent_Click(Melrorix.MyControl.MyControl.TabItem.Plan);
+
+                    BUser.CurrentUser = null;
+                    MyApplication.C_Search.SwitchAccount();
+                    Assert.Null(BAccount.CurrentAccount);
+                    Assert.Equal("", MyApplication.C_Search.AccountButton.LabelAccountText);
+
+                    BUser.CurrentUser = demo;
+                    MyApplication.C_Search.SwitchAccount();
+                    Assert.Equal(demo.AccountID, BAccount.CurrentAccount.AccountID);
+                    Assert.Equal(2, MyApplication.C_Plan.myDGV_plans.RowCount);
+                }
+            });
+        }
+
+        [Fact]
         public void ListingOnePlanWhileTheThirdOfThreeIsSelectedKeepsTheGridWhole()
         {
             KeepingMyApplication(() =>

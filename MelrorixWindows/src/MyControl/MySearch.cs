@@ -232,7 +232,7 @@ namespace Melrorix.Windows.MyControl
         {
             // Re-selecting the account already shown returns here without clearing or reloading
             // anything.
-            if (accountSelectButton1.CurAccountId == BUser.CurrentUser.AccountID)
+            if (BUser.CurrentUser != null && accountSelectButton1.CurAccountId == BUser.CurrentUser.AccountID)
             {
                 return;
             }
@@ -257,6 +257,7 @@ namespace Melrorix.Windows.MyControl
             else
             {
                 BAccount.CurrentAccount = null;
+                accountSelectButton1.CurAccountId = 0;
             }
 
             // Also switches the main menu between its empty-account and loaded-account states.
