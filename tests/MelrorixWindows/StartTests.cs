@@ -151,19 +151,26 @@ namespace Tests.Windows
             return new MUser { AccountID = account.AccountID, Name = account.AccountName };
         }
 
+        /// <summary>An account 花店 (domain www.shop.com) for the current user, with plan 鲜花 (p1) and its group 玫瑰 (g1).</summary>
+        private static DBKey ShopWithRoseGroup(out MAccount account, out MPlan plan, out MGroup group)
+        {
+            DBKey key = Tests.Bll.BllDb.NewKey();
+            account = new MAccount { Accountuuid = "a1", AccountID = long.Parse(key.Key), AccountName = "花店", domains = new[] { "http://www.shop.com" }, Regions = new int[0], ExcludeIps = new string[0] };
+            new RENNOTIA.DalSqlite.DAccount().Insert(key, new List<MAccount> { account }, null);
+            BUser.CurrentUser = new MUser { AccountID = account.AccountID, Name = "u" + key.Key };
+            plan = new MPlan { Planuuid = "p1", Accountuuid = "a1", CpcPlanId = 11, CpcPlanName = "鲜花", MobilePriceRate = 1 };
+            BPlan.Insert(key, plan);
+            group = new MGroup { Groupuuid = "g1", Planuuid = "p1", CpcPlanId = 11, GroupID = 22, GroupName = "玫瑰" };
+            BGroup.Insert(key, new List<MGroup> { group }, null);
+            return key;
+        }
+
         [Fact]
         public void TextReplaceOverBatchAddedIdeasAndADownloadedOneSavesThemAll()
         {
             KeepingMyApplication(() =>
             {
-                DBKey key = Tests.Bll.BllDb.NewKey();
-                var account = new MAccount { Accountuuid = "a1", AccountID = long.Parse(key.Key), AccountName = "花店", domains = new[] { "http://www.shop.com" }, Regions = new int[0], ExcludeIps = new string[0] };
-                new RENNOTIA.DalSqlite.DAccount().Insert(key, new List<MAccount> { account }, null);
-                BUser.CurrentUser = new MUser { AccountID = account.AccountID, Name = "u" + key.Key };
-                var plan = new MPlan { Planuuid = "p1", Accountuuid = "a1", CpcPlanId = 11, CpcPlanName = "鲜花", MobilePriceRate = 1 };
-                BPlan.Insert(key, plan);
-                var group = new MGroup { Groupuuid = "g1", Planuuid = "p1", CpcPlanId = 11, GroupID = 22, GroupName = "玫瑰" };
-                BGroup.Insert(key, new List<MGroup> { group }, null);
+                DBKey key = ShopWithRoseGroup(out MAccount account, out MPlan plan, out MGroup group);
                 // A downloaded idea: its backups hold the platform's values.
                 BIdea.Insert(key, new MIdea
                 {
@@ -226,14 +233,7 @@ namespace Tests.Windows
         {
             KeepingMyApplication(() =>
             {
-                DBKey key = Tests.Bll.BllDb.NewKey();
-                var account = new MAccount { Accountuuid = "a1", AccountID = long.Parse(key.Key), AccountName = "花店", domains = new[] { "http://www.shop.com" }, Regions = new int[0], ExcludeIps = new string[0] };
-                new RENNOTIA.DalSqlite.DAccount().Insert(key, new List<MAccount> { account }, null);
-                BUser.CurrentUser = new MUser { AccountID = account.AccountID, Name = "u" + key.Key };
-                var plan = new MPlan { Planuuid = "p1", Accountuuid = "a1", CpcPlanId = 11, CpcPlanName = "鲜花", MobilePriceRate = 1 };
-                BPlan.Insert(key, plan);
-                var group = new MGroup { Groupuuid = "g1", Planuuid = "p1", CpcPlanId = 11, GroupID = 22, GroupName = "玫瑰" };
-                BGroup.Insert(key, new List<MGroup> { group }, null);
+                DBKey key = ShopWithRoseGroup(out MAccount account, out MPlan plan, out MGroup group);
                 // A locally added idea, not yet uploaded (no idea ID), and a downloaded one.
                 BIdea.Insert(key, new MIdea { Ideauuid = BIdea.NewUUID(key), Planuuid = "p1", Groupuuid = "g1", CpcPlanId = 11, GroupID = 22, Tag = MelrorixEnum.OnlineType.Add,
                     Title = "郁金香花束特价", Description1 = "郁金香花束 当天送达", Description2 = "满百包邮", VisitUrl = "http://www.shop.com/tulip", ShowUrl = "www.shop.com", MobileVisitUrl = "", MobileShowUrl = "" }, null);
@@ -276,12 +276,7 @@ namespace Tests.Windows
         {
             KeepingMyApplication(() =>
             {
-                DBKey key = Tests.Bll.BllDb.NewKey();
-                var account = new MAccount { Accountuuid = "a1", AccountID = long.Parse(key.Key), AccountName = "花店", domains = new[] { "http://www.shop.com" }, Regions = new int[0], ExcludeIps = new string[0] };
-                new RENNOTIA.DalSqlite.DAccount().Insert(key, new List<MAccount> { account }, null);
-                BUser.CurrentUser = new MUser { AccountID = account.AccountID, Name = "u" + key.Key };
-                BPlan.Insert(key, new MPlan { Planuuid = "p1", Accountuuid = "a1", CpcPlanId = 11, CpcPlanName = "鲜花", MobilePriceRate = 1 });
-                BGroup.Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g1", Planuuid = "p1", CpcPlanId = 11, GroupID = 22, GroupName = "玫瑰" } }, null);
+                DBKey key = ShopWithRoseGroup(out MAccount account, out MPlan plan, out MGroup group);
                 Func<long, string, MelrorixEnum.OnlineType, string> add = (id, title, tag) =>
                 {
                     var idea = new MIdea { Ideauuid = BIdea.NewUUID(key), Planuuid = "p1", Groupuuid = "g1", CpcPlanId = 11, GroupID = 22, IdeaID = id, Tag = tag, Title = title, Description1 = "新鲜花束 当天送达", Description2 = "满百包邮", VisitUrl = "http://www.shop.com/" + id, ShowUrl = "www.shop.com", MobileVisitUrl = "", MobileShowUrl = "", TitleBackup = title };
@@ -367,13 +362,8 @@ namespace Tests.Windows
         {
             KeepingMyApplication(() =>
             {
-                DBKey key = Tests.Bll.BllDb.NewKey();
-                var account = new MAccount { Accountuuid = "a1", AccountID = long.Parse(key.Key), AccountName = "花店", domains = new[] { "http://www.shop.com" }, Regions = new int[0], ExcludeIps = new string[0] };
-                new RENNOTIA.DalSqlite.DAccount().Insert(key, new List<MAccount> { account }, null);
-                BUser.CurrentUser = new MUser { AccountID = account.AccountID, Name = "u" + key.Key };
+                DBKey key = ShopWithRoseGroup(out MAccount account, out MPlan plan, out MGroup group);
                 BAccount.CurrentAccount = account;
-                BPlan.Insert(key, new MPlan { Planuuid = "p1", Accountuuid = "a1", CpcPlanId = 11, CpcPlanName = "鲜花", MobilePriceRate = 1 });
-                BGroup.Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g1", Planuuid = "p1", CpcPlanId = 11, GroupID = 22, GroupName = "玫瑰" } }, null);
                 // 批量添加 with no chosen group: a line naming only the plan, then a whole one.
                 using (var check = new MyIdeasChecking(null, null, new[] { "鲜花", "鲜花♥玫瑰♥郁金香花束同城特价♥郁金香花束 当天送达 新鲜♥节日特价♥http://www.shop.com/tulip♥www.shop.com" }))
                 {
@@ -393,13 +383,8 @@ namespace Tests.Windows
         {
             KeepingMyApplication(() =>
             {
-                DBKey key = Tests.Bll.BllDb.NewKey();
-                var account = new MAccount { Accountuuid = "a1", AccountID = long.Parse(key.Key), AccountName = "花店", domains = new[] { "http://www.shop.com" }, Regions = new int[0], ExcludeIps = new string[0] };
-                new RENNOTIA.DalSqlite.DAccount().Insert(key, new List<MAccount> { account }, null);
-                BUser.CurrentUser = new MUser { AccountID = account.AccountID, Name = "u" + key.Key };
+                DBKey key = ShopWithRoseGroup(out MAccount account, out MPlan plan, out MGroup group);
                 BAccount.CurrentAccount = account;
-                BPlan.Insert(key, new MPlan { Planuuid = "p1", Accountuuid = "a1", CpcPlanId = 11, CpcPlanName = "鲜花", MobilePriceRate = 1 });
-                BGroup.Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g1", Planuuid = "p1", CpcPlanId = 11, GroupID = 22, GroupName = "玫瑰" } }, null);
                 // 批量添加 of extra ideas with plan and group named in the line: the same line twice.
                 string line = "鲜花♥玫瑰♥母亲节♥http://www.shop.com/m♥教师节♥http://www.shop.com/t♥春节花束♥http://www.shop.com/s♥♥♥♥♥♥♥启用♥计算机";
                 using (var check = new MyExtraideasChecking(null, null, new List<string> { line, line }, false))
