@@ -28,6 +28,15 @@ namespace Tests.Dal
         }
 
         [Fact]
+        public void CloseReportsSuccessAndTheDatabaseOpensAgain()
+        {
+            DBKey key = DalDb.NewKey();
+            Assert.NotNull(ManagerConnection.GetSQLiteConnection(key));
+            Assert.True(ManagerConnection.Close(key));
+            Assert.Contains("Useruuid", DUpdateDB.GetTableColumns(key, "User"));
+        }
+
+        [Fact]
         public void TemplateInInstallFolderIsCopiedForItsType()
         {
             // The same path ManagerFile reads (backslashes stand under MONO_IOMAP=all).

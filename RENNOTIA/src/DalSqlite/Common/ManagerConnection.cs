@@ -192,10 +192,12 @@ namespace RENNOTIA.DalSqlite.Common
                     // stay locked after Close, and deleting it afterwards fails.
                     SQLiteConnection.ClearPool(conn);
                     conn.Close();
+                    // A disposed connection throws on State, so the state is read before Dispose.
+                    ConnectionState state = conn.State;
                     conn.Dispose();
-                    // This runs at most once. It reports true only when the connection ended in
-                    // the Closed state after Dispose.
-                    while (conn.State == ConnectionState.Closed)
+                    // This runs at most once. It reports true only when the connection was in the
+                    // Closed state when it was disposed.
+                    while (state == ConnectionState.Closed)
                     {
                         conn = null;
                         return true;
