@@ -277,7 +277,7 @@ namespace RENNOTIA.Common
                     for (int j = 0; j < dtSource.Columns.Count; j++)
                         row.CreateCell(j).SetCellValue(dtSource.Rows[i][j].ToString());
                 }
-                using (FileStream fs = new FileStream(fileName, FileMode.OpenOrCreate))
+                using (FileStream fs = new FileStream(fileName, FileMode.Create))
                 {
                     workbookHssf.Write(fs);
                     fs.Close();
@@ -321,7 +321,7 @@ namespace RENNOTIA.Common
                         newcell.SetCellValue(dtSource.Rows[i][j].ToString());
                     }
                 }
-                using (FileStream fs = new FileStream(fileName, FileMode.OpenOrCreate))
+                using (FileStream fs = new FileStream(fileName, FileMode.Create))
                 {
                     workbookXssf.Write(fs);
                     fs.Close();

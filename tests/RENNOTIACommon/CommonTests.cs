@@ -473,6 +473,37 @@ namespace Tests.Common
         }
 
         [Fact]
+        public void Excel_export_to_a_larger_existing_workbook_leaves_no_old_bytes()
+        {
+            var workbook = new XSSFWorkbook();
+            workbook.CreateSheet("计划").CreateRow(0).CreateCell(0).SetCellValue("名称");
+            var written = new MemoryStream();
+            workbook.Write(written);
+            string file = Path.Combine(dir, "stored.xlsx");
+            using (var zin = new ZipInputStream(new MemoryStream(written.ToArray())))
+            using (var zout = new ZipOutputStream(File.Create(file)))
+            {
+                zout.SetLevel(0);//不压缩保存的工作簿比程序写出的大
+                ZipEntry entry;
+                while ((entry = zin.GetNextEntry()) != null)
+                {
+                    zout.PutNextEntry(new ZipEntry(entry.Name));
+                    zin.CopyTo(zout);
+                }
+            }
+            var table = new DataTable("推广组");
+            table.Columns.Add("名称");
+            table.Rows.Add("组一");
+
+            new MyExcel().ExportExcelFile(table, file, MyExcelVersion.Excel07);
+
+            using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(file))
+            {
+                Assert.NotNull(zip.GetEntry("xl/worksheets/sheet2.xml"));
+            }
+        }
+
+        [Fact]
         public void Excel_read_of_a_non_workbook_fails_with_a_message()
         {
             string file = Path.Combine(dir, "x.xlsx");
