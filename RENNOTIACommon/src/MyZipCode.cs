@@ -29,7 +29,6 @@ namespace RENNOTIA.Common
 
                 if (!reg.Match(Zipedfiledname).Success)
                 {
-                    File.Delete(Zipedfiledname);
                     return "压缩文件的路径有误!";
                 }
 

@@ -504,6 +504,22 @@ namespace Tests.Common
         }
 
         [Fact]
+        public void MakeZipFile_rejects_a_relative_target_without_deleting_it()
+        {
+            string name = "common-tests-" + Guid.NewGuid().ToString("N") + ".zip";
+            File.WriteAllText(name, "kept");
+            try
+            {
+                Assert.Equal("压缩文件的路径有误!", MyZipCode.MakeZipFile(new string[0], name, 2, null, null));
+                Assert.True(File.Exists(name));
+            }
+            finally
+            {
+                File.Delete(name);
+            }
+        }
+
+        [Fact]
         public void Excel_read_of_a_non_workbook_fails_with_a_message()
         {
             string file = Path.Combine(dir, "x.xlsx");
