@@ -121,8 +121,7 @@ namespace RENNOTIA.Common
                 
                 return result;
             }
-            // A null or empty input returns 0 here, not defValue.
-            return 0;
+            return defValue;
         }
 
         #endregion
@@ -172,7 +171,7 @@ namespace RENNOTIA.Common
                     return result;  
                 }
             }
-            return 0;
+            return defValue;
         }
         #endregion
 

@@ -147,8 +147,9 @@ namespace Tests.Common
         [Theory]
         [InlineData("12", 12)]
         [InlineData("12.5", 5)]
-        [InlineData("", 0)]
-        public void MyToInt32_gives_default_for_bad_text_and_zero_for_empty(string value, int expected)
+        [InlineData("", 5)]
+        [InlineData(null, 5)]
+        public void MyToInt32_gives_default_for_bad_null_or_empty_text(string value, int expected)
         {
             Assert.Equal(expected, MyTools.MyToInt32(value, 5));
         }
