@@ -396,6 +396,23 @@ namespace Tests.Windows
             });
         }
 
+        [Fact]
+        public void IdsFromNamesLeaveZeroForARowWhosePlanOrGroupIsNotFound()
+        {
+            KeepingMyApplication(() =>
+            {
+                ShopWithRoseGroup(out MAccount account, out MPlan plan, out MGroup group);
+                var rows = new List<Melrorix.Windows.MyClass.MyCommonModel>
+                {
+                    new Melrorix.Windows.MyClass.MyCommonModel { PlanName = "鲜花", GroupName = "玫瑰" },
+                    new Melrorix.Windows.MyClass.MyCommonModel { PlanName = "鲜花", GroupName = "百合" },
+                    new Melrorix.Windows.MyClass.MyCommonModel { PlanName = "绿植", GroupName = "绿萝" }
+                };
+                Melrorix.Windows.MyClass.MyCommonModel.UpdateID(rows);
+                Assert.Equal(new long[] { 11, 22, 11, 0, 0, 0 }, rows.SelectMany(r => new[] { r.PlanID, r.GroupID }));
+            });
+        }
+
         /// <summary>The main form registers its parts in MyApplication: the other tests get theirs back.</summary>
         private static void KeepingMyApplication(Action test)
         {

@@ -55,8 +55,8 @@ namespace Melrorix.Windows.MyClass
             }
             Dictionary<string, List<MGroup>> groups = BGroup.GetGroupsByNames(aDbkey, new List<string>(groupNames).ToArray(), planIds.ToArray());
 
-            // tempPlan and tempGroup carry over between rows: a row whose names are not found
-            // keeps the IDs of the last row that matched, or zero if none has matched yet.
+            // tempPlan and tempGroup carry over between rows with the same names; a row whose
+            // plan or group name is not found gets zero for that ID.
             foreach (MyCommonModel info in list)
             {
                 // The plan before this row is kept so a plan change alone forces a new group
@@ -66,10 +66,7 @@ namespace Melrorix.Windows.MyClass
                 {
                     MPlan plan;
                     plans.TryGetValue(info.PlanName, out plan);
-                    if (plan != null)
-                    {
-                        tempPlan = plan;
-                    }                  
+                    tempPlan = plan ?? new MPlan();
                 }
 
                 if (info.PlanName != oldPlan.CpcPlanName || info.GroupName != tempGroup.GroupName)
@@ -83,10 +80,11 @@ namespace Melrorix.Windows.MyClass
                         // Group names can repeat across plans, so the group must belong to the
                         // current plan.
                         MGroup group = grps.Find(grp => grp.Planuuid == tempPlan.Planuuid);
-                        if (group != null)
-                        {
-                            tempGroup = group;
-                        }    
+                        tempGroup = group ?? new MGroup();
+                    }
+                    else
+                    {
+                        tempGroup = new MGroup();
                     }
                 }
 
