@@ -119,7 +119,11 @@ namespace Melrorix.Windows
         void _backWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
 
-            if (!IsUserCancel)
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            else if (!IsUserCancel)
             {
                 tabControlButton2.Text = "不可发布的更改("+FailedTotal.ToString()+")";
                 tabControlButton1.Text = "可发布的更改(" + passTotal.ToString() + ")";

@@ -413,6 +413,52 @@ namespace Tests.Windows
             });
         }
 
+        [Fact]
+        public void UploadCheckThatFailsShowsTheErrorAndDoesNotFinish()
+        {
+            KeepingMyApplication(() =>
+            {
+                DBKey key = ShopWithRoseGroup(out MAccount account, out MPlan plan, out MGroup group);
+                BAccount.CurrentAccount = account;
+                // A downloaded idea without a second description, edited here.
+                BIdea.Insert(key, new MIdea
+                {
+                    Ideauuid = BIdea.NewUUID(key), Planuuid = "p1", Groupuuid = "g1", CpcPlanId = 11, GroupID = 22, IdeaID = 901, Tag = MelrorixEnum.OnlineType.Update,
+                    Title = "玫瑰花本地速递", Description1 = "新鲜玫瑰 当天送达", VisitUrl = "http://www.shop.com/rose", ShowUrl = "www.shop.com", MobileVisitUrl = "", MobileShowUrl = "",
+                    TitleBackup = "玫瑰花同城速递", Description1Backup = "新鲜玫瑰 当天送达", VisitUrlBackup = "http://www.shop.com/rose", ShowUrlBackup = "www.shop.com", MobileVisitUrlBackup = "", MobileShowUrlBackup = ""
+                }, null);
+                bool finished = false, done = false;
+                int boxes = 0;
+                using (MyCheck check = new MyCheck(new List<MPlan> { plan }, account))
+                using (var press = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    check.OnCheckFinished += (s, e) => finished = true;
+                    check._backWorker.RunWorkerCompleted += (s, e) => done = true;
+                    press.Tick += (s, e) =>
+                    {
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != check && f.Modal).ToList())
+                        {
+                            boxes++;
+                            box.Close();
+                        }
+                    };
+                    press.Start();
+                    SynchronizationContext context = SynchronizationContext.Current;
+                    SynchronizationContext.SetSynchronizationContext(new FormContext(check));
+                    try
+                    {
+                        check.Show();
+                        DateTime end = DateTime.Now.AddSeconds(30);
+                        while (!done && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(20); }
+                    }
+                    finally { SynchronizationContext.SetSynchronizationContext(context); }
+                }
+                Assert.True(done);
+                Assert.False(finished);
+                Assert.Equal(1, boxes);
+            });
+        }
+
         /// <summary>The main form registers its parts in MyApplication: the other tests get theirs back.</summary>
         private static void KeepingMyApplication(Action test)
         {
