@@ -256,7 +256,7 @@ namespace Melrorix.Windows
             var extraidea = new MExtraidea();
             extraidea.Extraideauuid = BExtraidea.NewUUID(aDbkey);
             extraidea.PlanName = CpcPlanValidator.changeCpcPlanName(array[0]).Trim();
-            extraidea.GroupName = CpcGrpValidator.changeCpcGrpName(array[1]).Trim();
+            extraidea.GroupName = array.Length > 1 ? CpcGrpValidator.changeCpcGrpName(array[1]).Trim() : string.Empty;
             // With a null group the creative keeps only the names, so its group and plan IDs stay
             // unset until the new group is created.
             if (grp != null) //创建新推广组时，这里为null

@@ -414,6 +414,23 @@ namespace Tests.Windows
         }
 
         [Fact]
+        public void ExtraideaCheckFlagsALineWithOnlyThePlanAndChecksTheRest()
+        {
+            KeepingMyApplication(() =>
+            {
+                DBKey key = ShopWithRoseGroup(out MAccount account, out MPlan plan, out MGroup group);
+                BAccount.CurrentAccount = account;
+                string line = "鲜花♥玫瑰♥母亲节♥http://www.shop.com/m♥教师节♥http://www.shop.com/t♥春节花束♥http://www.shop.com/s♥♥♥♥♥♥♥启用♥计算机";
+                using (var check = new MyExtraideasChecking(null, null, new List<string> { "鲜花", line }, false))
+                {
+                    typeof(MyExtraideasChecking).GetMethod("backgroundWorker_DoWork", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(check, new object[] { null, null });
+                    Assert.Single(Field<List<MExtraidea>>(check, "extraideaAddList"));
+                    Assert.Equal("缺少投放设备", Field<List<Melrorix.Windows.MyClass.MyExtraideaModel>>(check, "errorList").Single().Reason);
+                }
+            });
+        }
+
+        [Fact]
         public void UploadCheckThatFailsShowsTheErrorAndDoesNotFinish()
         {
             KeepingMyApplication(() =>
