@@ -572,8 +572,8 @@ namespace Melrorix.Windows
         group.MaxPrice = 0;
         group.Pause = false;
         group.Status = RENNOTIA.Model.MelrorixEnum.StatusAll.None;
-        // New groups are stored with a name-exists local state instead of Ok.
-        group.LocalState = RENNOTIA.Model.MelrorixEnum.ErrorCode.GroupNameRepeat;
+        // New groups are stored as Ok: the check lists only names not yet under their plan.
+        group.LocalState = RENNOTIA.Model.MelrorixEnum.ErrorCode.Succeed;
         group.Tag = RENNOTIA.Model.MelrorixEnum.OnlineType.Add;
         group.CreateTime = DateTime.Now;
         group.UpdateTime = DateTime.Now;

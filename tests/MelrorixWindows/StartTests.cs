@@ -414,6 +414,42 @@ namespace Tests.Windows
         }
 
         [Fact]
+        public void IdeaBatchAddStoresTheGroupItCreatesAsOk()
+        {
+            KeepingMyApplication(() =>
+            {
+                DBKey key = ShopWithRoseGroup(out MAccount account, out MPlan plan, out MGroup group);
+                using (MyMainForm mainForm = new MyMainForm())
+                {
+                    mainForm.Show();
+                    BAccount.CurrentAccount = account;
+                    SynchronizationContext context = SynchronizationContext.Current;
+                    SynchronizationContext.SetSynchronizationContext(new FormContext(mainForm));
+                    try
+                    {
+                        // 批量添加 with no chosen group: an idea for the new group 百合 of plan 鲜花.
+                        using (MyIdeaAdds adds = new MyIdeaAdds())
+                        using (MyIdeasChecking check = new MyIdeasChecking(null, null, new[] { "鲜花♥百合♥百合花束同城特价♥百合花束 当天送达 新鲜♥节日特价♥http://www.shop.com/lily♥www.shop.com" }))
+                        {
+                            Assert.Equal(DialogResult.OK, check.ShowDialog());
+                            var page = Field<Melrorix.Windows.MyControl.MyIdeaAdds2>(adds, "myIdeaAddsNew2");
+                            page.Ideas_Add_List = check.Ideas_Add_List;
+                            page.NewGroup_List = check.NewGroup_List;
+                            typeof(MyIdeaAdds).GetMethod("EventUpdateOrAdd", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(adds, null);
+                        }
+                    }
+                    finally
+                    {
+                        SynchronizationContext.SetSynchronizationContext(context);
+                    }
+                }
+                MGroup lily = BGroup.GetGroupByPlanuuid(key, "p1").Single(g => g.GroupName == "百合");
+                Assert.Equal(MelrorixEnum.ErrorCode.Succeed, lily.LocalState);
+                Assert.Single(BIdea.GetIdeaByGroupuuid(key, lily.Groupuuid));
+            });
+        }
+
+        [Fact]
         public void ExtraideaCheckFlagsALineWithOnlyThePlanAndChecksTheRest()
         {
             KeepingMyApplication(() =>
