@@ -407,13 +407,15 @@ namespace Melrorix.Windows
         //键盘,鼠标选择事件
         private void myDgv_NegativeWords_SelectionChanged(object sender, EventArgs e)
         {
-            // Each selected row's tick is inverted, not simply set: unticked rows are ticked and
-            // queued, ticked rows are unticked and removed from the queue.
+            // The tick of the selected row just clicked or moved to is inverted, not simply set:
+            // unticked it is ticked and queued, ticked it is unticked and removed from the queue.
+            // Rows already in a selection that ctrl or shift extends keep theirs.
             int selectedCount = myDGV_Negative.SelectedRows.Count;
             if (selectedCount > 0)
             {
                 for (int i = 0; i < selectedCount; i++)
                 {
+                    if (myDGV_Negative.SelectedRows[i] != myDGV_Negative.CurrentRow) continue;
                     DataGridViewCheckBoxCell checkCell = (DataGridViewCheckBoxCell)myDGV_Negative.SelectedRows[i].Cells["C_Select"];
                     bool selected = Convert.ToBoolean(checkCell.EditedFormattedValue);
                     string PlanUuid = myDGV_Negative.SelectedRows[i].Cells["C_Planuuid"].Value.ToString();
@@ -452,7 +454,7 @@ namespace Melrorix.Windows
 
         private void myDgv_NegativeWords_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            // A double-click runs the same inversion over the selected rows.
+            // A double-click runs the same inversion on the row clicked.
             myDgv_NegativeWords_SelectionChanged(sender, e);
         }
         #endregion

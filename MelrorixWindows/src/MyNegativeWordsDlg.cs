@@ -1390,6 +1390,7 @@ namespace Melrorix.Windows
             {
                 for (int i = 0; i < rowcount; i++)
                 {
+                    if (myDGV_Negative.SelectedRows[i] != myDGV_Negative.CurrentRow) continue;
                     DataGridViewCheckBoxCell chk = myDGV_Negative.SelectedRows[i].Cells["C_Select"] as DataGridViewCheckBoxCell;
                     bool check = Convert.ToBoolean(chk.EditedFormattedValue);
                     string Planuuid = myDGV_Negative.SelectedRows[i].Cells["C_Planuuid"].Value.ToString();
