@@ -149,5 +149,27 @@ namespace Tests.APIMelrorix
             Assert.Equal("demo", users.Single().Name);
             Assert.Equal("示例花店", users[0].Company);
         }
+
+        [Fact]
+        public void AdminAccountListingIsSignedInAsTheAdmin()
+        {
+            var admin = new MyAuthHeader { AgentName = "admin", Password = "adminpass", MyRole = MyRole.AdminCS, LoginTime = DateTime.Now };
+            int total, size, no; bool totalSet, sizeSet, noSet;
+            var accounts = new ServiceAdmin().GetAccountTypeByAdmin(admin, new RENNOTIA.API.Melrorix.AdminService.PageType { pageSize = 50, pageSizeSpecified = true },
+                out total, out totalSet, out size, out sizeSet, out no, out noSet);
+            Assert.Contains(accounts, a => a.username == "demo");
+            Assert.Equal(accounts.Length, total);
+        }
+
+        [Fact]
+        public void AgentAccountListingIsSignedInAsTheAgent()
+        {
+            var agent = new MyAuthHeader { AgentName = "agent1", Password = "agentpass", MyRole = MyRole.Agent, LoginTime = DateTime.Now };
+            int total, size, no; bool totalSet, sizeSet, noSet;
+            var accounts = ServiceAdmin.GetAccountTypeByAgent(agent, new RENNOTIA.API.Melrorix.AdminService.PageType { pageSize = 50, pageSizeSpecified = true },
+                out total, out totalSet, out size, out sizeSet, out no, out noSet);
+            Assert.Equal("demo", accounts.Single().username);
+            Assert.Equal(1, total);
+        }
     }
 }

@@ -92,6 +92,7 @@ namespace RENNOTIA.API.Melrorix.Servers
         /// <summary>
         /// 管理账户调用
         /// </summary>
+        /// <param name="aMyAuthHeader"></param>
         /// <param name="pType"></param>
         /// <param name="totalCount">取出数量</param>
         /// <param name="totalCountSpecified"></param>
@@ -100,12 +101,11 @@ namespace RENNOTIA.API.Melrorix.Servers
         /// <param name="pageNo">页码号，取出分页数量</param>
         /// <param name="pageNoSpecified"></param>
         /// <returns></returns>
-        public AccountType[] GetAccountTypeByAdmin(AdminService.PageType pType, out int totalCount
+        public AccountType[] GetAccountTypeByAdmin(MyAuthHeader aMyAuthHeader, AdminService.PageType pType, out int totalCount
             , out bool totalCountSpecified, out int pageSize, out bool pageSizeSpecified, out int pageNo, out bool pageNoSpecified)
         {
-            // This proxy is made without an auth header, so the call goes out with no credentials
-            // attached.
-            AdminService.AdminService aService = new AdminService.AdminService();
+            // The proxy carries the caller's auth header, as in GetUserInfo.
+            AdminService.AdminService aService = GetAdminService(aMyAuthHeader);
             return aService.getAccountsByAdmin(pType, out totalCount, out totalCountSpecified, out pageSize, out pageSizeSpecified, out pageNo,
                 out pageNoSpecified);
         }
@@ -113,6 +113,7 @@ namespace RENNOTIA.API.Melrorix.Servers
         /// <summary>
         /// 代理商账户调用
         /// </summary>
+        /// <param name="aMyAuthHeader"></param>
         /// <param name="pType"></param>
         /// <param name="totalCount">取出数量</param>
         /// <param name="totalCountSpecified"></param>
@@ -121,12 +122,12 @@ namespace RENNOTIA.API.Melrorix.Servers
         /// <param name="pageNo">页码号，取出分页数量</param>
         /// <param name="pageNoSpecified"></param>
         /// <returns></returns>
-        public static AccountType[] GetAccountTypeByAgent(AdminService.PageType pType, out int totalCount
+        public static AccountType[] GetAccountTypeByAgent(MyAuthHeader aMyAuthHeader, AdminService.PageType pType, out int totalCount
             , out bool totalCountSpecified, out int pageSize, out bool pageSizeSpecified, out int pageNo, out bool pageNoSpecified)
         {
-            // Static and unauthenticated, like the admin variant; paging values come back through
-            // the out parameters.
-            AdminService.AdminService aService = new AdminService.AdminService();
+            // Static, and authenticated with the caller's auth header like the admin variant;
+            // paging values come back through the out parameters.
+            AdminService.AdminService aService = new ServiceAdmin().GetAdminService(aMyAuthHeader);
             return aService.getAccountsByAgent(pType, out totalCount, out totalCountSpecified, out pageSize, out pageSizeSpecified, out pageNo,
                 out pageNoSpecified);
         }
