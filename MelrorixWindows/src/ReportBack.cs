@@ -433,7 +433,9 @@ namespace Melrorix.Windows
             }
             else
             {
-                AddMessage(aReportType, "保存报告失败");
+                // As the other failed steps: DownReport shows the message and this report type
+                // does not count as done, so nothing is exported or updated without it.
+                throw new MyException(2025001, "保存报告失败");
             }
         }
 

@@ -119,15 +119,24 @@ namespace RENNOTIA.Bll
 
 		public static bool InsertBoolean(DBKey key, List<MReportDay> list, AsyncCallback InsertAsyncCallbackEvent)
 		{
+			// The insert reports a failed row only through its callback, so it is listened to here.
+			bool failed = false;
 			try
 			{
-				Setting.iReportDay.Insert(key, list, InsertAsyncCallbackEvent);
+				Setting.iReportDay.Insert(key, list, delegate(IAsyncResult result)
+				{
+					failed = ((MyAsyncCallbackModel)result.AsyncState).State == MyAsyncCallbackModel.StateType.Failure;
+					if (InsertAsyncCallbackEvent != null)
+					{
+						InsertAsyncCallbackEvent(result);
+					}
+				});
 			}
 			catch
 			{
 				return false;
 			}
-			return true;
+			return !failed;
 		}
 
 		public static void Update(DBKey key, MReportDay model, AsyncCallback UpdateAsyncCallbackEvnet)

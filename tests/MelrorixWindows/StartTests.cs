@@ -512,6 +512,25 @@ namespace Tests.Windows
             });
         }
 
+        [Fact]
+        public void AReportWhoseRowsCannotBeSavedEndsTheOfflineReportWithTheFailure()
+        {
+            KeepingMyApplication(() =>
+            {
+                DBKey key = Tests.Bll.BllDb.NewKey();
+                // The account's database has lost its report table: saving the report rows fails.
+                ManagerSqlite.ExecuteNonQuery(key, "ALTER TABLE [ReportDay] RENAME TO [ReportDayAside]");
+                var demo = new MUser { AccountID = long.Parse(key.Key), Name = "demo", Password = "demo123", Role = MelrorixEnum.MyRole.User, LoginTime = DateTime.Now };
+                using (var report = new ReportBack(demo, ReportBack.Operate.OutLine, new DateTime(2024, 3, 1), new DateTime(2024, 3, 2), null, null))
+                {
+                    typeof(ReportBack).GetField("aDbkey", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(report, key);
+                    report.DownReport(MelrorixEnum.ReportType.Account);
+                    Assert.Equal("保存报告失败", report.OutLineErrorMessage);
+                    Assert.Equal(DialogResult.No, report.DialogResult);
+                }
+            });
+        }
+
         /// <summary>The main form registers its parts in MyApplication: the other tests get theirs back.</summary>
         private static void KeepingMyApplication(Action test)
         {
