@@ -1162,7 +1162,7 @@ namespace RENNOTIA.Bll
 
         /// <summary>
         /// Updates the price of existing groups from spreadsheet rows. Any rejected row makes the
-        /// whole result read "导入失败". Only groups whose tag ends up as Update are written.
+        /// whole result read "导入失败". Only groups whose tag ends up as Add or Update are written.
         /// </summary>
         public static List<ModelImpGroupDTO> ModifyGroupFromExcel(DBKey key, List<ModelImpGroupDTO> liGroups, ref ImportResultDTO imp, AsyncCallback Import_Callback)
         {
@@ -1247,9 +1247,9 @@ namespace RENNOTIA.Bll
                     group.Tag = GroupValue.ValidateTag(group);
                 }
 
-                // Groups tagged Add, or whose tag did not become Update, are neither saved here
-                // nor marked ImportResult true.
-                if (group.Tag == MelrorixEnum.OnlineType.Update)
+                // Groups tagged Add or Update are saved and marked ImportResult true; groups whose
+                // tag did not become Update are not saved here.
+                if (group.Tag == MelrorixEnum.OnlineType.Update || group.Tag == MelrorixEnum.OnlineType.Add)
                 {
                     liGrp.Add(group);
                     groupImp.ImportResult = true;

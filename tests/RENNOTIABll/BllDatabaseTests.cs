@@ -60,6 +60,17 @@ namespace Tests.Bll
         }
 
         [Fact]
+        public void ImportedPriceIsSavedOnAGroupNotYetUploaded()
+        {
+            MGroup group = AddGroup(AddPlan("春季"), "鞋", 1);
+            group.Tag = OnlineType.Add;
+            BGroup.Update(key, group, null);
+            var imp = new ImportResultDTO { AccountID = key.Key };
+            BGroup.ModifyGroupFromExcel(key, new List<ModelImpGroupDTO> { new ModelImpGroupDTO { PlanName = "春季", GroupName = "鞋", GroupPrice = "2.5" } }, ref imp, null);
+            Assert.Equal(2.5, BGroup.GetGroupByID(key, group.Groupuuid).MaxPrice);
+        }
+
+        [Fact]
         public void PlanIsAddedFoundAndDeleted()
         {
             MPlan plan = AddPlan("夏季");
