@@ -528,9 +528,10 @@ namespace RENNOTIA.Bll
             {
                 foreach (MIdea oldIdea in aLsit)
                 {
-                    // Ideas are matched by numeric ids here, not by uuids as for keywords, so
-                    // ideas with a zero id in both may be skipped.
-                    if (!aGroupID.Equals(oldIdea.GroupID) || !aPlanID.Equals(oldIdea.CpcPlanId))
+                    // Ideas are matched by numeric ids here, not by uuids as for keywords; a zero
+                    // target plan or group id forces the move, as for extra ideas, since zero means
+                    // the target is not yet synced.
+                    if (!aGroupID.Equals(oldIdea.GroupID) || !aPlanID.Equals(oldIdea.CpcPlanId) || aGroupID == 0 || aPlanID == 0)
                     {
                         needValidate = true;
                         MIdea newIdea = IdeaValue.Clone(oldIdea);

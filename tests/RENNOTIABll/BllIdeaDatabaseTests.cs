@@ -278,6 +278,36 @@ namespace Tests.Bll
             }
         }
 
+        /// <summary>As a new group's 剪切 and 粘贴 into a new plan: its new idea goes with it.</summary>
+        [Fact]
+        public void CutNewGroupTakesItsNewIdeaToTheNewPlan()
+        {
+            var from = new MPlan { Planuuid = BPlan.NewUUID(key), Accountuuid = "a1", CpcPlanName = "r", Budget = 100, MobilePriceRate = 1, Tag = OnlineType.Add };
+            var to = new MPlan { Planuuid = BPlan.NewUUID(key), Accountuuid = "a1", CpcPlanName = "s", Budget = 100, MobilePriceRate = 1, Tag = OnlineType.Add };
+            BPlan.Insert(key, from);
+            BPlan.Insert(key, to);
+            var source = new MGroup { Groupuuid = BGroup.NewUUID(key), Planuuid = from.Planuuid, GroupName = "n", GroupNameBackup = "n", MaxPrice = 1, MaxPriceBackup = 1, Tag = OnlineType.Add };
+            BGroup.Insert(key, source, null);
+            MIdea idea = AddIdea("www.shop.com", OnlineType.Add);
+            idea.Planuuid = from.Planuuid;
+            idea.Groupuuid = source.Groupuuid;
+            idea.CpcPlanId = 0;
+            idea.GroupID = 0;
+            BIdea.Update(key, idea, null);
+            MAccount current = BAccount.CurrentAccount;
+            BAccount.CurrentAccount = new MAccount { Accountuuid = "a1", AccountID = long.Parse(key.Key), domains = Domains };
+            try
+            {
+                var moved = new List<MGroup>();
+                BCommon.GroupCut(key, key, new List<MGroup> { BGroup.GetGroupByID(key, source.Groupuuid) }, moved, to.CpcPlanId, to.Planuuid);
+                Assert.Equal("Fresh flowers", BIdea.GetIdeaByGroupuuid(key, moved.Single().Groupuuid).Single().Title);
+            }
+            finally
+            {
+                BAccount.CurrentAccount = current;
+            }
+        }
+
         /// <summary>As the tab's delete and restore: DataValidation recounts only the device types it is given.</summary>
         [Fact]
         public void RevalidationClearsTheRemainingExtraideaOfEachDeviceTypeGiven()
