@@ -921,15 +921,19 @@ namespace RENNOTIA.Bll
                             case SearchSign.Greater:
                                 double start;
                                 // Only the first value is used for a lower bound; a value that
-                                // does not parse leaves a dangling "And"/"Or" already appended at
-                                // 832.
+                                // does not parse adds no clause and takes back the connector
+                                // written above.
                                 if (double.TryParse(parameter.listValue[0].ToString(), out start))
                                     conditionSql += " " + parameter.Name + ">=" + start;
+                                else
+                                    conditionSql = conditionSql.Remove(conditionSql.Length - andOr.Length - 1);
                                 break;
                             case SearchSign.Lesser:
                                 double end;
                                 if (double.TryParse(parameter.listValue[0].ToString(), out end))
                                     conditionSql += " " + parameter.Name + "<=" + end;
+                                else
+                                    conditionSql = conditionSql.Remove(conditionSql.Length - andOr.Length - 1);
                                 break;
                             default:
                                 break;
@@ -1006,13 +1010,19 @@ namespace RENNOTIA.Bll
                                                 break;
                                             case SearchSign.Greater:
                                                 double start;
+                                                // A bound that does not parse is written as the
+                                                // neutral clause 1=1, so the And around it stays valid.
                                                 if (double.TryParse(elem.LstJoinValue[0].ToString(), out start))
                                                     joinSql += " " + elem.JoinName + ">=" + start;
+                                                else
+                                                    joinSql += " 1=1";
                                                 break;
                                             case SearchSign.Lesser:
                                                 double end;
                                                 if (double.TryParse(elem.LstJoinValue[0].ToString(), out end))
                                                     joinSql += " " + elem.JoinName + "<=" + end;
+                                                else
+                                                    joinSql += " 1=1";
                                                 break;
                                             default:
                                                 break;

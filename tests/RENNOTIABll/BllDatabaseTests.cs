@@ -71,6 +71,20 @@ namespace Tests.Bll
         }
 
         [Fact]
+        public void KeywordSearchWithANonNumericLowerPriceKeepsTheOtherConditions()
+        {
+            MGroup group = AddGroup(AddPlan("p"), "g", 1);
+            AddKeyword(group, "shoes", 1);
+            AddKeyword(group, "hats", 1);
+            string where = BCommon.GetSqlWhere(new List<BCommon.ConnectParameterType>
+            {
+                new BCommon.ConnectParameterType { Connect = ConnectionSign.And, Name = "Cpc", Condition = SearchSign.Like, listValue = new List<object> { "shoe" } },
+                new BCommon.ConnectParameterType { Connect = ConnectionSign.And, Name = "Price", Condition = SearchSign.Greater, listValue = new List<object> { "abc" } }
+            });
+            Assert.Equal(new[] { "shoes" }, BCommon.GetKeywordQuery(key, "select * from Keyword where 1=1" + where).Select(k => k.Cpc));
+        }
+
+        [Fact]
         public void PlanIsAddedFoundAndDeleted()
         {
             MPlan plan = AddPlan("夏季");
