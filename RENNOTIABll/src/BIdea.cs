@@ -712,7 +712,7 @@ namespace RENNOTIA.Bll
                 {
                     item.MobileShowUrlTag = ColumnState.Changed;
                 }
-                item.IsEnabled_MobileVisitUrl = true;
+                item.IsEnabled_MobileShowUrl = true;
                 if (item.Tag!= OnlineType.Add
                    && item.Description1Tag == ColumnState.UnChanged
                    && item.Description2Tag == ColumnState.UnChanged
