@@ -886,7 +886,7 @@ namespace RENNOTIA.Bll
                 // listPlan[0] is only reached after the plan check above. For a name already in
                 // allPlannames, it relies on the fresh lookup returning a plan again.
                 listGroup = BGroup.GetGroupsByName(key, new string[] { item.GroupName }, listPlan[0].Planuuid);
-                if (!allGroupnames.Contains(item.GroupName))
+                if (!allGroupnames.Contains(listPlan[0].Planuuid + "|" + item.GroupName))
                 {
                     if (listGroup == null || listGroup.Count < 1)
                     {
@@ -898,7 +898,7 @@ namespace RENNOTIA.Bll
                     }
                     else
                     {
-                        allGroupnames.Add(item.GroupName);
+                        allGroupnames.Add(listPlan[0].Planuuid + "|" + item.GroupName);
                     }
                 }
 

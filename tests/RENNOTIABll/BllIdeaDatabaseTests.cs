@@ -194,6 +194,24 @@ namespace Tests.Bll
             Assert.Equal(OnlineType.Update, stored.Tag);
         }
 
+        [Fact]
+        public void ImportedIdeaUnderAPlanWithoutTheGroupIsReportedFailed()
+        {
+            // As 新增物料's idea sheet: the group g is under the first plan only.
+            new RENNOTIA.DalSqlite.DAccount().Insert(key, new List<MAccount> { new MAccount { Accountuuid = "a1", AccountID = long.Parse(key.Key), domains = Domains, Regions = new int[0], ExcludeIps = new string[0] } }, null);
+            BPlan.Insert(key, new MPlan { Planuuid = BPlan.NewUUID(key), Accountuuid = "a1", CpcPlanId = 12, CpcPlanName = "p2", Budget = 100, MobilePriceRate = 1 });
+            var rows = new[] { "p", "p2" }.Select(plan => new ModelImpIdeaDTO { PlanName = plan, GroupName = "g", IdeaTitle = "Fresh flowers", IdeaDescp1 = "Delivered in one hour", IdeaDescp2 = "Order online",
+                NavigateUrl = "http://www.shop.com/roses", DisplayUrl = "http://www.shop.com", MobileNavigateUrl = "", MobileDisplayUrl = "", FailedReason = "", ImportResult = true }).ToList();
+            var result = new ImportResultDTO();
+
+            BIdea.ImportIdeaFromExcel(key, rows, ref result, null);
+
+            Assert.Single(BIdea.GetIdeaByGroupuuid(key, group.Groupuuid));
+            Assert.Equal(new[] { true, false }, rows.Select(r => r.ImportResult));
+            Assert.Equal("推广组不存在", rows[1].FailedReason);
+            Assert.Equal("导入失败", result.OpResult);
+        }
+
         /// <summary>As MyExtraideaAdd.Add: five sublinks (the unnamed ones empty), one picture slot, backups equal the values.</summary>
         private MExtraidea AddExtraidea(OnlineType tag, params string[] names)
         {
