@@ -170,7 +170,8 @@ namespace RENNOTIA.Bll
             return uuidList;
         }
         /// <summary>
-        /// Loads only ideas whose Tag is not zero, with the backup columns needed by Restore.
+        /// Loads only ideas whose Tag is not zero, with the columns and their backups that Restore
+        /// compares.
         /// </summary>
         public static List<MIdea> GetListRestoreByIndex(DBKey key, string[] indexs)
         {
@@ -190,13 +191,21 @@ namespace RENNOTIA.Bll
                                                                                                    EIdea.Planuuid,
                                                                                                    EIdea.Tag,
                                                                                                    EIdea.Groupuuid,
+                                                                                                   EIdea.Title,
                                                                                                    EIdea.TitleBackup,
+                                                                                                   EIdea.Description1,
                                                                                                    EIdea.Description1Backup,
+                                                                                                   EIdea.Description2,
                                                                                                    EIdea.Description2Backup,
+                                                                                                   EIdea.Pause,
                                                                                                    EIdea.PauseBackup,
+                                                                                                   EIdea.ShowUrl,
                                                                                                    EIdea.ShowUrlBackup,
+                                                                                                   EIdea.VisitUrl,
                                                                                                    EIdea.VisitUrlBackup,
+                                                                                                   EIdea.MobileShowUrl,
                                                                                                    EIdea.MobileShowUrlBackup,
+                                                                                                   EIdea.MobileVisitUrl,
                                                                                                    EIdea.MobileVisitUrlBackup,
                                                                                                    EIdea.TagBackup,
                                                                                                    EIdea.RepeatTag});

@@ -176,6 +176,23 @@ namespace Tests.Bll
         }
 
         [Fact]
+        public void PausedAndRetitledIdeaIsRestoredFromItsRestoreList()
+        {
+            MIdea idea = AddIdea("http://www.shop.com", OnlineType.Default);
+            int repeatTag = idea.RepeatTag;
+            EditIdea(idea, i => { i.Title = "Roses for mothers day"; i.TitleTag = ColumnState.Changed; i.Pause = true; i.PauseTag = ColumnState.Changed; });
+
+            BIdea.Restore(key, BIdea.GetListRestoreByIndex(key, new[] { idea.Ideauuid }), null);
+
+            MIdea restored = Idea(idea.Ideauuid);
+            Assert.Equal("Fresh flowers", restored.Title);
+            Assert.False(restored.Pause);
+            Assert.Equal(ColumnState.UnChanged, restored.PauseTag);
+            Assert.Equal(repeatTag, restored.RepeatTag);
+            Assert.Equal(OnlineType.Default, restored.Tag);
+        }
+
+        [Fact]
         public void ImportedFirstDescriptionOfAPausedIdeaStaysMarkedForUpload()
         {
             MIdea idea = AddIdea("http://www.shop.com", OnlineType.Default);
