@@ -980,9 +980,9 @@ namespace RENNOTIA.Bll
 
         /// <summary>
         /// Applies spreadsheet edits to existing ideas, found by IdeaId, or by exact content when
-        /// IdeaId is "0". Only ideas whose Tag ends up as OnlineManual are written. The result for
-        /// each row goes onto its DTO, and OpResult reports failure if any row failed. A null list
-        /// returns null and reports failure.
+        /// IdeaId is "0". Only ideas whose Tag ends up as OnlineManual, or that are put back to their
+        /// downloaded text, are written. The result for each row goes onto its DTO, and OpResult
+        /// reports failure if any row failed. A null list returns null and reports failure.
         /// </summary>
         public static List<RENNOTIA.Model.ModelImpIdeaDTO> ModifyIdeaFromExcel(DBKey key, List<RENNOTIA.Model.ModelImpIdeaDTO> liIdeas, ref ImportResultDTO imp, AsyncCallback Import_Callback)
         {
@@ -1097,13 +1097,16 @@ namespace RENNOTIA.Bll
                 modelToUpdateIdea.LocalState = ModelService.IdeaValue.Validate(modelToUpdateIdea, null);
                 // Drafts stay drafts. For other ideas the tag is recomputed from the edited
                 // values.
+                OnlineType storedTag = modelToUpdateIdea.Tag;
                 if (OnlineType.Add != modelToUpdateIdea.Tag)
                 {
                     modelToUpdateIdea.Tag = RENNOTIA.Bll.ModelService.IdeaValue.ValidateTag(modelToUpdateIdea);
                 }
-                // Rows whose tag is not OnlineManual are neither saved nor marked as successful.
-                // They keep the initial ImportResult that the DTO conversion set.
-                if (modelToUpdateIdea.Tag == OnlineType.Update)
+                // Rows whose tag is OnlineManual are saved, and so are rows that put a locally
+                // edited idea back to its downloaded text while its pause is as downloaded (the
+                // recomputed tag does not compare the pause). Other rows are not saved and keep the
+                // initial ImportResult that the DTO conversion set.
+                if (modelToUpdateIdea.Tag == OnlineType.Update || storedTag == OnlineType.Update && modelToUpdateIdea.Pause == modelToUpdateIdea.PauseBackup)
                 {
                     listUpdateIdeas.Add(modelToUpdateIdea);
                     if (BIdea.bindingDataKey.ContainsKey(modelToUpdateIdea.Ideauuid.ToString()))

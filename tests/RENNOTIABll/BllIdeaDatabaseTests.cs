@@ -229,6 +229,33 @@ namespace Tests.Bll
             Assert.Equal("导入失败", result.OpResult);
         }
 
+        [Fact]
+        public void ImportedRowPuttingBackAnEditedTitleRestoresIt()
+        {
+            MIdea idea = AddIdea("http://www.shop.com", OnlineType.Default);
+            EditIdea(idea, i => { i.Title = "Roses for mothers day"; i.TitleTag = ColumnState.Changed; });
+            MAccount account = BAccount.CurrentAccount;
+            BAccount.CurrentAccount = new MAccount { domains = Domains };
+            // As 修改物料's idea sheet exported before the edit: the row holds the downloaded title.
+            var row = new ModelImpIdeaDTO { IdeaId = idea.IdeaID.ToString(), PlanName = "p", GroupName = "g", IdeaTitle = "Fresh flowers", IdeaDescp1 = "Delivered in one hour", IdeaDescp2 = "Order online",
+                NavigateUrl = "http://www.shop.com/roses", DisplayUrl = "http://www.shop.com", MobileNavigateUrl = "", MobileDisplayUrl = "", FailedReason = "", ImportResult = true };
+            var result = new ImportResultDTO();
+            try
+            {
+                BIdea.ModifyIdeaFromExcel(key, new List<ModelImpIdeaDTO> { row }, ref result, null);
+            }
+            finally
+            {
+                BAccount.CurrentAccount = account;
+            }
+
+            Assert.True(row.ImportResult);
+            MIdea stored = Idea(idea.Ideauuid);
+            Assert.Equal("Fresh flowers", stored.Title);
+            Assert.Equal(ColumnState.UnChanged, stored.TitleTag);
+            Assert.Equal(OnlineType.Default, stored.Tag);
+        }
+
         /// <summary>As MyExtraideaAdd.Add: five sublinks (the unnamed ones empty), one picture slot, backups equal the values.</summary>
         private MExtraidea AddExtraidea(OnlineType tag, params string[] names)
         {
