@@ -2216,13 +2216,16 @@ namespace RENNOTIA.Bll
                 m.MobileVisitUrl = string.IsNullOrEmpty(keyImp.MobileNavigateUrl) ? m.MobileVisitUrl : keyImp.MobileNavigateUrl.Equals("删除") ? "" : keyImp.MobileNavigateUrl;
                 m.LocalState = ModelService.KeywordValue.Validate(m, null);
                 // Added rows keep Added. Others get their Tag recomputed from the change.
+                MelrorixEnum.OnlineType storedTag = m.Tag;
                 if (MelrorixEnum.OnlineType.Add != m.Tag)
                 {
                     m.Tag = ModelService.KeywordValue.ValidateTag(m);
                 }
-                // Only rows that come out Updated are written. They are evicted from
-                // bindingDataKey so that the price lookups read fresh data.
-                if (m.Tag == MelrorixEnum.OnlineType.Update)
+                // Only rows that come out Updated, or that put a locally edited keyword back to its
+                // downloaded values while its pause is as downloaded (the recomputed tag does not
+                // compare the pause), are written. They are evicted from bindingDataKey so that the
+                // price lookups read fresh data.
+                if (m.Tag == MelrorixEnum.OnlineType.Update || storedTag == MelrorixEnum.OnlineType.Update && m.Pause == m.PauseBackup)
                 {
                     door.Add(m);
                     if (bindingDataKey.ContainsKey(m.KeyWorduuid))

@@ -140,6 +140,30 @@ namespace Tests.Windows
         }
 
         [Fact]
+        public void UpdateSheetRowPuttingBackAnEditedKeywordPriceRestoresIt()
+        {
+            var plan = new MPlan { Planuuid = BPlan.NewUUID(key), Accountuuid = "a1", CpcPlanName = "春季", Budget = 100, MobilePriceRate = 1 };
+            BPlan.Insert(key, plan);
+            var group = new MGroup { Groupuuid = BGroup.NewUUID(key), Planuuid = plan.Planuuid, GroupName = "鞋", GroupNameBackup = "鞋", MaxPrice = 1, MaxPriceBackup = 1 };
+            BGroup.Insert(key, group, null);
+            var keyword = new MKeyWord { KeyWorduuid = BKeyWord.NewUUID(key), Planuuid = plan.Planuuid, Groupuuid = group.Groupuuid, Cpc = "跑鞋", Price = 2, PriceBackup = 2 };
+            BKeyWord.Insert(key, keyword, null);
+            keyword.Price = 5;
+            keyword.PriceTag = ColumnState.Changed;
+            keyword.Tag = OnlineType.Update;
+            BKeyWord.Update(key, keyword, null);
+            // As 修改物料's keyword sheet exported before the edit: the row holds the downloaded price.
+            var row = new ModelImpKeywordDTO { PlanName = "春季", GroupName = "鞋", Keyword = "跑鞋", MatchType = "精确", NavigateUrl = "", MobileNavigateUrl = "", KeywordPrice = "2" };
+            var imp = new ImportResultDTO { AccountID = key.Key };
+
+            BKeyWord.ModifyKeywordFromExcel(key, new List<ModelImpKeywordDTO> { row }, ref imp, null);
+
+            MKeyWord stored = BKeyWord.GetKeywordByKeyworduuid(key, keyword.KeyWorduuid);
+            Assert.Equal(2, stored.Price);
+            Assert.Equal(OnlineType.Default, stored.Tag);
+        }
+
+        [Fact]
         public void FileWithoutGroupKeywordAndIdeaColumnsIsRefused()
         {
             var ex = Assert.Throws<Exception>(() => Import("推广计划名称,推广单元名称,关键词名称", "夏季,鞋,跑鞋", out _, out _));
