@@ -2221,11 +2221,11 @@ namespace RENNOTIA.Bll
                 {
                     m.Tag = ModelService.KeywordValue.ValidateTag(m);
                 }
-                // Only rows that come out Updated, or that put a locally edited keyword back to its
-                // downloaded values while its pause is as downloaded (the recomputed tag does not
-                // compare the pause), are written. They are evicted from bindingDataKey so that the
-                // price lookups read fresh data.
-                if (m.Tag == MelrorixEnum.OnlineType.Update || storedTag == MelrorixEnum.OnlineType.Update && m.Pause == m.PauseBackup)
+                // Only rows that come out Added or Updated, or that put a locally edited keyword back
+                // to its downloaded values while its pause is as downloaded (the recomputed tag does
+                // not compare the pause), are written. They are evicted from bindingDataKey so that
+                // the price lookups read fresh data.
+                if (m.Tag == MelrorixEnum.OnlineType.Update || m.Tag == MelrorixEnum.OnlineType.Add || storedTag == MelrorixEnum.OnlineType.Update && m.Pause == m.PauseBackup)
                 {
                     door.Add(m);
                     if (bindingDataKey.ContainsKey(m.KeyWorduuid))

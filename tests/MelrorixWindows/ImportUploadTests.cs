@@ -139,8 +139,10 @@ namespace Tests.Windows
             Assert.Equal("http://www.shop.com/a", BIdea.GetIdeaByGroupuuid(key, group.Groupuuid).Single().VisitUrl);
         }
 
-        [Fact]
-        public void UpdateSheetRowPuttingBackAnEditedKeywordPriceRestoresIt()
+        [Theory]
+        [InlineData(OnlineType.Update, "2", 2, OnlineType.Default)]
+        [InlineData(OnlineType.Add, "3", 3, OnlineType.Add)]
+        public void UpdateSheetRowIsSavedOnAKeywordPutBackOrNotYetUploaded(OnlineType localTag, string sheetPrice, double expectedPrice, OnlineType expectedTag)
         {
             var plan = new MPlan { Planuuid = BPlan.NewUUID(key), Accountuuid = "a1", CpcPlanName = "春季", Budget = 100, MobilePriceRate = 1 };
             BPlan.Insert(key, plan);
@@ -150,17 +152,17 @@ namespace Tests.Windows
             BKeyWord.Insert(key, keyword, null);
             keyword.Price = 5;
             keyword.PriceTag = ColumnState.Changed;
-            keyword.Tag = OnlineType.Update;
+            keyword.Tag = localTag;
             BKeyWord.Update(key, keyword, null);
-            // As 修改物料's keyword sheet exported before the edit: the row holds the downloaded price.
-            var row = new ModelImpKeywordDTO { PlanName = "春季", GroupName = "鞋", Keyword = "跑鞋", MatchType = "精确", NavigateUrl = "", MobileNavigateUrl = "", KeywordPrice = "2" };
+            // As 修改物料's keyword sheet: the downloaded price put back, or a new price for a keyword not yet uploaded.
+            var row = new ModelImpKeywordDTO { PlanName = "春季", GroupName = "鞋", Keyword = "跑鞋", MatchType = "精确", NavigateUrl = "", MobileNavigateUrl = "", KeywordPrice = sheetPrice };
             var imp = new ImportResultDTO { AccountID = key.Key };
 
             BKeyWord.ModifyKeywordFromExcel(key, new List<ModelImpKeywordDTO> { row }, ref imp, null);
 
             MKeyWord stored = BKeyWord.GetKeywordByKeyworduuid(key, keyword.KeyWorduuid);
-            Assert.Equal(2, stored.Price);
-            Assert.Equal(OnlineType.Default, stored.Tag);
+            Assert.Equal(expectedPrice, stored.Price);
+            Assert.Equal(expectedTag, stored.Tag);
         }
 
         [Fact]
