@@ -378,20 +378,23 @@ namespace Tests.Windows
             });
         }
 
-        [Fact]
-        public void ExtraideaCheckFlagsTheSecondOfTwoSameLines()
+        [Theory]
+        [InlineData(null, "与输入的其它行重复")]
+        [InlineData("鲜花", "缺少投放设备")]
+        public void ExtraideaCheckFlagsARepeatedOrPlanOnlyLineAndKeepsTheOther(string firstLine, string reason)
         {
             KeepingMyApplication(() =>
             {
                 DBKey key = ShopWithRoseGroup(out MAccount account, out MPlan plan, out MGroup group);
                 BAccount.CurrentAccount = account;
-                // 批量添加 of extra ideas with plan and group named in the line: the same line twice.
+                // 批量添加 of extra ideas with plan and group named in the line: the same line twice,
+                // or a line holding only the plan before it.
                 string line = "鲜花♥玫瑰♥母亲节♥http://www.shop.com/m♥教师节♥http://www.shop.com/t♥春节花束♥http://www.shop.com/s♥♥♥♥♥♥♥启用♥计算机";
-                using (var check = new MyExtraideasChecking(null, null, new List<string> { line, line }, false))
+                using (var check = new MyExtraideasChecking(null, null, new List<string> { firstLine ?? line, line }, false))
                 {
                     typeof(MyExtraideasChecking).GetMethod("backgroundWorker_DoWork", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(check, new object[] { null, null });
                     Assert.Single(Field<List<MExtraidea>>(check, "extraideaAddList"));
-                    Assert.Equal("与输入的其它行重复", Field<List<Melrorix.Windows.MyClass.MyExtraideaModel>>(check, "errorList").Single().Reason);
+                    Assert.Equal(reason, Field<List<Melrorix.Windows.MyClass.MyExtraideaModel>>(check, "errorList").Single().Reason);
                 }
             });
         }
@@ -446,23 +449,6 @@ namespace Tests.Windows
                 MGroup lily = BGroup.GetGroupByPlanuuid(key, "p1").Single(g => g.GroupName == "百合");
                 Assert.Equal(MelrorixEnum.ErrorCode.Succeed, lily.LocalState);
                 Assert.Single(BIdea.GetIdeaByGroupuuid(key, lily.Groupuuid));
-            });
-        }
-
-        [Fact]
-        public void ExtraideaCheckFlagsALineWithOnlyThePlanAndChecksTheRest()
-        {
-            KeepingMyApplication(() =>
-            {
-                DBKey key = ShopWithRoseGroup(out MAccount account, out MPlan plan, out MGroup group);
-                BAccount.CurrentAccount = account;
-                string line = "鲜花♥玫瑰♥母亲节♥http://www.shop.com/m♥教师节♥http://www.shop.com/t♥春节花束♥http://www.shop.com/s♥♥♥♥♥♥♥启用♥计算机";
-                using (var check = new MyExtraideasChecking(null, null, new List<string> { "鲜花", line }, false))
-                {
-                    typeof(MyExtraideasChecking).GetMethod("backgroundWorker_DoWork", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(check, new object[] { null, null });
-                    Assert.Single(Field<List<MExtraidea>>(check, "extraideaAddList"));
-                    Assert.Equal("缺少投放设备", Field<List<Melrorix.Windows.MyClass.MyExtraideaModel>>(check, "errorList").Single().Reason);
-                }
             });
         }
 
