@@ -178,50 +178,32 @@ namespace Tests.Windows
                     Title = "玫瑰花同城速递", Description1 = "新鲜玫瑰 当天送达", Description2 = "满百包邮", VisitUrl = "http://www.shop.com/rose", ShowUrl = "www.shop.com", MobileVisitUrl = "", MobileShowUrl = "",
                     TitleBackup = "玫瑰花同城速递", Description1Backup = "新鲜玫瑰 当天送达", Description2Backup = "满百包邮", VisitUrlBackup = "http://www.shop.com/rose", ShowUrlBackup = "www.shop.com", MobileVisitUrlBackup = "", MobileShowUrlBackup = ""
                 }, null);
-                using (MyMainForm mainForm = new MyMainForm())
+                InMainForm(account, () =>
                 {
-                    mainForm.Show();
-                    BAccount.CurrentAccount = account;
-                    // The dialogs' workers report back to this thread (see FormContext).
-                    SynchronizationContext context = SynchronizationContext.Current;
-                    SynchronizationContext.SetSynchronizationContext(new FormContext(mainForm));
-                    try
+                    // 批量添加 of two ideas to the chosen group.
+                    BatchIdeas(plan, group, new[]
                     {
-                        // 批量添加 of two ideas to the chosen group: the check of 下一步, then 完成.
-                        using (MyIdeaAdds adds = new MyIdeaAdds())
-                        using (MyIdeasChecking check = new MyIdeasChecking(plan, group, new[]
-                        {
-                            "♥♥郁金香花束同城特价♥郁金香花束 当天送达 新鲜♥节日特价♥http://www.shop.com/tulip♥www.shop.com",
-                            "♥♥向日葵花束同城速递♥向日葵花束 当天送达 新鲜♥满百包邮♥http://www.shop.com/sun♥www.shop.com♥http://www.shop.com/m/sun♥www.shop.com"
-                        }))
-                        {
-                            Assert.Equal(DialogResult.OK, check.ShowDialog());
-                            Field<Melrorix.Windows.MyControl.MyIdeaAdds2>(adds, "myIdeaAddsNew2").Ideas_Add_List = check.Ideas_Add_List;
-                            typeof(MyIdeaAdds).GetMethod("EventUpdateOrAdd", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(adds, null);
-                        }
-                        Assert.Equal(3, BIdea.GetIdeaByGroupuuid(key, "g1").Count);
+                        "♥♥郁金香花束同城特价♥郁金香花束 当天送达 新鲜♥节日特价♥http://www.shop.com/tulip♥www.shop.com",
+                        "♥♥向日葵花束同城速递♥向日葵花束 当天送达 新鲜♥满百包邮♥http://www.shop.com/sun♥www.shop.com♥http://www.shop.com/m/sun♥www.shop.com"
+                    });
+                    Assert.Equal(3, BIdea.GetIdeaByGroupuuid(key, "g1").Count);
 
-                        // 文字替换 of 同城 in the titles of all three, 确定 pressed in the box that asks first.
-                        using (var replace = new MyTextReplace(BIdea.GetIdeaByGroupuuid(key, "g1").Select(i => i.Ideauuid).ToList(), MelrorixEnum.AdvancedEditMaterialType.Idea))
-                        using (var press = new System.Windows.Forms.Timer { Interval = 200 })
-                        {
-                            Field<TextBox>(replace, "tbFind").Text = "同城";
-                            Field<TextBox>(replace, "tbReplace").Text = "本地";
-                            press.Tick += (s, e) =>
-                            {
-                                foreach (Form box in Application.OpenForms.OfType<Melrorix.MyControl.MyMessageDialog>().Where(f => f.Modal).ToList())
-                                    box.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
-                            };
-                            press.Start();
-                            replace.Shown += (s, e) => replace.BeginInvoke((MethodInvoker)replace.IdeaReplace);
-                            replace.ShowDialog();
-                        }
-                    }
-                    finally
+                    // 文字替换 of 同城 in the titles of all three, 确定 pressed in the box that asks first.
+                    using (var replace = new MyTextReplace(BIdea.GetIdeaByGroupuuid(key, "g1").Select(i => i.Ideauuid).ToList(), MelrorixEnum.AdvancedEditMaterialType.Idea))
+                    using (var press = new System.Windows.Forms.Timer { Interval = 200 })
                     {
-                        SynchronizationContext.SetSynchronizationContext(context);
+                        Field<TextBox>(replace, "tbFind").Text = "同城";
+                        Field<TextBox>(replace, "tbReplace").Text = "本地";
+                        press.Tick += (s, e) =>
+                        {
+                            foreach (Form box in Application.OpenForms.OfType<Melrorix.MyControl.MyMessageDialog>().Where(f => f.Modal).ToList())
+                                box.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
+                        };
+                        press.Start();
+                        replace.Shown += (s, e) => replace.BeginInvoke((MethodInvoker)replace.IdeaReplace);
+                        replace.ShowDialog();
                     }
-                }
+                });
 
                 Assert.Equal(new[] { "向日葵花束本地速递", "玫瑰花本地速递", "郁金香花束本地特价" },
                     BIdea.GetIdeaByGroupuuid(key, "g1").Select(i => i.Title).OrderBy(t => t, StringComparer.Ordinal));
@@ -239,33 +221,12 @@ namespace Tests.Windows
                     Title = "郁金香花束特价", Description1 = "郁金香花束 当天送达", Description2 = "满百包邮", VisitUrl = "http://www.shop.com/tulip", ShowUrl = "www.shop.com", MobileVisitUrl = "", MobileShowUrl = "" }, null);
                 BIdea.Insert(key, new MIdea { Ideauuid = BIdea.NewUUID(key), Planuuid = "p1", Groupuuid = "g1", CpcPlanId = 11, GroupID = 22, IdeaID = 901,
                     Title = "玫瑰花同城速递", Description1 = "新鲜玫瑰 当天送达", Description2 = "满百包邮", VisitUrl = "http://www.shop.com/rose", ShowUrl = "www.shop.com", MobileVisitUrl = "", MobileShowUrl = "" }, null);
-                using (MyMainForm mainForm = new MyMainForm())
+                // 批量添加/修改 of both ideas with new mobile URLs: two update rows, the unuploaded idea's first.
+                InMainForm(account, () => Assert.Equal(2, BatchIdeas(plan, group, new[]
                 {
-                    mainForm.Show();
-                    BAccount.CurrentAccount = account;
-                    SynchronizationContext context = SynchronizationContext.Current;
-                    SynchronizationContext.SetSynchronizationContext(new FormContext(mainForm));
-                    try
-                    {
-                        // 批量添加/修改 of both ideas with new mobile URLs: two update rows, the unuploaded idea's first.
-                        using (MyIdeaAdds adds = new MyIdeaAdds())
-                        using (MyIdeasChecking check = new MyIdeasChecking(plan, group, new[]
-                        {
-                            "♥♥郁金香花束特价♥郁金香花束 当天送达♥满百包邮♥http://www.shop.com/tulip♥www.shop.com♥http://www.shop.com/m/tulip♥www.shop.com",
-                            "♥♥玫瑰花同城速递♥新鲜玫瑰 当天送达♥满百包邮♥http://www.shop.com/rose♥www.shop.com♥http://www.shop.com/m/rose♥www.shop.com"
-                        }))
-                        {
-                            Assert.Equal(DialogResult.OK, check.ShowDialog());
-                            Assert.Equal(2, check.Ideas_Update_List.Count);
-                            Field<Melrorix.Windows.MyControl.MyIdeaAdds2>(adds, "myIdeaAddsNew2").Ideas_Update_List = check.Ideas_Update_List;
-                            typeof(MyIdeaAdds).GetMethod("EventUpdateOrAdd", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(adds, null);
-                        }
-                    }
-                    finally
-                    {
-                        SynchronizationContext.SetSynchronizationContext(context);
-                    }
-                }
+                    "♥♥郁金香花束特价♥郁金香花束 当天送达♥满百包邮♥http://www.shop.com/tulip♥www.shop.com♥http://www.shop.com/m/tulip♥www.shop.com",
+                    "♥♥玫瑰花同城速递♥新鲜玫瑰 当天送达♥满百包邮♥http://www.shop.com/rose♥www.shop.com♥http://www.shop.com/m/rose♥www.shop.com"
+                }).Ideas_Update_List.Count));
 
                 Assert.Equal("http://www.shop.com/m/rose", BIdea.GetIdeaByGroupuuid(key, "g1").Single(i => i.IdeaID == 901).MobileVisitUrl);
             });
@@ -285,34 +246,23 @@ namespace Tests.Windows
                 };
                 string kept = add(901, "玫瑰花同城速递", MelrorixEnum.OnlineType.Default);
                 string deleted = add(902, "百合花同城速递", MelrorixEnum.OnlineType.Delete);
-                using (MyMainForm mainForm = new MyMainForm())
+                InMainForm(account, () =>
                 {
-                    mainForm.Show();
-                    BAccount.CurrentAccount = account;
-                    SynchronizationContext context = SynchronizationContext.Current;
-                    SynchronizationContext.SetSynchronizationContext(new FormContext(mainForm));
-                    try
+                    // 前后缀 of 特价 before the titles of both, 确定 pressed in the box that asks first.
+                    using (var preSuffix = new MyPreSuffix(new List<string> { kept, deleted }, MelrorixEnum.AdvancedEditMaterialType.Idea))
+                    using (var press = new System.Windows.Forms.Timer { Interval = 200 })
                     {
-                        // 前后缀 of 特价 before the titles of both, 确定 pressed in the box that asks first.
-                        using (var preSuffix = new MyPreSuffix(new List<string> { kept, deleted }, MelrorixEnum.AdvancedEditMaterialType.Idea))
-                        using (var press = new System.Windows.Forms.Timer { Interval = 200 })
+                        Field<TextBox>(preSuffix, "tbAdd").Text = "特价";
+                        press.Tick += (s, e) =>
                         {
-                            Field<TextBox>(preSuffix, "tbAdd").Text = "特价";
-                            press.Tick += (s, e) =>
-                            {
-                                foreach (Form box in Application.OpenForms.OfType<Melrorix.MyControl.MyMessageDialog>().Where(f => f.Modal).ToList())
-                                    box.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
-                            };
-                            press.Start();
-                            preSuffix.Shown += (s, e) => preSuffix.BeginInvoke((MethodInvoker)preSuffix.IdeaPreSuffix);
-                            preSuffix.ShowDialog();
-                        }
+                            foreach (Form box in Application.OpenForms.OfType<Melrorix.MyControl.MyMessageDialog>().Where(f => f.Modal).ToList())
+                                box.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
+                        };
+                        press.Start();
+                        preSuffix.Shown += (s, e) => preSuffix.BeginInvoke((MethodInvoker)preSuffix.IdeaPreSuffix);
+                        preSuffix.ShowDialog();
                     }
-                    finally
-                    {
-                        SynchronizationContext.SetSynchronizationContext(context);
-                    }
-                }
+                });
 
                 Dictionary<string, MIdea> ideas = BIdea.GetIdeaByGroupuuid(key, "g1").ToDictionary(i => i.Ideauuid);
                 Assert.Equal("特价玫瑰花同城速递", ideas[kept].Title);
@@ -422,30 +372,8 @@ namespace Tests.Windows
             KeepingMyApplication(() =>
             {
                 DBKey key = ShopWithRoseGroup(out MAccount account, out MPlan plan, out MGroup group);
-                using (MyMainForm mainForm = new MyMainForm())
-                {
-                    mainForm.Show();
-                    BAccount.CurrentAccount = account;
-                    SynchronizationContext context = SynchronizationContext.Current;
-                    SynchronizationContext.SetSynchronizationContext(new FormContext(mainForm));
-                    try
-                    {
-                        // 批量添加 with no chosen group: an idea for the new group 百合 of plan 鲜花.
-                        using (MyIdeaAdds adds = new MyIdeaAdds())
-                        using (MyIdeasChecking check = new MyIdeasChecking(null, null, new[] { "鲜花♥百合♥百合花束同城特价♥百合花束 当天送达 新鲜♥节日特价♥http://www.shop.com/lily♥www.shop.com" }))
-                        {
-                            Assert.Equal(DialogResult.OK, check.ShowDialog());
-                            var page = Field<Melrorix.Windows.MyControl.MyIdeaAdds2>(adds, "myIdeaAddsNew2");
-                            page.Ideas_Add_List = check.Ideas_Add_List;
-                            page.NewGroup_List = check.NewGroup_List;
-                            typeof(MyIdeaAdds).GetMethod("EventUpdateOrAdd", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(adds, null);
-                        }
-                    }
-                    finally
-                    {
-                        SynchronizationContext.SetSynchronizationContext(context);
-                    }
-                }
+                // 批量添加 with no chosen group: an idea for the new group 百合 of plan 鲜花.
+                InMainForm(account, () => BatchIdeas(null, null, new[] { "鲜花♥百合♥百合花束同城特价♥百合花束 当天送达 新鲜♥节日特价♥http://www.shop.com/lily♥www.shop.com" }));
                 MGroup lily = BGroup.GetGroupByPlanuuid(key, "p1").Single(g => g.GroupName == "百合");
                 Assert.Equal(MelrorixEnum.ErrorCode.Succeed, lily.LocalState);
                 Assert.Single(BIdea.GetIdeaByGroupuuid(key, lily.Groupuuid));
@@ -515,6 +443,39 @@ namespace Tests.Windows
                     Assert.Equal(DialogResult.No, report.DialogResult);
                 }
             });
+        }
+
+        /// <summary>
+        /// Runs the body with the main form open on the account; the dialogs' workers report back
+        /// to this thread (see FormContext).
+        /// </summary>
+        private static void InMainForm(MAccount account, Action body)
+        {
+            using (MyMainForm mainForm = new MyMainForm())
+            {
+                mainForm.Show();
+                BAccount.CurrentAccount = account;
+                SynchronizationContext context = SynchronizationContext.Current;
+                SynchronizationContext.SetSynchronizationContext(new FormContext(mainForm));
+                try { body(); }
+                finally { SynchronizationContext.SetSynchronizationContext(context); }
+            }
+        }
+
+        /// <summary>批量添加/修改 of ideas as the dialog runs it: the check of 下一步, then 完成.</summary>
+        private static MyIdeasChecking BatchIdeas(MPlan plan, MGroup group, string[] lines)
+        {
+            using (MyIdeaAdds adds = new MyIdeaAdds())
+            using (MyIdeasChecking check = new MyIdeasChecking(plan, group, lines))
+            {
+                Assert.Equal(DialogResult.OK, check.ShowDialog());
+                var page = Field<Melrorix.Windows.MyControl.MyIdeaAdds2>(adds, "myIdeaAddsNew2");
+                page.Ideas_Add_List = check.Ideas_Add_List;
+                page.Ideas_Update_List = check.Ideas_Update_List;
+                page.NewGroup_List = check.NewGroup_List;
+                typeof(MyIdeaAdds).GetMethod("EventUpdateOrAdd", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(adds, null);
+                return check;
+            }
         }
 
         /// <summary>The main form registers its parts in MyApplication: the other tests get theirs back.</summary>
