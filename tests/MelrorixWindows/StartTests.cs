@@ -190,18 +190,10 @@ namespace Tests.Windows
 
                     // 文字替换 of 同城 in the titles of all three, 确定 pressed in the box that asks first.
                     using (var replace = new MyTextReplace(BIdea.GetIdeaByGroupuuid(key, "g1").Select(i => i.Ideauuid).ToList(), MelrorixEnum.AdvancedEditMaterialType.Idea))
-                    using (var press = new System.Windows.Forms.Timer { Interval = 200 })
                     {
                         Field<TextBox>(replace, "tbFind").Text = "同城";
                         Field<TextBox>(replace, "tbReplace").Text = "本地";
-                        press.Tick += (s, e) =>
-                        {
-                            foreach (Form box in Application.OpenForms.OfType<Melrorix.MyControl.MyMessageDialog>().Where(f => f.Modal).ToList())
-                                box.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
-                        };
-                        press.Start();
-                        replace.Shown += (s, e) => replace.BeginInvoke((MethodInvoker)replace.IdeaReplace);
-                        replace.ShowDialog();
+                        ShowPressingOk(replace, replace.IdeaReplace);
                     }
                 });
 
@@ -250,17 +242,9 @@ namespace Tests.Windows
                 {
                     // 前后缀 of 特价 before the titles of both, 确定 pressed in the box that asks first.
                     using (var preSuffix = new MyPreSuffix(new List<string> { kept, deleted }, MelrorixEnum.AdvancedEditMaterialType.Idea))
-                    using (var press = new System.Windows.Forms.Timer { Interval = 200 })
                     {
                         Field<TextBox>(preSuffix, "tbAdd").Text = "特价";
-                        press.Tick += (s, e) =>
-                        {
-                            foreach (Form box in Application.OpenForms.OfType<Melrorix.MyControl.MyMessageDialog>().Where(f => f.Modal).ToList())
-                                box.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
-                        };
-                        press.Start();
-                        preSuffix.Shown += (s, e) => preSuffix.BeginInvoke((MethodInvoker)preSuffix.IdeaPreSuffix);
-                        preSuffix.ShowDialog();
+                        ShowPressingOk(preSuffix, preSuffix.IdeaPreSuffix);
                     }
                 });
 
@@ -287,17 +271,9 @@ namespace Tests.Windows
 
             // 高级出价 of 2.5 for both, 确定 pressed in the box that asks first; then what MyKeyWord runs.
             using (var price = new MyAdvancedPrice(new List<string> { wrongPrice, wrongUrl }))
-            using (var press = new System.Windows.Forms.Timer { Interval = 200 })
             {
                 Field<Control>(price, "tb_SetNum").Text = "2.5";
-                press.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.OfType<Melrorix.MyControl.MyMessageDialog>().Where(f => f.Modal).ToList())
-                        box.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK || b.DialogResult == DialogResult.Yes).PerformClick();
-                };
-                press.Start();
-                price.Shown += (s, e) => price.BeginInvoke((MethodInvoker)(() => typeof(MyAdvancedPrice).GetMethod("btnCommit_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(price, new object[] { null, EventArgs.Empty })));
-                Assert.Equal(DialogResult.OK, price.ShowDialog());
+                Assert.Equal(DialogResult.OK, ShowPressingOk(price, () => typeof(MyAdvancedPrice).GetMethod("btnCommit_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(price, new object[] { null, EventArgs.Empty })));
                 BKeyWord.advancedUpdate(key, price.UpdateKeywordsSql + " and keyworduuid in ('" + wrongPrice + "','" + wrongUrl + "')");
             }
 
@@ -459,6 +435,22 @@ namespace Tests.Windows
                 SynchronizationContext.SetSynchronizationContext(new FormContext(mainForm));
                 try { body(); }
                 finally { SynchronizationContext.SetSynchronizationContext(context); }
+            }
+        }
+
+        /// <summary>Shows the dialog and runs its step once it is up, pressing 确定 (or 是) in each box that asks first.</summary>
+        private static DialogResult ShowPressingOk(Form dialog, MethodInvoker step)
+        {
+            using (var press = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                press.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.OfType<Melrorix.MyControl.MyMessageDialog>().Where(f => f.Modal).ToList())
+                        box.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK || b.DialogResult == DialogResult.Yes).PerformClick();
+                };
+                press.Start();
+                dialog.Shown += (s, e) => dialog.BeginInvoke(step);
+                return dialog.ShowDialog();
             }
         }
 
